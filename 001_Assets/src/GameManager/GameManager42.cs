@@ -1,0 +1,476 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Animation.Tweening;
+using CodeStage.AntiCheat.Storage;
+using System.Xml;
+using System;
+
+public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, InterfaceClass.ISaveable, InterfaceClass.IResettable, InterfaceClass.IModeSwitchable, InterfaceClass.IClickable, InterfaceClass.IPersistable
+
+{
+
+    private InterfaceClass.UiItem[] items;
+    private InterfaceClass.PopContainerItem[] popItems;
+    private Text t1;
+    private string nodeID;
+    private Algorithm.BasicClass basicClass;
+
+    // Use this for initialization
+    void Start()
+    {
+
+        Umeng.Analytics.bgu(fs.byn("cjI="));
+
+        nodeID = fs.byn("cjI=");
+        GameObject go = GameObject.Find(fs.byn(""));
+        Transform t = go.transform;
+        t1 = (t.Find(fs.byn(""))).GetComponent<Text>();
+        items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(fs.byn("Hm1scy8=") + nodeID, this);
+        items[2].ResetState();
+        items[2].SetTitleText(fs.byn(""));
+        items[7].SetTitleText(fs.byn(""));
+        items[11].SetActive(false);
+        items[12].SetActive(false);
+        items[13].SetActive(false);
+        items[15].SetActive(false);
+        items[16].SetActive(false);
+        LoadState(AppSettings.StatusText);
+        items[10].AddIndexChangedListener(ImageTypeChangeAction);
+        items[14].AddIndexChangedListener(SpriteTypeChangeAction);
+
+
+        popItems = InterfaceClass.PopContainerBuilder.LoadItems(fs.byn("Hm1scy8=") + nodeID);
+        popItems[0].setElement(AppSettings.isShowUnit);
+        popItems[0].addListener(ShowUnitChangeCallBack);
+        popItems[1].setElement("" + AppSettings.Decimal);
+        popItems[1].addListener(DecimalChangeCallBack);
+        if (AppSettings.SafetyFactor == 1)
+        {
+            popItems[2].setElement(fs.byn("dy4w"));
+        }
+        else
+        {
+            popItems[2].setElement("" + AppSettings.SafetyFactor);
+        }
+        popItems[2].addListener(SafetyFactorChangeCallBack);
+        popItems[3].addListener(showCommon);
+        popItems[4].addListener(ExportPictureCallBack);
+    }
+
+
+    public string typeStr { set; get; }
+
+    public string spriteStr { set; get; }
+
+    public InterfaceClass.ViewMode mode { set; get; }
+
+    public List<GameObject> selectedItems { set; get; }
+
+    public string TypeStr
+    {
+        get { return typeStr; }
+        set { typeStr = value; }
+    }
+
+    public string SpriteStr
+    {
+        get { return spriteStr; }
+        set { spriteStr = value; }
+    }
+
+    public InterfaceClass.ViewMode Mode
+    {
+        get { return mode; }
+        set { mode = value; }
+    }
+
+    public List<GameObject> SelectedItems
+    {
+        get { return selectedItems; }
+        set { selectedItems = value; }
+    }
+
+    //点击运算按钮
+    public void Calculate()
+    {
+        string s = "";
+
+        bool flag = true;
+        basicClass = GetBasicClass(out flag);
+        if (!flag)
+        {
+            new InterfaceClass.ToastMessage(fs.byp(""), true);
+        }
+        basicClass.calculation();
+        s = InterfaceClass.Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
+        t1.text = "";
+        t1.DOText(("" + s), 1, true);
+
+    }
+
+    public void OnStartClicked()
+    {
+        if (mode == InterfaceClass.ViewMode.InputData)
+        {
+            MainManager.nodeID = nodeID;
+            UnityEngine.SceneManagement.SceneManager.LoadScene(fs.byo(""));
+        }
+        else
+        {
+            OnResultButtonClicked();
+        }
+    }
+
+    public void OnStartTapped()
+    {
+        OnStartClicked();
+    }
+
+    public void OnResultButtonClicked()
+    {
+        if (!IsLicensed())
+        {
+            GameObject.Find(fs.byr("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            return;
+        }
+        Transform panel = GameObject.Find(fs.byr("")).transform;
+        Text resultLabel = panel.Find(fs.byr("")).GetComponent<Text>();
+        GameObject inputPanel = panel.Find(fs.byr("")).gameObject;
+        GameObject resultPanel = panel.Find(fs.byr("")).gameObject;
+        Image buttonImage = panel.Find(fs.byr("")).GetComponent<Image>();
+        if (mode == InterfaceClass.ViewMode.InputData)
+        {
+            mode = InterfaceClass.ViewMode.BigResultOutput;
+            inputPanel.SetActive(false);
+            resultPanel.SetActive(true);
+            resultLabel.gameObject.SetActive(true);
+            buttonImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(fs.byr(""));
+            Calculate();
+            resultLabel.text = InterfaceClass.Helpers.JoinWithSeparator(basicClass.resultOutput());
+        }
+        else
+        {
+            mode = InterfaceClass.ViewMode.InputData;
+            inputPanel.SetActive(true);
+            resultPanel.SetActive(false);
+            resultLabel.gameObject.SetActive(false);
+            buttonImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(fs.byr(""));
+            Calculate();
+        }
+    }
+
+    public void ToggleResultView()
+    {
+        OnResultButtonClicked();
+    }
+
+
+    private void ResetData()
+    {
+        Algorithm.InputValues6 t = new Algorithm.InputValues6();
+        items[2].value = t.ou + "";
+        items[5].value = t.b + "";
+        items[6].value = t.jf + "";
+        items[7].value = t.a + "";
+        items[10].selectedIndex = 3;
+        items[10].value = fs.bza("ajMw");
+        items[11].value = t.fc + "";
+        items[12].value = t.ft + "";
+        items[13].value = t.Ec + "";
+        items[14].selectedIndex = 2;
+        items[14].value = fs.bza("");
+        items[15].value = t.fy + "";
+        items[16].value = t.Es + "";
+
+    }
+    private void showCommon()
+    {
+
+        InterfaceClass.Dialog bd = new InterfaceClass.Dialog(fs.byv("RKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+        bd.AddSecondaryListener(() =>
+        {
+            GameManagerHelper.ScriptName = fs.bym("");
+            GameManagerHelper.CurrentName = fs.bym("FDExMw==");
+            GameManagerHelper.codePage = fs.bym("FDE1");
+            UnityEngine.SceneManagement.SceneManager.LoadScene(fs.bym(""));
+        });
+
+    }
+    //保存当前页面的到xml文件中
+    public void SaveState(string fileName)
+    {
+
+        //实例XML对象
+        XmlDocument xmlDoc = new XmlDocument();
+        string time = System.DateTime.Now.ToFileTime() + "";
+        string path = Application.persistentDataPath + fs.byx("") + nodeID + fs.byx("aQ==") + time + fs.byx("");
+        //创建根节点元素    
+        XmlElement nodes = xmlDoc.CreateElement(fs.byx("FGF2ZUZpbGU="));
+        if (fileName != "")
+        {
+            nodes.SetAttribute(fs.byx(""), fileName);
+        }
+        else
+        {
+            nodes.SetAttribute(fs.byx(""), typeStr);
+        }
+        nodes.SetAttribute(fs.byx("E3lwZQ=="), nodeID);
+        nodes.SetAttribute(fs.byx("E3lwZVN0cg=="), typeStr);
+        nodes.SetAttribute(fs.byx("FHByaXRlU3Ry"), spriteStr);
+        nodes.SetAttribute(fs.byx("A2F0ZQ=="), time);
+        //添加根节点元素   
+        xmlDoc.AppendChild(nodes);
+
+        foreach (InterfaceClass.UiItem item in items)
+        {
+            XmlElement node = xmlDoc.CreateElement(fs.byx(""));
+            nodes.AppendChild(item.SaveToXml(node));
+        }
+
+        xmlDoc.Save(path);
+
+        new InterfaceClass.ToastMessage(fs.byx(""), false);
+    }
+
+    public void SaveStateAs(string fileName)
+    {
+        SaveState(fileName);
+    }
+
+    //导入XML文件
+    public void LoadState(string path)
+    {
+        if (path == "")
+        {
+            ResetData();
+        }
+        else
+        {
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            string url = Application.persistentDataPath + fs.byz("") + path;
+
+            xmlDoc.Load(url);
+
+            XmlNodeList xmlNodeList = xmlDoc.SelectSingleNode(fs.byz("8GF2ZUZpbGU=")).ChildNodes;
+            int xmlNodeListCount = xmlNodeList.Count;
+            for (int i = 0; i < xmlNodeListCount; i++)
+            {
+                items[i].ApplyXmlValue(xmlNodeList[i]);
+            }
+            ImageTypeChangeAction(items[10].selectedIndex);
+            SpriteTypeChangeAction(items[14].selectedIndex);
+            new InterfaceClass.ToastMessage(fs.byz(""), false);
+        }
+    }
+
+    public void LoadStateFrom(string path)
+    {
+        LoadState(path);
+    }
+
+    public void Recalculate()
+    {
+        Calculate();
+    }
+
+    public void Idle()
+    {
+    }
+
+    public void OnDisableHandler()
+    {
+    }
+
+    private void ShowUnitChangeCallBack(bool isShowUnit)
+    {
+        AppSettings.isShowUnit = isShowUnit;
+        foreach (InterfaceClass.UiItem item in items)
+        {
+            item.SetSubtitleVisible(isShowUnit);
+        }
+        new InterfaceClass.ToastMessage(fs.bys(""), false);
+    }
+
+    private void DecimalChangeCallBack(string text)
+    {
+        int value = 0;
+        if (int.TryParse(text, out value))
+        {
+            if (value >= 0 && value <= 10)
+            {
+                AppSettings.Decimal = value;
+                new InterfaceClass.ToastMessage(fs.byt("") + value + fs.byt(""), false);
+                return;
+            }
+            new InterfaceClass.ToastMessage(fs.byt(""), true);
+            popItems[1].setElement("" + AppSettings.Decimal);
+        }
+    }
+
+    private void SafetyFactorChangeCallBack(string text)
+    {
+        float value = 0f;
+        if (float.TryParse(text, out value))
+        {
+            if (value > 0f)
+            {
+                AppSettings.SafetyFactor = value;
+                new InterfaceClass.ToastMessage(fs.byu(""), false);
+                return;
+            }
+            new InterfaceClass.ToastMessage(fs.byu(""), true);
+            popItems[2].setElement("" + AppSettings.SafetyFactor);
+        }
+    }
+
+    private bool IsLicensed()
+    {
+        try
+        {
+            if (ObscuredPrefs.HasKey(fs.byy("")))
+            {
+                string s = AppSettings.registrationCode;
+                var gg = UnityEngine.SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1);
+                var ww = ObscuredPrefs.GetString(fs.byy(""), "")[3].ToString();
+                var lb = UnityEngine.SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1);
+                var sw = ObscuredPrefs.GetInt(fs.byy(""), 0).ToString().Substring(0, 1);
+                var ls = ObscuredPrefs.GetInt(fs.byy(""), 0).ToString().Substring(ObscuredPrefs.GetInt(fs.byy(""), 0).ToString().Length - 1, 1);
+                var g = UnityEngine.SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
+
+                if ((s.Substring(2, 6) == gg + ww + lb + sw + ls + g) && ImageAdapt.RegistrationValidator.bto(fs.byy(""), s, ObscuredPrefs.GetString(fs.byy(""), "")))
+                {
+                    return true;
+                }
+            }
+        }
+        catch (Exception)
+        {
+        }
+        return false;
+    }
+
+
+    private void ImageTypeChangeAction(int picSelectedIndex)
+    {
+        if (picSelectedIndex == 14)
+        {
+            items[11].SetActive(true);
+            items[12].SetActive(true);
+            items[13].SetActive(true);
+        }
+        else
+        {
+            items[11].SetActive(false);
+            items[12].SetActive(false);
+            items[13].SetActive(false);
+        }
+    }
+
+
+    private void SpriteTypeChangeAction(int picSelectedIndex)
+    {
+        if (picSelectedIndex == 4)
+        {
+            items[15].SetActive(true);
+            items[16].SetActive(true);
+        }
+        else
+        {
+            items[15].SetActive(false);
+            items[16].SetActive(false);
+        }
+    }
+
+    private Algorithm.BasicClass GetBasicClass(out bool flag)
+    {
+        flag = true;
+        Algorithm.InputValues6 t = new Algorithm.InputValues6();
+
+        if (!double.TryParse(items[2].value, out t.ou))
+        {
+            flag = false;
+        }
+        if (!double.TryParse(items[5].value, out t.b))
+        {
+            flag = false;
+        }
+        if (!double.TryParse(items[6].value, out t.jf))
+        {
+            flag = false;
+        }
+        if (!double.TryParse(items[7].value, out t.a))
+        {
+            flag = false;
+        }
+        t.hh = new Algorithm.SecondaryOptions(items[10].selectedIndex);
+        if (items[10].value == fs.byq(""))
+        {
+            if (!double.TryParse(items[11].value, out t.hh.fc))
+            {
+                flag = false;
+            }
+            if (!double.TryParse(items[12].value, out t.hh.ft))
+            {
+                flag = false;
+            }
+            if (!double.TryParse(items[13].value, out t.hh.Ec))
+            {
+                flag = false;
+            }
+            t.hh.bpe();
+        }
+        t.hi = new Algorithm.ExtraOptions(items[14].selectedIndex);
+        if (items[14].value == fs.byq(""))
+        {
+            if (!double.TryParse(items[15].value, out t.hi.fy))
+            {
+                flag = false;
+            }
+            if (!double.TryParse(items[16].value, out t.hi.Es))
+            {
+                flag = false;
+            }
+        }
+        return t;
+    }
+
+
+
+
+    private void ExportPictureCallBack()
+    {
+        if (IsLicensed())
+        {
+            if (mode == InterfaceClass.ViewMode.BigResultOutput)
+            {
+                UnityEngine.GUIUtility.systemCopyBuffer = UnityEngine.GameObject.Find(fs.byw("")).transform.Find(fs.byw("")).GetComponent<UnityEngine.UI.Text>().text;
+                new InterfaceClass.ToastMessage(fs.byw(""), false);
+            }
+            else
+            {
+                new InterfaceClass.ToastMessage(fs.byw(""), true);
+            }
+        }
+        else
+        {
+            if (AppSettings.isSeniorAccount)
+            {
+
+                InterfaceClass.Dialog bd = new InterfaceClass.Dialog(true);
+                bd.SetTitleAndLabels(fs.byw(""), fs.byw(""));
+                bd.EnableTitleAutoFit();
+                bd.AddPrimaryListener(() =>
+                {
+                    MainManager.mainManager.ShowTermsPanel();
+                });
+            }
+            else
+            {
+                UnityEngine.GameObject.Find(fs.byw("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            }
+        }
+
+    }
+}

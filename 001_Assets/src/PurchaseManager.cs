@@ -1,0 +1,7 @@
+using UnityEngine;
+using Obfuscator;
+
+[Obfuscation(Exclude = true)]
+public class PurchaseManager : MonoBehaviour {
+
+}

@@ -1,0 +1,11 @@
+namespace Animation.Tweening
+{
+    public static class TweenExtensions2
+    {
+        public static bool IsComponentOfType<T>(
+            this UnityEngine.Component component)
+        {
+            return component is T;
+        }
+    }
+}

@@ -1,0 +1,334 @@
+using DG.Tweening;
+using System;
+using System.Xml;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+
+namespace InterfaceClass
+{
+	public class DropdownItem2 : UiItem
+	{
+
+		public UnityEngine.UI.Dropdown OptionDropdown;
+		#region 公开属性
+		#region public UnityEngine.UI.Text titleLb { get; }
+		public Text titleLb
+		{
+			get
+			{
+				return objTransform.Find(StringDecryptor.DecryptWithKey230Alt("O2l0bGVMYg==")).GetComponent<UnityEngine.UI.Text>();
+			}
+		}
+		#endregion
+
+
+		#region public UnityEngine.UI.Text label1 { get; }
+		public Text label1
+		{
+			get
+			{
+				return objTransform.Find(StringDecryptor.DecryptWithKey56("EGxhYmVsMQ==")).GetComponent<UnityEngine.UI.Text>();
+			}
+		}
+		#endregion
+
+		#region  helpStrs { get; set; }
+		string[] helpStrs
+		{
+			get
+			{
+				return ((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr;
+			}
+			set
+			{
+				((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr = value;
+			}
+		}
+		#endregion
+
+		#region  selectedIndex { get; set; }
+		public override int selectedIndex
+		{
+			get { return OptionDropdown.value; }
+			set { OptionDropdown.value = value; }
+		}
+		#endregion
+
+
+		#region  value { get; set; }
+		public override string value
+		{
+			get { return OptionDropdown.captionText.text; }
+			set { OptionDropdown.captionText.text = value; }
+		}
+		#endregion
+
+		#region public UnityEngine.UI.Image image { get; }
+		public Image image
+		{
+			get
+			{
+				return objTransform.Find(StringDecryptor.DecryptWithKey365("cmltYWdl")).GetComponent<UnityEngine.UI.Image>();
+			}
+		}
+		#endregion
+
+		#endregion
+
+		#region public DropdownItem2(GameObject target) : base(target)
+
+		public DropdownItem2(GameObject target) : base(target)
+		{ }
+		#endregion
+
+		string[] GetHelpStrs()
+		{
+			return ((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr;
+		}
+
+		void SetHelpStrs(string[] a)
+		{
+			((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr = a;
+		}
+
+		#region public UnityEngine.UI.Text GetTitleText()
+		public Text GetTitleText()
+		{
+			return objTransform.Find(StringDecryptor.DecryptWithKey230Alt("O2l0bGVMYg==")).GetComponent<UnityEngine.UI.Text>();
+		}
+		#endregion
+
+
+		#region public UnityEngine.UI.Text GetValueLabel()
+		public Text GetValueLabel()
+		{
+			return objTransform.Find(StringDecryptor.DecryptWithKey56("EGxhYmVsMQ==")).GetComponent<UnityEngine.UI.Text>();
+		}
+		#endregion
+
+		#region public virtual void SetDropdownValue(int value)
+		public virtual void SetDropdownValue(int value)
+		{
+			OptionDropdown.value = value;
+		}
+		#endregion
+
+
+		#region public UnityEngine.UI.Image GetImage()
+		public Image GetImage()
+		{
+			return objTransform.Find(StringDecryptor.DecryptWithKey365("cmltYWdl")).GetComponent<UnityEngine.UI.Image>();
+		}
+		#endregion
+
+		#region public virtual void SetCaptionText(string value)
+		public virtual void SetCaptionText(System.String value)
+		{
+			OptionDropdown.captionText.text = value;
+		}
+		#endregion
+
+		#region public virtual System.String GetCaptionText()
+		public virtual System.String GetCaptionText()
+		{
+			return OptionDropdown.captionText.text;
+		}
+		#endregion
+
+		#region public virtual System.Int32 GetDropdownValue()
+		public virtual System.Int32 GetDropdownValue()
+		{
+			return OptionDropdown.value;
+		}
+		#endregion
+
+		#region public virtual void SetTitleText3(System.String value)
+		public virtual void SetTitleText3(System.String value)
+		{
+			titleLb.text = value;
+		}
+		#endregion
+
+		#region public override void SetTitleText(System.String value)
+		public override void SetTitleText(System.String value)
+		{
+			titleLb.text = value;
+		}
+		#endregion
+
+		#region  LoadFromXmlNode(System.Xml.XmlNode paramNode)
+		public virtual void LoadFromXmlNode(System.Xml.XmlNode paramNode)
+		{
+			int tActiveIndex = 0;
+			int.TryParse(paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("c2VsZWN0ZWQ=")].Value, out tActiveIndex);
+			selectedIndex = tActiveIndex;
+			value = paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("UWFsdWU=")].Value;
+		}
+		#endregion
+
+		#region public virtual System.Xml.XmlElement SaveToXmlElement(System.Xml.XmlElement paramNode)
+		public virtual System.Xml.XmlElement SaveToXmlElement(System.Xml.XmlElement paramNode)
+		{
+			paramNode.SetAttribute(StringDecryptor.DecryptWithKey272Alt("c2VsZWN0ZWQ="), selectedIndex.ToString());
+			paramNode.SetAttribute(StringDecryptor.DecryptWithKey272Alt("c2VsZWN0ZWRWYWx1ZQ=="), value);
+			return paramNode;
+		}
+		#endregion
+
+		#region public virtual void AddChangeListener(UnityEngine.Events.UnityAction<System.Int32> callback)
+		public virtual void AddChangeListener(UnityEngine.Events.UnityAction<System.Int32> callback)
+		{
+			OptionDropdown.onValueChanged.AddListener(callback);
+		}
+		#endregion
+
+		#region public override void AddIndexChangedListener(UnityEngine.Events.UnityAction<System.Int32> callback)
+		public override void AddIndexChangedListener(UnityEngine.Events.UnityAction<System.Int32> callback)
+		{
+			OptionDropdown.onValueChanged.AddListener(callback);
+		}
+		#endregion
+
+		#region public virtual void InitializeFromXml(System.Xml.XmlNode xml)
+
+		/// <summary>
+		/// Analytical Component XML Information
+		/// </summary>  
+		public virtual void InitializeFromXml(System.Xml.XmlNode xml)
+		{
+			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey68("RHJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
+			label1.text = xml.Attributes[StringDecryptor.DecryptWithKey68("SGFiZWw=")].Value;
+			if (label1.text.Length > 7)
+			{
+				label1.fontSize = 50;
+				label1.resizeTextMaxSize = 50;
+			}
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")] != null)
+			{
+				titleLb.gameObject.SetActive(true);
+				image.gameObject.SetActive(false);
+				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")].Value;
+			}
+			else
+			{
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey68("cmltYWdl/") + xml.Attributes[StringDecryptor.DecryptWithKey68("aW1hZ2U=")].Value);
+			}
+			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey68("Y29udGVudA==")].Value.Split('|');
+			foreach (String value in options)
+			{
+				OptionDropdown.options.Add(new Dropdown.OptionData(value));
+			}
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")] != null)
+			{
+				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")].Value.Split('|');
+			}
+			else
+			{
+				helpStrs = new string[options.Length];
+			}
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("UW5pdFN0cg==")] != null)
+			{
+				String u = xml.Attributes[StringDecryptor.DecryptWithKey68("UW5pdFN0cg==")].Value;
+				for (int i = 0; i < helpStrs.Length; i++)
+				{
+					helpStrs[i] += u;
+				}
+			}
+			int selected = 0;
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")] != null)
+			{
+				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")].Value, out selected);
+			}
+			selectedIndex = selected;
+			value = options[selected];
+		}
+		#endregion
+
+		#region public override void LoadFromXml(System.Xml.XmlNode xml)
+
+		/// <summary>
+		/// Analytical Component XML Information
+		/// </summary>  
+		public override void LoadFromXml(System.Xml.XmlNode xml)
+		{
+			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey68("RHJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
+			label1.text = xml.Attributes[StringDecryptor.DecryptWithKey68("SGFiZWw=")].Value;
+			if (label1.text.Length > 7)
+			{
+				label1.fontSize = 50;
+				label1.resizeTextMaxSize = 50;
+			}
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")] != null)
+			{
+				titleLb.gameObject.SetActive(true);
+				image.gameObject.SetActive(false);
+				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")].Value;
+			}
+			else
+			{
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey68("cmltYWdl/") + xml.Attributes[StringDecryptor.DecryptWithKey68("aW1hZ2U=")].Value);
+			}
+			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey68("Y29udGVudA==")].Value.Split('|');
+			foreach (String value in options)
+			{
+				OptionDropdown.options.Add(new Dropdown.OptionData(value));
+			}
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")] != null)
+			{
+				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")].Value.Split('|');
+			}
+			else
+			{
+				helpStrs = new string[options.Length];
+			}
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("UW5pdFN0cg==")] != null)
+			{
+				String u = xml.Attributes[StringDecryptor.DecryptWithKey68("UW5pdFN0cg==")].Value;
+				for (int i = 0; i < helpStrs.Length; i++)
+				{
+					helpStrs[i] += u;
+				}
+			}
+			int selected = 0;
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")] != null)
+			{
+				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")].Value, out selected);
+			}
+			selectedIndex = selected;
+			value = options[selected];
+		}
+		#endregion
+
+		#region public override System.Xml.XmlElement SaveToXml(System.Xml.XmlElement paramNode)
+
+		/// <summary>
+		/// Get the sub-components of the current configuration in the XML node information
+		/// </summary>
+		/// <param name="paramNode">used to configure the XML element node object</param>
+		/// <returns>The param node.</returns>
+		public override System.Xml.XmlElement SaveToXml(System.Xml.XmlElement paramNode)
+		{
+			paramNode.SetAttribute(StringDecryptor.DecryptWithKey272Alt("c2VsZWN0ZWQ="), selectedIndex.ToString());
+			paramNode.SetAttribute(StringDecryptor.DecryptWithKey272Alt("c2VsZWN0ZWRWYWx1ZQ=="), value);
+			return paramNode;
+		}
+		#endregion
+
+		#region public override void ApplyXmlValue(System.Xml.XmlNode paramNode)
+
+		/// <summary>
+		/// Set the child component based on the xml object.
+		/// </summary>
+		/// <param name="paramNode">XML object.</param>
+		public override void ApplyXmlValue(System.Xml.XmlNode paramNode)
+		{
+			int tselectedIndex = 0;
+			int.TryParse(paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("c2VsZWN0ZWQ=")].Value, out tselectedIndex);
+			selectedIndex = tselectedIndex;
+			value = paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("UWFsdWU=")].Value;
+		}
+		#endregion
+	}
+}

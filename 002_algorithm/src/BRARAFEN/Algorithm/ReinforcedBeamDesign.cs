@@ -1,0 +1,855 @@
+using System;
+using System.Collections.Generic;
+
+namespace Algorithm
+{
+    public class ReinforcedBeamDesign : BasicClass
+    {
+        public SectionDesign.ShearLoadType LoadType;
+
+        public double alpha1
+        {
+            get
+            {
+                return Concrete.Alpha1Factor;
+            }
+        }
+
+        public double beta1
+        {
+            get
+            {
+                return Concrete.Beta1Factor;
+            }
+        }
+        public double Ec
+        {
+            get
+            {
+                return Concrete.Ec;
+            }
+        }
+
+        public double ConcreteTensileStrength
+        {
+            get
+            {
+                return Concrete.TensileStrength;
+            }
+        }
+
+        public double ConcreteUltimateStrain
+        {
+            get
+            {
+                return Concrete.UltimateStrain;
+            }
+        }
+
+        public double CharacteristicStrength
+        {
+            get
+            {
+                return Concrete.CubeStrength;
+            }
+        }
+
+        public double fc
+        {
+            get
+            {
+                return Concrete.fc;
+            }
+        }
+
+        public double fy
+        {
+            get
+            {
+                return LongitudinalSteel.fy;
+            }
+        }
+
+        public double StirrupYieldStrength
+        {
+            get
+            {
+                return StirrupSteel.fy;
+            }
+        }
+
+        public ConcreteMaterial Concrete = new ConcreteMaterial();    ////ConcreteProperty
+        public SteelMaterial LongitudinalSteel = new SteelMaterial();    ////ReinforcementProperty
+        public SteelMaterial StirrupSteel = new SteelMaterial(0);    ////StirrupProperty
+
+        public double Span = 1000.0;
+        public double Width = 300.0;     ////B
+        public double OverallDepth = 500.0;
+        public double GrossWidth = 250.0;
+        public double GrossDepth = 450.0;
+        public double Cover = 30.0;
+        public double ClearCover = 30.0;
+        public double DesignMoment = 60.0;
+        public double DesignShear = 100.0;
+        public double UltimateMoment = 20.0;
+        public RebarLayer BarLayout = RebarLayer.Null;
+        public bool YieldStrengthCapped = false;
+        public double SectionArea;
+        public double SectionPerimeter;
+        public double EffectiveDepth;
+        public DoublyReinforcedBeam Serviceability;
+        public double SpanDepthRatio;
+        public SectionDesign MinimumSectionDesign;
+        public double SectionModulus;
+        public double LongTermDeflection;
+        public double ShortTermDeflection;
+        public TorsionDesign ShearDesign;
+        public double RequiredStirrupArea;
+        public double ShearStirrupArea;
+        public double ConcreteStrengthFactor;
+        public double ShearStressDemand;
+        public double ShearStressLimit;
+        public double CombinedStressDemand;
+        public double ConcreteShearCapacity;
+        public double CrackingMoment;
+        public double TotalSteelArea;
+        public double FinalSteelArea;
+        public double RequiredSteelArea;
+        public double TensionSteelArea;
+        public double MomentReductionFactor;
+        public double MinimumShearReinforcementPercent;
+        public double MinimumReinforcementRatio;
+        public double BasicReinforcementPercent;
+        public double TensionSteelPercent;
+        public double TotalSteelPercent;
+        public virtual List<string> CollectDetailedResults()
+        {
+            List<string> results = new List<string>();
+
+            if (YieldStrengthCapped) results.Add("II+WZnl2PTM2ME1wYQ==");////[messageBoxSomeSteelExceedingDesignStrength]
+            if (!BasicClass.isSafetyFactorEqual1)
+            {
+                results.Add("" + MathHelpers.RoundTo(DesignMoment / 1000000.0, 1) + "");
+                results.Add("" + MathHelpers.RoundTo(UltimateMoment / 1000000.0, 1) + "");
+                results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + "rk4=");
+                results.Add("");
+            }
+            results.Add("");////[message_SubsetLabel_ActionForDesign]
+            results.Add("" + MathHelpers.RoundTo(Serviceability.NeutralAxisRatio, 3));
+            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + "qG0=");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteCompression, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteMoment, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
+            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
+
+            if (Serviceability.TensionSteelForce / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionCapacity, false) + "");
+            }
+            else
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
+            }
+            if (Serviceability.TotalCompression / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionCapacity, false) + "");
+            }
+            else
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
+            }
+            results.Add("");
+
+            results.Add("");////[message_SubsetLabel_ShearDesign]
+            results.Add("" + MathHelpers.RoundTo(EffectiveDepth / Width, 2));
+            if (ShearStressDemand > ShearStressLimit)
+            {
+                results.Add("" + MathHelpers.RoundTo(ShearStressDemand, 2) + "" + MathHelpers.RoundTo(ShearStressLimit, 2));
+                results.Add("");
+                return results;
+            }
+
+            results.Add("" + MathHelpers.RoundTo(ShearStressDemand, 2) + "" + MathHelpers.RoundTo(ShearStressLimit, 2));
+            results.Add("");
+            if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
+            {
+                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
+                results.Add("");
+                results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth + "+A==" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                return results;
+            }
+            else
+            {
+                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "KryeMC43ZnQ9" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
+                results.Add("");
+                if (DesignShear <= ConcreteShearCapacity)
+                {
+                    if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)////concentratedLoadAction
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "rk4=");
+                    else
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + "7A==");
+                    results.Add("");////[message_CalculationOfConcreteShearCapacityOfStirrups_CheckConcreteShearCapacity]
+                    results.Add("");
+                    results.Add("");
+                    if (ShearDesign.AppliedTorsion <= ShearDesign.CrackingTorque)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.CrackingTorque, false) + "");
+                        results.Add("");
+                        results.Add("");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        return results;
+
+                    }
+                    else
+                    {
+                        results.Add("");
+                        results.Add("II+WzrY9MS4w");        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
+                        if (TensionSteelPercent < MinimumReinforcementRatio)
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        }
+                        else
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
+                        }
+                        results.Add("");
+                        if (TotalSteelPercent < BasicReinforcementPercent)
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "qG3CsijPgXN0bCxtaW49" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        }
+                        else
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
+                        }
+                        return results;
+
+                    }
+                }
+                else if (UltimateMoment <= CrackingMoment)
+                {
+                    results.Add("" + MathHelpers.RoundToDecimalPlaces(CrackingMoment / 1000000.0) + "");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("");
+
+                    if (MinimumSectionDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
+                    {
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + "qG0=");
+                    }
+                    else
+                    {
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                    }
+                    return results;
+                }
+                else
+                {
+                    if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
+                        results.Add("");
+                    else
+                        results.Add("");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("" + MathHelpers.RoundTo(MomentReductionFactor, 3));
+                    if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
+                    {
+                        results.Add("");
+                    }
+                    else
+                    {
+                        results.Add("");
+                    }
+                    results.Add("");
+                    if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
+                    }
+                    else
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "");
+                    }
+
+                    if (TensionSteelPercent < MinimumReinforcementRatio / 100)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                    }
+                    else
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                    }
+                    if (TotalSteelPercent < BasicReinforcementPercent)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                    }
+                    else
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
+                    }
+                    return results;
+
+                }
+            }
+        }
+
+        public virtual void UpdateParameters()
+        {
+            EffectiveDepth = OverallDepth - Cover;
+            SectionArea = GrossWidth * GrossDepth;
+            SectionPerimeter = 2.0 * (GrossWidth + GrossDepth);
+            SectionModulus = Width * Width / 6.0 * (3.0 * OverallDepth - Width);
+            SpanDepthRatio = Span / EffectiveDepth;
+            if (SpanDepthRatio < 1.5)
+            {
+                SpanDepthRatio = 1.5;
+            }
+            else if (SpanDepthRatio > 3.0)
+            {
+                SpanDepthRatio = 3.0;
+            }
+            if (StirrupYieldStrength > 360.0)
+            {
+                YieldStrengthCapped = true;
+                StirrupSteel.fy = 360.0;
+            }
+            MinimumReinforcementRatio = 28.0 * ConcreteTensileStrength / StirrupYieldStrength;
+            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(UltimateMoment / (DesignShear * Width / 1000.0));
+            MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetLayerRatioByPosition(BarLayout, StirrupYieldStrength, ConcreteTensileStrength);
+        }
+
+        public override void parameterCalculate()
+        {
+            EffectiveDepth = OverallDepth - Cover;
+            SectionArea = GrossWidth * GrossDepth;
+            SectionPerimeter = 2.0 * (GrossWidth + GrossDepth);
+            SectionModulus = Width * Width / 6.0 * (3.0 * OverallDepth - Width);
+            SpanDepthRatio = Span / EffectiveDepth;
+            if (SpanDepthRatio < 1.5)
+            {
+                SpanDepthRatio = 1.5;
+            }
+            else if (SpanDepthRatio > 3.0)
+            {
+                SpanDepthRatio = 3.0;
+            }
+            if (StirrupYieldStrength > 360.0)
+            {
+                YieldStrengthCapped = true;
+                StirrupSteel.fy = 360.0;
+            }
+            MinimumReinforcementRatio = 28.0 * ConcreteTensileStrength / StirrupYieldStrength;
+            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(UltimateMoment / (DesignShear * Width / 1000.0));
+            MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetLayerRatioByPosition(BarLayout, StirrupYieldStrength, ConcreteTensileStrength);
+        }
+
+        public override void calculation()////DetailCalculate
+        {
+            parameterCalculate();
+
+            Serviceability = new DoublyReinforcedBeam();
+            Serviceability.Concrete = new ConcreteMaterial(Concrete);
+            Serviceability.Steel1 = new SteelMaterial(LongitudinalSteel);
+            Serviceability.Steel2 = new SteelMaterial(LongitudinalSteel);
+            Serviceability.b = Width;
+            Serviceability.OverallDepth = OverallDepth;
+            Serviceability.TensionCover = Cover;
+            Serviceability.CompressionCover = ClearCover;
+            Serviceability.DesignMoment = DesignMoment;
+            Serviceability.calculation();
+            LongTermDeflection = Serviceability.CompressionCapacity;
+            ShortTermDeflection = Serviceability.TensionCapacity;
+
+            UltimateMoment = UltimateMoment * 1000000 * BasicClass.SafetyFactor;
+            DesignMoment = DesignMoment * 1000000 * BasicClass.SafetyFactor;
+            DesignShear = DesignShear * 1000 * BasicClass.SafetyFactor;
+            ConcreteStrengthFactor = ConcreteDesignFormulas.GetTemperatureCorrection(CharacteristicStrength);
+            double limitAtRatio4 = 0.25 * ConcreteStrengthFactor * fc;
+            double limitAtRatio6 = 0.2 * ConcreteStrengthFactor * fc;
+            InterpolationTable table = new InterpolationTable(2);
+            table.SetXValues(new double[] { 4, 6 });
+            table.SetYValuesParams(new double[] { limitAtRatio4, limitAtRatio6 });
+
+            ShearStressLimit = table.Interpolate(EffectiveDepth / Width);
+
+            ShearStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / 0.8 / SectionModulus;
+            if (ShearStressDemand > ShearStressLimit) return;
+
+
+            CombinedStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / SectionModulus;
+            if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
+            {
+                FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
+                TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+                ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
+            }
+            else
+            {
+
+                CrackingMoment = 0.175 * ConcreteTensileStrength * SectionModulus;
+                ConcreteShearCapacity = 0.35 * ConcreteTensileStrength * Width * EffectiveDepth;
+                if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)
+                    ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (SpanDepthRatio + 1);
+                if (DesignShear <= ConcreteShearCapacity)
+                {
+                    ShearDesign = new TorsionDesign();
+                    ShearDesign.ConcreteData = new ConcreteMaterial(Concrete);
+                    ShearDesign.Steel = new SteelMaterial(LongitudinalSteel);
+                    ShearDesign.Stirrup = new SteelMaterial(StirrupSteel);
+                    ShearDesign.ShortSide = Width;
+                    ShearDesign.OverallDepth = OverallDepth;
+                    ShearDesign.SectionWidth = GrossWidth;
+                    ShearDesign.SectionHeight = GrossDepth;
+                    ShearDesign.Cover = Cover;
+                    ShearDesign.AppliedTorsion = UltimateMoment / 1000000.0 / BasicClass.SafetyFactor;
+                    ShearDesign.calculation();
+                    TensionSteelArea = ShearDesign.RequiredSteelRatio;
+                    FinalSteelArea = ShearDesign.ProvidedSteelRatio;
+                    ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
+                }
+                else
+                {
+                    if (UltimateMoment <= CrackingMoment)
+                    {
+                        MinimumSectionDesign = new SectionDesign();
+                        MinimumSectionDesign.hh = new ConcreteMaterial(Concrete);
+                        MinimumSectionDesign.hi = new SteelMaterial(LongitudinalSteel);
+                        MinimumSectionDesign.iz = new SteelMaterial(StirrupSteel);
+                        MinimumSectionDesign.je = LoadType;
+                        MinimumSectionDesign.q = Span;
+                        MinimumSectionDesign.r = Width;
+                        MinimumSectionDesign.jf = OverallDepth;
+                        MinimumSectionDesign.kn = EffectiveDepth;
+                        MinimumSectionDesign.ke = Cover;
+                        MinimumSectionDesign.ko = 0;
+                        MinimumSectionDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
+                        MinimumSectionDesign.kr = BarLayout;
+                        MinimumSectionDesign.calculation();
+                        ShearStirrupArea = MinimumSectionDesign.kk;
+                        FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
+                        TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+
+                    }
+                    else
+                    {
+                        double shearCoefficient = 0.7;
+                        if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
+                        {
+                            MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+
+                        }
+                        else
+                        {
+                            MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+                            shearCoefficient = 1.75 / (SpanDepthRatio + 1.0);
+                        }
+                        if (MomentReductionFactor < 0.5)
+                        {
+                            MomentReductionFactor = 0.5;
+                        }
+                        else if (MomentReductionFactor > 1.0)
+                        {
+                            MomentReductionFactor = 1.0;
+                        }
+                        RequiredStirrupArea = (DesignShear - (1.5 - MomentReductionFactor) * shearCoefficient * ConcreteTensileStrength * Width * EffectiveDepth) / StirrupYieldStrength / EffectiveDepth;
+
+                        if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
+                        {
+                            ShearStirrupArea = MinimumShearReinforcementPercent / 100.0 * Width;
+                        }
+                        else
+                        {
+                            ShearStirrupArea = RequiredStirrupArea;
+                        }
+                        RequiredSteelArea = (UltimateMoment - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
+                        TensionSteelPercent = 2.0 * RequiredSteelArea / Width * 100.0;
+                        if (TensionSteelPercent < MinimumReinforcementRatio / 100.0)
+                        {
+                            TensionSteelArea = MinimumReinforcementRatio / 100.0 * Width;
+                        }
+                        else
+                        {
+                            TensionSteelArea = RequiredSteelArea;
+                        }
+                        TotalSteelArea = StirrupYieldStrength * TensionSteelArea * SectionPerimeter / fy;
+                        TotalSteelPercent = TotalSteelArea / Width / OverallDepth * 100.0;
+                        if (TotalSteelPercent < BasicReinforcementPercent)
+                            FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
+                        else
+                            FinalSteelArea = TotalSteelArea;
+                    }
+
+                }
+            }
+        }
+
+        public virtual void ExecuteDesign()
+        {
+            parameterCalculate();
+
+            Serviceability = new DoublyReinforcedBeam();
+            Serviceability.Concrete = new ConcreteMaterial(Concrete);
+            Serviceability.Steel1 = new SteelMaterial(LongitudinalSteel);
+            Serviceability.Steel2 = new SteelMaterial(LongitudinalSteel);
+            Serviceability.b = Width;
+            Serviceability.OverallDepth = OverallDepth;
+            Serviceability.TensionCover = Cover;
+            Serviceability.CompressionCover = ClearCover;
+            Serviceability.DesignMoment = DesignMoment;
+            Serviceability.calculation();
+            LongTermDeflection = Serviceability.CompressionCapacity;
+            ShortTermDeflection = Serviceability.TensionCapacity;
+
+            UltimateMoment = UltimateMoment * 1000000 * BasicClass.SafetyFactor;
+            DesignMoment = DesignMoment * 1000000 * BasicClass.SafetyFactor;
+            DesignShear = DesignShear * 1000 * BasicClass.SafetyFactor;
+            ConcreteStrengthFactor = ConcreteDesignFormulas.GetTemperatureCorrection(CharacteristicStrength);
+            double limitAtRatio4 = 0.25 * ConcreteStrengthFactor * fc;
+            double limitAtRatio6 = 0.2 * ConcreteStrengthFactor * fc;
+            InterpolationTable table = new InterpolationTable(2);
+            table.SetXValues(new double[] { 4, 6 });
+            table.SetYValuesParams(new double[] { limitAtRatio4, limitAtRatio6 });
+
+            ShearStressLimit = table.Interpolate(EffectiveDepth / Width);
+
+            ShearStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / 0.8 / SectionModulus;
+            if (ShearStressDemand > ShearStressLimit) return;
+
+            CombinedStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / SectionModulus;
+            if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
+            {
+                FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
+                TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+                ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
+            }
+            else
+            {
+                CrackingMoment = 0.175 * ConcreteTensileStrength * SectionModulus;
+                ConcreteShearCapacity = 0.35 * ConcreteTensileStrength * Width * EffectiveDepth;
+                if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)
+                    ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (SpanDepthRatio + 1);
+                if (DesignShear <= ConcreteShearCapacity)
+                {
+                    ShearDesign = new TorsionDesign();
+                    ShearDesign.ConcreteData = new ConcreteMaterial(Concrete);
+                    ShearDesign.Steel = new SteelMaterial(LongitudinalSteel);
+                    ShearDesign.Stirrup = new SteelMaterial(StirrupSteel);
+                    ShearDesign.ShortSide = Width;
+                    ShearDesign.OverallDepth = OverallDepth;
+                    ShearDesign.SectionWidth = GrossWidth;
+                    ShearDesign.SectionHeight = GrossDepth;
+                    ShearDesign.Cover = Cover;
+                    ShearDesign.AppliedTorsion = UltimateMoment / 1000000.0 / BasicClass.SafetyFactor;
+                    ShearDesign.calculation();
+                    TensionSteelArea = ShearDesign.RequiredSteelRatio;
+                    FinalSteelArea = ShearDesign.ProvidedSteelRatio;
+                    ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
+                }
+                else if (UltimateMoment <= CrackingMoment)
+                {
+                    MinimumSectionDesign = new SectionDesign();
+                    MinimumSectionDesign.hh = new ConcreteMaterial(Concrete);
+                    MinimumSectionDesign.hi = new SteelMaterial(LongitudinalSteel);
+                    MinimumSectionDesign.iz = new SteelMaterial(StirrupSteel);
+                    MinimumSectionDesign.je = LoadType;
+                    MinimumSectionDesign.q = Span;
+                    MinimumSectionDesign.r = Width;
+                    MinimumSectionDesign.jf = OverallDepth;
+                    MinimumSectionDesign.kn = EffectiveDepth;
+                    MinimumSectionDesign.ke = Cover;
+                    MinimumSectionDesign.ko = 0;
+                    MinimumSectionDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
+                    MinimumSectionDesign.kr = BarLayout;
+                    MinimumSectionDesign.calculation();
+                    ShearStirrupArea = MinimumSectionDesign.kk;
+                    FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
+                    TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+                }
+                else
+                {
+                    double shearCoefficient = 0.7;
+                    if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
+                    {
+                        MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+                    }
+                    else
+                    {
+                        MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+                        shearCoefficient = 1.75 / (SpanDepthRatio + 1.0);
+                    }
+                    if (MomentReductionFactor < 0.5)
+                    {
+                        MomentReductionFactor = 0.5;
+                    }
+                    else if (MomentReductionFactor > 1.0)
+                    {
+                        MomentReductionFactor = 1.0;
+                    }
+                    RequiredStirrupArea = (DesignShear - (1.5 - MomentReductionFactor) * shearCoefficient * ConcreteTensileStrength * Width * EffectiveDepth) / StirrupYieldStrength / EffectiveDepth;
+
+                    if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
+                    {
+                        ShearStirrupArea = MinimumShearReinforcementPercent / 100.0 * Width;
+                    }
+                    else
+                    {
+                        ShearStirrupArea = RequiredStirrupArea;
+                    }
+                    RequiredSteelArea = (UltimateMoment - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
+                    TensionSteelPercent = 2.0 * RequiredSteelArea / Width * 100.0;
+                    if (TensionSteelPercent < MinimumReinforcementRatio / 100.0)
+                    {
+                        TensionSteelArea = MinimumReinforcementRatio / 100.0 * Width;
+                    }
+                    else
+                    {
+                        TensionSteelArea = RequiredSteelArea;
+                    }
+                    TotalSteelArea = StirrupYieldStrength * TensionSteelArea * SectionPerimeter / fy;
+                    TotalSteelPercent = TotalSteelArea / Width / OverallDepth * 100.0;
+                    if (TotalSteelPercent < BasicReinforcementPercent)
+                        FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
+                    else
+                        FinalSteelArea = TotalSteelArea;
+                }
+            }
+        }
+
+        public virtual List<string> CollectSimpleResults()
+        {
+            List<string> results = new List<string>();
+            results.Add("" + MathHelpers.FormatDecimalPlaces(LongTermDeflection, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(ShortTermDeflection, false) + "");
+            if (ShearStressDemand > ShearStressLimit)
+            {
+                results.Add("");
+                results.Add("");
+                return results;
+            }
+            else
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                return results;
+            }
+        }
+
+        public override List<string> simpleResultOutput()
+        {
+            List<string> results = new List<string>();
+            results.Add("" + MathHelpers.FormatDecimalPlaces(LongTermDeflection, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(ShortTermDeflection, false) + "");
+            if (ShearStressDemand > ShearStressLimit)
+            {
+                results.Add("");
+                results.Add("");
+                return results;
+            }
+            else
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                return results;
+            }
+        }
+
+        public override List<string> resultOutput()////DetailOutcome
+        {
+            List<string> results = new List<string>();
+
+            if (YieldStrengthCapped) results.Add("II+WZnl2PTM2ME1wYQ==");////[messageBoxSomeSteelExceedingDesignStrength]
+            if (!BasicClass.isSafetyFactorEqual1)
+            {
+                results.Add("" + MathHelpers.RoundTo(DesignMoment / 1000000.0, 1) + "");
+                results.Add("" + MathHelpers.RoundTo(UltimateMoment / 1000000.0, 1) + "");
+                results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + "rk4=");
+                results.Add("");
+            }
+            results.Add("");////[message_SubsetLabel_ActionForDesign]
+            results.Add("" + MathHelpers.RoundTo(Serviceability.NeutralAxisRatio, 3));
+            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + "qG0=");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteCompression, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteMoment, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
+            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
+
+            if (Serviceability.TensionSteelForce / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionCapacity, false) + "");
+            }
+            else
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
+            }
+            if (Serviceability.TotalCompression / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionCapacity, false) + "");
+            }
+            else
+            {
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
+            }
+            results.Add("");
+
+            results.Add("");////[message_SubsetLabel_ShearDesign]
+            results.Add("" + MathHelpers.RoundTo(EffectiveDepth / Width, 2));
+            if (ShearStressDemand > ShearStressLimit)
+            {
+                results.Add("" + MathHelpers.RoundTo(ShearStressDemand, 2) + "" + MathHelpers.RoundTo(ShearStressLimit, 2));
+                results.Add("");
+                return results;
+            }
+
+            results.Add("" + MathHelpers.RoundTo(ShearStressDemand, 2) + "" + MathHelpers.RoundTo(ShearStressLimit, 2));
+            results.Add("");
+            if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
+            {
+                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
+                results.Add("");
+                results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth + "+A==" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                return results;
+            }
+            else
+            {
+                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "KryeMC43ZnQ9" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
+                results.Add("");
+                if (DesignShear <= ConcreteShearCapacity)
+                {
+                    if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)////concentratedLoadAction
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "rk4=");
+                    else
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + "7A==");
+                    results.Add("");////[message_CalculationOfConcreteShearCapacityOfStirrups_CheckConcreteShearCapacity]
+                    results.Add("");
+                    results.Add("");
+                    if (ShearDesign.AppliedTorsion <= ShearDesign.CrackingTorque)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.CrackingTorque, false) + "");
+                        results.Add("");
+                        results.Add("");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        return results;
+
+                    }
+                    else
+                    {
+                        results.Add("");
+                        results.Add("II+WzrY9MS4w");        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
+                        if (TensionSteelPercent < MinimumReinforcementRatio)
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        }
+                        else
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
+                        }
+                        results.Add("");
+                        if (TotalSteelPercent < BasicReinforcementPercent)
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "qG3CsijPgXN0bCxtaW49" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        }
+                        else
+                        {
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
+                        }
+                        return results;
+
+                    }
+                }
+                else if (UltimateMoment <= CrackingMoment)
+                {
+                    results.Add("" + MathHelpers.RoundToDecimalPlaces(CrackingMoment / 1000000.0) + "");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("");
+
+                    if (MinimumSectionDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
+                    {
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + "qG0=");
+                    }
+                    else
+                    {
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                    }
+                    return results;
+                }
+                else
+                {
+                    if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
+                        results.Add("");
+                    else
+                        results.Add("");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("");
+                    results.Add("" + MathHelpers.RoundTo(MomentReductionFactor, 3));
+                    if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
+                    {
+                        results.Add("");
+                    }
+                    else
+                    {
+                        results.Add("");
+                    }
+                    results.Add("");
+                    if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
+                    }
+                    else
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "");
+                    }
+
+                    if (TensionSteelPercent < MinimumReinforcementRatio / 100)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                    }
+                    else
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                    }
+
+                    if (TotalSteelPercent < BasicReinforcementPercent)
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                    }
+                    else
+                    {
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
+                    }
+
+                    return results;
+
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,650 @@
+using System.Collections.Generic;
+
+namespace Algorithm
+{
+    public class CircularColumnDesign : BasicClass
+    {
+        public BondedSection Geometry;
+
+        public double alpha1
+        {
+            get
+            {
+                return Concrete.Alpha1Factor;
+            }
+        }
+
+        public double fc
+        {
+            get
+            {
+                return Concrete.fc;
+            }
+        }
+
+        public virtual List<string> GetDetailedResults()
+        {
+            List<string> list = new List<string>();
+
+            list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SectionRatio, false));
+            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.NominalStrength, 3));
+            if (this.Geometry.IsYieldCapped)
+            {
+                list.Add("");
+                list.Add(ResultText.dok(""));
+            }
+            list.Add("");
+            list.Add(ResultText.dok(""));
+            list.Add(ResultText.dok("nQ==") + MathHelpers.FormatDecimalPlaces(this.BaseCapacity, false) + ResultText.dok("y04="));
+            list.Add(ResultText.dok(""));
+            if (BasicClass.isSafetyFactorEqual1)
+                list.Add(ResultText.dok(""));
+            else
+                list.Add(ResultText.dok(""));
+            list.Add(ResultText.dok("nQ==") + MathHelpers.FormatDecimalPlaces(this.AxialCapacity, false) + ResultText.dok("y04="));
+            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.fc, 2) + ResultText.dok("") + MathHelpers.RoundTo(this.ConfinementCoefficient, 2));
+            list.Add("");
+            if (!this.HasConfinement)
+            {
+                list.Add(ResultText.dok("Qoi1QXNzby9Bcz0=") + MathHelpers.RoundTo(this.StirrupArea / this.LongitudinalSteelArea * 100.0, 2) + ResultText.dok("hTwyNSU="));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else if (this.IsSlender)
+            {
+                list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.SectionRatio, 2) + ResultText.dok("T7yeMTI="));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else if (!this.ExceedsBaseCapacity)
+            {
+                list.Add(ResultText.dok(""));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else if (this.ExceedsUpperCapacity)
+            {
+                list.Add(ResultText.dok(""));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else
+            {
+                list.Add(ResultText.dok(""));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+        }
+
+        public double GetConcreteStrength()
+        {
+            return Concrete.fc;
+        }
+
+        public double TensileStrength
+        {
+            get
+            {
+                return Concrete.TensileStrength;
+            }
+        }
+
+        public override void calculation()
+        {
+            this.parameterCalculate();
+            this.Geometry.calculation();
+            this.StirrupArea = MathHelpers.PI * this.SectionDiameter * this.StirrupLegArea / this.StirrupSpacing;
+            this.GrossArea = MathHelpers.PI * this.SectionDiameter * this.SectionDiameter / 4.0;
+            this.ConfinementCoefficient = ConcreteDesignFormulas.GetLoadDurationFactor(this.fc);
+            this.AxialCapacity = 0.9 * (this.fc * this.GrossArea + this.fy * this.LongitudinalSteelArea + 2.0 * this.ConfinementCoefficient * this.fyv * this.StirrupArea) / 1000.0 / BasicClass.SafetyFactor;
+            if (this.StirrupArea / this.LongitudinalSteelArea < 0.25)
+            {
+                this.HasConfinement = false;
+                this.DesignResistance = this.BaseCapacity;
+            }
+            else
+            {
+                this.HasConfinement = true;
+                this.DesignResistance = this.AxialCapacity;
+                if (this.Geometry.SectionRatio <= 12.0)
+                {
+                    this.IsSlender = false;
+                    this.DesignResistance = this.AxialCapacity;
+                }
+                else
+                {
+                    this.IsSlender = true;
+                    this.DesignResistance = this.BaseCapacity;
+                    return;
+                }
+                if (this.DesignResistance <= this.BaseCapacity)
+                {
+                    this.ExceedsBaseCapacity = false;
+                    this.DesignResistance = this.BaseCapacity;
+                }
+                else
+                {
+                    this.ExceedsBaseCapacity = true;
+                    this.DesignResistance = this.AxialCapacity;
+                    if (this.DesignResistance <= 1.5 * this.BaseCapacity)
+                    {
+                        this.ExceedsUpperCapacity = false;
+                        this.DesignResistance = this.AxialCapacity;
+                    }
+                    else
+                    {
+                        this.ExceedsUpperCapacity = true;
+                        this.DesignResistance = 1.5 * this.BaseCapacity;
+                    }
+                }
+            }
+        }
+
+        public override List<string> simpleResultOutput()
+        {
+            return new List<string> { ResultText.doj(""), ResultText.doj("RA==") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.doj("Ek4=") };
+        }
+
+        public double GetUltimateStrain()
+        {
+            return Concrete.UltimateStrain;
+        }
+
+        public double GetConcreteModulus()
+        {
+            return Concrete.ConcreteModulus;
+        }
+
+        public virtual List<string> BuildSimpleSummary()
+        {
+            return new List<string> { ResultText.doj(""), ResultText.doj("RA==") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.doj("Ek4=") };
+        }
+
+        public virtual void InitializeGeometry()
+        {
+            this.Geometry = new BondedSection();
+            this.Geometry.Shape = SectionShape.Circle;
+            this.Geometry.Diameter = this.SectionDimension;
+            this.Geometry.ReinforcementFactor = this.StirrupLegs;
+            this.Geometry.Concrete = this.Concrete;
+            this.Geometry.Steel = this.Rebar;
+            this.Geometry.SteelArea = this.LongitudinalSteelArea;
+        }
+
+        public double GetStirrupYield()
+        {
+            return this.Stirrup.YieldStrength;
+        }
+
+        public double fyv
+        {
+            get
+            {
+                return this.Stirrup.YieldStrength;
+            }
+        }
+
+        public double beta1
+        {
+            get
+            {
+                return Concrete.Beta1Factor;
+            }
+        }
+
+        public CircularColumnDesign()
+        {
+        }
+
+        public override void parameterCalculate()
+        {
+            this.Geometry = new BondedSection();
+            this.Geometry.Shape = SectionShape.Circle;
+            this.Geometry.Diameter = this.SectionDimension;
+            this.Geometry.ReinforcementFactor = this.StirrupLegs;
+            this.Geometry.Concrete = this.Concrete;
+            this.Geometry.Steel = this.Rebar;
+            this.Geometry.SteelArea = this.LongitudinalSteelArea;
+        }
+
+        public double GetSectionCapacity()
+        {
+            return this.Geometry.DesignCapacity;
+        }
+
+        public override List<string> resultOutput()
+        {
+            List<string> list = new List<string>();
+
+            list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SectionRatio, false));
+            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.NominalStrength, 3));
+            if (this.Geometry.IsYieldCapped)
+            {
+                list.Add("");
+                list.Add(ResultText.dok(""));
+            }
+            list.Add("");
+            list.Add(ResultText.dok(""));
+            list.Add(ResultText.dok("nQ==") + MathHelpers.FormatDecimalPlaces(this.BaseCapacity, false) + ResultText.dok("y04="));
+            list.Add(ResultText.dok(""));
+            if (BasicClass.isSafetyFactorEqual1)
+                list.Add(ResultText.dok(""));
+            else
+                list.Add(ResultText.dok(""));
+            list.Add(ResultText.dok("nQ==") + MathHelpers.FormatDecimalPlaces(this.AxialCapacity, false) + ResultText.dok("y04="));
+            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.fc, 2) + ResultText.dok("") + MathHelpers.RoundTo(this.ConfinementCoefficient, 2));
+            list.Add("");
+            if (!this.HasConfinement)
+            {
+                list.Add(ResultText.dok("Qoi1QXNzby9Bcz0=") + MathHelpers.RoundTo(this.StirrupArea / this.LongitudinalSteelArea * 100.0, 2) + ResultText.dok("hTwyNSU="));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else if (this.IsSlender)
+            {
+                list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.SectionRatio, 2) + ResultText.dok("T7yeMTI="));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else if (!this.ExceedsBaseCapacity)
+            {
+                list.Add(ResultText.dok(""));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else if (this.ExceedsUpperCapacity)
+            {
+                list.Add(ResultText.dok(""));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+            else
+            {
+                list.Add(ResultText.dok(""));
+                list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
+                return list;
+            }
+        }
+
+        public double Es
+        {
+            get
+            {
+                return this.Rebar.Es;
+            }
+        }
+
+        public virtual void RunDesignCheck()
+        {
+            this.parameterCalculate();
+            this.Geometry.calculation();
+            this.StirrupArea = MathHelpers.PI * this.SectionDiameter * this.StirrupLegArea / this.StirrupSpacing;
+            this.GrossArea = MathHelpers.PI * this.SectionDiameter * this.SectionDiameter / 4.0;
+            this.ConfinementCoefficient = ConcreteDesignFormulas.GetLoadDurationFactor(this.fc);
+            this.AxialCapacity = 0.9 * (this.fc * this.GrossArea + this.fy * this.LongitudinalSteelArea + 2.0 * this.ConfinementCoefficient * this.fyv * this.StirrupArea) / 1000.0 / BasicClass.SafetyFactor;
+            if (this.StirrupArea / this.LongitudinalSteelArea < 0.25)
+            {
+                this.HasConfinement = false;
+                this.DesignResistance = this.BaseCapacity;
+            }
+            else
+            {
+                this.HasConfinement = true;
+                this.DesignResistance = this.AxialCapacity;
+                if (this.Geometry.SectionRatio <= 12.0)
+                {
+                    this.IsSlender = false;
+                    this.DesignResistance = this.AxialCapacity;
+                }
+                else
+                {
+                    this.IsSlender = true;
+                    this.DesignResistance = this.BaseCapacity;
+                    return;
+                }
+                if (this.DesignResistance <= this.BaseCapacity)
+                {
+                    this.ExceedsBaseCapacity = false;
+                    this.DesignResistance = this.BaseCapacity;
+                }
+                else
+                {
+                    this.ExceedsBaseCapacity = true;
+                    this.DesignResistance = this.AxialCapacity;
+                    if (this.DesignResistance <= 1.5 * this.BaseCapacity)
+                    {
+                        this.ExceedsUpperCapacity = false;
+                        this.DesignResistance = this.AxialCapacity;
+                    }
+                    else
+                    {
+                        this.ExceedsUpperCapacity = true;
+                        this.DesignResistance = 1.5 * this.BaseCapacity;
+                    }
+                }
+            }
+        }
+
+        public double GetStressBlockFactor()
+        {
+            return Concrete.Alpha1Factor;
+        }
+
+        public double e_cu
+        {
+            get
+            {
+                return this.Concrete.UltimateStrain;
+            }
+        }
+
+        public double GetRebarModulus()
+        {
+            return this.Rebar.Es;
+        }
+
+        public double GetRebarYield()
+        {
+            return this.Rebar.YieldStrength;
+        }
+
+        public double fy
+        {
+            get
+            {
+                return this.Rebar.YieldStrength;
+            }
+        }
+
+        public double GetConcreteTensile()
+        {
+            return Concrete.TensileStrength;
+        }
+
+        public double BaseCapacity
+        {
+            get
+            {
+                return this.Geometry.DesignCapacity;
+            }
+        }
+
+        public double Ec
+        {
+            get
+            {
+                return this.Concrete.ConcreteModulus;
+            }
+        }
+
+        public double GetStressBlockDepth()
+        {
+            return Concrete.Beta1Factor;
+        }
+
+        public ConcreteMaterial Concrete = new ConcreteMaterial();
+
+        public SteelMaterial Rebar = new SteelMaterial();
+
+        public SteelMaterial Stirrup = new SteelMaterial();
+
+        public double SectionDimension = 500.0;
+
+        public double StirrupLegs = 2.0;
+
+        public double LongitudinalSteelArea = 1256.0;
+
+        public double SectionDiameter = 360.0;
+
+        public double StirrupSpacing = 50.0;
+
+        public double StirrupLegArea = 50.2;
+
+        public double DesignResistance;
+
+        public bool IsSlender;
+
+        public bool HasConfinement;
+
+        public bool ExceedsBaseCapacity;
+
+        public bool ExceedsUpperCapacity;
+
+        public double AxialCapacity;
+
+        public double GrossArea;
+
+        public double ConfinementCoefficient;
+
+        public double StirrupArea;
+    }
+    public abstract class BasicClass
+    {
+        public virtual void parameterCalculate()
+        {
+        }
+
+        public virtual void ClearResults()
+        {
+        }
+
+        public virtual string[] GetExtraOutput()
+        {
+            return null;
+        }
+
+        public virtual List<string> resultOutput()
+        {
+            return this.simpleResultOutput();
+        }
+
+        public virtual string[] resultOutput000()
+        {
+            return null;
+        }
+
+        public virtual void calculation()
+        {
+        }
+
+        public virtual string[] GetAuxiliaryOutput()
+        {
+            return null;
+        }
+
+        public virtual List<string> simpleResultOutput()
+        {
+            return new List<string>();
+        }
+
+        public static bool isSafetyFactorEqual1
+        {
+            get
+            {
+                return MathHelpers.SafetyFactor == 1.0;
+            }
+        }
+
+        public static double GetSafetyFactor()
+        {
+            return MathHelpers.SafetyFactor;
+        }
+
+        protected BasicClass()
+        {
+        }
+
+        public static double SafetyFactor
+        {
+            get
+            {
+                return MathHelpers.SafetyFactor;
+            }
+        }
+
+        public virtual List<string> GetAdditionalResults()
+        {
+            return new List<string>();
+        }
+
+        public virtual List<string> GetFallbackResults()
+        {
+            return this.simpleResultOutput();
+        }
+
+        public virtual string[] simpleResultOutput000()
+        {
+            return null;
+        }
+
+        public virtual void ResetState()
+        {
+        }
+
+        public static bool IsSafetyFactorUnity()
+        {
+            return MathHelpers.SafetyFactor == 1.0;
+        }
+    }
+
+    public class ConcreteMaterial
+    {
+        public ConcreteGrade type = ConcreteGrade.C30;
+
+        public double Alpha1Factor = 1.0;
+
+        public double CubeStrength = 30.0;
+
+        public double fc = 14.3;
+
+        public double TensileStrength = 1.43;
+
+        public double ConcreteModulus = 30000.0;
+
+        public double Beta1Factor = 0.8;
+
+        public double UltimateStrain = 0.0033;
+
+        public ConcreteMaterial(int a)
+        {
+            this.type = (ConcreteGrade)a;
+            this.CubeStrength = ConcreteDesignFormulas.GetConcreteTensileStrength(this.type);
+            this.fc = ConcreteDesignFormulas.GetAxialCompressiveDesignStrength(this.type);
+            this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileRatioAlt(this.type);
+            this.ConcreteModulus = ConcreteDesignFormulas.GetConcreteElasticModulus(this.type);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
+        }
+
+        public ConcreteMaterial(ConcreteGrade a)
+        {
+            this.type = a;
+            this.CubeStrength = ConcreteDesignFormulas.GetConcreteTensileStrength(a);
+            this.fc = ConcreteDesignFormulas.GetAxialCompressiveDesignStrength(a);
+            this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileRatioAlt(a);
+            this.ConcreteModulus = ConcreteDesignFormulas.GetConcreteElasticModulus(a);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
+        }
+
+        public void UpdateFromConcreteStrength()
+        {
+            this.CubeStrength = ConcreteDesignFormulas.ToDesignValue(this.fc);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
+        }
+
+        public ConcreteMaterial(double a)
+        {
+            this.CubeStrength = a;
+            this.fc = ConcreteDesignFormulas.GetConcreteTensileDesignValue(a);
+            this.TensileStrength = ConcreteDesignFormulas.GetCrackWidthCharacteristic(a);
+            this.ConcreteModulus = ConcreteDesignFormulas.GetDurabilityFactor(a);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(a);
+            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(a);
+            this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(a);
+            if (MathHelpers.IsIntegral(a))
+            {
+                int num = (int)(a / 5.0 - 3.0);
+                if (num < 14 && num >= 0)
+                {
+                    this.type = (ConcreteGrade)num;
+                    return;
+                }
+                this.type = ConcreteGrade.UserDefine;
+                return;
+            }
+            else
+            {
+                this.type = ConcreteGrade.UserDefine;
+            }
+        }
+
+        public ConcreteMaterial()
+        {
+        }
+
+        public ConcreteMaterial(ConcreteMaterial a)
+        {
+            this.type = a.type;
+            this.CubeStrength = a.CubeStrength;
+            this.fc = a.fc;
+            this.TensileStrength = a.TensileStrength;
+            this.ConcreteModulus = a.ConcreteModulus;
+            this.Alpha1Factor = a.Alpha1Factor;
+            this.Beta1Factor = a.Beta1Factor;
+            this.UltimateStrain = a.UltimateStrain;
+        }
+
+        public void RecalculateFromStrength()
+        {
+            this.CubeStrength = ConcreteDesignFormulas.ToDesignValue(this.fc);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
+        }
+    }
+
+    public class SteelMaterial
+    {
+        public SteelType type = SteelType.HRB400;
+
+        public double YieldStrength = 360.0;
+
+        public double Es = 200000.0;
+
+        public SteelMaterial()
+        {
+        }
+
+        public SteelMaterial(double a)
+        {
+            this.type = SteelType.UserDefine;
+            this.YieldStrength = a;
+        }
+
+        public SteelMaterial(int a)
+        {
+            this.type = (SteelType)a;
+            this.YieldStrength = ConcreteDesignFormulas.GetSteelYieldStrength(this.type);
+            this.Es = ConcreteDesignFormulas.GetRebarElasticModulus(this.type);
+        }
+
+        public SteelMaterial(SteelType a)
+        {
+            this.type = a;
+            this.YieldStrength = ConcreteDesignFormulas.GetSteelYieldStrength(a);
+            this.Es = ConcreteDesignFormulas.GetRebarElasticModulus(a);
+        }
+
+        public SteelMaterial(SteelMaterial a)
+        {
+            this.type = a.type;
+            this.YieldStrength = a.YieldStrength;
+            this.Es = a.Es;
+        }
+    }
+}

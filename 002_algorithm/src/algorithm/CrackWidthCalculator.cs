@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+namespace Algorithm {
+    public class CrackWidthCalculator : BasicClass {
+        public double CubeCompressiveStrength {
+            get {
+                return Material.CubeStrength;
+            }
+        }
+
+        public CrackWidthCalculator() {
+        }
+
+
+        public enum CrackLoadKind : int { FrameColumn, FrameColumnInLayer, UniformLoad, ConcentratedLoad, UserDefine };
+        public CrackLoadKind LoadKind = CrackLoadKind.FrameColumn;
+        public ConcreteMaterial Material = new ConcreteMaterial();
+        public SteelMaterial Steel = new SteelMaterial(0);
+        public double TensileForceLimit = 100;
+        public double BendingMoment = 50;
+        public double AxialLoad = 20;
+        public double ConcentratedForce = 1000;
+        public double SectionWidth = 300;
+        public double TotalHeight = 500;
+        public double CoverDistance = 30;
+        public double ClearSpan = 3;
+        public double ReinforcementArea = 3.14 * 100;
+        public double SectionDepth = 200;
+        public double EffectiveDepth;
+        public double SectionArea;
+        public bool SteelCapped = false;
+        public double CurvatureFactor = 1.5;
+        public double CrackCoefficient;
+        public double CrackWidth;
+
+        public double SteelYieldStrength {
+            get {
+                return this.Steel.fy;
+            }
+        }
+
+        public override void calculation() {
+            this.parameterCalculate();
+            switch (this.LoadKind) {
+                case CrackLoadKind.FrameColumn: this.CurvatureFactor = this.BendingMoment / this.AxialLoad / this.EffectiveDepth;
+                    if (this.CurvatureFactor < 1d)
+                        this.CurvatureFactor = 1d;
+                    else if (this.CurvatureFactor > 3d)
+                        this.CurvatureFactor = 3d;
+                    break;
+                case CrackLoadKind.FrameColumnInLayer: this.CurvatureFactor = this.ClearSpan / 2d / this.EffectiveDepth;
+                    if (this.CurvatureFactor < 1d)
+                        this.CurvatureFactor = 1d;
+                    else if (this.CurvatureFactor > 3d)
+                        this.CurvatureFactor = 3d;
+                    break;
+                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ConcentratedForce / this.EffectiveDepth;
+                    if (this.CurvatureFactor < 1.5d)
+                        this.CurvatureFactor = 1.5d;
+                    else if (this.CurvatureFactor > 3d)
+                        this.CurvatureFactor = 3d;
+                    break;
+                case CrackLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
+                    break;
+            }
+            this.CrackCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            double v = 0.3d * this.CompressiveStrength * this.SectionArea;
+            this.TensileForceLimit = this.TensileForceLimit < v ? this.TensileForceLimit : v;
+            this.CrackWidth = this.CrackCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.ReinforcementArea * this.EffectiveDepth / this.SectionDepth + 0.07d * this.TensileForceLimit;
+            this.CrackWidth /= 1000d;
+            this.CrackWidth /= SafetyFactor;
+        }
+
+        /// <summary>
+        /// 合并成的结果
+        /// </summary>
+        public override List<string> simpleResultOutput() {
+            List<string> list = new List<string>();
+
+            list.Add(ResultText.dot("Vg==") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dot("1U4="));
+            return list;
+        }
+
+        public double GetTensileStrength() {
+            return this.Material.TensileStrength;
+        }
+
+        public double GetAlpha1() {
+            return this.Material.Alpha1Factor;
+        }
+
+        public virtual List<String> BuildShortOutput() {
+            List<String> list = new List<string>();
+
+            list.Add(ResultText.dot("HpS5") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dot("1U4="));
+            return list;
+        }
+
+        public virtual void PrepareInputs() {
+            this.EffectiveDepth = this.TotalHeight - this.CoverDistance;
+            this.SectionArea = this.SectionWidth * this.TotalHeight;
+            this.ClearSpan = this.ClearSpan * 1000d;
+            this.TensileForceLimit = this.TensileForceLimit * 1000d;
+            this.BendingMoment = this.BendingMoment * 1000000d;
+            this.AxialLoad = this.AxialLoad * 1000d;
+            if (this.SteelYieldStrength > 360d) {
+                this.SteelCapped = true;
+                this.Steel.fy = 360d;
+            }
+
+        }
+
+        public double TensileStrength {
+            get {
+                return this.Material.TensileStrength;
+            }
+        }
+
+        public double CompressiveStrength {
+            get {
+                return this.Material.fc;
+            }
+        }
+
+        public double beta1 {
+            get {
+                return this.Material.Beta1Factor;
+            }
+        }
+
+        public double ElasticModulus {
+            get {
+                return this.Material.Ec;
+            }
+        }
+
+        public double alpha1 {
+            get {
+                return this.Material.Alpha1Factor;
+            }
+        }
+
+        public virtual void ComputeCrackWidth() {
+            this.parameterCalculate();
+            switch (this.LoadKind) {
+                case CrackLoadKind.FrameColumn:
+                    this.CurvatureFactor = this.BendingMoment / this.AxialLoad / this.EffectiveDepth;
+                    if (this.CurvatureFactor < 1d)
+                        this.CurvatureFactor = 1d;
+                    else if (this.CurvatureFactor > 3d)
+                        this.CurvatureFactor = 3d;
+                    break;
+                case CrackLoadKind.FrameColumnInLayer: this.CurvatureFactor = this.ClearSpan / 2d / this.EffectiveDepth;
+                    if (this.CurvatureFactor < 1d)
+                        this.CurvatureFactor = 1d;
+                    else if (this.CurvatureFactor > 3d)
+                        this.CurvatureFactor = 3d;
+                    break;
+                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ConcentratedForce / this.EffectiveDepth;
+                    if (this.CurvatureFactor < 1.5d)
+                        this.CurvatureFactor = 1.5d;
+                    else if (this.CurvatureFactor > 3d)
+                        this.CurvatureFactor = 3d;
+                    break;
+                case CrackLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
+                    break;
+            }
+            this.CrackCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            double v = 0.3d * this.CompressiveStrength * this.SectionArea;
+            this.TensileForceLimit = this.TensileForceLimit < v ? this.TensileForceLimit : v;
+            this.CrackWidth = this.CrackCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.ReinforcementArea * this.EffectiveDepth / this.SectionDepth + 0.07d * this.TensileForceLimit;
+            this.CrackWidth /= 1000d;
+            this.CrackWidth /= SafetyFactor;
+        }
+
+        public virtual List<String> BuildDetailedOutput() {
+            List<String> list = new List<string>();
+            if (this.SteelCapped)
+                list.Add(ResultText.dou("jo+WZnl2PTM2ME1wYQ=="));
+            list.Add(ResultText.dou("Kj1iw5doPQ==") + MathHelpers.RoundTo(this.SectionArea, 1).ToString() + ResultText.dou(""));
+            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.EffectiveDepth, 1).ToString() + ResultText.dou("Bm0="));
+
+            list.Add("");
+
+            switch (this.LoadKind) {
+                case CrackLoadKind.FrameColumn: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.FrameColumnInLayer: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.ConcentratedLoad: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.UniformLoad: list.Add(ResultText.dou("")); break;
+                case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+            }
+
+            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CrackCoefficient, 3).ToString());
+            double v = 0.3d * this.CompressiveStrength * this.SectionArea;
+            if (this.TensileForceLimit > v)
+                list.Add(ResultText.dou("") + MathHelpers.FormatDecimalPlaces(this.TensileForceLimit / 1000d, false) + ResultText.dou("AE4="));
+            if (BasicClass.isSafetyFactorEqual1)
+                list.Add(ResultText.dou(""));
+            else
+                list.Add(ResultText.dou(""));
+
+            list.Add(ResultText.dou("Vg==") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dou("AE4="));
+
+            return list;
+        }
+
+        public double GetCompressiveStrength() {
+            return this.Material.fc;
+        }
+
+        public double GetBeta1Factor() {
+            return this.Material.Beta1Factor;
+        }
+
+        public double GetElasticModulus() {
+            return this.Material.Ec;
+        }
+
+        public override List<String> resultOutput() {
+            List<String> list = new List<string>();
+
+            if (SteelCapped)
+                list.Add(ResultText.dou("jo+WZnl2PTM2ME1wYQ=="));
+            list.Add(ResultText.dou("Kj1iw5doPQ==") + MathHelpers.RoundTo(this.SectionArea, 1).ToString() + ResultText.dou(""));
+            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.EffectiveDepth, 1).ToString() + ResultText.dou("Bm0="));
+
+            list.Add("");
+
+            switch (this.LoadKind) {
+                case CrackLoadKind.FrameColumn: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.FrameColumnInLayer: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.ConcentratedLoad: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.UniformLoad: list.Add(ResultText.dou("")); break;
+                case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+            }
+
+            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CrackCoefficient, 3).ToString());
+            double v = 0.3d * this.CompressiveStrength * this.SectionArea;
+            if (this.TensileForceLimit > v)
+                list.Add(ResultText.dou("") + MathHelpers.FormatDecimalPlaces(this.TensileForceLimit / 1000d, false) + ResultText.dou("AE4="));
+            if (BasicClass.isSafetyFactorEqual1)
+                list.Add(ResultText.dou(""));
+            else
+                list.Add(ResultText.dou(""));
+
+            list.Add(ResultText.dou("Vg==") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dou("AE4="));
+
+            return list;
+        }
+
+        public override void parameterCalculate() {
+            this.EffectiveDepth = this.TotalHeight - this.CoverDistance;
+            this.SectionArea = this.SectionWidth * this.TotalHeight;
+            this.ClearSpan = this.ClearSpan * 1000d;
+            this.TensileForceLimit = this.TensileForceLimit * 1000d;
+            this.BendingMoment = this.BendingMoment * 1000000d;
+            this.AxialLoad = this.AxialLoad * 1000d;
+            if (this.SteelYieldStrength > 360d) {
+                this.SteelCapped = true;
+                this.Steel.fy = 360d;
+            }
+
+        }
+
+        public double GetSteelYield() {
+            return this.Steel.fy;
+        }
+
+        public double GetUltimateStrain() {
+            return this.Material.UltimateStrain;
+        }
+
+        public double GetCubeStrength() {
+            return this.Material.CubeStrength;
+        }
+
+        public double UltimateConcreteStrain {
+            get {
+                return this.Material.UltimateStrain;
+            }
+        }
+    }
+}
