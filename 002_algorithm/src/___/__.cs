@@ -525,10 +525,22 @@ namespace Algorithm
 
         public double UltimateStrain = 0.0033;
 
+        public double Ec
+        {
+            get
+            {
+                return this.ConcreteModulus;
+            }
+            set
+            {
+                this.ConcreteModulus = value;
+            }
+        }
+
         public ConcreteMaterial(int a)
         {
             this.type = (ConcreteGrade)a;
-            this.CubeStrength = ConcreteDesignFormulas.GetConcreteTensileStrength(this.type);
+            this.CubeStrength = 15.0 + 5.0 * a;
             this.fc = ConcreteDesignFormulas.GetAxialCompressiveDesignStrength(this.type);
             this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileRatioAlt(this.type);
             this.ConcreteModulus = ConcreteDesignFormulas.GetConcreteElasticModulus(this.type);
@@ -540,7 +552,7 @@ namespace Algorithm
         public ConcreteMaterial(ConcreteGrade a)
         {
             this.type = a;
-            this.CubeStrength = ConcreteDesignFormulas.GetConcreteTensileStrength(a);
+            this.CubeStrength = 15.0 + 5.0 * (int)a;
             this.fc = ConcreteDesignFormulas.GetAxialCompressiveDesignStrength(a);
             this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileRatioAlt(a);
             this.ConcreteModulus = ConcreteDesignFormulas.GetConcreteElasticModulus(a);
@@ -615,6 +627,18 @@ namespace Algorithm
         public double YieldStrength = 360.0;
 
         public double Es = 200000.0;
+
+        public double fy
+        {
+            get
+            {
+                return this.YieldStrength;
+            }
+            set
+            {
+                this.YieldStrength = value;
+            }
+        }
 
         public SteelMaterial()
         {

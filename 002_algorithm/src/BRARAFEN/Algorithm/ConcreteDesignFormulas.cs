@@ -445,7 +445,7 @@ namespace Algorithm
 
         public static double GetDurabilityFactor(double value)
         {
-            return 1000000d / (2.2 + 34.7 / value);
+            return 100000d / (2.2 + 34.7 / value);
         }
 
         public static double GetSizeEffectFactor(double strength)
@@ -763,7 +763,7 @@ namespace Algorithm
 
         public static double GetCreepDurabilityFactor(double value)
         {
-            return 1000000 / (2.2 + 34.7 / value);
+            return 100000 / (2.2 + 34.7 / value);
         }
 
         public static double GetConcreteTensileStrengthTable(ConcreteGrade grade)
