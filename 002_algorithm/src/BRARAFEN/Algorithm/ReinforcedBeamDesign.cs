@@ -476,9 +476,9 @@ namespace Algorithm
                         }
                         RequiredSteelArea = (UltimateMoment - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
                         TensionSteelPercent = 2.0 * RequiredSteelArea / Width * 100.0;
-                        if (TensionSteelPercent < MinimumReinforcementRatio / 100.0)
+                        if (TensionSteelPercent < MinimumReinforcementRatio)
                         {
-                            TensionSteelArea = MinimumReinforcementRatio / 100.0 * Width;
+                            TensionSteelArea = MinimumReinforcementRatio / 100.0 * Width / 2.0;
                         }
                         else
                         {
@@ -826,7 +826,7 @@ namespace Algorithm
                         results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "");
                     }
 
-                    if (TensionSteelPercent < MinimumReinforcementRatio / 100)
+                    if (TensionSteelPercent < MinimumReinforcementRatio)
                     {
                         results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("6jI="));
                         results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dpa("qG0="));
