@@ -1,0 +1,31 @@
+// The start: does Unity's part and no more: the scene table, loading "MainScene", the player on standard input/output.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Program
+{
+    // Each scene builds the root objects it held and the scripts on them; tests load scenes from this same table.
+    public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>
+    {
+        // "MainScene": Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager))
+        // "GameScene": the loading scene, its script opens GameManagerHelper.ScriptName
+        // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
+    };
+
+    public static GameObject Root(string name, params Type[] scripts)
+    {
+        GameObject go = new GameObject(name);
+        foreach (Type script in scripts)
+        {
+            go.AddComponent(script);
+        }
+        return go;
+    }
+
+    public static void Main()
+    {
+        Console.Write(ConsolePlayer.Start(Scenes, "MainScene"));
+        ConsolePlayer.Run(Console.In, Console.Out);
+    }
+}
