@@ -137,7 +137,7 @@ namespace Animation.Tweening
             return Tween.Run(target, duration, () => from = target.text ?? "", p =>
             {
                 int n = (int)Math.Round(to.Length * p);
-                target.text = to.Substring(0, n) + (from.Length > n ? from.Substring(n) : "");
+                target.text = p >= 1 ? to : to.Substring(0, n) + (from.Length > n ? from.Substring(n) : "");
             });
         }
 
