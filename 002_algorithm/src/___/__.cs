@@ -517,23 +517,35 @@ namespace Algorithm
 
         public double fc = 14.3;
 
-        public double TensileStrength = 1.43;
+        public double ft = 1.43;
 
-        public double ConcreteModulus = 30000.0;
+        public double Ec = 30000.0;
 
         public double Beta1Factor = 0.8;
 
         public double UltimateStrain = 0.0033;
 
-        public double Ec
+        public double TensileStrength
         {
             get
             {
-                return this.ConcreteModulus;
+                return this.ft;
             }
             set
             {
-                this.ConcreteModulus = value;
+                this.ft = value;
+            }
+        }
+
+        public double ConcreteModulus
+        {
+            get
+            {
+                return this.Ec;
+            }
+            set
+            {
+                this.Ec = value;
             }
         }
 
@@ -624,19 +636,19 @@ namespace Algorithm
     {
         public SteelType type = SteelType.HRB400;
 
-        public double YieldStrength = 360.0;
+        public double fy = 360.0;
 
         public double Es = 200000.0;
 
-        public double fy
+        public double YieldStrength
         {
             get
             {
-                return this.YieldStrength;
+                return this.fy;
             }
             set
             {
-                this.YieldStrength = value;
+                this.fy = value;
             }
         }
 
