@@ -286,6 +286,9 @@ namespace Algorithm
             if (CompressionSteelMoment < 0)
             {
                 CompressionSteelMoment = 0;
+                x = EffectiveDepth - System.Math.Sqrt(EffectiveDepth * EffectiveDepth - 2 * DesignMoment / (alpha1 * ConcreteStrength * b));    //无需受压钢筋：按单筋截面求x
+                ConcreteCompression = alpha1 * ConcreteStrength * b * x / YieldStrength1;
+                ConcreteMoment = DesignMoment;
             }
             CompressionSteelForce = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
             TensionSteelForce = CompressionSteelForce * YieldStrength1 / YieldStrength2;

@@ -1,0 +1,54 @@
+namespace Algorithm
+{
+    /// <summary>
+    /// 双筋矩形截面受弯承载力复核（界面43）：即 ReinforcedBeamSection，界面的字段名在此交给它
+    /// </summary>
+    public class CalculationInput19 : ReinforcedBeamSection
+    {
+        public double b;    ////b
+        public double jf;    ////h
+        public double lc;    ////as
+        public double ke;    ////as'
+        public double lf;    ////As
+        public double pe;    ////As'
+        public SecondaryOptions hh;    ////混凝土
+        public ExtraOptions ns;    ////受拉钢筋
+        public ExtraOptions nt;    ////受压钢筋
+
+        public CalculationInput19()
+        {
+            b = SectionWidth;
+            jf = SectionDepth;
+            lc = CoverDistance;
+            ke = CompressionCover;
+            lf = TotalSteelArea;
+            pe = TensionSteelArea;
+        }
+
+        public double fc { get { return Concrete.fc; } }
+        public double ft { get { return Concrete.ft; } }
+        public double Ec { get { return Concrete.Ec; } }
+        public double fy1 { get { return MainSteel.fy; } }
+        public double Es1 { get { return MainSteel.Es; } }
+        public double fy2 { get { return SecondarySteel.fy; } }
+
+        protected void ApplyInputs()
+        {
+            SectionWidth = b;
+            SectionDepth = jf;
+            CoverDistance = lc;
+            CompressionCover = ke;
+            TotalSteelArea = lf;
+            TensionSteelArea = pe;
+            Concrete = hh ?? Concrete;
+            MainSteel = ns ?? MainSteel;
+            SecondarySteel = nt ?? SecondarySteel;
+        }
+
+        public override void calculation()
+        {
+            ApplyInputs();
+            base.calculation();
+        }
+    }
+}

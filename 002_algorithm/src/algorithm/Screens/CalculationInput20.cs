@@ -1,0 +1,42 @@
+namespace Algorithm
+{
+    /// <summary>
+    /// 单筋矩形截面受弯承载力复核（界面41）：即 SinglyReinforcedBeam，界面的字段名在此交给它
+    /// </summary>
+    public class CalculationInput20 : SinglyReinforcedBeam
+    {
+        public double jf;    ////h
+        public double hl;    ////As
+        public double a;    ////as
+        public SecondaryOptions hh;    ////混凝土
+        public ExtraOptions hi;    ////纵筋
+
+        public CalculationInput20()
+        {
+            jf = OverallDepth;
+            hl = SteelArea;
+            a = Cover;
+        }
+
+        public double fc { get { return Concrete.fc; } }
+        public double ft { get { return Concrete.ft; } }
+        public double Ec { get { return Concrete.Ec; } }
+        public double fy { get { return Steel.fy; } }
+        public double Es { get { return Steel.Es; } }
+
+        protected void ApplyInputs()
+        {
+            OverallDepth = jf;
+            SteelArea = hl;
+            Cover = a;
+            Concrete = hh ?? Concrete;
+            Steel = hi ?? Steel;
+        }
+
+        public override void calculation()
+        {
+            ApplyInputs();
+            base.calculation();
+        }
+    }
+}
