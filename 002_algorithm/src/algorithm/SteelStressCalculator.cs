@@ -39,14 +39,14 @@ namespace Algorithm {
         public override List<String> simpleResultOutput() {
             String text = ResultText.dov("BQ==");
             if (!BasicClass.isSafetyFactorEqual1)
-                text = ResultText.dov("");
+                text = ResultText.dov("nbMwVg==");
             List<String> list = new List<string>();
             if (this.NeutralAxisRatio < 0d)
-                list.Add(ResultText.dov("") + text + ResultText.dov(""));
+                list.Add(ResultText.dov("") + text + ResultText.dov("sYmkMS43NWZ0YmgwLyjOuysxKSswLjA3Tu+8jOaMieaehOmAoOmFjee9rueujeetiw=="));
             else {
-                list.Add(ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false) + ResultText.dov("Pm0="));
-                list.Add(ResultText.dov("") + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dov(""));
+                list.Add(ResultText.dov("EnN2L3M9") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false) + ResultText.dov("Pm0="));
+                list.Add(ResultText.dov("ID0=") + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
+                    + ResultText.dov("Pm3ml7bvvIxBc3Y9") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dov("Pm3Csg=="));
                 list.Add(ResultText.dov("to+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;
@@ -158,12 +158,12 @@ namespace Algorithm {
                     + ResultText.dow("lG3iiaQw"));
                 list.Add(ResultText.dow(""));
             } else {
-                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
+                list.Add(ResultText.dow("uHN2L3M9") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
                     + ResultText.dow("lG0="));
                 list.Add("");
-                list.Add(ResultText.dow("")
+                list.Add(ResultText.dow("ij0=")
                     + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dow(""));
+                    + ResultText.dow("lG3ml7bvvIxBc3Y9") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dow("lG3Csg=="));
                 list.Add(ResultText.dow("HI+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;
@@ -289,7 +289,7 @@ namespace Algorithm {
             this.parameterCalculate();
             switch (this.LoadKind) {
                 case SteelLoadKind.FrameColumn:
-                    this.CurvatureFactor = this.BendingMoment / this.AppliedForce / this.EffectiveDepth;
+                    this.CurvatureFactor = this.BendingMoment * BasicClass.SafetyFactor / this.AppliedForce / this.EffectiveDepth;
                     if (this.CurvatureFactor < 1d)
                         this.CurvatureFactor = 1d;
                     else if (this.CurvatureFactor > 3d)
