@@ -253,7 +253,7 @@ namespace Algorithm
 			{
 				StateX = EccentricityState.LargeEccentricity;
 				compressionDepth = relativeDepth * EffectiveDepthX;
-				double steelArea = ((AxialLoad * LeverArmX - alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth)) / fy / (EffectiveDepthX - CoverDepth));
+				double steelArea = ((AxialLoad * LeverArmX - (compressionDepth < 2.0 * CoverDepth ? AxialLoad * (EffectiveDepthX - CoverDepth) : alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth))) / fy / (EffectiveDepthX - CoverDepth));
 				double steelRatio = steelArea / GrossArea * 100.0;
 				if (steelRatio >= ReinforcementRatio)
 				{
@@ -300,7 +300,7 @@ namespace Algorithm
 			{
 				StateY = EccentricityState.LargeEccentricity;
 				compressionDepth = relativeDepth * EffectiveDepthY;
-				double steelArea = ((AxialLoad * LeverArmY - alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth)) / fy / (EffectiveDepthY - CoverWidth));
+				double steelArea = ((AxialLoad * LeverArmY - (compressionDepth < 2.0 * CoverWidth ? AxialLoad * (EffectiveDepthY - CoverWidth) : alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth))) / fy / (EffectiveDepthY - CoverWidth));
 				double steelRatio = steelArea / GrossArea * 100.0;
 				if (steelRatio >= ReinforcementRatio)
 				{
