@@ -575,7 +575,8 @@ namespace Algorithm
 
         public void UpdateFromConcreteStrength()
         {
-            this.CubeStrength = ConcreteDesignFormulas.ToDesignValue(this.fc);
+            this.CubeStrength = ConcreteDesignFormulas.ToDesignValue(this.fc) / 0.6688;    ////由fck=0.88αc1αc2fcu,k反算fcu,k
+            for (int i = 0; i < 10 && this.fc > 0.0; i++) this.CubeStrength *= ConcreteDesignFormulas.ToDesignValue(this.fc) / ConcreteDesignFormulas.GetConcreteTensileCapacity(this.CubeStrength);
             this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
             this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
             this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+
+namespace Algorithm
+{
+    /// <summary>
+    /// 受拉钢筋最小配筋面积 (GB 50010 8.5.1，受弯构件、偏心受拉及轴心受拉构件一侧的受拉钢筋)
+    /// </summary>
+    public class CalculationInput2 : BasicClass
+    {
+        public double hv = 0.0;    ////受压翼缘面积(b'f-b)h'f(mm²)，矩形截面取0
+        public double A = 150000.0;    ////构件全截面面积(mm²)
+        public SecondaryOptions hh = new SecondaryOptions(3);    ////混凝土
+        public ExtraOptions hi = new ExtraOptions(2);    ////纵筋
+        public double MinimumRatio;    ////ρmin(%)
+        public double MinimumArea;    ////As,min(mm²)
+
+        public double ft
+        {
+            get
+            {
+                return MathHelpers.RoundTo(hh.ft, 2);
+            }
+        }
+
+        public double fy
+        {
+            get
+            {
+                return hi.fy;
+            }
+        }
+
+        public override void calculation()
+        {
+            MinimumRatio = ConcreteDesignFormulas.GetStressRatio(ActionType.Bending, hi.fy, hh.ft);
+            MinimumArea = MinimumRatio / 100.0 * (A - hv);
+        }
+
+        public override List<string> simpleResultOutput()
+        {
+            return new List<string> { "ρmin=" + MathHelpers.RoundTo(MinimumRatio, 3) + "%", "As,min=" + MathHelpers.FormatDecimalPlaces(MinimumArea, false) + "mm²" };
+        }
+
+        public override List<string> resultOutput()
+        {
+            List<string> list = new List<string>();
+            list.Add("45ft/fy=45×" + MathHelpers.RoundTo(hh.ft, 2) + "/" + MathHelpers.RoundTo(hi.fy, 1) + "=" + MathHelpers.RoundTo(45.0 * hh.ft / hi.fy, 3) + "%");
+            list.Add("ρmin=max(0.20%，45ft/fy)=" + MathHelpers.RoundTo(MinimumRatio, 3) + "%");
+            list.Add("A-(b'f-b)h'f=" + MathHelpers.FormatDecimalPlaces(A - hv, false) + "mm²");
+            list.Add("As,min=ρmin[A-(b'f-b)h'f]=" + MathHelpers.FormatDecimalPlaces(MinimumArea, false) + "mm²");
+            return list;
+        }
+    }
+}
