@@ -268,6 +268,11 @@ namespace Algorithm
 			if (this.DesignLoadX > this.CapacityX || this.DesignLoadY > this.CapacityY)
 			{
 				this.ResultState = ColumnSection.DesignResult.OverMax;
+				this.CapacityX /= 1000.0;
+				this.CapacityY /= 1000.0;
+				this.DesignLoadX /= 1000.0;
+				this.DesignLoadY /= 1000.0;
+				this.Angle = MathHelpers.RadiansToDegrees(this.Angle);
 				return;
 			}
 			switch (this.LoadType)
@@ -378,7 +383,7 @@ namespace Algorithm
 			this.MomentCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.StirrupArea;
 			this.LimitX = this.MomentCapacityX / Math.Sqrt(1.0 + this.MomentCapacityX * num2 / this.MomentCapacityY * (this.MomentCapacityX * num2 / this.MomentCapacityY));
 			this.LimitY = this.MomentCapacityY / Math.Sqrt(1.0 + this.MomentCapacityY / num2 / this.MomentCapacityX * (this.MomentCapacityY / num2 / this.MomentCapacityX));
-			if (this.DesignLoadX > this.LimitX || this.DesignLoadY > this.LimitY)
+			if (this.DesignLoadX - this.LimitX > MathHelpers.Tolerance || this.DesignLoadY - this.LimitY > MathHelpers.Tolerance)
 			{
 				this.ResultState = ColumnSection.DesignResult.OverMin;
 			}
@@ -416,8 +421,8 @@ namespace Algorithm
 			switch (this.ResultState)
 			{
 			case ColumnSection.DesignResult.OverMax:
-				list.Add(ResultText.dor(""));
-				list.Add(ResultText.dor(""));
+				list.Add(ResultText.dor("ioiq6Z2i5bC65a+45LiN5ruh6Laz6KaB5rGC"));
+				list.Add(ResultText.dor("hK+35Yqg5aSn5oiq6Z2i5bC65a+45oiW5o+Q6auY5re35Yed5Zyf5by65bqm562J57qn"));
 				return list;
 			case ColumnSection.DesignResult.OverMin:
 				list.Add(ResultText.dor("LXN2eC9zPQ==") + MathHelpers.FormatDecimalPlaces(this.ProvidedAreaX, false) + ResultText.dor("AW0="));
@@ -674,7 +679,7 @@ namespace Algorithm
 			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ConfinementFactorX, 3));
 			list.Add(ResultText.dos(""));
 			list.Add(ResultText.dos("uZSx") + text + ResultText.dos(""));
-			if (this.RequiredAreaX < this.LimitRatio)
+			if (this.RequiredAreaX < this.LimitRatio / 100.0 * this.SectionWidth)
 			{
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.RequiredAreaX, false) + ResultText.dos(""));
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ProvidedAreaX, false) + ResultText.dos("M20="));
@@ -690,7 +695,7 @@ namespace Algorithm
 			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ConfinementFactorY, 3));
 			list.Add(ResultText.dos(""));
 			list.Add(ResultText.dos("uZSx") + text2 + ResultText.dos(""));
-			if (this.RequiredAreaY < this.LimitRatio)
+			if (this.RequiredAreaY < this.LimitRatio / 100.0 * this.SectionHeight)
 			{
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.RequiredAreaY, false) + ResultText.dos(""));
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ProvidedAreaY, false) + ResultText.dos("M20="));

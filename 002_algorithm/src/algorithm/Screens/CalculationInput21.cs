@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+
+namespace Algorithm
+{
+    /// <summary>
+    /// 界面 74：考虑地震组合的矩形截面框架柱双向受剪箍筋设计 (GB 50010 11.4.6, 11.4.7)；不抗震时即 ColumnSection
+    /// </summary>
+    public class CalculationInput21 : ColumnSection
+    {
+        public const double SeismicFactor = 0.85;    ////γRE
+
+        public double Opening;    ////N(kN)
+        public double Closing;    ////(不参与计算)
+        public CalcMode FlowProperties = CalcMode.Null;    ////抗震等级
+        public double Debit;    ////b
+        public double Low;    ////h
+        public double Job;    ////ρsv,min(%)
+        public double Asset;    ////(不参与计算)
+        public double Liability;    ////(不参与计算)
+        public ea.OptionGroup PipelineBraching = ea.OptionGroup.FrameColumn;
+        public double OutdoorRoute;    ////Hn(m)
+        public double Salary;    ////集中荷载作用点至支座的距离a
+        public double SquareMetersOne;    ////Vx(kN)
+        public double StationNumber;    ////柱上端Mx(kN·m)
+        public double StationSpacing;    ////柱下端Mx(kN·m)
+        public double ExportLeg;    ////λx
+        public double ExportBase;    ////asx
+        public double SquareMetersTwo;    ////Vy(kN)
+        public double CityPipeNumber;    ////柱上端My(kN·m)
+        public double CO;    ////柱下端My(kN·m)
+        public double CoLeg;    ////λy
+        public double COBase;    ////asy
+        public SecondaryOptions CoOne = new SecondaryOptions(3);    ////混凝土
+        public ExtraOptions RefrigerantOne = new ExtraOptions(0);    ////箍筋
+        public ExtraOptions RefrigerantTwo = new ExtraOptions(2);    ////纵筋(不参与受剪计算)
+
+        public CalculationInput21()
+        {
+            Opening = StirrupArea;
+            Debit = SectionWidth;
+            Low = SectionHeight;
+            Job = LimitRatio;
+            OutdoorRoute = LayerSpacing;
+            Salary = ConcentratedForce;
+            SquareMetersOne = DesignLoadX;
+            StationNumber = SpacingBaseX;
+            StationSpacing = SpacingBaseX;
+            ExportLeg = ShapeFactorX;
+            ExportBase = CoverX;
+            SquareMetersTwo = DesignLoadY;
+            CityPipeNumber = SpacingBaseY;
+            CO = SpacingBaseY;
+            CoLeg = ShapeFactorY;
+            COBase = CoverY;
+        }
+
+        public double CustomValueA => Material.fc;
+
+        public double CustomValueB => Material.ft;
+
+        public double CustomValueC => Material.Ec;
+
+        public double CustomValueD => Steel.fy;
+
+        public double CustomValueE => RefrigerantTwo.fy;
+
+        public bool IsSeismic => FlowProperties != CalcMode.Null;
+
+        public override void calculation()
+        {
+            StirrupArea = Opening;
+            SectionWidth = Debit;
+            SectionHeight = Low;
+            LimitRatio = Job;
+            LoadType = (LoadType2)PipelineBraching;
+            LayerSpacing = OutdoorRoute;
+            ConcentratedForce = Salary;
+            DesignLoadX = SquareMetersOne;
+            SpacingBaseX = Math.Max(StationNumber, StationSpacing);
+            ShapeFactorX = ExportLeg;
+            CoverX = ExportBase;
+            DesignLoadY = SquareMetersTwo;
+            SpacingBaseY = Math.Max(CityPipeNumber, CO);
+            ShapeFactorY = CoLeg;
+            CoverY = COBase;
+            if (CoOne.type == ConcreteGrade.UserDefine)
+            {
+                CoOne.fc = CoOne.ValueA;
+                CoOne.ft = CoOne.ValueB;
+                CoOne.Ec = CoOne.ValueC;
+                CoOne.bpe();
+            }
+            if (RefrigerantOne.Value > 0)
+                RefrigerantOne.fy = RefrigerantOne.Value;
+            if (RefrigerantTwo.Value > 0)
+                RefrigerantTwo.fy = RefrigerantTwo.Value;
+            Material = CoOne;
+            Steel = RefrigerantOne;
+            if (!IsSeismic)
+            {
+                base.calculation();
+                return;
+            }
+            parameterCalculate();
+            ShapeFactorX = SpanRatio(EffectiveDepthX, SpacingBaseX / DesignLoadX, ShapeFactorX);
+            ShapeFactorY = SpanRatio(EffectiveDepthY, SpacingBaseY / DesignLoadY, ShapeFactorY);
+            ShearCoefficient = ConcreteDesignFormulas.GetTemperatureCorrection(ConcreteFactor);
+            CapacityX = LimitFactor(ShapeFactorX) * ShearCoefficient * ConcreteStrength * SectionWidth * EffectiveDepthX * Math.Cos(Angle) / SeismicFactor;
+            CapacityY = LimitFactor(ShapeFactorY) * ShearCoefficient * ConcreteStrength * SectionHeight * EffectiveDepthY * Math.Sin(Angle) / SeismicFactor;
+            if (DesignLoadX > CapacityX || DesignLoadY > CapacityY)
+            {
+                ResultState = DesignResult.OverMax;
+            }
+            else
+            {
+                StirrupArea = Math.Min(StirrupArea, 0.3 * ConcreteStrength * GrossArea);
+                double tan = DesignLoadY / DesignLoadX;
+                ConfinementFactorX = 1.05 / (ShapeFactorX + 1.0);
+                ConfinementFactorY = 1.05 / (ShapeFactorY + 1.0);
+                RequiredAreaX = (SeismicFactor * DesignLoadX * Math.Sqrt(1.0 + tan * tan) - ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX - 0.056 * StirrupArea) / SteelYieldStrength / EffectiveDepthX;
+                RequiredAreaY = (SeismicFactor * DesignLoadY * Math.Sqrt(1.0 + 1.0 / (tan * tan)) - ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY - 0.056 * StirrupArea) / SteelYieldStrength / EffectiveDepthY;
+                ProvidedAreaX = Math.Max(RequiredAreaX, LimitRatio / 100.0 * SectionWidth);
+                ProvidedAreaY = Math.Max(RequiredAreaY, LimitRatio / 100.0 * SectionHeight);
+                MomentCapacityX = (ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX + SteelYieldStrength * ProvidedAreaX * EffectiveDepthX + 0.056 * StirrupArea) / SeismicFactor;
+                MomentCapacityY = (ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY + SteelYieldStrength * ProvidedAreaY * EffectiveDepthY + 0.056 * StirrupArea) / SeismicFactor;
+                LimitX = MomentCapacityX / Math.Sqrt(1.0 + Math.Pow(MomentCapacityX * tan / MomentCapacityY, 2));
+                LimitY = MomentCapacityY / Math.Sqrt(1.0 + Math.Pow(MomentCapacityY / tan / MomentCapacityX, 2));
+                ResultState = DesignLoadX - LimitX > MathHelpers.Tolerance || DesignLoadY - LimitY > MathHelpers.Tolerance ? DesignResult.OverMin : DesignResult.HaveSolution;
+            }
+            CapacityX /= 1000.0;
+            CapacityY /= 1000.0;
+            MomentCapacityX /= 1000.0;
+            MomentCapacityY /= 1000.0;
+            LimitX /= 1000.0;
+            LimitY /= 1000.0;
+            DesignLoadX /= 1000.0;
+            DesignLoadY /= 1000.0;
+            Angle = MathHelpers.RadiansToDegrees(Angle);
+        }
+
+        /// <summary>
+        /// 剪跨比λ：与 ColumnSection 相同的取法
+        /// </summary>
+        double SpanRatio(double depth, double momentByShear, double given)
+        {
+            switch (LoadType)
+            {
+                case LoadType2.FrameColumn:
+                    return MathHelpers.Clamp(momentByShear / depth, 1.0, 3.0);
+                case LoadType2.FrameColumnInLayer:
+                    return MathHelpers.Clamp(LayerSpacing / (2.0 * depth), 1.0, 3.0);
+                case LoadType2.UniformLoad:
+                    return 1.5;
+                case LoadType2.ConcentratedLoad:
+                    return MathHelpers.Clamp(ConcentratedForce / depth, 1.5, 3.0);
+            }
+            return given;
+        }
+
+        /// <summary>
+        /// 剪跨比大于 2 时取 0.20，否则取 0.15 (11.4.6)
+        /// </summary>
+        static double LimitFactor(double ratio)
+        {
+            return ratio > 2.0 ? 0.2 : 0.15;
+        }
+
+        public override List<string> resultOutput()
+        {
+            if (!IsSeismic)
+                return base.resultOutput();
+            List<string> list = new List<string>();
+            if (YieldCapped)
+                list.Add("取fyv=360N/mm²");
+            list.Add("一二三四"[(int)FlowProperties] + "级抗震，γRE=" + SeismicFactor);
+            list.Add("h0=h-asx=" + MathHelpers.RoundTo(EffectiveDepthX, 1) + "mm，b0=b-asy=" + MathHelpers.RoundTo(EffectiveDepthY, 1) + "mm");
+            list.Add("θ=arctan(Vy/Vx)=" + MathHelpers.FormatDecimalPlaces(Angle, false) + "°，βc=" + MathHelpers.RoundTo(ShearCoefficient, 3));
+            list.Add("λx=" + MathHelpers.RoundTo(ShapeFactorX, 3) + "，λy=" + MathHelpers.RoundTo(ShapeFactorY, 3));
+            list.Add("Vx,max=" + LimitFactor(ShapeFactorX).ToString("0.00") + "βcfcbh0cosθ/γRE=" + MathHelpers.FormatDecimalPlaces(CapacityX, false) + "kN");
+            list.Add("Vy,max=" + LimitFactor(ShapeFactorY).ToString("0.00") + "βcfchb0sinθ/γRE=" + MathHelpers.FormatDecimalPlaces(CapacityY, false) + "kN");
+            if (ResultState == DesignResult.OverMax)
+            {
+                list.Add("∵Vx＞Vx,max或Vy＞Vy,max，截面尺寸不满足要求，请加大截面");
+                return list;
+            }
+            list.Add("N=" + MathHelpers.FormatDecimalPlaces(StirrupArea / 1000.0, false) + "kN（不大于0.3fcA）");
+            list.Add("Asvx/s=(γREVx√(1+tan²θ)-1.05/(λx+1)ftbh0-0.056N)/(fyvh0)=" + MathHelpers.FormatDecimalPlaces(RequiredAreaX, false) + "mm");
+            list.Add("Asvy/s=(γREVy√(1+cot²θ)-1.05/(λy+1)fthb0-0.056N)/(fyvb0)=" + MathHelpers.FormatDecimalPlaces(RequiredAreaY, false) + "mm");
+            list.Add("ρsv,min=" + MathHelpers.FormatDecimalPlaces(LimitRatio, false) + "%，取Asvx/s=" + MathHelpers.FormatDecimalPlaces(ProvidedAreaX, false) + "mm，Asvy/s=" + MathHelpers.FormatDecimalPlaces(ProvidedAreaY, false) + "mm");
+            list.Add("Vux=(1.05/(λx+1)ftbh0+fyvAsvx/sh0+0.056N)/γRE=" + MathHelpers.FormatDecimalPlaces(MomentCapacityX, false) + "kN");
+            list.Add("Vuy=(1.05/(λy+1)fthb0+fyvAsvy/sb0+0.056N)/γRE=" + MathHelpers.FormatDecimalPlaces(MomentCapacityY, false) + "kN");
+            list.Add("Vux/√(1+(Vux·tanθ/Vuy)²)=" + MathHelpers.FormatDecimalPlaces(LimitX, false) + (DesignLoadX - LimitX > MathHelpers.Tolerance ? "kN＜Vx" : "kN≥Vx"));
+            list.Add("Vuy/√(1+(Vuy/(Vux·tanθ))²)=" + MathHelpers.FormatDecimalPlaces(LimitY, false) + (DesignLoadY - LimitY > MathHelpers.Tolerance ? "kN＜Vy" : "kN≥Vy"));
+            return list;
+        }
+    }
+
+    /// <summary>
+    /// 界面 74 的自定义混凝土 fc、ft、Ec
+    /// </summary>
+    public partial class SecondaryOptions
+    {
+        public double ValueA;
+        public double ValueB;
+        public double ValueC;
+    }
+
+    /// <summary>
+    /// 界面 74 的自定义钢筋强度 fy（自定义牌号时）
+    /// </summary>
+    public partial class ExtraOptions
+    {
+        public double Value;
+    }
+}
