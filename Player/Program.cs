@@ -8,8 +8,8 @@ public static class Program
     // Each scene builds the root objects it held and the scripts on them; tests load scenes from this same table.
     public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>
     {
-        // "MainScene": Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager))
-        // "GameScene": the loading scene, its script opens GameManagerHelper.ScriptName
+        { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
+        { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 

@@ -60,7 +60,7 @@ namespace InterfaceClass {
                 if (stored < 2500) {
                     stored = 3000;
                 }
-                amount = Algorithm.NumberFormatter.bre(stored / 100d, 2, true);
+                amount = Algorithm.MathHelpers.FormatPrecision(stored / 100d, 2, true);
             }
             string status = global::StringDecryptor.DecryptWithKey418("") + amount + global::StringDecryptor.DecryptWithKey418("");
             item.label2.text = status;

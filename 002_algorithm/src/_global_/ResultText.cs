@@ -1,20 +1,8 @@
-using System;
-using System.Text;
-
 public static class ResultText
 {
     private static string Read(string s, byte key)
     {
-        byte[] bytes = new byte[s.Length];
-        if (!Convert.TryFromBase64String(s, bytes, out int n))
-        {
-            return s;
-        }
-        if (n > 0)
-        {
-            bytes[0] ^= key;
-        }
-        return Encoding.UTF8.GetString(bytes, 0, n);
+        return StringDecryptor.Decode(s, key);
     }
 
     public static string Decode(string s) { return Read(s, 0x90); }

@@ -35,7 +35,7 @@ namespace InterfaceClass {
 					text = AppSettings.registrationCode;
 					string text2 = text.Substring(2, 6);
 					string str = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("P1", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("P2", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt("P2", 0).ToString().Substring(ObscuredPrefs.GetInt("P2", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
-					if (text2 == str && ImageAdapt.RegistrationValidator.VerifyRegistration("P4", text, ObscuredPrefs.GetString("P3", ""))) {
+					if (text2 == str && ImageAdapt.RegistrationValidator.Verify("P4", text, ObscuredPrefs.GetString("P3", ""))) {
 						return 99;
 					}
 				}
@@ -51,7 +51,7 @@ namespace InterfaceClass {
 			if (!base.vipLb.gameObject.activeInHierarchy || this.GetPaidCode() == 99) {
 				AppSettings.StatusText = "";
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
-				SceneManager.LoadScene(StringDecryptor.ReadText117C(""));
+				SceneManager.LoadScene(StringDecryptor.ReadText117C("R2FtZVNjZW5l"));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -71,7 +71,7 @@ namespace InterfaceClass {
 			if (!base.vipLb.gameObject.activeInHierarchy || this.GetPaidCode() == 99) {
 				AppSettings.StatusText = "";
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
-				SceneManager.LoadScene(StringDecryptor.ReadText117C(""));
+				SceneManager.LoadScene(StringDecryptor.ReadText117C("R2FtZVNjZW5l"));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -88,7 +88,7 @@ namespace InterfaceClass {
 			if (a.Attributes[StringDecryptor.ReadText444("i2lj")] == null) {
 				base.fi.sprite = MainManager.mainManager.itemBImage;
 			} else {
-				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText444("") + a.Attributes[StringDecryptor.ReadText444("i2lj")].Value);
+				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText444("i2ljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText444("i2lj")].Value);
 				base.fi.sprite = sprite;
 			}
 			this.SceneName = a.Attributes[StringDecryptor.ReadText444("iGNyaXB0")].Value;
@@ -129,7 +129,7 @@ namespace InterfaceClass {
 					text = AppSettings.registrationCode;
 					string text2 = text.Substring(2, 6);
 					string str = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("P108", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("P110", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt("P110", 0).ToString().Substring(ObscuredPrefs.GetInt("P110", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
-					if (text2 == str && ImageAdapt.RegistrationValidator.VerifyRegistration("P110", text, ObscuredPrefs.GetString("P109", ""))) {
+					if (text2 == str && ImageAdapt.RegistrationValidator.Verify("P110", text, ObscuredPrefs.GetString("P109", ""))) {
 						return 102;
 					}
 				}
@@ -164,7 +164,7 @@ namespace InterfaceClass {
 				base.fi.sprite = MainManager.mainManager.itemAImage;
 				return;
 			}
-			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText313B("") + a.Attributes[StringDecryptor.ReadText313B("YGlj")].Value);
+			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText313B("YGljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText313B("YGlj")].Value);
 			base.fi.sprite = sprite;
 			if (a.Attributes["21color"] != null) {
 				base.fi.color = MarkupHelpers.ParseColorHexExt(a.Attributes["21color"].Value);
@@ -200,7 +200,7 @@ namespace InterfaceClass {
 					text = AppSettings.registrationCode;
 					string text2 = text.Substring(2, 6);
 					string str = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("P112", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("P114", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt("P114", 0).ToString().Substring(ObscuredPrefs.GetInt("P114", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
-					if (text2 == str && ImageAdapt.RegistrationValidator.VerifyRegistration("P116", text, ObscuredPrefs.GetString("P115", ""))) {
+					if (text2 == str && ImageAdapt.RegistrationValidator.Verify("P116", text, ObscuredPrefs.GetString("P115", ""))) {
 						return '\u0063';
 					}
 				}
@@ -213,7 +213,7 @@ namespace InterfaceClass {
 			if (a.Attributes[StringDecryptor.ReadText216B("y2lj")] == null) {
 				base.fi.sprite = MainManager.mainManager.itemBImage;
 			} else {
-				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText216B("") + a.Attributes[StringDecryptor.ReadText216B("y2lj")].Value);
+				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText216B("y2ljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText216B("y2lj")].Value);
 				base.fi.sprite = sprite;
 			}
 			this.SceneName = a.Attributes[StringDecryptor.ReadText216B("yGNyaXB0")].Value;
@@ -237,7 +237,7 @@ namespace InterfaceClass {
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
 				GameManagerHelper.CurrentName = this.DisplayName;
 				GameManagerHelper.codePage = this.CodePage;
-				SceneManager.LoadScene(StringDecryptor.ReadText325B(""));
+				SceneManager.LoadScene(StringDecryptor.ReadText325B("R2FtZVNjZW5l"));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -259,7 +259,7 @@ namespace InterfaceClass {
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
 				GameManagerHelper.CurrentName = this.DisplayName;
 				GameManagerHelper.codePage = this.CodePage;
-				SceneManager.LoadScene(StringDecryptor.ReadText325B(""));
+				SceneManager.LoadScene(StringDecryptor.ReadText325B("R2FtZVNjZW5l"));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -283,7 +283,7 @@ namespace InterfaceClass {
 				base.fi.sprite = MainManager.mainManager.itemBImage;
 				return;
 			}
-			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText183("") + a.Attributes[StringDecryptor.ReadText183("52lj")].Value);
+			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText183("52ljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText183("52lj")].Value);
 			base.fi.sprite = sprite;
 		}
 		

@@ -337,7 +337,7 @@ namespace InterfaceClass
 
             image.sprite = Helpers.LoadSpriteFromResources("IconPics/" + _node.Attributes[StringDecryptor.DecryptWithKey204("13ByaXRlU3Ry")].Value);
 
-            DeleteButton = go.transform.Find("EuleteBtn").GetComponent<Button>();
+            DeleteButton = go.transform.Find("DeleteBtn").GetComponent<Button>();
             DeleteButton.onClick.AddListener(ShowChapterDeleteDialog);
 
             if (_node.Attributes["nextScene"] == null)

@@ -216,13 +216,13 @@ public class MainManager : MonoBehaviour
     {
         settingsContainer.SetActive(false);
         cover.SetActive(true);
-        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText172(""))) as GameObject;
+        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText172("6XJlZmFicy9Nb3JlQXBwcw=="))) as GameObject;
         go.transform.SetParent(GameObject.Find(StringDecryptor.ResolveText172("+mFudmFz")).transform, false);
 
-        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText172(""), typeof(TextAsset));
+        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText172("7WV4dHMvQXBwbGljYXRpb25JbmZvWG1s"), typeof(TextAsset));
         var xmlDocument = new XmlDocument();
         xmlDocument.Load(new StringReader(textAsset.text));
-        var itemNodes = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText172("")).ChildNodes;
+        var itemNodes = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText172("+HBwbGljYXRpb25JdGVtc0luZm8=")).ChildNodes;
         var count = itemNodes.Count;
 
         var tr = go.transform.Find("container/scroll/view/content").transform;
@@ -374,7 +374,7 @@ public class MainManager : MonoBehaviour
             return;
         }
 
-        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText3522(""));
+        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText3522("yGNjb3VudA=="));
     }
 
     private bool CheckCodeValide()
@@ -422,7 +422,7 @@ public class MainManager : MonoBehaviour
             }
             else
             {
-                var newVarsion = JsonUtility.FromJson<WebAPITools.NewVersionInfo>(www.downloadHandler.text);
+                var newVarsion = JsonUtility.FromJson<InterfaceClass.WebAPITools.NewVersionInfo>(www.downloadHandler.text);
                 if (newVarsion != null)
                 {
                     AppSettings.fullPrice = newVarsion.fullPrice;
@@ -670,8 +670,8 @@ public class MainManager : MonoBehaviour
 
     public void ShowTermsPanel()
     {
-        var panel = GameObject.Find(StringDecryptor.ResolveText02("dWFudmFz")).transform.Find(StringDecryptor.ResolveText02("")).gameObject;
-        var tr = panel.transform.Find(StringDecryptor.ResolveText02(""));
+        var panel = GameObject.Find(StringDecryptor.ResolveText02("dWFudmFz")).transform.Find(StringDecryptor.ResolveText02("d3BwbGljYXRpb25XaW5kb3c=")).gameObject;
+        var tr = panel.transform.Find(StringDecryptor.ResolveText02("dW9udGVudFNjcm9sbFZpZXcvVmlld3BvcnQvQ29udGVudA=="));
         for (var i = 0; i < tr.childCount; i++)
         {
             Destroy(tr.GetChild(i).gameObject);
@@ -684,16 +684,16 @@ public class MainManager : MonoBehaviour
         {
             panel.SetActive(false);
             GameObject.Find(StringDecryptor.ResolveText350("wGFudmFz")).transform.Find(StringDecryptor.ResolveText350("wG92ZXI=")).gameObject.SetActive(false);
-            GameObject.Find(StringDecryptor.ResolveText350("wGFudmFz")).transform.Find(StringDecryptor.ResolveText350("")).gameObject.SetActive(false);
+            GameObject.Find(StringDecryptor.ResolveText350("wGFudmFz")).transform.Find(StringDecryptor.ResolveText350("wnBwbGljYXRpb25XaW5kb3cvQ29udGVudFNjcm9sbFZpZXc=")).gameObject.SetActive(false);
         });
         Umeng.Analytics.OnEvent(StringDecryptor.ResolveText02(""));
     }
 
     public void VerifyStoredCodes()
     {
-        if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("")))
+        if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("WWVhcg==")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("TW9udGg=")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("U2Vjb25k")))
         {
-            if (ObscuredPrefs.GetString(StringDecryptor.ResolveText362(""), "").Length != 4 || ObscuredPrefs.GetInt(StringDecryptor.ResolveText362(""), 0) == 0 || ObscuredPrefs.GetString(StringDecryptor.ResolveText362(""), "") == "" || ObscuredPrefs.GetString(StringDecryptor.ResolveText362(""), "") == "")
+            if (ObscuredPrefs.GetString(StringDecryptor.ResolveText362("WWVhcg=="), "").Length != 4 || ObscuredPrefs.GetInt(StringDecryptor.ResolveText362("TW9udGg="), 0) == 0 || ObscuredPrefs.GetString(StringDecryptor.ResolveText362("RGV2aWNlSWQ="), "") == "" || ObscuredPrefs.GetString(StringDecryptor.ResolveText362("cmVnaXN0cmF0aW9uQ29kZQ=="), "") == "")
             {
                 Application.Quit();
             }
@@ -708,7 +708,7 @@ public class MainManager : MonoBehaviour
             return;
         }
 
-        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText4742(""));
+        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText4742("UHJpdmFjeVBvbGljeQ=="));
         var privacyWindow = WindowLoader.CurrentWindow.GetComponent<PrivacyPolicyWindowCtrl>();
         privacyWindow.confirmBtn.onClick.AddListener(() =>
         {
@@ -1090,7 +1090,7 @@ public class MainManager : MonoBehaviour
             return;
         }
 
-        if (currentNode.Name == StringDecryptor.ResolveText131(""))
+        if (currentNode.Name == StringDecryptor.ResolveText131("uGFpbkl0ZW1z"))
         {
             logoLbText = currentNode.Attributes[0].Value;
         }
@@ -1114,7 +1114,7 @@ public class MainManager : MonoBehaviour
 
     private static GameObject InstantiateForPath(Transform parent)
     {
-        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText297Alt(""))) as GameObject;
+        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText297Alt("TW9yZUFwcHNJdGVtUHJlZmFi"))) as GameObject;
         go.transform.SetParent(parent, false);
         return go;
     }
@@ -1125,8 +1125,8 @@ public class MainManager : MonoBehaviour
     {
         mainManager = this;
         isListMode = false;
-        itemAImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98(""));
-        itemBImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98(""));
+        itemAImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98("iGljcy9VSVBpY3MvRm9sZGVy"));
+        itemBImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98("iGljcy9VSVBpY3MvQ2FsY3VsYXRvcg=="));
         itemCImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98("iGljcy9VSVBpY3MvVGFibGU="));
         searchedItemsList = new SearchResultList();
         searchedItemsList2 = new SearchResultList();
@@ -1147,7 +1147,7 @@ public class MainManager : MonoBehaviour
         searchBtn = trFirst.Find("detailContents/SearchBtn").GetComponent<Button>();
         openBtn = trFirst.Find("detailContents/OpenBtn").GetComponent<Button>();
         moreBtn = trFirst.Find("detailContents/MoreBtn").GetComponent<Button>();
-        settingsContainer = trFirst.Find("detailContents/TopMenu").gameObject;
+        settingsContainer = trFirst.Find("TopMenu").gameObject;
         productsContainer = trFirst.Find("detailContents/OpenFiles").gameObject;
         helpInstructionsContainer = trFirst.Find("detailContents/HelpTips").gameObject;
 
@@ -1163,7 +1163,7 @@ public class MainManager : MonoBehaviour
         {
             helpInstructionsContainer.SetActive(false);
             cover.SetActive(false);
-            GameObject.Find(StringDecryptor.ResolveText407("CGFudmFz")).transform.Find(StringDecryptor.ResolveText407("")).gameObject.SetActive(false);
+            GameObject.Find(StringDecryptor.ResolveText407("CGFudmFz")).transform.Find(StringDecryptor.ResolveText407("CnBwbGljYXRpb25XaW5kb3cvQ29udGVudFNjcm9sbFZpZXc=")).gameObject.SetActive(false);
         });
 
         var btn = trFirst.Find("detailContents/FixBtn").GetComponent<Button>();
@@ -1216,12 +1216,12 @@ public class MainManager : MonoBehaviour
     private void Init()
     {
         AppSettings.DefaultSafetyFactor = 0f;
-        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText493(""), typeof(TextAsset));
+        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText493("WG1scy9NYWluSXRlbXM="), typeof(TextAsset));
         var xmlDocument = new XmlDocument();
         xmlDocument.Load(new StringReader(textAsset.text));
-        currentNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText493(""));
+        currentNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText493("TWFpbkl0ZW1z"));
         mainItemsNode = currentNode;
-        logoLbText = currentNode.Attributes[StringDecryptor.ResolveText493("")].Value;
+        logoLbText = currentNode.Attributes[StringDecryptor.ResolveText493("c2hvd1N0cg==")].Value;
         var itemNodes = currentNode.ChildNodes;
         var count = itemNodes.Count;
         items = new MainSceneItem[count];
@@ -1241,31 +1241,31 @@ public class MainManager : MonoBehaviour
         switch (Fnv1aHasher.ComputeFnv1aHashSecond(itemType))
         {
             case 2793271072u:
-                if (itemType == StringDecryptor.ResolveText702(""))
+                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtQw=="))
                 {
                     return new ReturnToMenuItem(xmlNode, verticalInterval);
                 }
                 break;
             case 2810048691u:
-                if (itemType == StringDecryptor.ResolveText702(""))
+                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtQg=="))
                 {
                     return new SecureSceneItem(xmlNode, verticalInterval);
                 }
                 break;
             case 2826826310u:
-                if (itemType == StringDecryptor.ResolveText702(""))
+                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtQQ=="))
                 {
                     return new PageItem(xmlNode, verticalInterval);
                 }
                 break;
             case 2893936786u:
-                if (itemType == StringDecryptor.ResolveText702(""))
+                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtRQ=="))
                 {
                     return new LinkItem3(xmlNode, verticalInterval);
                 }
                 break;
             case 2910714405u:
-                if (itemType == StringDecryptor.ResolveText702(""))
+                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtRA=="))
                 {
                     return new PageSceneItem(xmlNode, verticalInterval);
                 }
@@ -1356,7 +1356,7 @@ public class MainManager : MonoBehaviour
     public void NavigateToNodeId(string id)
     {
         CurrentNodeBtnClick(FindNodeByID(id));
-        var newNode = currentNode.Attributes[StringDecryptor.ResolveText4902("")].Value;
+        var newNode = currentNode.Attributes[StringDecryptor.ResolveText4902("aHlwZQ==")].Value;
         if (newNode == "visit_item")
         {
             LoadListContent(id);
@@ -1374,10 +1374,10 @@ public class MainManager : MonoBehaviour
 
     private XmlNode FindNodeByID(string id)
     {
-        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText3492(""), typeof(TextAsset));
+        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText3492("WG1scy9NYWluSXRlbXM="), typeof(TextAsset));
         var xmlDocument = new XmlDocument();
         xmlDocument.Load(new StringReader(textAsset.text));
-        var rootNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText3492(""));
+        var rootNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText3492("TWFpbkl0ZW1z"));
         XmlNode result = null;
         FindNodeRecursive(id, rootNode, ref result);
         return result;
@@ -1409,7 +1409,7 @@ public class MainManager : MonoBehaviour
         ClearItemsInParent();
 
 
-        var newTextAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText4022("") + listName, typeof(TextAsset));
+        var newTextAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText4022("d2lzdHMv") + listName, typeof(TextAsset));
         var newXmlDocu = new XmlDocument();
         newXmlDocu.Load(new StringReader(newTextAsset.text));
         var newXmlNode = newXmlDocu.SelectSingleNode(StringDecryptor.ResolveText4022("eG9udGVudHM="));
@@ -1464,7 +1464,7 @@ public class MainManager : MonoBehaviour
 
     private static GameObject AddItemContent(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText102(""))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText102("UHJlZmFicy9MaXN0SGVhZGVy"))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
@@ -1472,28 +1472,28 @@ public class MainManager : MonoBehaviour
 
     private static GameObject AddSubDirectoryForSearch(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText350Alt(""))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText350Alt("UHJlZmFicy9TZWFyY2hIZWFkZXI="))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
 
     private static GameObject CommontItem(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText181(""))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText181("UHJlZmFicy9MaXN0SXRlbQ=="))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
 
     private static GameObject InstantiateSearchInput(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText2732(""))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText2732("UHJlZmFicy9TZWFyY2hJbnB1dA=="))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
 
     private static GameObject InstantiateSearchedChild(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText94(""))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText94("UHJlZmFicy9TZWFyY2hJdGVt"))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }

@@ -105,13 +105,13 @@ namespace InterfaceClass
         /// 箭头按钮按下事件方法
         /// </summary>
         /// <param name="inputfield">输入控件</param>
-        public static void ScaleValue(UiItem inputfield,AngleUnit angleUnit)
+        public static void ScaleValue(UiItem inputfield,LengthUnit angleUnit)
         {
             double value = 0;
             if (double.TryParse(inputfield.value, out value))
             {
-                value = PWTools.PointConvert(value, angleUnit);
-                inputfield.value = NumberFormatter.GetDecimalTrimString(value, true);
+                value = SectionUnitConverter.ConvertToSizeUnit(value, angleUnit);
+                inputfield.value = MathHelpers.FormatDecimalPlaces(value, true);
             }
         }
     }

@@ -1,5 +1,5 @@
 using System;
-using ImageAdaption;
+using ImageAdapt;
 using UnityEngine;
 using UnityEngine.Networking;
 using System.Security.Cryptography;

@@ -1,0 +1,84 @@
+using System.Xml;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace InterfaceClass
+{
+    /// <summary>
+    /// 主菜单目录中的一项：预制体（按类型）放在列表内容下，显示节点标题
+    /// </summary>
+    public class MainSceneItem
+    {
+        /// <summary>
+        /// VIP 标记
+        /// </summary>
+        public Text vipLb;
+
+        /// <summary>
+        /// 图标
+        /// </summary>
+        public Image fi;
+
+        /// <summary>
+        /// 目录节点
+        /// </summary>
+        public XmlNode ff;
+
+        public MainSceneItem(XmlNode node, float verticalInterval)
+        {
+            ff = node;
+            GameObject go = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/MainItems/" + node.Attributes["type"].Value) as GameObject);
+            go.name = node.Attributes["ID"].Value;
+            go.transform.SetParent(GameObject.Find("Canvas").transform.Find("ScrollView-ForBook/Viewport/Content"), false);
+            go.transform.localPosition = new Vector3(0, -verticalInterval, 0);
+            go.transform.Find("TitleLb").GetComponent<Text>().text = node.Attributes["showStr"].Value;
+            fi = go.transform.Find("Image").GetComponent<Image>();
+            vipLb = go.transform.Find("VIPLb").GetComponent<Text>();
+            vipLb.text = "VIP";
+            vipLb.gameObject.SetActive(false);
+            go.GetComponent<Button>().onClick.AddListener(OnClick);
+        }
+
+        /// <summary>
+        /// 点击功能的实现.
+        /// </summary>
+        public virtual void OnClick()
+        {
+        }
+    }
+
+    public class PageItem : MainSceneItem
+    {
+        public PageItem(XmlNode node, float verticalInterval) : base(node, verticalInterval)
+        {
+        }
+    }
+
+    public class ButtonItem2 : MainSceneItem
+    {
+        public ButtonItem2(XmlNode node, float verticalInterval) : base(node, verticalInterval)
+        {
+        }
+    }
+
+    public class TextItem2 : MainSceneItem
+    {
+        public TextItem2(XmlNode node, float verticalInterval) : base(node, verticalInterval)
+        {
+        }
+    }
+
+    public class ImageItem : MainSceneItem
+    {
+        public ImageItem(XmlNode node, float verticalInterval) : base(node, verticalInterval)
+        {
+        }
+    }
+
+    public class LinkItem2 : MainSceneItem
+    {
+        public LinkItem2(XmlNode node, float verticalInterval) : base(node, verticalInterval)
+        {
+        }
+    }
+}
