@@ -11,6 +11,7 @@ public static class Program
         { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
+        { "GameScene64", () => { Root("Canvas"); Root("GameManager64", typeof(GameManager64)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
