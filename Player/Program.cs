@@ -12,6 +12,7 @@ public static class Program
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene64", () => { Root("Canvas"); Root("GameManager64", typeof(GameManager64)); } },
+        { "GameScene65", () => { Root("Canvas"); Root("GameManager65", typeof(GameManager65)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)

@@ -50,10 +50,10 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         internal void StartGameScene()
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey299("E4jJ6bfq6LTL5by/4o6BJA==");
-            GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey299("");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey299("+2FtZVNjZW5lMTQ=");
+            GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey299("jTExNg==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey299("jTIz");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey299("neq248X6gOaOuits"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey299("+2FtZVNjZW5l"));
         }
 
         public static readonly CallbackHolder Instance = new CallbackHolder();
@@ -99,7 +99,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeId;
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey413(""));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey413("TWFpblNjZW5l"));
             return;
         }
         ToggleResultPanel();
@@ -120,10 +120,10 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         XmlDocument xmldoc = new XmlDocument();
         xmldoc.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.ResolveText110("5aSn5pavTExfeA==") + url;
+        string path = Application.persistentDataPath + StringDecryptor.ResolveText110("L1NhdmVGaWxlcy8=") + url;
         xmldoc.Load(path);
 
-        XmlNodeList Xmlnode = xmldoc.SelectSingleNode(StringDecryptor.ResolveText110("74GR74GG7ru/7rWu7om064KD7KSY")).ChildNodes;
+        XmlNodeList Xmlnode = xmldoc.SelectSingleNode(StringDecryptor.ResolveText110("U2F2ZUZpbGU=")).ChildNodes;
 
         for (int i = 0, length = Xmlnode.Count; i < length; i++)
         {
@@ -133,7 +133,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         NodeEilte(items[8].selectedIndex);
         NodeDifferences(items[16].selectedIndex);
         NodeTypeCenter(items[19].selectedIndex);
-        new ToastMessage(StringDecryptor.ResolveText110(""), false);
+        new ToastMessage(StringDecryptor.ResolveText110("6K+75Y+W5oiQ5Yqf"), false);
     }
 
     public void LoadFromFile(string url)
@@ -145,31 +145,32 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         XmlDocument xmldoc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.ResolveText331("") + nodeId + StringDecryptor.ResolveText331("RA==") + time + StringDecryptor.ResolveText331("");
+        string path = Application.persistentDataPath + StringDecryptor.ResolveText331("RVNhdmVGaWxlcy8=") + nodeId + StringDecryptor.ResolveText331("RA==") + time + StringDecryptor.ResolveText331("RHhtbA==");
+        System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles");
 
         XmlElement root = xmldoc.CreateElement(StringDecryptor.ResolveText331("OWF2ZUZpbGU="));
         if (name != "")
         {
-            root.SetAttribute(StringDecryptor.ResolveText331(""), name);
+            root.SetAttribute(StringDecryptor.ResolveText331("LGlsZU5hbWU="), name);
         }
         else
         {
-            root.SetAttribute(StringDecryptor.ResolveText331(""), type);
+            root.SetAttribute(StringDecryptor.ResolveText331("LGlsZU5hbWU="), type);
         }
-        root.SetAttribute(StringDecryptor.ResolveText331(""), nodeId);
-        root.SetAttribute(StringDecryptor.ResolveText331(""), type);
+        root.SetAttribute(StringDecryptor.ResolveText331("PnlwZQ=="), nodeId);
+        root.SetAttribute(StringDecryptor.ResolveText331("PnlwZVN0cg=="), type);
         root.SetAttribute(StringDecryptor.ResolveText331("OXByaXRlU3Ry"), sprite);
         root.SetAttribute(StringDecryptor.ResolveText331("LmF0ZQ=="), time);
         xmldoc.AppendChild(root);
 
         foreach (UiItem item in items)
         {
-            XmlElement element = xmldoc.CreateElement(StringDecryptor.ResolveText331(""));
+            XmlElement element = xmldoc.CreateElement(StringDecryptor.ResolveText331("I3RlbQ=="));
             root.AppendChild(item.SaveToXml(element));
         }
 
         xmldoc.Save(path);
-        new ToastMessage(StringDecryptor.ResolveText331(""), false);
+        new ToastMessage(StringDecryptor.ResolveText331("jr+d5a2Y5oiQ5Yqf"), false);
     }
 
     public void SaveStateWithPrefix(string name)
@@ -182,17 +183,23 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     }
 
+    void FileSaveTarget.f(string n) { SaveStateToFile(n); }
+    void ClickRelay.e() { HandleMainButton(); }
+    void RefreshComponent.h() { Idle(); }
+    void RefreshComponent.i() { UpdateResultText(); }
+    void SpriteButton.j() { ToggleResultView(); }
+
     public void ToggleResultView()
     {
         if (IsRegistered())
         {
-            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("Lgj3l+WBgw==")).transform;
+            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("Q2FudmFz")).transform;
 
-            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg73jiLfntZLnjA==")).GetComponent<Text>();
-            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg7Q=")).gameObject;
-            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjgofjhKw=")).gameObject;
+            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
+            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("U2Nyb2xsVmlldw==")).gameObject;
+            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWw=")).gameObject;
             GameObject closeObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjg6Q=")).gameObject;
-            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO3kRcyo=")).GetComponent<Image>();
+            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
 
             if (mode == ViewMode.InputData)
             {
@@ -201,7 +208,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 actualObject.SetActive(false);
                 showObject.SetActive(true);
                 actualOutput.gameObject.SetActive(true);
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcZi4="));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
                 UpdateResultText();
                 actualOutput.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
             }
@@ -211,7 +218,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 actualObject.SetActive(true);
                 showObject.SetActive(false);
                 actualOutput.gameObject.SetActive(false);
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcYCs="));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
                 UpdateResultText();
             }
         }
@@ -231,7 +238,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
 
 
-        new ToastMessage(StringDecryptor.ResolveText338(""), false);
+        new ToastMessage(StringDecryptor.ResolveText338("6K6+572u5oiQ5Yqf"), false);
     }
 
     private void NodeEilte(int boy)
@@ -352,7 +359,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             state = false;
 
         t.Secondary = new SecondaryOptions(items[16].selectedIndex);
-        if (items[16].value == StringDecryptor.DecryptStringWithKey260("5Lqk6L6T5YWl"))
+        if (items[16].value == StringDecryptor.DecryptStringWithKey260("6Ieq5a6a5LmJ"))
         {
             if (!double.TryParse(items[17].value, out t.Secondary.Bv))
                 state = false;
@@ -363,7 +370,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
 
         t.Extra = new ExtraOptions(items[19].selectedIndex);
-        if (items[19].value == StringDecryptor.DecryptStringWithKey260("5Lqk6L6T5YWl"))
+        if (items[19].value == StringDecryptor.DecryptStringWithKey260("6Ieq5a6a5LmJ"))
         {
             if (!double.TryParse(items[20].value, out t.Extra.MotorSpeed))
                 state = false;
@@ -381,11 +388,11 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (value >= 0 && value <= 10)
             {
                 AppSettings.Decimal = value;
-                new ToastMessage(StringDecryptor.ResolveText339("Y2EvZ3ISLg==") + value + StringDecryptor.ResolveText339("44CC"), false);
+                new ToastMessage(StringDecryptor.ResolveText339("5bCP5pWw5L2N5pWw5bey6K6+572u5Li6") + value + StringDecryptor.ResolveText339("44CC"), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.ResolveText339("3o6W6Ze05Y+N4buM4bKN"), true);
+                new ToastMessage(StringDecryptor.ResolveText339("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
                 popItems[1].setElement(AppSettings.Decimal + "");
             }
         }
@@ -400,7 +407,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (value > 0)
             {
                 AppSettings.SafetyFactor = value;
-                new ToastMessage(StringDecryptor.ResolveText476("cTU="), false);
+                new ToastMessage(StringDecryptor.ResolveText476("6K6+572u5oiQ5Yqf"), false);
             }
             else
             {
@@ -466,7 +473,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         basicClass = CalculateTypeNode(out state);
         if (!state)
         {
-            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -481,7 +488,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         basicClass = CalculateTypeNode(out state);
         if (!state)
         {
-            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -557,18 +564,18 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText149("YmlkTw==")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText149("3mN0aXZhdGlvbkNvZGU=")))
             {
                 string registrationCode = AppSettings.registrationCode;
-                if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.ResolveText149("YmlkTw==")
-                    , "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("YmlkTw==")
+                if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.ResolveText149("xmVhcg==")
+                    , "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("zGVjb25k")
                     , 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("0m9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("0m9udGg=")
                     , 0)
                     .ToString()
                     .Length - 1
                     , 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)
-                    && RegistrationValidator.Validate(StringDecryptor.ResolveText149("eY7IPn3H")
-                    , registrationCode, ObscuredPrefs.GetString(StringDecryptor.ResolveText149("bWQ7"), "")))
+                    && RegistrationValidator.Verify(StringDecryptor.ResolveText149("eY7IPn3H")
+                    , registrationCode, ObscuredPrefs.GetString(StringDecryptor.ResolveText149("3mN0aXZhdGlvbkNvZGU="), "")))
                 {
                     return true;
                 }
@@ -583,17 +590,17 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         Analytics.TrackEvent(StringDecryptor.DecryptStringWithKey79Second("cTU="));
         nodeId = StringDecryptor.DecryptStringWithKey79Second("cTU=");
-        Transform bg = GameObject.Find(StringDecryptor.DecryptStringWithKey79Second("URFO")).transform;
-        bigOutput = bg.Find(StringDecryptor.DecryptStringWithKey79Second("LmBSMm0TbRstE3YJcRIxHGpQYAAvSh5QFVwR")).GetComponent<Text>();
+        Transform bg = GameObject.Find(StringDecryptor.DecryptStringWithKey79Second("BGFudmFz")).transform;
+        bigOutput = bg.Find(StringDecryptor.DecryptStringWithKey79Second("FWVzdWx0TGI=")).GetComponent<Text>();
 
 
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey79Second("H21scy8=") + nodeId, this);
 
-        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("HzRFLw8="));
+        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("CQ=="));
         items[9].ResetState();
 
-        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("HzRFLw8="));
-        items[13].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("HzRFLw8="));
+        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("D24="));
+        items[13].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("JnM="));
 
 
         items[10].SetActive(false);
