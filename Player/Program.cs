@@ -13,6 +13,7 @@ public static class Program
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene64", () => { Root("Canvas"); Root("GameManager64", typeof(GameManager64)); } },
         { "GameScene65", () => { Root("Canvas"); Root("GameManager65", typeof(GameManager65)); } },
+        { "GameScene84", () => { Root("Canvas"); Root("GameManager84", typeof(GameManager84)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
