@@ -14,6 +14,7 @@ public static class Program
         { "GameScene64", () => { Root("Canvas"); Root("GameManager64", typeof(GameManager64)); } },
         { "GameScene65", () => { Root("Canvas"); Root("GameManager65", typeof(GameManager65)); } },
         { "GameScene84", () => { Root("Canvas"); Root("GameManager84", typeof(GameManager84)); } },
+        { "GameScene86", () => { Root("Canvas"); Root("GameManager86", typeof(GameManager86)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)

@@ -137,6 +137,12 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
     }
 
+    void FileSaveTarget.f(string n) { SaveToFile(n); }
+    void ClickRelay.e() { OnPrimaryAction(); }
+    void RefreshComponent.h() { HandleNoAction(); }
+    void RefreshComponent.i() { CalculateAndShow(); }
+    void SpriteButton.j() { SwitchResultView(); }
+
     public ViewMode ViewMode
     {
         get
@@ -234,7 +240,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         if (ViewMode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeId;
-            SceneManager.LoadScene("Select");
+            SceneManager.LoadScene("MainScene");
         }
         else
         {
@@ -250,7 +256,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         if (ViewMode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeId;
-            SceneManager.LoadScene("Select");
+            SceneManager.LoadScene("MainScene");
         }
         else
         {
@@ -319,6 +325,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         //创建保存的文件名
         string fileTimeValue = DateTime.Now.ToFileTime() + "";
         string path = Application.persistentDataPath + "/NodeFile/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
+        System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/NodeFile");
 
         //写入节点root
 
@@ -541,7 +548,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         }
         sysConfig.YuaXi_Way = new SecondaryOptions(items[10].selectedIndex);
-        if (items[10].value == "wait")
+        if (items[10].value == "自定义")
         {
             if (!double.TryParse(items[11].value, out sysConfig.YuaXi_Way.Cv_Max))
             {
@@ -555,7 +562,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             }
         }
         sysConfig.HHLX = new ExtraOptions(items[13].selectedIndex);
-        if (items[13].value == "wait")
+        if (items[13].value == "自定义")
         {
             if (!double.TryParse(items[14].value, out sysConfig.HHLX.YuaXi_Value))
             {
