@@ -1,5 +1,6 @@
 using System.Xml;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace InterfaceClass
@@ -52,12 +53,28 @@ namespace InterfaceClass
         public PageItem(XmlNode node, float verticalInterval) : base(node, verticalInterval)
         {
         }
+
+        /// <summary>
+        /// 打开列表（Lists/ + Xml）
+        /// </summary>
+        public override void OnClick()
+        {
+            MainManager.mainManager.LoadListContent(ff.Attributes["Xml"].Value);
+        }
     }
 
     public class ButtonItem2 : MainSceneItem
     {
         public ButtonItem2(XmlNode node, float verticalInterval) : base(node, verticalInterval)
         {
+        }
+
+        /// <summary>
+        /// 打开下级目录
+        /// </summary>
+        public override void OnClick()
+        {
+            MainManager.mainManager.LoadNodeItems(ff);
         }
     }
 
@@ -73,12 +90,32 @@ namespace InterfaceClass
         public ImageItem(XmlNode node, float verticalInterval) : base(node, verticalInterval)
         {
         }
+
+        /// <summary>
+        /// 经加载场景打开计算程序 "GameScene" + Script
+        /// </summary>
+        public override void OnClick()
+        {
+            AppSettings.StatusText = "";
+            GameManagerHelper.ScriptName = "GameScene" + ff.Attributes["Script"].Value;
+            SceneManager.LoadScene("GameScene");
+        }
     }
 
-    public class LinkItem2 : MainSceneItem
+    public class LinkItem2 : ImageItem
     {
         public LinkItem2(XmlNode node, float verticalInterval) : base(node, verticalInterval)
         {
+        }
+
+        /// <summary>
+        /// 打开规范页面：CurrentName = Xml，codePage = Page
+        /// </summary>
+        public override void OnClick()
+        {
+            GameManagerHelper.CurrentName = ff.Attributes["Xml"].Value;
+            GameManagerHelper.codePage = ff.Attributes["Page"].Value;
+            base.OnClick();
         }
     }
 }
