@@ -8,7 +8,7 @@ public static class Program
     // Each scene builds the root objects it held and the scripts on them; tests load scenes from this same table.
     public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>
     {
-        { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
+        { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
@@ -21,6 +21,15 @@ public static class Program
             go.AddComponent(script);
         }
         return go;
+    }
+
+    // Objects the scene held hidden until the menu shows them.
+    static void Hide(GameObject root, params string[] paths)
+    {
+        foreach (string path in paths)
+        {
+            root.transform.Find(path).gameObject.SetActive(false);
+        }
     }
 
     public static void Main()

@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -8,14 +12,70 @@ public class MainMenuTests
 {
     const string Cards = "Canvas/ScrollView-ForBook/Viewport/Content/";
 
-    static string Start(string nodeID = "")
+    // A start in a fresh data folder (or the last one again); agreed: the privacy policy was accepted on an earlier run.
+    static string Start(bool agreed = true, string nodeID = "", bool again = false)
     {
-        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+        if (!again)
+        {
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+        }
+        if (agreed)
+        {
+            AppSettings.isAgreePrivacyPolicy = true;
+        }
         MainManager.nodeID = nodeID;
         return ConsolePlayer.Start(Program.Scenes, "MainScene");
     }
 
-    // A screen returns with its id: the menu shows the folder holding its card (the list for 12/13/15).
+    static string Run(string commands)
+    {
+        string shown = "";
+        foreach (string command in commands.Split(';'))
+        {
+            shown = ConsolePlayer.Command(command.StartsWith("key") ? command : "click Canvas/" + command);
+        }
+        return shown;
+    }
+
+    [Fact]
+    public void FirstStart_AsksForThePrivacyPolicy_ThenShowsTheRootCards()
+    {
+        Start(false);
+        ConsolePlayer.Command("click Canvas/windowPrivacyPolicyWindow(Clone)/CancelBtn");
+        Assert.True(ConsolePlayer.HasQuit);
+        Assert.Contains(Cards + "Beams/TitleLb: 受弯构件", Start(false, again: true));
+        ConsolePlayer.Command("click Canvas/windowPrivacyPolicyWindow(Clone)/ConfirmBtn");
+        Assert.Equal(8, AppSettings.registrationCode.Length);
+        string shown = Start(false, again: true);
+        Assert.DoesNotContain("PrivacyPolicy", shown);
+        Assert.Contains("Canvas/detailContents/logoLb: 混凝土结构计算", shown);
+        Assert.Contains(Cards + "Codes/TitleLb: 规范条文", shown);
+    }
+
+    [Fact]
+    public void FolderOpens_BackAndEscapeGoUp_EscapeAtTheRootAsksToQuit()
+    {
+        Start();
+        string shown = Run("ScrollView-ForBook/Viewport/Content/Columns");
+        Assert.Contains("Canvas/detailContents/logoLb: 受压构件", shown);
+        Assert.Contains(Cards + "52/TitleLb: 偏心受压构件非对称配筋设计", shown);
+        Assert.Contains(Cards + "Beams", Run("detailContents/ReturnBtn"));
+        Assert.Contains(Cards + "Beams", Run("ScrollView-ForBook/Viewport/Content/Shear;key escape"));
+        Assert.Contains("Canvas/Dialog(Clone)/Label: 确定要退出程序吗？", Run("key escape"));
+        Run("Dialog(Clone)/Btn1");
+        Assert.True(ConsolePlayer.HasQuit);
+    }
+
+    // A screen card opens the loading scene with the screen's scene as ScriptName; a code page also sets the page.
+    [Fact]
+    public void ScreenCard_OpensTheLoadingSceneForItsScreen()
+    {
+        Start();
+        Run("ScrollView-ForBook/Viewport/Content/Beams;ScrollView-ForBook/Viewport/Content/42");
+        Assert.Equal("GameScene42", GameManagerHelper.ScriptName);
+    }
+
+    // A screen returns with its id: the menu shows the folder holding its card.
     [Theory]
     [InlineData("41", "受弯构件", "41/TitleLb: 单筋矩形截面受弯承载力复核")]
     [InlineData("59", "受弯构件", "V59/TitleLb: 双筋矩形截面受弯承载力验算")]
@@ -24,9 +84,104 @@ public class MainMenuTests
     [InlineData("C4", "规范条文", "P-C4/TitleLb: 第4章 材料")]
     public void BackFromAScreen_ShowsTheFolderHoldingItsCard(string id, string folder, string card)
     {
-        string shown = Start(id);
+        string shown = Start(nodeID: id);
         Assert.Contains("Canvas/detailContents/logoLb: " + folder, shown);
         Assert.Contains(Cards + card, shown);
-        Assert.Contains("混凝土结构计算", ConsolePlayer.Command("click Canvas/detailContents/ReturnBtn"));
+        Assert.Contains("混凝土结构计算", Run("detailContents/ReturnBtn"));
+    }
+
+    // Not activated: the VIP card, search, activation and page numbers open the purchase panel; its Back closes it.
+    [Theory]
+    [InlineData("ScrollView-ForBook/Viewport/Content/Beams;ScrollView-ForBook/Viewport/Content/V59")]
+    [InlineData("detailContents/SearchBtn")]
+    [InlineData("detailContents/MoreBtn;TopMenu/ctn/Item3")]
+    [InlineData("detailContents/MoreBtn;TopMenu/ctn/Item6")]
+    public void LockedJobs_OpenThePurchasePanel(string commands)
+    {
+        Start();
+        string shown = Run(commands);
+        Assert.Contains("PurchaseContainer(Clone)/ctn/Content: 本App尚未激活", shown);
+        Assert.False(AppSettings.isShowPageNumber);
+        shown = Run("PurchaseContainer(Clone)/BackBtn;detailContents/MoreBtn");
+        Assert.DoesNotContain("PurchaseContainer", shown);
+        Assert.Contains("Canvas/TopMenu/ctn/Item6 [toggle]: off", shown);
+    }
+
+    // Behind the licence check (the test's own call): a word lists the matches by weight, Cancel restores the list.
+    [Fact]
+    public void Search_ListsTheWeightedMatches_CancelRestoresTheList()
+    {
+        Start();
+        try
+        {
+            AppSettings.isSeniorAccount = true;
+            Run("detailContents/SearchBtn");
+            // 对称配筋: 54 scores 4 (title chars) + 5 (its keyword 对称配筋) = 9; 52: 4 + 4 (chars of 非对称配筋) = 8
+            string shown = ConsolePlayer.Command("type " + Cards + "SearchInput(Clone) 对称配筋");
+            Assert.True(shown.IndexOf(Cards + "54/") < shown.IndexOf(Cards + "52/"));
+            Assert.DoesNotContain(Cards + "Beams", shown);
+            shown = Run("ScrollView-ForBook/Viewport/Content/SearchInput(Clone)/cancelBtn");
+            Assert.Contains(Cards + "Beams/TitleLb: 受弯构件", shown);
+            Assert.DoesNotContain(Cards + "54", shown);
+        }
+        finally
+        {
+            AppSettings.isSeniorAccount = false;
+        }
+    }
+
+    [Fact]
+    public void KeyboardToggle_PersistsToTheNextStart()
+    {
+        Start();
+        Assert.Contains("已启用内置软键盘。", Run("detailContents/MoreBtn;TopMenu/ctn/Item7"));
+        KeyboardInputField.isEnabled = false;
+        Assert.Contains("Canvas/TopMenu/ctn/Item7 [toggle]: on", Start(again: true) + Run("detailContents/MoreBtn"));
+        Assert.True(KeyboardInputField.isEnabled);
+        KeyboardInputField.isEnabled = false;
+    }
+
+    [Theory]
+    [InlineData("detailContents/MoreBtn;TopMenu/ctn/Item0;Dialog(Clone)/Label", "OpenURL http://content.example/")]
+    [InlineData("detailContents/MoreBtn;TopMenu/ctn/Item1", "MoreAppsItemPrefab(Clone)/TitleLb: 混凝土结构计算")]
+    [InlineData("detailContents/MoreBtn;TopMenu/ctn/Item2;detailContents/HelpTips/Btn;detailContents/MoreBtn;TopMenu/ctn/Item2", "ContactItemPrefab(Clone)/TitleLb: 官方网站")]
+    [InlineData("detailContents/MoreBtn;TopMenu/ctn/Item4", "windowLoginWindow(Clone)/Label: 登录")]
+    [InlineData("detailContents/MoreBtn;TopMenu/ctn/Item5", "HelpInstructionsItemPrefab(Clone)/TitleLb: 使用说明")]
+    [InlineData("detailContents/FixBtn;detailContents/FixBtn;detailContents/FixBtn;detailContents/FixBtn;detailContents/FixBtn;detailContents/FixBtn;detailContents/FixBtn;detailContents/FixBtn;detailContents/FixBtn", "SRDebugger: debug panel")]
+    public void SettingsEntriesAndDebugPanel_ShowWhatTheyOpen(string commands, string shown)
+    {
+        Start();
+        Assert.Contains(shown, Run(commands));
+    }
+
+    // After 10 s the menu asks the server named by the setting serverResHttp for the newest version.
+    [Theory]
+    [InlineData(true, "Canvas/windowUpdateWindow(Clone)/Label: 发现新版本：1.1")]
+    [InlineData(false, "error: CheckUpdate error : ")]
+    public void UpdateCheck_OpensTheUpdateWindowOrLogsTheError(bool answers, string shown)
+    {
+        var free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        string server = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+        free.Stop();
+        using var listener = new HttpListener();
+        if (answers)
+        {
+            listener.Prefixes.Add(server);
+            listener.Start();
+            listener.GetContextAsync().ContinueWith(t =>
+            {
+                byte[] json = Encoding.UTF8.GetBytes("{\"newVersion\":\"1.1\",\"singlePrice\":30,\"fullPrice\":60,\"content\":\"r新增规范页|修正\",\"updateUrl\":\"http://127.0.0.1/new\"}");
+                t.Result.Response.OutputStream.Write(json);
+                t.Result.Response.Close();
+            });
+        }
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+        PlayerPrefs.SetString("serverResHttp", server.TrimEnd('/'));
+        typeof(MainManager).GetField("isCheckUpdate", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        Start(again: true);
+        Assert.DoesNotContain("UpdateWindow", ConsolePlayer.Command("wait 9.9"));
+        Assert.Contains(shown, ConsolePlayer.Command("wait 0.2"));
+        Assert.Equal(answers ? 60 : 45, AppSettings.fullPrice);
     }
 }

@@ -480,7 +480,7 @@ public static class StringDecryptor
     public static string ResolveText188(string s) { return Decode(s, 0x00); }
     public static string ResolveText19(string s) { return Decode(s, 0x00); }
     public static string ResolveText1902(string s) { return Decode(s, 0x00); }
-    public static string ResolveText191(string s) { return Decode(s, 0x00); }
+    public static string ResolveText191(string s) { return Decode(s, 0x5F); }
     public static string ResolveText192(string s) { return Decode(s, 0x00); }
     public static string ResolveText199(string s) { return Decode(s, 0x00); }
     public static string ResolveText199Alt(string s) { return Decode(s, 0x00); }
@@ -577,7 +577,7 @@ public static class StringDecryptor
     public static string ResolveText431Alt(string s) { return Decode(s, 0xE5); }
     public static string ResolveText432(string s) { return Decode(s, 0x00); }
     public static string ResolveText434(string s) { return Decode(s, 0xCD); }
-    public static string ResolveText435(string s) { return Decode(s, 0x00); }
+    public static string ResolveText435(string s) { return Decode(s, 0xE3); }
     public static string ResolveText440(string s) { return Decode(s, 0x6D); }
     public static string ResolveText441(string s) { return Decode(s, 0xE6); }
     public static string ResolveText443(string s) { return Decode(s, 0x00); }

@@ -170,7 +170,7 @@ public static class AppSettings
     {
         get
         {
-            return StringDecryptor.ResolveText3342("");
+            return PlayerPrefs.GetString("serverResHttp", StringDecryptor.ResolveText3342("aHR0cDovL2NvbnRlbnQuZXhhbXBsZQ=="));
         }
     }
     public static string WxAppID

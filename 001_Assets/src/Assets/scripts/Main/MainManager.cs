@@ -27,7 +27,7 @@ public class MainManager : MonoBehaviour
     public Sprite itemBImage;
     public Sprite itemCImage;
 
-    [SerializeField] private string m_CheatDate;
+    [SerializeField] private string m_CheatDate = "2020.01.01";
     [SerializeField] private int m_CheatSpan;
 
     private Transform itemParent;
@@ -195,7 +195,7 @@ public class MainManager : MonoBehaviour
         lastWindow.AddPrimaryListener(RepairTipsClick);
         lastWindow.TitleText.gameObject.GetComponent<Button>().onClick.AddListener(() =>
         {
-            Application.OpenURL(StringDecryptor.ResolveText422(""));
+            Application.OpenURL(StringDecryptor.ResolveText422("aHR0cDovL2NvbnRlbnQuZXhhbXBsZS8="));
         });
         Umeng.Analytics.OnEvent("点击修复与提示");
     }
@@ -411,7 +411,7 @@ public class MainManager : MonoBehaviour
     private IEnumerator CheckUpdate()
     {
         yield return new WaitForSeconds(10);
-        using (var www = UnityWebRequest.Get(AppSettings.serverResHttp + StringDecryptor.ResolveText35("") + AppSettings.productDetailStr + StringDecryptor.ResolveText35("")))
+        using (var www = UnityWebRequest.Get(AppSettings.serverResHttp + StringDecryptor.ResolveText35("elVwZGF0ZS8=") + AppSettings.productDetailStr + StringDecryptor.ResolveText35("e2pzb24=")))
         {
             www.timeout = 10;
             yield return www.SendWebRequest();
@@ -479,7 +479,7 @@ public class MainManager : MonoBehaviour
         settingsContainer.SetActive(false);
         productsContainer.SetActive(false);
         lastWindow = new Dialog(true);
-        lastWindow.ShowNotice(StringDecryptor.ResolveText51Alt2(""));
+        lastWindow.ShowNotice(StringDecryptor.ResolveText51Alt2("56Gu5a6a6KaB6YCA5Ye656iL5bqP5ZCX77yf"));
         lastWindow.EnableTitleAutoFit();
         lastWindow.AddSecondaryListener(Quit);
     }
@@ -583,6 +583,7 @@ public class MainManager : MonoBehaviour
             Destroy(tr.GetChild(i).gameObject);
         }
         cover.SetActive(true);
+        helpInstructionsContainer.SetActive(true);
         MenuBuilder.BuildMenuEntries(MenuBuilder.MenuItemKind.ContactItem);
         Umeng.Analytics.OnEvent("点击反馈按钮");
     }
@@ -597,6 +598,7 @@ public class MainManager : MonoBehaviour
             Destroy(tr.GetChild(i).gameObject);
         }
         cover.SetActive(true);
+        helpInstructionsContainer.SetActive(true);
         MenuBuilder.BuildMenuEntries(MenuBuilder.MenuItemKind.HelpInstructionsItem);
     }
 
@@ -1163,7 +1165,7 @@ public class MainManager : MonoBehaviour
         {
             helpInstructionsContainer.SetActive(false);
             cover.SetActive(false);
-            GameObject.Find(StringDecryptor.ResolveText407("CGFudmFz")).transform.Find(StringDecryptor.ResolveText407("CnBwbGljYXRpb25XaW5kb3cvQ29udGVudFNjcm9sbFZpZXc=")).gameObject.SetActive(false);
+            GameObject.Find(StringDecryptor.ResolveText407("CGFudmFz")).transform.Find(StringDecryptor.ResolveText407("CnBwbGljYXRpb25XaW5kb3cvQ29udGVudFNjcm9sbFZpZXcvVmlld3BvcnQ=")).gameObject.SetActive(false);
         });
 
         var btn = trFirst.Find("detailContents/FixBtn").GetComponent<Button>();
