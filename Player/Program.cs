@@ -11,6 +11,8 @@ public static class Program
         { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
+        { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
+        { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)

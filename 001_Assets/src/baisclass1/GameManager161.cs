@@ -35,8 +35,11 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
     public void GoToScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.bvb("Step-01"));
+        SceneManager.LoadScene(StringDecryptor.bvb("MainScene"));
     }
+
+    void ClickRelay.e() { GoToScene(); }
+    void FileSaveTarget.f(string fileName) { SaveNodeFile(fileName); }
 
     public string GetSpriteStr() => spriteString;
 
@@ -53,7 +56,7 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
         Text j = GameObject.Find(StringDecryptor.bva("页码")).GetComponent<Text>();
         if (AppSettings.isShowPageNumber)
         {
-            j.text = StringDecryptor.bva("P");
+            j.text = StringDecryptor.bva("第");
             if (GameManagerHelper.codePage != "")
             {
                 j.text = j.text + StringDecryptor.bva("nFA=") + GameManagerHelper.codePage;
@@ -65,7 +68,7 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
     public void LoadMainScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.bvb("Step-01"));
+        SceneManager.LoadScene(StringDecryptor.bvb("MainScene"));
     }
 
     public string GetTypeStr() => typeString;

@@ -1,0 +1,47 @@
+using Xunit;
+
+// Screens 14 and 161: one page of the design code, named by GameManagerHelper.CurrentName.
+public class CodePageTests
+{
+    static string OpenPage(string screen, string page, string codePage)
+    {
+        GameManagerHelper.CurrentName = page;
+        GameManagerHelper.codePage = codePage;
+        return ScreenHarness.Open(screen);
+    }
+
+    // Each page shows its title; Back returns to the menu at the code-page folder holding its card.
+    [Theory]
+    [InlineData("14", "1113", "6.2 正截面承载力计算（受弯构件）")]
+    [InlineData("14", "1114", "6.3 斜截面承载力计算")]
+    [InlineData("14", "1115", "6.2 正截面承载力计算（受压构件）")]
+    [InlineData("14", "1116", "6.3 斜截面承载力计算（偏心受压构件）")]
+    [InlineData("14", "1117", "6.5 受冲切承载力计算")]
+    [InlineData("161", "C4", "第4章 材料")]
+    [InlineData("161", "C8", "第8章 构造规定")]
+    public void Page_ShowsItsTitle_BackReturnsToItsFolder(string screen, string page, string title)
+    {
+        Assert.Equal(title, ScreenHarness.Shown(OpenPage(screen, page, "115"), "Canvas/TitleLb"));
+        string menu = ScreenHarness.Run("click Canvas/ReturnBtn");
+        Assert.Equal("规范条文", ScreenHarness.Shown(menu, "Canvas/detailContents/logoLb"));
+    }
+
+    // The page number line needs page numbers on, which stays locked without activation (here the test's own call).
+    [Theory]
+    [InlineData("14", "sm_mainAttr_page_text")]
+    [InlineData("161", "页码")]
+    public void PageNumber_ShowsOnlyWithPageNumbersOn(string screen, string label)
+    {
+        Assert.Null(ScreenHarness.Shown(OpenPage(screen, screen == "14" ? "1113" : "C4", "115"), label));
+        try
+        {
+            AppSettings.isSeniorAccount = true;
+            AppSettings.isShowPageNumber = true;
+            Assert.Equal("第 P115：", ScreenHarness.Shown(OpenPage(screen, screen == "14" ? "1113" : "C4", "115"), label));
+        }
+        finally
+        {
+            AppSettings.isSeniorAccount = false;
+        }
+    }
+}
