@@ -13,6 +13,7 @@ public static class Program
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
         { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
+        { "GameScene52", () => { Root("Canvas"); Root("GameManager52", typeof(GameManager52)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
