@@ -14,6 +14,7 @@ public static class Program
         { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
         { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
         { "GameScene52", () => { Root("Canvas"); Root("GameManager52", typeof(GameManager52)); } },
+        { "GameScene54", () => { Root("Canvas"); Root("GameManager54", typeof(GameManager54)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
