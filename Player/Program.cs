@@ -15,6 +15,7 @@ public static class Program
         { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
         { "GameScene52", () => { Root("Canvas"); Root("GameManager52", typeof(GameManager52)); } },
         { "GameScene54", () => { Root("Canvas"); Root("GameManager54", typeof(GameManager54)); } },
+        { "GameScene56", () => { Root("Canvas"); Root("GameManager56", typeof(GameManager56)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
