@@ -11,6 +11,7 @@ public static class Program
         { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
+        { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)

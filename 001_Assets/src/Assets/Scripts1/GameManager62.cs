@@ -56,6 +56,14 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         set { selectedObjects = value; }
     }
 
+    string FileSaveTarget.typeStr { get { return TypeStr; } set { TypeStr = value; } }
+    string FileSaveTarget.spriteStr { get { return SpriteStr; } set { SpriteStr = value; } }
+    void FileSaveTarget.f(string n) { SaveToFile(n); }
+    void ClickRelay.e() { OnMainAction(); }
+    void RefreshComponent.h() { ClearHandler(); }
+    void RefreshComponent.i() { RecalculateAndDisplay(); }
+    void SpriteButton.j() { ToggleResultView(); }
+
     public void ClearHandler()
     {
 
@@ -65,9 +73,9 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument doc = new XmlDocument();
         string stamp = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey507("") + codeName + StringDecryptor.DecryptStringWithKey507("Qw==") + stamp + StringDecryptor.DecryptStringWithKey507("");
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey507("QlNhdmVGaWxlcy8=") + codeName + StringDecryptor.DecryptStringWithKey507("Qw==") + stamp + StringDecryptor.DecryptStringWithKey507("Q3htbA==");
 
-        XmlElement parent = doc.CreateElement(StringDecryptor.DecryptStringWithKey507(""));
+        XmlElement parent = doc.CreateElement(StringDecryptor.DecryptStringWithKey507("PmF2ZUZpbGU="));
         if (saveName != "")
         {
             parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("K2lsZU5hbWU="), saveName);
@@ -76,18 +84,18 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("K2lsZU5hbWU="), type);
         }
-        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507(""), codeName);
-        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507(""), type);
+        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("OXlwZQ=="), codeName);
+        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("OXlwZVN0cg=="), type);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("PnByaXRlU3Ry"), spriteV);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("KWF0ZQ=="), stamp);
         doc.AppendChild(parent);
         foreach (UiItem item in items)
         {
-            XmlElement child = doc.CreateElement(StringDecryptor.DecryptStringWithKey507(""));
+            XmlElement child = doc.CreateElement(StringDecryptor.DecryptStringWithKey507("JHRlbQ=="));
             parent.AppendChild(item.SaveToXml(child));
         }
         doc.Save(path);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey507(""), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey507("ib+d5a2Y5oiQ5Yqf"), false);
     }
 
     public void LoadConfig(string fileName)
@@ -100,9 +108,9 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey271("") + fileName;
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey271("L1NhdmVGaWxlcy8=") + fileName;
         doc.Load(path);
-        XmlNodeList nodes = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey271("")).ChildNodes;
+        XmlNodeList nodes = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey271("U2F2ZUZpbGU=")).ChildNodes;
         int count = nodes.Count;
         for (int i = 0; i < count; i++)
         {
@@ -113,7 +121,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Stage4Dropdown(items[14].selectedIndex);
         Stage6Dropdown(items[18].selectedIndex);
         Stage8Dropdown(items[20].selectedIndex);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey271(""), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey271("6K+75Y+W5oiQ5Yqf"), false);
     }
 
     private BasicClass CheakPanel(out bool flag)
@@ -142,7 +150,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         flag &= double.TryParse(items[11].value, out input.CD_MAX_SPEED);
 
         input.KrOptions = new SecondaryOptions(items[14].selectedIndex);
-        if (items[14].value == StringDecryptor.DecryptStringWithKey176(""))
+        if (items[14].value == StringDecryptor.DecryptStringWithKey176("6Ieq5a6a5LmJ"))
         {
             flag &= double.TryParse(items[15].value, out input.KrOptions.HorizontalOn);
             flag &= double.TryParse(items[16].value, out input.KrOptions.Inner);
@@ -150,13 +158,13 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         input.FirstKsOptions = new ExtraOptions(items[18].selectedIndex);
-        if (items[18].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[19].value, out input.FirstKsOptions.Coefficient))
+        if (items[18].value == StringDecryptor.DecryptStringWithKey176("6Ieq5a6a5LmJ") && !double.TryParse(items[19].value, out input.FirstKsOptions.Coefficient))
         {
             flag = false;
         }
 
         input.SecondKsOptions = new ExtraOptions(items[20].selectedIndex);
-        if (items[20].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[21].value, out input.SecondKsOptions.Coefficient))
+        if (items[20].value == StringDecryptor.DecryptStringWithKey176("6Ieq5a6a5LmJ") && !double.TryParse(items[21].value, out input.SecondKsOptions.Coefficient))
         {
             flag = false;
         }
@@ -171,7 +179,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         alg = CheakPanel(out flag);
 
         if (!flag)
-        { new ToastMessage("请填写完整信息！", true); }
+        { new ToastMessage("请填写完整信息！", true); return; }
 
         alg.calculation();
         str1 = Helpers.JoinWithSeparator(alg.simpleResultOutput());
@@ -184,7 +192,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (Mode == ViewMode.InputData)
         {
             MainManager.nodeID = codeName;
-            SceneManager.LoadScene("Title62");
+            SceneManager.LoadScene("MainScene");
             return;
         }
         ToggleResultView();
@@ -194,16 +202,16 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (!HasCustomerService())
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey417("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey417("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
 
-        Transform transform = GameObject.Find("FrameCanvas").transform;
-        Text resultText = transform.Find(StringDecryptor.DecryptStringWithKey417("")).GetComponent<Text>();
-        GameObject inputPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("")).gameObject;
-        GameObject resultPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("")).gameObject;
+        Transform transform = GameObject.Find("Canvas").transform;
+        Text resultText = transform.Find(StringDecryptor.DecryptStringWithKey417("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
+        GameObject inputPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("U2Nyb2xsVmlldw==")).gameObject;
+        GameObject resultPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("T3V0cHV0UGFuZWw=")).gameObject;
         _ = transform.Find(StringDecryptor.DecryptStringWithKey417("")).gameObject;
-        Image image = transform.Find(StringDecryptor.DecryptStringWithKey417("")).GetComponent<Image>();
+        Image image = transform.Find(StringDecryptor.DecryptStringWithKey417("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
 
         if (Mode == ViewMode.InputData)
         {
@@ -211,7 +219,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             inputPanel.SetActive(false);
             resultPanel.SetActive(true);
             resultText.gameObject.SetActive(true);
-            image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417(""));
+            image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
             RecalculateAndDisplay();
             resultText.text = Helpers.JoinWithSeparator(alg.resultOutput());
             return;
@@ -221,7 +229,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputPanel.SetActive(true);
         resultPanel.SetActive(false);
         resultText.gameObject.SetActive(false);
-        image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417(""));
+        image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
         RecalculateAndDisplay();
     }
 
@@ -234,7 +242,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[3].value = item.CDgroup_PROToDEN.ToString();
         items[4].value = item.ACgroup_NetCAP.ToString();
         items[5].selectedIndex = 0;
-        items[5].value = StringDecryptor.DecryptStringWithKey45("ZTA=");
+        items[5].value = StringDecryptor.DecryptStringWithKey45("cbiA6Iis5Y+X5byv5p6E5Lu2");
         items[6].value = item.C_WIDE.ToString();
         items[7].value = item.CD_MAX_RISELEVEL.ToString();
         items[8].value = item.H_MIDDEN.ToString();
@@ -260,7 +268,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find("FrameCanvas").transform.Find("Result").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("ResultLb").GetComponent<Text>().text;
                 new ToastMessage("结果复制成功", false);
             }
             else
@@ -279,7 +287,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             else
             {
-                GameObject.Find(StringDecryptor.DecryptStringWithKey56("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(StringDecryptor.DecryptStringWithKey56("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
     }
@@ -289,10 +297,10 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey145("AKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         dialog.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey156("");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey156("MmFtZVNjZW5lMTQ=");
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey156("RDExNA==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey156("RDE5");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey156(""));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey156("MmFtZVNjZW5l"));
         });
     }
 
@@ -303,7 +311,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             item.SetSubtitleVisible(show);
         }
-        new ToastMessage(StringDecryptor.DecryptStringWithKey385Second(""), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey385Second("6K6+572u5oiQ5Yqf"), false);
     }
 
     private void OnDecimalChanged(string text)
@@ -314,10 +322,10 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (value >= 0 && value <= 10)
             {
                 AppSettings.Decimal = value;
-                new ToastMessage(StringDecryptor.DecryptStringWithKey49Second("") + value + StringDecryptor.DecryptStringWithKey49Second(""), false);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey49Second("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + value + StringDecryptor.DecryptStringWithKey49Second("5L2N"), false);
                 return;
             }
-            new ToastMessage(StringDecryptor.DecryptStringWithKey49Second(""), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey49Second("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
             popItems[1].setElement(AppSettings.Decimal.ToString());
         }
     }
@@ -330,10 +338,10 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (value > 0f)
             {
                 AppSettings.SafetyFactor = value;
-                new ToastMessage(StringDecryptor.DecryptStringWithKey161Second(""), false);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey161Second("6K6+572u5oiQ5Yqf"), false);
                 return;
             }
-            new ToastMessage(StringDecryptor.DecryptStringWithKey161Second(""), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey161Second("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
             popItems[2].setElement(AppSettings.SafetyFactor.ToString());
         }
     }
@@ -342,20 +350,20 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey337("")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey337("BmVhcg==")))
             {
                 string code = AppSettings.registrationCode;
                 string deviceId = SystemInfo.deviceUniqueIdentifier;
                 string lastValueText = ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey337("Em9udGg="), 0).ToString();
                 string expected = deviceId.ToLower().Substring(8, 1)
-                    + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337(""), "")[3].ToString()
+                    + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337("BmVhcg=="), "")[3].ToString()
                     + deviceId.ToUpper().Substring(3, 1)
                     + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey337("DGVjb25k"), 0).ToString().Substring(0, 1)
                     + lastValueText.Substring(lastValueText.Length - 1, 1)
                     + deviceId.ToLower().Substring(0, 1);
 
                 if (code.Substring(2, 6) == expected
-                    && ImageAdapt.RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey337(""), code, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337(""), "")))
+                    && ImageAdapt.RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey337(""), code, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337("HmN0aXZhdGlvbkNvZGU="), "")))
                 {
                     return true;
                 }
@@ -372,16 +380,16 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Umeng.Analytics.OnEvent(StringDecryptor.DecryptStringWithKey394("ZTI="));
         codeName = StringDecryptor.DecryptStringWithKey394("ZTI=");
 
-        Transform transform = GameObject.Find("FrameCanvas").transform;
-        OtherItems = transform.Find("Result").GetComponent<Text>();
+        Transform transform = GameObject.Find("Canvas").transform;
+        OtherItems = transform.Find("ResultLb").GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey394("C21scy8=") + codeName, this);
 
-        items[4].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
-        items[7].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
-        items[9].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
-        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
-        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
-        items[17].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
+        items[4].SetTitleText(StringDecryptor.DecryptStringWithKey394("O3c="));
+        items[7].SetTitleText(StringDecryptor.DecryptStringWithKey394("MnM="));
+        items[9].SetTitleText(StringDecryptor.DecryptStringWithKey394("nbFz"));
+        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey394("EnN2"));
+        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey394("IA=="));
+        items[17].SetTitleText(StringDecryptor.DecryptStringWithKey394("FmM="));
 
         items[6].SetActive(false);
         items[15].SetActive(false);
