@@ -12,6 +12,7 @@ public static class Program
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
+        { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)

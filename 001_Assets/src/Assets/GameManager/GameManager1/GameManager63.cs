@@ -63,6 +63,12 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         _selectedItems = value;
     }
 
+    void FileSaveTarget.f(string n) { SaveToXml(n); }
+    void ClickRelay.e() { ConfirmClick(); }
+    void RefreshComponent.h() { EmptyHandler(); }
+    void RefreshComponent.i() { CalculateAndShow(); }
+    void SpriteButton.j() { ToggleResultView(); }
+
     void isShowUnit(bool isShowUnit)
     {
         AppSettings.isShowUnit = isShowUnit;
@@ -70,7 +76,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             p.SetSubtitleVisible(isShowUnit);
         }
-        new ToastMessage(StringDecryptor.DecryptStringWithKey342("cUx2NnU="), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey342("6K6+572u5oiQ5Yqf"), false);
     }
 
     public void ConfirmClick()
@@ -78,7 +84,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (_Mode == ViewMode.InputData)
         {
             MainManager.nodeID = strMachinery;
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey126(""));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey126("TWFpblNjZW5l"));
             return;
         }
         ToggleResultView();
@@ -102,14 +108,14 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         Umeng.Analytics.TrackEvent(StringDecryptor.DecryptStringWithKey321("+DM="));
         strMachinery = StringDecryptor.DecryptStringWithKey321("+DM=");
-        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey321("e1lDUydCM0t8")).transform;
-        outputText = t.Find(StringDecryptor.DecryptStringWithKey321("NAVI43s=")).GetComponent<Text>();
+        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey321("jWFudmFz")).transform;
+        outputText = t.Find(StringDecryptor.DecryptStringWithKey321("nGVzdWx0TGI=")).GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey321("lm1scy8=") + strMachinery, this);
-        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
-        items[8].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
-        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
-        items[12].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
-        items[18].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
+        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey321("mA=="));
+        items[8].SetTitleText(StringDecryptor.DecryptStringWithKey321("pjA="));
+        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey321("r3M="));
+        items[12].SetTitleText(StringDecryptor.DecryptStringWithKey321("j3Ni"));
+        items[18].SetTitleText(StringDecryptor.DecryptStringWithKey321("i2M="));
         items[10].SetActive(false);
         items[16].SetActive(false);
         items[17].SetActive(false);
@@ -186,16 +192,16 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         XmlDocument doc1 = new XmlDocument();
 
         string times = System.DateTime.Now.ToFileTime().ToString();
-        string path1 = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey454Third("eiUv") + strMachinery + StringDecryptor.DecryptStringWithKey454Third("BQ==") + times + StringDecryptor.DecryptStringWithKey454Third("Em1s");
+        string path1 = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey454Third("BFNhdmVGaWxlcy8=") + strMachinery + StringDecryptor.DecryptStringWithKey454Third("BQ==") + times + StringDecryptor.DecryptStringWithKey454Third("BXhtbA==");
 
         XmlElement parent = doc1.CreateElement(StringDecryptor.DecryptStringWithKey454Third("eGF2ZUZpbGU="));
         if (fileName != "")
         {
-            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("qqid5ZCN"), fileName);
+            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("bWlsZU5hbWU="), fileName);
         }
         else
         {
-            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("qqid5ZCN"), _typeStr);
+            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("bWlsZU5hbWU="), _typeStr);
         }
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("f3lwZQ=="), strMachinery);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("f3lwZVN0cg=="), _typeStr);
@@ -204,12 +210,12 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         doc1.AppendChild(parent);
         foreach (UiItem item in items)
         {
-            XmlElement e1 = doc1.CreateElement(StringDecryptor.DecryptStringWithKey454Third(""));
+            XmlElement e1 = doc1.CreateElement(StringDecryptor.DecryptStringWithKey454Third("YnRlbQ=="));
             parent.AppendChild(item.SaveToXml(e1));
         }
 
         doc1.Save(path1);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey454Third("3Y2z5a2Y5oiQ5YqfIQ=="), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey454Third("z7+d5a2Y5oiQ5YqfIQ=="), false);
     }
 
     public void SaveWithName(string fileName)
@@ -225,6 +231,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!isCorrect)
         {
             new ToastMessage(StringDecryptor.DecryptStringWithKey249Second("6L6T5YWl5pyJ6K+v77yM6K+36YeN5paw6L6T5YWl77yB"), true);
+            return;
         }
         BasicClass bcs = _BC;
         bcs.calculation();
@@ -243,22 +250,22 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (InolicenseFile() != 'r')
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey219("bWU1M3Is")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey219("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey219("bWU1M3Is")).transform;
-        Text outputText = t.Find(StringDecryptor.DecryptStringWithKey219("NAVI43s=")).GetComponent<Text>();
-        GameObject inputPage = t.Find(StringDecryptor.DecryptStringWithKey219("FAVJ3w==")).gameObject;
-        GameObject resultOutputPage = t.Find(StringDecryptor.DecryptStringWithKey219("FgVI1o4=")).gameObject;
+        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey219("Q2FudmFz")).transform;
+        Text outputText = t.Find(StringDecryptor.DecryptStringWithKey219("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
+        GameObject inputPage = t.Find(StringDecryptor.DecryptStringWithKey219("U2Nyb2xsVmlldw==")).gameObject;
+        GameObject resultOutputPage = t.Find(StringDecryptor.DecryptStringWithKey219("T3V0cHV0UGFuZWw=")).gameObject;
         GameObject passwordOutPage = t.Find(StringDecryptor.DecryptStringWithKey219("EwRE1Y8=")).gameObject;
-        Image card = t.Find(StringDecryptor.DecryptStringWithKey219("FQVD1o0=")).GetComponent<Image>();
+        Image card = t.Find(StringDecryptor.DecryptStringWithKey219("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
         if (_Mode == ViewMode.InputData)
         {
             _Mode = ViewMode.BigResultOutput;
             inputPage.SetActive(false);
             resultOutputPage.SetActive(true);
             outputText.gameObject.SetActive(true);
-            card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("3Y2z5a2Y"));
+            card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
             CalculateAndShow();
             outputText.text = Helpers.JoinWithSeparator(_BC.resultOutput());
             return;
@@ -267,7 +274,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputPage.SetActive(true);
         resultOutputPage.SetActive(false);
         outputText.gameObject.SetActive(false);
-        card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("jbim5a2Y"));
+        card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
         CalculateAndShow();
     }
 
@@ -285,11 +292,11 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 AppSettings.Decimal = digit;
                 new ToastMessage(StringDecryptor.DecryptStringWithKey217Third("uK+m5a2Y5Y+C5pWw5L+u5pS55oiQ5Yqf77ya5bCP5pWw6L+b5L2N5L+d55WZ")
-                                        + digit + StringDecryptor.DecryptStringWithKey217Third("QQ=="), false);
+                                        + digit + StringDecryptor.DecryptStringWithKey217Third("tL2N"), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.DecryptStringWithKey217Third("5bCP5pWw6L+b5L2N6K6+5a6a5LiN55uR5bqU5aSn5LqOMTA="), true);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey217Third("tbCP5pWw6L+b5L2N6K6+5a6a5LiN5bqU5aSn5LqOMTA="), true);
                 popItems[1].setElement(AppSettings.Decimal.ToString());
             }
         }
@@ -332,7 +339,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey236("eiUv") + fileName;
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey236("8VNhdmVGaWxlcy8=") + fileName;
         doc.Load(path);
         XmlNodeList list = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey236("jWF2ZUZpbGU=")).ChildNodes;
 
@@ -346,7 +353,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         selectSafetyFactorStressType(items[15].selectedIndex);
         selectinstallationLocationStressType(items[19].selectedIndex);
         selectAssemblyStressCorrection(items[21].selectedIndex);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey236("5aSN5Yi25pWw5o2u5oiQ5Yqf77yB"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey236("O6SN5Yi25pWw5o2u5oiQ5Yqf77yB"), false);
     }
 
     public void ReloadFromFile(string fileName)
@@ -359,10 +366,10 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Dialog i = new Dialog(StringDecryptor.DecryptStringWithKey58("HqGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         i.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey111("wL4=");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey111("amFtZVNjZW5lMTQ=");
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey111("HDExNA==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey111("HDE5");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey111(""));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey111("amFtZVNjZW5l"));
         });
     }
     private void downloadData()
@@ -371,7 +378,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (_Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey120("bWU1M3Is")).transform.Find(StringDecryptor.DecryptStringWithKey120("NAVI43s=")).GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey120("Q2FudmFz")).transform.Find(StringDecryptor.DecryptStringWithKey120("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
                 new ToastMessage(StringDecryptor.DecryptStringWithKey120("5aSN5Yi26K6h566X5Lmm44CC"), false);
             }
             else
@@ -397,7 +404,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             else
             {
-                GameObject.Find(StringDecryptor.DecryptStringWithKey120("bWU1M3Is")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(StringDecryptor.DecryptStringWithKey120("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
     }
@@ -412,7 +419,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[7].value = defaults.L0.ToString();
         items[8].value = defaults.Db.ToString();
         items[9].selectedIndex = 0;
-        items[9].value = StringDecryptor.DecryptStringWithKey227("");
+        items[9].value = StringDecryptor.DecryptStringWithKey227("kbiA6Iis5Y+X5byv5p6E5Lu2");
         items[10].value = defaults.Sa.ToString();
         items[11].value = defaults.distanceA.ToString();
         items[12].value = defaults.Dh.ToString();
@@ -425,7 +432,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[19].value = StringDecryptor.DecryptStringWithKey227("PVBCMzAw");
         items[20].value = defaults.surfaceRoughness.ToString();
         items[21].selectedIndex = 2;
-        items[21].value = StringDecryptor.DecryptStringWithKey227("");
+        items[21].value = StringDecryptor.DecryptStringWithKey227("PVJCNDAw");
         items[22].value = defaults.pressureCorrectionCoefficient.ToString();
     }
     char InolicenseFile()
@@ -445,7 +452,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
                 if (theSumString == sumString)
                 {
-                    if (RegistrationValidator.Validate(StringDecryptor.DecryptStringWithKey22("ZXhAbAcKA2lfAS1i"), theString, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey22("ZXhAbFIDA34="), "")))
+                    if (RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey22("ZXhAbAcKA2lfAS1i"), theString, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey22("ZXhAbFIDA34="), "")))
                     {
                         return 'r';
                     }
@@ -483,19 +490,19 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!double.TryParse(items[12].value, out algo.Dh)) { isCorrect = false; }
 
         algo.safeType = new SecondaryOptions(items[15].selectedIndex);
-        if (items[15].value == StringDecryptor.DecryptStringWithKey479("tPH7"))
+        if (items[15].value == StringDecryptor.DecryptStringWithKey479("6Ieq5a6a5LmJ"))
         {
             if (!double.TryParse(items[16].value, out algo.safeType.secureOperationalModeCoefficient)) { isCorrect = false; }
             if (!double.TryParse(items[17].value, out algo.safeType.temperature)) { isCorrect = false; }
             if (!double.TryParse(items[18].value, out algo.safeType.stressCoefficient)) { isCorrect = false; }
         }
         algo.installationLocation = new ExtraOptions(items[19].selectedIndex);
-        if (items[19].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[20].value, out algo.installationLocation.customValue))
+        if (items[19].value == StringDecryptor.DecryptStringWithKey479("6Ieq5a6a5LmJ") && !double.TryParse(items[20].value, out algo.installationLocation.customValue))
         { isCorrect = false; }
 
         algo.safeT = new ExtraOptions(items[21].selectedIndex);
 
-        if (items[21].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[22].value, out algo.safeT.customValue))
+        if (items[21].value == StringDecryptor.DecryptStringWithKey479("6Ieq5a6a5LmJ") && !double.TryParse(items[22].value, out algo.safeT.customValue))
         { isCorrect = false; }
 
         return algo;
