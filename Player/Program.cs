@@ -13,6 +13,7 @@ public static class Program
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
         { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
+        { "GameScene66", () => { Root("Canvas"); Root("GameManager66", typeof(GameManager66)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
