@@ -14,6 +14,7 @@ public static class Program
         { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
         { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
         { "GameScene66", () => { Root("Canvas"); Root("GameManager66", typeof(GameManager66)); } },
+        { "GameScene49", () => { Root("Canvas"); Root("GameManager74", typeof(GameManager74)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
