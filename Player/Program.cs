@@ -11,6 +11,10 @@ public static class Program
         { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
+        { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
+        { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
+        { "GameScene66", () => { Root("Canvas"); Root("GameManager66", typeof(GameManager66)); } },
+        { "GameScene49", () => { Root("Canvas"); Root("GameManager74", typeof(GameManager74)); } },
         { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
         { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
         { "GameScene52", () => { Root("Canvas"); Root("GameManager52", typeof(GameManager52)); } },

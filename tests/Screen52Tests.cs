@@ -15,7 +15,7 @@ public class Screen52Tests
         // As = (14.3·300·180.77 + 360·300 − 400e3)/360 = 1343.09 mm²
         Open("52");
         string shown = Run("type " + Rows + "Input(Clone)[2]/Input 600", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("大偏心受压-As=1343.09mm²-As'=300.00mm²", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: 大偏心受压\n    As=1343.09mm²\n    As'=300.00mm²\n", shown);
     }
 
     [Fact]

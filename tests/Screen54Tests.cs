@@ -14,7 +14,7 @@ public class Screen54Tests
         // x = 400e3/(14.3·300) = 93.24 (2as' ≤ x ≤ ξb·h0); As = As' = (400e3·830 − 400e3·(460−46.62))/(360·420) = 1102.17 mm²
         Open("54");
         string shown = Run("type " + Rows + "Input(Clone)[1]/Input 600", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("∵ξ≤ξb，大偏心受压-As=1102.17mm²-As'=1102.17mm²", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: ∵ξ≤ξb，大偏心受压\n    As=1102.17mm²\n    As'=1102.17mm²\n", shown);
     }
 
     [Fact]

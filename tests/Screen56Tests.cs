@@ -15,7 +15,7 @@ public class Screen56Tests
         // Y (h0=260): e0y=500, x = 400e3/(14.3·500) = 55.94 < 2as': e' = 520−150+40 = 410, As = 400e3·410/(360·220)·1.51 = 3126.77
         Open("56");
         string shown = Run("type " + Rows + "Input(Clone)[4]/Input 600", "type " + Rows + "Input(Clone)[9]/Input 500", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("X向单边配筋面积As_x=1664.28mm²-Y向单边配筋面积As_y=3126.77mm²", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: X向单边配筋面积As_x=1664.28mm²\n    Y向单边配筋面积As_y=3126.77mm²\n", shown);
     }
 
     [Fact]
