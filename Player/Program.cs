@@ -8,13 +8,22 @@ public static class Program
     // Each scene builds the root objects it held and the scripts on them; tests load scenes from this same table.
     public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>
     {
-        { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
+        { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene64", () => { Root("Canvas"); Root("GameManager64", typeof(GameManager64)); } },
         { "GameScene65", () => { Root("Canvas"); Root("GameManager65", typeof(GameManager65)); } },
         { "GameScene84", () => { Root("Canvas"); Root("GameManager84", typeof(GameManager84)); } },
         { "GameScene86", () => { Root("Canvas"); Root("GameManager86", typeof(GameManager86)); } },
+        { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
+        { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
+        { "GameScene66", () => { Root("Canvas"); Root("GameManager66", typeof(GameManager66)); } },
+        { "GameScene49", () => { Root("Canvas"); Root("GameManager74", typeof(GameManager74)); } },
+        { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
+        { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
+        { "GameScene52", () => { Root("Canvas"); Root("GameManager52", typeof(GameManager52)); } },
+        { "GameScene54", () => { Root("Canvas"); Root("GameManager54", typeof(GameManager54)); } },
+        { "GameScene56", () => { Root("Canvas"); Root("GameManager56", typeof(GameManager56)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
@@ -25,6 +34,15 @@ public static class Program
             go.AddComponent(script);
         }
         return go;
+    }
+
+    // Objects the scene held hidden until the menu shows them.
+    static void Hide(GameObject root, params string[] paths)
+    {
+        foreach (string path in paths)
+        {
+            root.transform.Find(path).gameObject.SetActive(false);
+        }
     }
 
     public static void Main()
