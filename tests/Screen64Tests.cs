@@ -21,8 +21,9 @@ public class Screen64Tests
     public void Calculate_EmptyInputGivesTheErrorToast()
     {
         Open("64");
-        string shown = Run("type " + Rows + "Input(Clone)[1]/Input ", "click Canvas/CalcBtn");
+        string shown = Run("type " + Rows + "Input(Clone)[1]/Input ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("请输入正确的数值", Shown(shown, "Canvas/tipColor(Clone)/Text"));
+        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]
@@ -34,7 +35,7 @@ public class Screen64Tests
         GameManager64 screen = GameObject.Find("GameManager64").GetComponent<GameManager64>();
         screen.SaveStateWithName("柱1");
         Run("select " + Rows + "Dropdown(Clone)/DropDown 0", "select " + Rows + "Dropdown(Clone)[1]/DropDown 3", "type " + Rows + "Input(Clone)[6]/Input 1");
-        screen.LoadState(Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/saveData")[0]));
+        screen.LoadState(Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles")[0]));
         string shown = Run("show");
         Assert.Equal("800", Shown(shown, Rows + "Input(Clone)[6]/Input"));
         Assert.Equal("20", Shown(shown, Rows + "Input(Clone)[11]/Input"));

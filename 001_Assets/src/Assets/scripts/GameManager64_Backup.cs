@@ -142,7 +142,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (VerifyPassword()){
 
-            GameObject.Find("Canvas_MusicManager(ZH)").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find("Manager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
 
@@ -185,7 +185,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (VerifyPassword())
         {
-            GameObject.Find("Canvas_MusicManager(ZH)").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find("Manager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
 
@@ -448,8 +448,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		XmlDocument xmlDoc = new XmlDocument();
 		string timeStamp = DateTime.Now.ToFileTime().ToString();
-		string xmlPath = Application.persistentDataPath + "/saveData/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
-		Directory.CreateDirectory(Application.persistentDataPath + "/saveData");
+		string xmlPath = Application.persistentDataPath + "/SaveFiles/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
 
 		XmlElement xmlRoot = xmlDoc.CreateElement(StringDecryptor.DecryptStringWithKey226("UWF2ZUZpbGU="));
 
@@ -575,6 +574,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!bol)
         {
             var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey132Second("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            return;
         }
 
         basicClass.calculation();
@@ -748,7 +748,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            string xmlPath = Application.persistentDataPath + "/saveData/" + path;
+            string xmlPath = Application.persistentDataPath + "/SaveFiles/" + path;
             xmlDoc.Load(xmlPath);
             XmlNodeList nodelist = xmlDoc.SelectSingleNode(StringDecryptor.DecryptStringWithKey113("h2F2ZUZpbGU=")).ChildNodes;
             int length = nodelist.Count;
@@ -779,7 +779,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            string xmlPath = Application.persistentDataPath + "/saveData/" + path;
+            string xmlPath = Application.persistentDataPath + "/SaveFiles/" + path;
             xmlDoc.Load(xmlPath);
             XmlNodeList nodelist = xmlDoc.SelectSingleNode(StringDecryptor.DecryptStringWithKey113("h2F2ZUZpbGU=")).ChildNodes;
             int length = nodelist.Count;
@@ -848,7 +848,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		XmlDocument xmlDoc = new XmlDocument();
 		string timeStamp = DateTime.Now.ToFileTime().ToString();
-		string xmlPath = Application.persistentDataPath + "/saveData/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
+		string xmlPath = Application.persistentDataPath + "/SaveFiles/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
 
 		XmlElement xmlRoot = xmlDoc.CreateElement(StringDecryptor.DecryptStringWithKey226("UWF2ZUZpbGU="));
 
