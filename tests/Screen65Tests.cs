@@ -12,15 +12,16 @@ public class Screen65Tests
         Open("65");
         // λ = 1.5; Asv/s = (300e3 − 1.75/2.5·1.43·300·470 − 0.07·100e3)/(270·470) = (300000 − 141141 − 7000)/126900 = 1.197; s = 200: Asv = 239.34
         string shown = Run("select " + Rows + "Dropdown(Clone)/DropDown 2", "type " + Rows + "Input(Clone)[1]/Input 300", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.StartsWith("Asv/s=1.20mm-s=200mm时，Asv=239.34mm²", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: Asv/s=1.20mm\n    s=200mm时，Asv=239.34mm²\n", shown);
     }
 
     [Fact]
     public void Calculate_EmptyInputGivesTheErrorToast()
     {
         Open("65");
-        string shown = Run("type " + Rows + "Input(Clone)[2]/Input ", "click Canvas/CalcBtn");
+        string shown = Run("type " + Rows + "Input(Clone)[2]/Input ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("请输入正确的数值", Shown(shown, "Canvas/tipColor(Clone)/Text"));
+        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]

@@ -146,7 +146,6 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         XmlDocument xmldoc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
         string path = Application.persistentDataPath + StringDecryptor.ResolveText331("RVNhdmVGaWxlcy8=") + nodeId + StringDecryptor.ResolveText331("RA==") + time + StringDecryptor.ResolveText331("RHhtbA==");
-        System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles");
 
         XmlElement root = xmldoc.CreateElement(StringDecryptor.ResolveText331("OWF2ZUZpbGU="));
         if (name != "")
@@ -224,7 +223,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         else
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey379("RE4w")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey379("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
     }
 
@@ -428,13 +427,13 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (IsRegistered())
         {
-            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("RE4w")).transform;
+            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("Q2FudmFz")).transform;
 
-            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg73jiLfntZLnjA==")).GetComponent<Text>();
-            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg7Q=")).gameObject;
-            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjgofjhKw=")).gameObject;
+            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
+            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("U2Nyb2xsVmlldw==")).gameObject;
+            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWw=")).gameObject;
             GameObject closeObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjg6Q=")).gameObject;
-            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO3kRcyo=")).GetComponent<Image>();
+            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
 
 
             if (mode == ViewMode.InputData)
@@ -445,7 +444,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 showObject.SetActive(true);
                 actualOutput.gameObject.SetActive(true);
 
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcZi4="));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
                 UpdateResultText();
 
                 actualOutput.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
@@ -456,13 +455,13 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 actualObject.SetActive(true);
                 showObject.SetActive(false);
                 actualOutput.gameObject.SetActive(false);
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcYCs="));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
                 UpdateResultText();
             }
         }
         else
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey379("RE4w")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey379("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
     }
 
@@ -474,6 +473,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (!state)
         {
             new ToastMessage(StringDecryptor.DecryptStringWithKey11("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            return;
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -502,12 +502,12 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             if (this.mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText411("UBwH74Sh")).transform.Find(StringDecryptor.ResolveText411("UBwHaVYcD0kXPloAFQdHWhMBVkcCek0O")).GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText411("Q2FudmFz")).transform.Find(StringDecryptor.ResolveText411("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
                 new ToastMessage(StringDecryptor.ResolveText411("5aSN5Yi25oiQ5Yqf77yM5pWw5o2u5bey5oiq5Zu+"), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.ResolveText411("eaGrpp2d57ye6K6+572uMOWFseS6qw=="), true);
+                new ToastMessage(StringDecryptor.ResolveText411("6K+35YWI5p+l55yL6K+m57uG57uT5p6c"), true);
             }
 
         }
@@ -522,7 +522,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             }
             else
             {
-                GameObject.Find(StringDecryptor.ResolveText411("5aSN5Yi25oiQ5Yqf77yM5Y+v55u05o6l6KKr5aSN5Yi2")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(StringDecryptor.ResolveText411("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
 
