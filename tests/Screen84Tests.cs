@@ -13,7 +13,7 @@ public class Screen84Tests
         // hw/b > 4: Vmax = 0.2·1.0·14.3·200·400 = 228.80 kN < V = 300 kN
         string shown = Run("select " + Rows + "Dropdown(Clone)/DropDown 1", "type " + Rows + "Input(Clone)/Input 300", "type " + Rows + "Input(Clone)[1]/Input 200",
             "type " + Rows + "Input(Clone)[2]/Input 400", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("Vmax=228.80kN-∵V＞Vmax，截面尺寸不满足要求，请加大截面", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: Vmax=228.80kN\n    ∵V＞Vmax，截面尺寸不满足要求，请加大截面\n", shown);
         // the input view is one state: the toggle asks for the licence, Back leaves the screen
         Assert.Contains("PurchaseContainer(Clone)", Run("click Canvas/SwitchBtn"));
         Assert.DoesNotContain("受弯构件受剪截面验算", Run("click Canvas/PurchaseContainer(Clone)/BackBtn", "click Canvas/ReturnBtn"));
@@ -23,8 +23,9 @@ public class Screen84Tests
     public void Calculate_EmptyInputGivesTheErrorToast()
     {
         Open("84");
-        string shown = Run("type " + Rows + "Input(Clone)[2]/Input ", "click Canvas/CalcBtn");
+        string shown = Run("type " + Rows + "Input(Clone)[2]/Input ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("请输入正确的数值", Shown(shown, "Canvas/tipColor(Clone)/Text"));
+        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]

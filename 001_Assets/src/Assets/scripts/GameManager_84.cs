@@ -146,6 +146,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!RightInput)
         {
             new ToastMessage(crel.ResolveText153Copy2("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            return;
         }
         basicClass.calculation();
         text = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -156,7 +157,6 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void SaveRecordAs(string bty)
     {
         XmlDocument doc = new XmlDocument();
-        System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles");
         string FileName = System.DateTime.Now.ToFileTime().ToString();
         string filePath = Application.persistentDataPath + crel.ResolveText441("yVNhdmVGaWxlcy8=") + nodeID + crel.ResolveText441("yA==") + FileName + crel.ResolveText441("yHhtbA==");
         XmlElement xmlElem = doc.CreateElement(crel.ResolveText441("tWF2ZUZpbGU="));
