@@ -44,8 +44,8 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         Umeng.Analytics.Event("Select:Power_Select");
 
         nodeId = StringDecryptor.ResolveText43("7TY=");
-        Transform systemTransform = GameObject.Find("SystemUI").transform;
-        resultOutputLabel = systemTransform.Find("ResultOutputLabel").GetComponent<Text>();
+        Transform systemTransform = GameObject.Find("Canvas").transform;
+        resultOutputLabel = systemTransform.Find("ResultLb").GetComponent<Text>();
 
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.ResolveText43("jW1scy8=") + nodeId, this);
         items[2].SetTitleText("DeltaP_Value");//系统压降
@@ -105,6 +105,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         if (bo == false)
         {
             new ToastMessage("InputError", true);
+            return;
            
         }
         Basic.calculation();
@@ -160,13 +161,13 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     {
         try
         {
-            if (ObscuredPrefs.HasKey("Bonth"))
+            if (ObscuredPrefs.HasKey("ActivationCode"))
             {
                 //算出匹配码
                 string regCode = AppSettings.registrationCode;
-                if (regCode.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("GoOn", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("Cing", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
+                if (regCode.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("Year", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("Second", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
                 {
-                    if (RegistrationValidator.Verify("Bonth", regCode, ObscuredPrefs.GetString("Cing", ""))) return true;
+                    if (RegistrationValidator.Verify("Bonth", regCode, ObscuredPrefs.GetString("ActivationCode", ""))) return true;
                 }
             }
         }
@@ -180,16 +181,16 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     {
         if (ifRegistration() == false)
         {
-            GameObject.Find("SoundsController").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find("Manager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
         else
         {
-            Transform systemUI = GameObject.Find("SystemUI").transform;
-            Text resultOutputLabel = systemUI.Find("ResultOutputLabel").GetComponent<Text>();
-            GameObject inputData = systemUI.Find("DataContainer").gameObject;
-            GameObject resultOutPut = systemUI.Find("BigResultOutputPage").gameObject;
+            Transform systemUI = GameObject.Find("Canvas").transform;
+            Text resultOutputLabel = systemUI.Find("OutputPanel/ResultText").GetComponent<Text>();
+            GameObject inputData = systemUI.Find("ScrollView").gameObject;
+            GameObject resultOutPut = systemUI.Find("OutputPanel").gameObject;
             GameObject moveButtons = systemUI.Find("Buttons").gameObject;
-            Image buttonBackground = systemUI.Find("ButtonBackground").GetComponent<Image>();
+            Image buttonBackground = systemUI.Find("SwitchBtn/Image").GetComponent<Image>();
 
             //切换状态
 
@@ -199,7 +200,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
                 inputData.SetActive(false);
                 resultOutPut.SetActive(true);
                 resultOutputLabel.gameObject.SetActive(true);
-                buttonBackground.sprite = Helpers.LoadSpriteFromResources("GrayButtonSprite");
+                buttonBackground.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn2");
                 CalculateAndShow();
                 resultOutputLabel.text = Helpers.JoinWithSeparator(Basic.resultOutput());
             }
@@ -209,7 +210,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
                 inputData.SetActive(true);
                 resultOutPut.SetActive(false);
                 resultOutputLabel.gameObject.SetActive(false);
-                buttonBackground.sprite = Helpers.LoadSpriteFromResources("GreenButtonSprite");
+                buttonBackground.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn");
                 CalculateAndShow();
             }
         }
@@ -324,8 +325,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         //创建保存的文件名
         string fileTimeValue = DateTime.Now.ToFileTime() + "";
-        string path = Application.persistentDataPath + "/NodeFile/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
-        System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/NodeFile");
+        string path = Application.persistentDataPath + "/SaveFiles/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
 
         //写入节点root
 
@@ -380,7 +380,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             if (ViewMode == ViewMode.BigResultOutput)
             {
                 //在这里，将当前显示文本结果取出来，并保存到粘贴板
-                GUIUtility.systemCopyBuffer = GameObject.Find("ResultOutputText").transform.Find("ResultOutputText_Text").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("OutputPanel/ResultText").GetComponent<Text>().text;
                 new ToastMessage("SysttemCopyButtonClickTag", false);
             }
             else
@@ -401,7 +401,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             }
             else
             {
-                GameObject.Find("SoundsController").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find("Manager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
     }
@@ -482,7 +482,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         //创建保存的文件名
         string fileTimeValue = DateTime.Now.ToFileTime() + "";
-        string path = Application.persistentDataPath + "/NodeFile/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
+        string path = Application.persistentDataPath + "/SaveFiles/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
 
         //写入节点root
 
@@ -586,7 +586,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             XmlDocument myXml = new XmlDocument();
             myXml.XmlResolver = null;
 
-            string path = Application.persistentDataPath + "/NodeFile/" + uploadPath;
+            string path = Application.persistentDataPath + "/SaveFiles/" + uploadPath;
 
             myXml.Load(path);
 
