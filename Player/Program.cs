@@ -11,6 +11,9 @@ public static class Program
         { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
+        { "GameScene12", () => { Root("Canvas"); Root("GameManager12", typeof(GameManager12)); } },
+        { "GameScene13", () => { Root("Canvas"); Root("GameManager13", typeof(GameManager13)); } },
+        { "GameScene15", () => { Root("Canvas"); Root("GameManager15", typeof(GameManager15)); } },
         { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
         { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
     };

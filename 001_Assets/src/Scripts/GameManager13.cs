@@ -33,16 +33,16 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         this.LoadAttributes(this.node);
 
         this.items[1].ResetState();
-        this.items[1].SetTitleText(StringDecryptor.bug(""));
+        this.items[1].SetTitleText(StringDecryptor.bug("eDxzaXplPTYwPnlrPC9zaXplPg=="));
 
         this.items[2].ResetState();
         this.items[2].SetTitleText(StringDecryptor.bug("eDxzaXplPTYwPnN0azwvc2l6ZT4="));
         this.items[3].ResetState();
-        this.items[3].SetTitleText(StringDecryptor.bug(""));
+        this.items[3].SetTitleText(StringDecryptor.bug("eDxzaXplPTYwPnk8L3NpemU+"));
         this.items[4].ResetState();
-        this.items[4].SetTitleText(StringDecryptor.bug(""));
+        this.items[4].SetTitleText(StringDecryptor.bug("eCc8c2l6ZT02MD55PC9zaXplPg=="));
         this.items[5].ResetState();
-        this.items[5].SetTitleText(StringDecryptor.bug(""));
+        this.items[5].SetTitleText(StringDecryptor.bug("WzxzaXplPTYwPnM8L3NpemU+"));
 
         this.popItems = PopContainerBuilder.LoadItems(StringDecryptor.bug("Rm1scy8=") + pageName);
         this.popItems[0].setElement(AppSettings.isShowUnit);
@@ -52,7 +52,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
     public void AnimateTitleText()
     {
-        string reset = StringDecryptor.bui("");
+        string reset = StringDecryptor.bui("R0IgNTAwMTAg6KGoNC4yLjLvvZ40LjIuNQ==");
         titleText.text = "";
         this.titleText.DOText(reset, 1, true, ScrambleMode.None, null);
     }
@@ -66,7 +66,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void OpenMainScene()
     {
         MainManager.nodeID = this.pageName;
-        SceneManager.LoadScene(StringDecryptor.buh(""));
+        SceneManager.LoadScene(StringDecryptor.buh("TWFpblNjZW5l"));
     }
     public void OnHide()
     {
@@ -77,7 +77,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         XmlDocument xmlDoc = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.bul("") + this.pageName + StringDecryptor.bul("yA==") + str + StringDecryptor.bul("");
+        string path = Application.persistentDataPath + StringDecryptor.bul("yVNhdmVGaWxlcy8=") + this.pageName + StringDecryptor.bul("yA==") + str + StringDecryptor.bul("yHhtbA==");
         XmlElement html = xmlDoc.CreateElement(StringDecryptor.bul("tWF2ZUZpbGU="));
 
         if (s != "")
@@ -88,8 +88,8 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             html.SetAttribute("name", this.items[0].value);
         }
-        html.SetAttribute("pageTypes", this.pageName);
-        html.SetAttribute("pageTypeExt", this.typeValue);
+        html.SetAttribute("Type", this.pageName);
+        html.SetAttribute("TypeStr", this.typeValue);
         html.SetAttribute(StringDecryptor.bul("tXByaXRlU3Ry"), this.spriteValue);
         html.SetAttribute(StringDecryptor.bul("omF0ZQ=="), str);
         html.SetAttribute(StringDecryptor.bul("qG9kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());
@@ -97,6 +97,11 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xmlDoc.Save(path);
         new ToastMessage("保存成功！", false);
     }
+    void RefreshComponent.h() { AnimateTitleText(); }
+    void RefreshComponent.i() { RefreshLabels(); }
+    void ClickRelay.e() { OpenMainScene(); }
+    void SpriteButton.j() { OnHide(); }
+    void FileSaveTarget.f(string s) { SaveNodeFile(s); }
     public void CheckNonEmpty(string s)
     {
         if (s == "")
@@ -146,12 +151,12 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (number >= 0 && number <= 10)
             {
                 AppSettings.Decimal = number;
-                new ToastMessage("", false);
+                new ToastMessage("设置成功！", false);
             }
             else
             {
                 new ToastMessage("0~10的整数 Or 0~10.0的小数", true);
-                popItems[2].setElement("" + AppSettings.Decimal);
+                popItems[1].setElement("" + AppSettings.Decimal);
             }
         }
     }

@@ -60,7 +60,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 item += StringDecryptor.buu("特级难度：");
                 value = 1.4 * value2;
             }
-            item = item + StringDecryptor.buu("bz0=") + Algorithm.NumberFormatter.brd(value, false) + StringDecryptor.buu("CG0=");
+            item = item + StringDecryptor.buu("bz0=") + Algorithm.MathHelpers.FormatDecimalPlaces(value, false) + StringDecryptor.buu("CG0=");
             if (items[3].selectedIndex == 3 && items[0].selectedIndex != 0)
             {
                 item = StringDecryptor.buu("特级难度设置无意义");
@@ -69,7 +69,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 value = num2;
                 item += StringDecryptor.buu("限制修正");
-                item = item + StringDecryptor.buu("b+KItGM9ZD0=") + Algorithm.NumberFormatter.brd(value, false) + StringDecryptor.buu("CG0=");
+                item = item + StringDecryptor.buu("b+KItGM9ZD0=") + Algorithm.MathHelpers.FormatDecimalPlaces(value, false) + StringDecryptor.buu("CG0=");
             }
         }
         scoreText.text = "";
@@ -102,15 +102,15 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xmlDoc = new System.Xml.XmlDocument();
         string text2 = System.DateTime.Now.ToFileTime().ToString();
-        string url = Application.persistentDataPath + StringDecryptor.bux("/") + nodeName + StringDecryptor.bux("kA==") + text2 + StringDecryptor.bux(".xml");
+        string url = Application.persistentDataPath + StringDecryptor.bux("kVNhdmVGaWxlcy8=") + nodeName + StringDecryptor.bux("kA==") + text2 + StringDecryptor.bux(".xml");
         System.Xml.XmlElement xmlElement = xmlDoc.CreateElement(StringDecryptor.bux("7WF2ZUZpbGU="));
         if (fileName != "")
         {
-            xmlElement.SetAttribute(StringDecryptor.bux("+GlsZU5hbWU="), fileName);
+            xmlElement.SetAttribute(StringDecryptor.bux("0GFtZQ=="), fileName);
         }
         else
         {
-            xmlElement.SetAttribute(StringDecryptor.bux("+GlsZU5hbWU="), items[0].value);
+            xmlElement.SetAttribute(StringDecryptor.bux("0GFtZQ=="), items[0].value);
         }
         xmlElement.SetAttribute(StringDecryptor.bux("6nlwZQ=="), nodeName);
         xmlElement.SetAttribute(StringDecryptor.bux("6nlwZVN0cg=="), typeString);
@@ -141,7 +141,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void GoToScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.but("Step-01"));
+        SceneManager.LoadScene(StringDecryptor.but("MainScene"));
     }
 
     public void ResetAll()
@@ -196,7 +196,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 item += StringDecryptor.buu("特级难度：");
                 value = 1.4 * value2;
             }
-            item = item + StringDecryptor.buu("bz0=") + Algorithm.NumberFormatter.brd(value, false) + StringDecryptor.buu("CG0=");
+            item = item + StringDecryptor.buu("bz0=") + Algorithm.MathHelpers.FormatDecimalPlaces(value, false) + StringDecryptor.buu("CG0=");
             if (items[3].selectedIndex == 3 && items[0].selectedIndex != 0)
             {
                 item = StringDecryptor.buu("特级难度设置无意义");
@@ -205,7 +205,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 value = num2;
                 item += StringDecryptor.buu("限制修正");
-                item = item + StringDecryptor.buu("b+KItGM9ZD0=") + Algorithm.NumberFormatter.brd(value, false) + StringDecryptor.buu("CG0=");
+                item = item + StringDecryptor.buu("b+KItGM9ZD0=") + Algorithm.MathHelpers.FormatDecimalPlaces(value, false) + StringDecryptor.buu("CG0=");
             }
         }
         scoreText.text = "";
@@ -258,6 +258,12 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         new ToastMessage(StringDecryptor.bux("保存成功"), false);
     }
 
+    void RefreshComponent.h() { ClearState(); }
+    void RefreshComponent.i() { CalculatePrice(); }
+    void ClickRelay.e() { GoToScene(); }
+    void SpriteButton.j() { OnClose(); }
+    void FileSaveTarget.f(string fileName) { SaveNode(fileName); }
+
     public void ClearState()
     {
 
@@ -266,7 +272,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void LoadMainScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.but("Step-01"));
+        SceneManager.LoadScene(StringDecryptor.but("MainScene"));
     }
 
     void OnDecimalChanged(string a)
@@ -316,10 +322,10 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[0].selectedIndex = 1;
             items[0].value = StringDecryptor.buz("HbqMYQ==");
         }
-        else if (value == StringDecryptor.buz(""))
+        else if (value == StringDecryptor.buz("HbqMYg=="))
         {
             items[0].selectedIndex = 2;
-            items[0].value = StringDecryptor.buz("");
+            items[0].value = StringDecryptor.buz("HbqMYg==");
         }
         else if (value == StringDecryptor.buz("HbiJYQ=="))
         {

@@ -331,7 +331,7 @@ namespace InterfaceClass
             SavedTime = _node.Attributes[StringDecryptor.DecryptWithKey204("wGF0ZQ==")].Value;
             string YinOrYang = FormatSaveTime(SavedTime);
 
-            titleLb.text = _node.Attributes["title"].Value;
+            titleLb.text = _node.Attributes["name"].Value;
             contentLb.text = "教程名称：" + _node.Attributes[StringDecryptor.DecryptWithKey204("0HlwZVN0cg==")].Value
                              + StringDecryptor.DecryptWithKey204("juaUtuiXj+aXpeacn++8mg==") + YinOrYang;
 
@@ -413,11 +413,11 @@ namespace InterfaceClass
         public override void OnClick()
         {
             AppSettings.StatusText = fileName;
-            GameManagerHelper.ScriptName = "Prefabs/Jiaocheng/" + ScriptName;
+            GameManagerHelper.ScriptName = "GameScene" + ScriptName;
             if (NodeIndex != -1)
             {
                 XmlDocument xdoc = new XmlDocument();
-                TextAsset infoText = Resources.Load("Prefabs/Jiaocheng/" + ScriptName, typeof(TextAsset)) as TextAsset;
+                TextAsset infoText = Resources.Load("Lists/" + ScriptName, typeof(TextAsset)) as TextAsset;
                 TextReader reader = new StringReader(infoText.text);
                 xdoc.Load(reader);
                 GameManagerHelper.node = xdoc.SelectSingleNode(StringDecryptor.DecryptWithKey137Alt("4G9udGVudHM=")).ChildNodes[NodeIndex];

@@ -1208,7 +1208,7 @@ public class MainManager : MonoBehaviour
         }
 
         //创建文件夹
-        var folderpath = Application.persistentDataPath + "/gonmaterials";
+        var folderpath = Application.persistentDataPath + "/SaveFiles";
         if (!Directory.Exists(folderpath))
         {
             Directory.CreateDirectory(folderpath);
@@ -1425,6 +1425,7 @@ public class MainManager : MonoBehaviour
 
         AddItemContent(itemParent);
         SetAttributess(showAttributes, id);
+        NodeButtonView.ScriptPrefix = listName;
 
         var listItemNodes = newXmlNode.ChildNodes;
         for (int j = listItemNodes.Count, i = 0; i < j; i++)

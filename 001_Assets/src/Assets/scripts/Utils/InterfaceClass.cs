@@ -44,7 +44,7 @@ namespace InterfaceClass
                 if (ScriptPrefix != "")
 
                 {
-                    GameManagerHelper.ScriptName = "XmlNodesScene" + ScriptPrefix;
+                    GameManagerHelper.ScriptName = "GameScene" + ScriptPrefix;
                     GameManagerHelper.node = element;
                     GameManagerHelper.NodeIndex = i;
                     SceneManager.LoadScene(StringDecryptor.DecryptWithKey90("ZGFtZVNjZW5l"));
