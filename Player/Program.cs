@@ -14,6 +14,10 @@ public static class Program
         { "GameScene12", () => { Root("Canvas"); Root("GameManager12", typeof(GameManager12)); } },
         { "GameScene13", () => { Root("Canvas"); Root("GameManager13", typeof(GameManager13)); } },
         { "GameScene15", () => { Root("Canvas"); Root("GameManager15", typeof(GameManager15)); } },
+        { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
+        { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
+        { "GameScene66", () => { Root("Canvas"); Root("GameManager66", typeof(GameManager66)); } },
+        { "GameScene49", () => { Root("Canvas"); Root("GameManager74", typeof(GameManager74)); } },
         { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
         { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
     };
