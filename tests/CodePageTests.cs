@@ -44,4 +44,15 @@ public class CodePageTests
             AppSettings.isSeniorAccount = false;
         }
     }
+
+    // A calculator's settings entry 3 asks, then opens its page (62: CurrentName 1114, page 119).
+    [Fact]
+    public void JumpFromACalculator_LandsOnItsPage()
+    {
+        ScreenHarness.Open("62");
+        ScreenHarness.Run("click Canvas/MoreBtn", "click Canvas/TopMenu/ctn/Item3");
+        string shown = ScreenHarness.Run("click Canvas/Dialog(Clone)/Btn1", "wait 0.1");
+        Assert.Equal("6.3 斜截面承载力计算", ScreenHarness.Shown(shown, "Canvas/TitleLb"));
+        Assert.Equal(("1114", "119"), (GameManagerHelper.CurrentName, GameManagerHelper.codePage));
+    }
 }
