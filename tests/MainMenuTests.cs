@@ -66,13 +66,14 @@ public class MainMenuTests
         Assert.True(ConsolePlayer.HasQuit);
     }
 
-    // A screen card opens the loading scene with the screen's scene as ScriptName; a code page also sets the page.
+    // A screen card opens the loading scene, which opens the screen's scene.
     [Fact]
-    public void ScreenCard_OpensTheLoadingSceneForItsScreen()
+    public void ScreenCard_OpensItsScreenThroughTheLoadingScene()
     {
         Start();
-        Run("ScrollView-ForBook/Viewport/Content/Beams;ScrollView-ForBook/Viewport/Content/42");
-        Assert.Equal("GameScene42", GameManagerHelper.ScriptName);
+        string shown = Run("ScrollView-ForBook/Viewport/Content/Shear;ScrollView-ForBook/Viewport/Content/62");
+        Assert.Equal("GameScene62", GameManagerHelper.ScriptName);
+        Assert.Contains("Canvas/TitleLb: 梁斜截面受剪承载力", shown);
     }
 
     // A screen returns with its id: the menu shows the folder holding its card.
