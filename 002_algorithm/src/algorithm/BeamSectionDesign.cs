@@ -587,17 +587,17 @@ namespace Algorithm
             List<string> outputList = new List<string>();
             if (ReinforcementKind == ReinforcementState.UnderReinforcedBeam)
             {
-                outputList.Add(ResultText.dqs(""));
+                outputList.Add(ResultText.dqs("5bCR562L5qKB"));
             }
             else if (ReinforcementKind == ReinforcementState.ProperlyReinforcedBeam)
             {
-                outputList.Add(ResultText.dqs(""));
+                outputList.Add(ResultText.dqs("6YCC562L5qKB"));
             }
             else if (ReinforcementKind == ReinforcementState.OverReinforcedBeam)
             {
-                outputList.Add(ResultText.dqs(""));
+                outputList.Add(ResultText.dqs("6LaF562L5qKB"));
             }
-            outputList.Add(ResultText.dqs("") + MathHelpers.FormatDecimalPlaces(DesignMoment, false) + ResultText.dqs(""));
+            outputList.Add(ResultText.dqs("TXU9") + MathHelpers.FormatDecimalPlaces(DesignMoment, false) + ResultText.dqs("a07Ct20="));
             return outputList;
         }
         public enum ReinforcementState

@@ -1206,7 +1206,7 @@ public class MainManager : MonoBehaviour
         }
 
         //创建文件夹
-        var folderpath = Application.persistentDataPath + "/gonmaterials";
+        var folderpath = Application.persistentDataPath + "/SaveFiles";
         if (!Directory.Exists(folderpath))
         {
             Directory.CreateDirectory(folderpath);
