@@ -11,6 +11,7 @@ public static class Program
         { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         { "GameScene41", () => { Root("Canvas"); Root("GameManager41", typeof(GameManager41)); } },
+        { "GameScene42", () => { Root("Canvas"); Root("GameManager42", typeof(GameManager42)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 
