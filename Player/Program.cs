@@ -12,6 +12,7 @@ public static class Program
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         { "GameScene41", () => { Root("Canvas"); Root("GameManager41", typeof(GameManager41)); } },
         { "GameScene42", () => { Root("Canvas"); Root("GameManager42", typeof(GameManager42)); } },
+        { "GameScene43", () => { Root("Canvas"); Root("GameManager43", typeof(GameManager43)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 

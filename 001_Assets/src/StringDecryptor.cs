@@ -640,4 +640,35 @@ public static class StringDecryptor
     public static string byy(string s) { return Decode(s, 0x00); }
     public static string byz(string s) { return Decode(s, 0xA3); }
     public static string bza(string s) { return Decode(s, 0x29); }
+
+    /// <summary>
+    /// 整数参数：丢失的字符串表中的编号（界面43），同一编号总是同一字符串
+    /// </summary>
+    static readonly System.Collections.Generic.Dictionary<int, string> StringTable = new System.Collections.Generic.Dictionary<int, string>
+    {
+        { 83889508, "Canvas" }, { 83886955, "ResultLb" }, { 67110790, "a'<size=60>s</size>" },
+        { 67113160, "A'<size=60>s</size>" }, { 100668187, "MainScene" }, { 134227350, "请输入正确的数值" },
+        { 134226231, "自定义" }, { 67113552, "Manager" }, { 83889530, "Canvas" }, { 67112233, "OutputPanel/ResultText" },
+        { 100670723, "ScrollView" }, { 83888464, "OutputPanel" }, { 83889878, "ResultLb" },
+        { 100670329, "SwitchBtn/Image" }, { 67112642, "Pics/UIPics/SwitchBtn2" },
+        { 83888813, "Pics/UIPics/SwitchBtn" }, { 134225464, "设置成功" }, { 67110793, "小数位数已设为" }, { 100668439, "位" },
+        { 83886590, "请输入0~10的整数" }, { 83883751, "设置成功" }, { 100674174, "安全系数须大于0" }, { 134227838, "Canvas" },
+        { 134225842, "OutputPanel/ResultText" }, { 67113684, "已复制到剪贴板" }, { 100668961, "请先查看详细结果" },
+        { 134227959, "用户尊享" }, { 134225870, "前往商城" }, { 100670025, "/SaveFiles/" }, { 83889360, ".xml" },
+        { 83890508, "Type" }, { 100663103, "TypeStr" }, { 67113012, "Item" }, { 71653463, "保存成功" },
+        { 83888160, "/SaveFiles/" }, { 134227893, "读取成功" }, { 134217660, "Year" }, { 100668905, "ActivationCode" },
+    };
+
+    public static string bzc(int n) { return StringTable[n]; }
+    public static string bzd(int n) { return StringTable[n]; }
+    public static string bze(int n) { return StringTable[n]; }
+    public static string bzf(int n) { return StringTable[n]; }
+    public static string bzg(int n) { return StringTable[n]; }
+    public static string bzh(int n) { return StringTable[n]; }
+    public static string bzi(int n) { return StringTable[n]; }
+    public static string bzj(int n) { return StringTable[n]; }
+    public static string bzl(int n) { return StringTable[n]; }
+    public static string bzm(int n) { return StringTable[n]; }
+    public static string bzn(int n) { return StringTable[n]; }
+    public static string bzp(int n) { return StringTable[n]; }
 }

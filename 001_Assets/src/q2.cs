@@ -101,10 +101,10 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			Dialog dialog = new Dialog(StringDecryptor.bzk("zaGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
 			dialog.AddSecondaryListener(delegate()
 			{
-				GameManagerHelper.ScriptName = StringDecryptor.bzb("");
+				GameManagerHelper.ScriptName = StringDecryptor.bzb("Q2FtZVNjZW5lMTQ=");
 				GameManagerHelper.CurrentName = StringDecryptor.bzb("NTExMw==");
 				GameManagerHelper.codePage = StringDecryptor.bzb("NTE1");
-				SceneManager.LoadScene(StringDecryptor.bzb(""));
+				SceneManager.LoadScene(StringDecryptor.bzb("Q2FtZVNjZW5l"));
 			});
 		});
 		this.settingItems[4].addListener(delegate()
@@ -182,7 +182,7 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			if (ObscuredPrefs.HasKey(StringDecryptor.bzp(134217660)))
 			{
 				string registrationCode = AppSettings.registrationCode;
-				if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.bzp(134217660), "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.bzp("72Vjb25k"), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.bzp("8W9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.bzp("8W9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1) && RegistrationValidator.bto(StringDecryptor.bzp(134217660), registrationCode, ObscuredPrefs.GetString(StringDecryptor.bzp(100668905), "")))
+				if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.bzp(134217660), "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.bzp("72Vjb25k"), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.bzp("8W9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.bzp("8W9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1) && RegistrationValidator.Verify(StringDecryptor.bzp(134217660), registrationCode, ObscuredPrefs.GetString(StringDecryptor.bzp(100668905), "")))
 				{
 					return true;
 				}
@@ -234,6 +234,11 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	public void Reset()
 	{
 	}
+	void RefreshComponent.h() { this.Reset(); }
+	void RefreshComponent.i() { this.RefreshDisplay(); }
+	void ClickRelay.e() { this.OnExitPressed(); }
+	void SpriteButton.j() { this.ToggleResultView(); }
+	void FileSaveTarget.f(string n) { this.SaveRecord(n); }
 
 	public void Placeholder()
 	{
