@@ -13,6 +13,7 @@ public static class Program
         { "GameScene41", () => { Root("Canvas"); Root("GameManager41", typeof(GameManager41)); } },
         { "GameScene42", () => { Root("Canvas"); Root("GameManager42", typeof(GameManager42)); } },
         { "GameScene43", () => { Root("Canvas"); Root("GameManager43", typeof(GameManager43)); } },
+        { "GameScene44", () => { Root("Canvas"); Root("GameManager44", typeof(GameManager44)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 

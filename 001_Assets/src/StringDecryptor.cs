@@ -131,18 +131,18 @@ public static class StringDecryptor
     public static string car(string s) { return Decode(s, 0x23); }
     public static string cas(string s) { return Decode(s, 0x3B); }
     public static string cat(string s) { return Decode(s, 0x9D); }
-    public static string DecryptCalcText(string s) { return Decode(s, 0x00); }
-    public static string DecryptCallbackText(string s) { return Decode(s, 0x3E); }
-    public static string DecryptCopyText(string s) { return Decode(s, 0x00); }
-    public static string DecryptDecimalText(string s) { return Decode(s, 0x00); }
-    public static string DecryptDefaultText(string s) { return Decode(s, 0xFB); }
-    public static string DecryptDialogText(string s) { return Decode(s, 0x00); }
-    public static string DecryptLicenseText(string s) { return Decode(s, 0x00); }
-    public static string DecryptLoadText(string s) { return Decode(s, 0xDB); }
-    public static string DecryptSafetyText(string s) { return Decode(s, 0x00); }
-    public static string DecryptSaveText(string s) { return Decode(s, 0x2F); }
-    public static string DecryptSceneName(string s) { return Decode(s, 0x00); }
-    public static string DecryptStartText(string s) { return Decode(s, 0x6C); }
+    public static string DecryptCalcText(string s) { return Token(s, 0x00); }
+    public static string DecryptCallbackText(string s) { return Token(s, 0x3E); }
+    public static string DecryptCopyText(string s) { return Token(s, 0x00); }
+    public static string DecryptDecimalText(string s) { return Token(s, 0x00); }
+    public static string DecryptDefaultText(string s) { return Token(s, 0xFB); }
+    public static string DecryptDialogText(string s) { return Token(s, 0x00); }
+    public static string DecryptLicenseText(string s) { return Token(s, 0x00); }
+    public static string DecryptLoadText(string s) { return Token(s, 0xDB); }
+    public static string DecryptSafetyText(string s) { return Token(s, 0x00); }
+    public static string DecryptSaveText(string s) { return Token(s, 0x2F); }
+    public static string DecryptSceneName(string s) { return Token(s, 0x00); }
+    public static string DecryptStartText(string s) { return Token(s, 0x6C); }
     public static string DecryptStringWithKey11(string s) { return Decode(s, 0x00); }
     public static string DecryptStringWithKey111(string s) { return Decode(s, 0x2D); }
     public static string DecryptStringWithKey113(string s) { return Decode(s, 0xD4); }
@@ -243,8 +243,8 @@ public static class StringDecryptor
     public static string DecryptStringWithKey87(string s) { return Decode(s, 0x0A); }
     public static string DecryptStringWithKey96(string s) { return Decode(s, 0xC8); }
     public static string DecryptStringWithKey96Second(string s) { return Decode(s, 0xC8); }
-    public static string DecryptUnitText(string s) { return Decode(s, 0x00); }
-    public static string DecryptViewText(string s) { return Decode(s, 0x00); }
+    public static string DecryptUnitText(string s) { return Token(s, 0x00); }
+    public static string DecryptViewText(string s) { return Token(s, 0x00); }
     public static string DecryptWithColorKey(string s) { return Decode(s, 0xCA); }
     public static string DecryptWithKey106(string s) { return Decode(s, 0x00); }
     public static string DecryptWithKey114Alt(string s) { return Decode(s, 0x2B); }
@@ -671,4 +671,33 @@ public static class StringDecryptor
     public static string bzm(int n) { return StringTable[n]; }
     public static string bzn(int n) { return StringTable[n]; }
     public static string bzp(int n) { return StringTable[n]; }
+
+    /// <summary>
+    /// 另一种加密的字符串（界面44）：不能解码，按表给出调用处所需的字符串；表外的参数照常解码
+    /// </summary>
+    static readonly System.Collections.Generic.Dictionary<string, string> TokenTable = new System.Collections.Generic.Dictionary<string, string>
+    {
+        { "tPuamdiCafOTALbNUjA1", "GameScene14" }, { "8rZkwHkYAkrafLCJFIPC", "1113" },
+        { "BDEyUMcYhrdoiGeelCXu", "GameScene" }, { "jYCB8recggCBtEE9Xfnb", "Manager" },
+        { "L0WvWv7WJko8lDftK8XX", "Canvas" }, { "LnWPXUUKKpRUkNe2wDPw", "OutputPanel/ResultText" },
+        { "8xnvUDJGk2c15SdKJWiN", "ScrollView" }, { "fMq8AqiuiGhRyGlrvDnF", "OutputPanel" },
+        { "qDKbSVqzEPZssfEhSPOb", "SwitchBtn/Image" }, { "C03pCbvdeFCOuggVSk29", "Pics/UIPics/SwitchBtn2" },
+        { "9dbI95GCIyQL5yv2TJ5n", "Pics/UIPics/SwitchBtn" }, { "sWlehqmpUEauLanhdVAq", "设置成功" },
+        { "FPIKrJDszy2KIeHgNmQC", "安全系数须大于0" }, { "Ml4wk3fIxgr04beInTxq1rGirhNaWKPMy7fYV2Yxg502lYSB", "/SaveFiles/" },
+        { "Ml4wk3fIxgr04beInTxq/v1ePExHteH5hfOdR1KQ4505", ".xml" }, { "j5rWgAhIWOqUN45dO6br", "读取成功" },
+        { "ZpquZaXVwfBnOibNZgx0", "MainScene" }, { "M2htHyCpRKFUhDrdQ8MB", "ActivationCode" },
+        { "2oKk0Pqnsa6CYg58jg2k", "Year" }, { "oe0R8pTbKiJqmbDuXgDT", "Second" }, { "9fHNFi27ThKwTW3aH9Cq", "Month" },
+        { "sxMRot5vryX+/WZBQQna", "FileName" }, { "LM6VGCZIeZmx5Ut41qBO", "Item" },
+        { "s14qx9ASo4LCd5jIFvxD", "保存成功" }, { "Num1VwaDI13EAGv8I3IP", "已复制到剪贴板" },
+        { "LRGxV1wyPMYfNjYnMF9n", "请先查看详细结果" }, { "E48ENPY22oiqxpP4y98d", "用户尊享" },
+        { "FIxvNWwX7AFIRJzcoKU1", "前往商城" }, { "9t3Ul8WmpzYmJPUAiri5", "Manager" },
+        { "YCKNh7kn0fxeFCszTBio", "请输入正确的数值" }, { "A8K5ufHRZDsx3Oj8VPSH", "设置成功" },
+        { "z1f9XncIJLMEtzDPpTvH", "Canvas" }, { "bElVdQl5EMTP8ECIhSMz", "ResultLb" },
+    };
+
+    static string Token(string s, int key)
+    {
+        string text;
+        return TokenTable.TryGetValue(s, out text) ? text : Decode(s, key);
+    }
 }

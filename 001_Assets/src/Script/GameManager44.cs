@@ -77,6 +77,11 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void NoOpHook()
     {
     }
+    void RefreshComponent.h() { NoOpHook(); }
+    void RefreshComponent.i() { AnimateResult(); }
+    void ClickRelay.e() { OnPrimaryButtonClick(); }
+    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.f(string n) { SaveRecord(n); }
 
     public void NoOpHandler()
     {
@@ -84,7 +89,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     private void ShowResetDialog()
     {
-        Dialog item = new Dialog(StringDecryptor.DecryptDialogText(""), true);
+        Dialog item = new Dialog(StringDecryptor.DecryptDialogText("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         item.AddSecondaryListener(() =>
        {
            GameManagerHelper.ScriptName = StringDecryptor.DecryptCallbackText("tPuamdiCafOTALbNUjA1");
@@ -160,11 +165,11 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (tempDecimal >= 0 && tempDecimal <= 10)
             {
                 AppSettings.Decimal = tempDecimal;
-                new ToastMessage(StringDecryptor.DecryptDecimalText("") + tempDecimal + StringDecryptor.DecryptDecimalText(""), false);
+                new ToastMessage(StringDecryptor.DecryptDecimalText("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + tempDecimal + StringDecryptor.DecryptDecimalText("5L2N"), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.DecryptDecimalText(""), true);
+                new ToastMessage(StringDecryptor.DecryptDecimalText("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
                 popItems[1].setElement("" + AppSettings.Decimal);
             }
         }
@@ -186,7 +191,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             RightData = false;
 
         EffecSeg.uAdvHTbHAsm = new SecondaryOptions(items[11].selectedIndex);
-        if (items[11].value == "高抛物线")
+        if (items[11].value == "自定义")
         {
             if (!double.TryParse(items[12].value, out EffecSeg.uAdvHTbHAsm.dPara1))
                 RightData = false;
@@ -199,7 +204,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 
         EffecSeg.uRunHTbHAsm = new ExtraOptions(items[15].selectedIndex);
-        if (items[15].value == "码头")
+        if (items[15].value == "自定义")
         {
             if (!double.TryParse(items[16].value, out EffecSeg.uRunHTbHAsm.dPara1))
                 RightData = false;
@@ -208,7 +213,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         EffecSeg.uFltHTbHAsm = new ExtraOptions(items[18].selectedIndex);
-        if (items[18].value == "码头")
+        if (items[18].value == "自定义")
         {
             if (!double.TryParse(items[19].value, out EffecSeg.uFltHTbHAsm.dPara1))
                 RightData = false;
@@ -439,9 +444,9 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         resultText = Items.Find(StringDecryptor.DecryptStartText("bElVdQl5EMTP8ECIhSMz")).GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStartText("NG1scy8=") + typeName, this);
         items[2].ResetState();
-        items[2].SetTitleText(StringDecryptor.DecryptStartText(""));
-        items[7].SetTitleText(StringDecryptor.DecryptStartText(""));
-        items[8].SetTitleText(StringDecryptor.DecryptStartText(""));
+        items[2].SetTitleText(StringDecryptor.DecryptStartText("IQ=="));
+        items[7].SetTitleText(StringDecryptor.DecryptStartText("DTxzaXplPTYwPnM8L3NpemU+"));
+        items[8].SetTitleText(StringDecryptor.DecryptStartText("DSc8c2l6ZT02MD5zPC9zaXplPg=="));
 
         items[12].SetActive(false);
         items[13].SetActive(false);

@@ -188,8 +188,8 @@ namespace Algorithm
         {
             List<string> outputList = new List<string>();
 
-            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqq(""));
-            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqq(""));
+            outputList.Add(ResultText.dqq("QXM9") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqq("bW3Csg=="));
+            outputList.Add(ResultText.dqq("QXMnPQ==") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqq("bW3Csg=="));
             return outputList;
         }
 
