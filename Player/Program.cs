@@ -15,6 +15,7 @@ public static class Program
         { "GameScene43", () => { Root("Canvas"); Root("GameManager43", typeof(GameManager43)); } },
         { "GameScene44", () => { Root("Canvas"); Root("GameManager44", typeof(GameManager44)); } },
         { "GameScene45", () => { Root("Canvas"); Root("GameManager45", typeof(GameManager45)); } },
+        { "GameScene59", () => { Root("Canvas"); Root("GameManager59", typeof(GameManager59)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 

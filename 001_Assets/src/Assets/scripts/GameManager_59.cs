@@ -61,6 +61,11 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void ClearData()
     {
     }
+    void RefreshComponent.h() { ClearData(); }
+    void RefreshComponent.i() { solve(); }
+    void ClickRelay.e() { operatebutton(); }
+    void SpriteButton.j() { globalTest2(); }
+    void FileSaveTarget.f(string n) { Savedata(n); }
     public ViewMode mode
     {
         get
@@ -109,6 +114,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             XmlElement element = xmlDoc.CreateElement("Item");
             root.AppendChild(item.SaveToXml(element));
         }
+        System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/Data");
         xmlDoc.Save(xmlPath);
         new ToastMessage("データを保存しました。", false);
     }
@@ -144,7 +150,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 string str2 = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("Registration", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("RegistDate", 0).ToString().Substring(0, 1)
                     + ObscuredPrefs.GetInt("RegistDate", 0).ToString().Substring(ObscuredPrefs.GetInt("RegistDate", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
                 bool isEquals = str.Substring(2, 6) == str2;
-                if (isEquals && RegistrationValidator.Validate("REGISTRATION_KEY_PLACEHOLDER", str, ObscuredPrefs.GetString("Registration", "")) == true)
+                if (isEquals && RegistrationValidator.Verify("REGISTRATION_KEY_PLACEHOLDER", str, ObscuredPrefs.GetString("Registration", "")) == true)
                 {
                     return true;
                 }
@@ -173,23 +179,23 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[13].value = (cs.fc).ToString();
         items[14].value = (cs.ft).ToString();
         items[15].selectedIndex = 2;
-        items[15].value = "";
+        items[15].value = "HRB400";
         items[16].value = (cs.fy1).ToString();
         items[17].value = (cs.Es1).ToString();
         items[18].selectedIndex = 2;
-        items[18].value = "";
+        items[18].value = "HRB400";
         items[19].value = (cs.fy2).ToString();
     }
     void Start()
     {
         Umeng.Analytics.bpToolBoxLog(StringDecryptor.DecryptStringWithKey183("gjk="));
         scriptName = StringDecryptor.DecryptStringWithKey183("gjk=");
-        Transform canvas = GameObject.Find("UICanvas_SizingSelector").transform;
-        result = canvas.Find("フレーム/central/ヘッダー/計算結果").GetComponent<Text>();
+        Transform canvas = GameObject.Find("Canvas").transform;
+        result = canvas.Find("ResultLb").GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey183("721scy8=") + scriptName, this);
-        items[3].SetTitleText("");
-        items[8].SetTitleText("");
-        items[9].SetTitleText("");
+        items[3].SetTitleText("h");
+        items[8].SetTitleText("A<size=60>s</size>");
+        items[9].SetTitleText("A'<size=60>s</size>");
         items[13].SetActive(false); items[14].SetActive(false); items[16].SetActive(false);
         items[17].SetActive(false); items[19].SetActive(false);
         this.getdata(AppSettings.StatusText);
@@ -315,10 +321,10 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         dialogBox.AddSecondaryListener(delegate
         {
-            GameManagerHelper.ScriptName = "GPKDJ";
+            GameManagerHelper.ScriptName = "GameScene14";
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey428("SzExNQ==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey428("SzIz");
-            SceneManager.LoadScene("SizingSelector");
+            SceneManager.LoadScene("GameScene");
         });
 
     }
@@ -329,7 +335,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (mode == ViewMode.BigResultOutput)
             {
 
-                GUIUtility.systemCopyBuffer = GameObject.Find("UI_Result").transform.Find("result").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("OutputPanel/ResultText").GetComponent<Text>().text;
                 new ToastMessage("結果をコピーしました。", false);
                 return;
             }
@@ -347,7 +353,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             });
             return;
         }
-        GameObject.Find("MusicManager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+        GameObject.Find("Manager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 
     }
     Algorithm.BasicClass GetDataFromInputArea(out bool isValidData)
@@ -381,7 +387,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         data.cx = new SecondaryOptions(items[12].selectedIndex);
-        if (items[12].value == "")
+        if (items[12].value == "自定义")
         {
             if (!double.TryParse(items[13].value, out data.cx.fc))
             {
@@ -395,7 +401,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         data.cy = new ExtraOptions(items[15].selectedIndex);
-        if (items[15].value == "")
+        if (items[15].value == "自定义")
         {
             if (!double.TryParse(items[16].value, out data.cy.fy))
             {
@@ -408,7 +414,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         data.cz = new ExtraOptions(items[18].selectedIndex);
-        if (items[18].value == "")
+        if (items[18].value == "自定义")
         {
             if (!double.TryParse(items[19].value, out data.cz.fy))
             {
@@ -423,14 +429,14 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (!IsShouldBeAdvanced())
         {
-            GameObject.Find("MusicManager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find("Manager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform canvas = GameObject.Find("UICanvas_SizingSelector").transform;
-        Text bigResult = canvas.Find("フレーム/central/結果表示").GetComponent<Text>();
-        GameObject inputArea = canvas.Find("フレーム/central/入力エリア").gameObject;
-        GameObject resultArea = canvas.Find("フレーム/central/結果エリア").gameObject;
-        Image modeIcon = canvas.Find("フレーム/central/ヘッダー/コピー/計算").GetComponent<Image>();
+        Transform canvas = GameObject.Find("Canvas").transform;
+        Text bigResult = canvas.Find("OutputPanel/ResultText").GetComponent<Text>();
+        GameObject inputArea = canvas.Find("ScrollView").gameObject;
+        GameObject resultArea = canvas.Find("OutputPanel").gameObject;
+        Image modeIcon = canvas.Find("SwitchBtn/Image").GetComponent<Image>();
 
         if (mode == ViewMode.InputData)
         {
@@ -438,7 +444,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             inputArea.SetActive(false);
             resultArea.SetActive(true);
             bigResult.gameObject.SetActive(true);
-            modeIcon.sprite = Helpers.LoadSpriteFromResources("Sprites/input");
+            modeIcon.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn2");
             solve();
             bigResult.text = Helpers.JoinWithSeparator(bc.resultOutput());
             return;
@@ -447,7 +453,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputArea.SetActive(true);
         resultArea.SetActive(false);
         bigResult.gameObject.SetActive(false);
-        modeIcon.sprite = Helpers.LoadSpriteFromResources("Sprites/result");
+        modeIcon.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn");
         solve();
     }
 
