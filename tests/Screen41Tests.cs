@@ -17,7 +17,7 @@ public class Screen41Tests
         // x = 360·1017/(14.3·250) = 102.41, Mu = 360·1017·(460 − 51.21)/1e6 = 149.67 kN·m
         string shown = Run("type " + string.Format(Input, "") + "250", "type " + string.Format(Input, "[1]") + "500",
             "type " + string.Format(Input, "[2]") + "1017", "type " + string.Format(Input, "[3]") + "40", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("适筋梁-Mu=149.67kN·m", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: 适筋梁\n    Mu=149.67kN·m", shown);
     }
 
     [Fact]
@@ -33,7 +33,6 @@ public class Screen41Tests
         Open("41");
         var screen = GameObject.Find("GameManager41").GetComponent<GameManager41>();
         string saved = Run("select " + Rows + "Dropdown(Clone)/DropDown 14", "type " + Rows + "Input(Clone)[4]/Input 20", "select " + Rows + "Dropdown(Clone)[1]/DropDown 0", "type " + string.Format(Input, "[2]") + "900");
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // MainManager makes it once the catalogue is in
         screen.SaveProgress("梁1");
         Run("select " + Rows + "Dropdown(Clone)/DropDown 3", "select " + Rows + "Dropdown(Clone)[1]/DropDown 2", "type " + string.Format(Input, "[2]") + "1256");
         screen.LoadSettings(Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles").Single()));

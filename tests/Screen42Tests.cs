@@ -33,7 +33,6 @@ public class Screen42Tests
         Open("42");
         var screen = GameObject.Find("GameManager42").GetComponent<GameManager42>();
         string saved = Run("select " + Rows + "Dropdown(Clone)[1]/DropDown 4", "type " + Rows + "Input(Clone)[7]/Input 435", "type " + string.Format(Input, "") + "90");
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // MainManager makes it once the catalogue is in
         screen.SaveState("梁2");
         Run("select " + Rows + "Dropdown(Clone)[1]/DropDown 2", "type " + string.Format(Input, "") + "200");
         screen.LoadState(Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles").Single()));

@@ -17,7 +17,7 @@ public class Screen43Tests
         // Mu = 14.3·250·125.57·(460 − 62.79) + 360·226·(460 − 35) = 212.90 kN·m
         string shown = Run("type " + string.Format(Input, "") + "250", "type " + string.Format(Input, "[1]") + "500", "type " + string.Format(Input, "[2]") + "40",
             "type " + string.Format(Input, "[4]") + "1473", "type " + string.Format(Input, "[5]") + "226", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("适筋梁-Mu=212.90kN·m", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: 适筋梁\n    Mu=212.90kN·m", shown);
     }
 
     [Fact]
@@ -33,7 +33,6 @@ public class Screen43Tests
         Open("43");
         var screen = GameObject.Find("GameManager43").GetComponent<GameManager43>();
         string saved = Run("select " + Rows + "Dropdown(Clone)[2]/DropDown 4", "type " + Rows + "Input(Clone)[11]/Input 300", "type " + string.Format(Input, "[5]") + "402");
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // MainManager makes it once the catalogue is in
         screen.SaveRecord("梁3");
         Run("select " + Rows + "Dropdown(Clone)[2]/DropDown 2", "type " + string.Format(Input, "[5]") + "0");
         screen.LoadRecord(Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles").Single()));

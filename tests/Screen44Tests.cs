@@ -17,7 +17,7 @@ public class Screen44Tests
         // M1 = 2364.64·360·(460 − 119.06) = 290.23 kN·m; As' = (400 − 290.23)e6/(425·360) = 717.43; As = 2364.64 + 717.43 = 3082.07
         string shown = Run("type " + string.Format(Input, "") + "400", "type " + string.Format(Input, "[1]") + "250", "type " + string.Format(Input, "[2]") + "500",
             "type " + string.Format(Input, "[3]") + "40", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("As=3082.07mm²-As'=717.43mm²", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: As=3082.07mm²\n    As'=717.43mm²", shown);
     }
 
     [Fact]
@@ -33,7 +33,6 @@ public class Screen44Tests
         Open("44");
         var screen = GameObject.Find("GameManager44").GetComponent<GameManager44>();
         string saved = Run("select " + Rows + "Dropdown(Clone)/DropDown 14", "type " + Rows + "Input(Clone)[5]/Input 16.7", "type " + string.Format(Input, "") + "180");
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // MainManager makes it once the catalogue is in
         screen.SaveRecord("梁4");
         Run("select " + Rows + "Dropdown(Clone)/DropDown 3", "type " + string.Format(Input, "") + "70");
         screen.LoadRecordFile(Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles").Single()));

@@ -17,7 +17,7 @@ public class Screen45Tests
         // → first kind; x = (821160 − 81360)/(14.3·600) = 86.22 > 2as'; Mu = 14.3·600·86.22·(560 − 43.11) + 360·226·(560 − 35) = 425.11 kN·m
         string shown = Run("type " + string.Format(Input, "") + "250", "type " + string.Format(Input, "[1]") + "600", "type " + string.Format(Input, "[4]") + "40",
             "type " + string.Format(Input, "[5]") + "35", "type " + string.Format(Input, "[6]") + "2281", "type " + string.Format(Input, "[7]") + "226", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("第一类T形截面-Mu=425.11kN·m", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: 第一类T形截面\n    Mu=425.11kN·m", shown);
     }
 
     [Fact]
@@ -33,7 +33,6 @@ public class Screen45Tests
         Open("45");
         var screen = GameObject.Find("GameManager45").GetComponent<GameManager45>();
         string saved = Run("select " + Rows + "Dropdown(Clone)[1]/DropDown 4", "type " + Rows + "Input(Clone)[11]/Input 400", "type " + string.Format(Input, "[3]") + "120");
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // MainManager makes it once the catalogue is in
         screen.SaveState("T梁");
         Run("select " + Rows + "Dropdown(Clone)[1]/DropDown 2", "type " + string.Format(Input, "[3]") + "100");
         screen.LoadSavedState(Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles").Single()));

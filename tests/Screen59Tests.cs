@@ -16,7 +16,7 @@ public class Screen59Tests
         // as Screen43Tests: b=250, h=500, as=40, as'=35, As=1473, As'=226, C30, HRB400 → x = 125.57, Mu = 212.90 kN·m
         string shown = Run("type " + string.Format(Input, "") + "250", "type " + string.Format(Input, "[1]") + "500", "type " + string.Format(Input, "[2]") + "40",
             "type " + string.Format(Input, "[4]") + "1473", "type " + string.Format(Input, "[5]") + "226", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("适筋梁-Mu=212.90kN·m", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Canvas/ResultLb: 适筋梁\n    Mu=212.90kN·m", shown);
     }
 
     [Fact]
