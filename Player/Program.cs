@@ -10,6 +10,12 @@ public static class Program
     {
         { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
+        { "GameScene41", () => { Root("Canvas"); Root("GameManager41", typeof(GameManager41)); } },
+        { "GameScene42", () => { Root("Canvas"); Root("GameManager42", typeof(GameManager42)); } },
+        { "GameScene43", () => { Root("Canvas"); Root("GameManager43", typeof(GameManager43)); } },
+        { "GameScene44", () => { Root("Canvas"); Root("GameManager44", typeof(GameManager44)); } },
+        { "GameScene45", () => { Root("Canvas"); Root("GameManager45", typeof(GameManager45)); } },
+        { "GameScene59", () => { Root("Canvas"); Root("GameManager59", typeof(GameManager59)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene12", () => { Root("Canvas"); Root("GameManager12", typeof(GameManager12)); } },
         { "GameScene13", () => { Root("Canvas"); Root("GameManager13", typeof(GameManager13)); } },
