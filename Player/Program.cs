@@ -11,6 +11,7 @@ public static class Program
         { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
+        { "GameScene33", () => { Root("Canvas"); Root("GameManager33", typeof(GameManager33)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)

@@ -67,7 +67,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (this.Mode == InterfaceClass.ViewMode.InputData)
         {
             MainManager.nodeID = this.nodeId;
-            SceneManager.LoadScene(StringDecryptor.ForScene(""));
+            SceneManager.LoadScene(StringDecryptor.ForScene("TWFpblNjZW5l"));
         }
         else
         {
@@ -191,10 +191,10 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         InterfaceClass.Dialog confirmationBox = new InterfaceClass.Dialog(StringDecryptor.ForExit("ZqGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         confirmationBox.AddSecondaryListener(delegate
         {
-            GameManagerHelper.ScriptName = StringDecryptor.ForNavigation("");
+            GameManagerHelper.ScriptName = StringDecryptor.ForNavigation("zWFtZVNjZW5lMTQ=");
             GameManagerHelper.CurrentName = StringDecryptor.ForNavigation("uzExNQ==");
             GameManagerHelper.codePage = StringDecryptor.ForNavigation("uzIz");
-            SceneManager.LoadScene(StringDecryptor.ForNavigation(""));
+            SceneManager.LoadScene(StringDecryptor.ForNavigation("zWFtZVNjZW5l"));
         });
     }
 
@@ -215,11 +215,11 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (decimal2 >= 0 && decimal2 <= 10)
             {
                 AppSettings.Decimal = decimal2;
-                new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal("") + decimal2 +
-                                                 StringDecryptor.ForDecimal(""), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + decimal2 +
+                                                 StringDecryptor.ForDecimal("5L2N"), false);
                 return;
             }
-            new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal(""), true);
+            new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
             this.popContainerItem[1].setElement(AppSettings.Decimal + "");
         }
     }
@@ -231,10 +231,10 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (num > 0f)
             {
                 AppSettings.SafetyFactor = num;
-                new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor(""), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor("5a6J5YWo57O75pWw6K6+572u5oiQ5Yqf"), false);
                 return;
             }
-            new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor(""), true);
+            new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
             this.popContainerItem[2].setElement(AppSettings.SafetyFactor + "");
         }
     }
@@ -246,7 +246,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         Transform transform = GameObject.Find("Screen Space-Overlay").transform;
         this.resultText = transform.Find("imgBackGop/Scroll View/Viewport/Content/Text").GetComponent<Text>();
         this.items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(StringDecryptor.ForStartup("gW1scy8=") + this.nodeId, this);
-        this.items[5].SetTitleText("");
+        this.items[5].SetTitleText("l0");
         this.items[10].SetActive(false);
         this.items[12].SetActive(false);
         this.LoadFromPath(AppSettings.StatusText);
@@ -312,7 +312,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.items[9].value = StringDecryptor.ForReset("ejMw");
         this.items[10].value = basicClass1.SecondaryValue.ToString();
         this.items[11].selectedIndex = 2;
-        this.items[12].value = StringDecryptor.ForReset("cVJCNDAw");
+        this.items[11].value = StringDecryptor.ForReset("cVJCNDAw");
         this.items[12].value = basicClass1.ExtraValue.ToString();
     }
 
@@ -401,13 +401,13 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             bool_1 = false;
         }
         material.Secondary = new Algorithm.SecondaryOptions(this.items[9].selectedIndex);
-        if ("完全焊透T型焊接" == this.items[9].value &&
+        if ("自定义" == this.items[9].value &&
             !double.TryParse(this.items[10].value, out material.Secondary.Value))
         {
             bool_1 = false;
         }
         material.Extra = new Algorithm.ExtraOptions(this.items[11].selectedIndex);
-        if ("一级焊缝" == this.items[11].value && !double.TryParse(this.items[12].value, out material.Extra.Value))
+        if ("自定义" == this.items[11].value && !double.TryParse(this.items[12].value, out material.Extra.Value))
         {
             bool_1 = false;
         }
@@ -420,7 +420,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         bool result;
         try
         {
-            if (!ObscuredPrefs.HasKey(StringDecryptor.ForRegistration("")))
+            if (!ObscuredPrefs.HasKey(StringDecryptor.ForRegistration("JGN0aXZhdGlvbkNvZGU=")))
             {
                 result = false;
             }
@@ -429,15 +429,15 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 string registrationCode = AppSettings.registrationCode;
                 if (registrationCode.Substring(2, 6) ==
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) +
-                    ObscuredPrefs.GetString(StringDecryptor.ForRegistration(""), "")[3].ToString() +
+                    ObscuredPrefs.GetString(StringDecryptor.ForRegistration("PGVhcg=="), "")[3].ToString() +
                     SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs
-                        .GetInt(StringDecryptor.ForRegistration(""), 0)
+                        .GetInt(StringDecryptor.ForRegistration("NmVjb25k"), 0)
                         .ToString().Substring(0, 1) + ObscuredPrefs
                         .GetInt(StringDecryptor.ForRegistration("KG9udGg="), 0).ToString().Substring(
                         ObscuredPrefs.GetInt(StringDecryptor.ForRegistration("KG9udGg="), 0).ToString().Length - 1, 1) +
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1) &&
-                    ImageAdapt.RegistrationValidator.Validate(StringDecryptor.ForRegistration(""), registrationCode,
-                        ObscuredPrefs.GetString(StringDecryptor.ForRegistration(""), "")))
+                    ImageAdapt.RegistrationValidator.Verify(StringDecryptor.ForRegistration(""), registrationCode,
+                        ObscuredPrefs.GetString(StringDecryptor.ForRegistration("JGN0aXZhdGlvbkNvZGU="), "")))
                 {
                     result = true;
                 }
@@ -512,7 +512,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             case 2:
                 InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[3], "注：", StringDecryptor.ForShape("LA=="), StringDecryptor.ForShape("KG0="));
                 this.items[4].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("BA=="), StringDecryptor.ForShape("KMKy"));
+                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("BA=="), StringDecryptor.ForShape("KG3Csg=="));
                 return;
             default:
                 return;
@@ -527,4 +527,10 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private Algorithm.BasicClass basicClass;
 
     private InterfaceClass.ViewMode mode1;
+
+    void InterfaceClass.FileSaveTarget.f(string n) { SaveToFile(n); }
+    void InterfaceClass.ClickRelay.e() { OnNextClicked(); }
+    void InterfaceClass.RefreshComponent.h() { NoOp(); }
+    void InterfaceClass.RefreshComponent.i() { Recalculate(); }
+    void InterfaceClass.SpriteButton.j() { ToggleResultView(); }
 }
