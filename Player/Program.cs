@@ -12,6 +12,7 @@ public static class Program
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene33", () => { Root("Canvas"); Root("GameManager33", typeof(GameManager33)); } },
+        { "GameScene34", () => { Root("Canvas"); Root("GameManager34", typeof(GameManager34)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
