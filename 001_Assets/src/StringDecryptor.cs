@@ -261,7 +261,7 @@ public static class StringDecryptor
     public static string DecryptWithKey149Alt(string s) { return Decode(s, 0x9F); }
     public static string DecryptWithKey151(string s) { return Decode(s, 0x27); }
     public static string DecryptWithKey151Alt2(string s) { return Decode(s, 0x00); }
-    public static string DecryptWithKey151Alt3(string s) { return Decode(s, 0x00); }
+    public static string DecryptWithKey151Alt3(string s) { return Decode(s, 0x27); }
     public static string DecryptWithKey152(string s) { return Decode(s, 0x11); }
     public static string DecryptWithKey160(string s) { return Decode(s, 0x3F); }
     public static string DecryptWithKey165(string s) { return Decode(s, 0xFB); }
