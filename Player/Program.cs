@@ -13,6 +13,7 @@ public static class Program
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene33", () => { Root("Canvas"); Root("GameManager33", typeof(GameManager33)); } },
         { "GameScene34", () => { Root("Canvas"); Root("GameManager34", typeof(GameManager34)); } },
+        { "GameScene35", () => { Root("Canvas"); Root("GameManager35", typeof(GameManager35)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)

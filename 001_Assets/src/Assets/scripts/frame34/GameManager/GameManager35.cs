@@ -148,13 +148,13 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         //算法对话框 UI 初始化
         dis = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bxk("LW1scy8=") + FormulaType, this);
-        dis[3].SetTitleText("");
-        dis[4].SetTitleText("");
+        dis[3].SetTitleText("l0");
+        dis[4].SetTitleText("As'");
         //下拉菜单选中“自选”之前，先行隐藏对应的输入项
         dis[11].SetActive(false);
         dis[13].SetActive(false);
         dis[15].SetActive(false);
-        dis[6].SetTitleText("");
+        dis[6].SetTitleText("s");
 
         LoadSettingsFile(AppSettings.StatusText);  //先加载默认数据
 
@@ -222,7 +222,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xd.Load(pathxml);
 
         //SelectSingleNode返回一个XmlNode对象，再用ChildNodes获取节点的所有子节点列表
-        XmlNodeList xnl = xd.SelectSingleNode("UserData").ChildNodes;
+        XmlNodeList xnl = xd.SelectSingleNode("SaveFile").ChildNodes;
 
         //遍历，每个item对应一个分支
         for (int i = xnl.Count, z = 0; z < i; z++)
@@ -478,7 +478,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (Mode == ViewMode.InputData)
         {
             MainManager.nodeID = FormulaType;
-            SceneManager.LoadScene("BinarySearchToCompares-0");
+            SceneManager.LoadScene("MainScene");
             return;
         }
         ToggleView();
@@ -532,12 +532,12 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey("regOwner"))
+            if (ObscuredPrefs.HasKey("ActivationCode"))
             {
                 string strBase;
                 strBase = AppSettings.registrationCode;
-                if ((strBase.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("regOwner", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("mouth", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt("mouth", 0).ToString().Substring(ObscuredPrefs.GetInt("mouth", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
-                    && RegistrationValidator.bto("regOwner", strBase, ObscuredPrefs.GetString("regOwner", "")))
+                if ((strBase.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("Year", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("Second", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt("Month", 0).ToString().Substring(ObscuredPrefs.GetInt("Month", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
+                    && RegistrationValidator.Verify("regOwner", strBase, ObscuredPrefs.GetString("ActivationCode", "")))
                 {
                     return true;
                 }
@@ -549,4 +549,10 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         return false;
     }
     #endregion
+
+    void FileSaveTarget.f(string n) { SaveGame(n); }
+    void ClickRelay.e() { OnNextClicked(); }
+    void RefreshComponent.h() { ResetState(); }
+    void RefreshComponent.i() { RefreshResult(); }
+    void SpriteButton.j() { ToggleView(); }
 }
