@@ -14,6 +14,7 @@ public static class Program
         { "GameScene33", () => { Root("Canvas"); Root("GameManager33", typeof(GameManager33)); } },
         { "GameScene34", () => { Root("Canvas"); Root("GameManager34", typeof(GameManager34)); } },
         { "GameScene35", () => { Root("Canvas"); Root("GameManager35", typeof(GameManager35)); } },
+        { "GameScene58", () => { Root("Canvas"); Root("GameManager58", typeof(GameManager58)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
