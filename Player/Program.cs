@@ -8,13 +8,19 @@ public static class Program
     // Each scene builds the root objects it held and the scripts on them; tests load scenes from this same table.
     public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>
     {
-        { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
+        { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene33", () => { Root("Canvas"); Root("GameManager33", typeof(GameManager33)); } },
         { "GameScene34", () => { Root("Canvas"); Root("GameManager34", typeof(GameManager34)); } },
         { "GameScene35", () => { Root("Canvas"); Root("GameManager35", typeof(GameManager35)); } },
         { "GameScene58", () => { Root("Canvas"); Root("GameManager58", typeof(GameManager58)); } },
+        { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
+        { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
+        { "GameScene66", () => { Root("Canvas"); Root("GameManager66", typeof(GameManager66)); } },
+        { "GameScene49", () => { Root("Canvas"); Root("GameManager74", typeof(GameManager74)); } },
+        { "GameScene14", () => { Root("Canvas"); Root("GameManager14", typeof(GameManager14)); } },
+        { "GameScene161", () => { Root("Canvas"); Root("GameManager161", typeof(GameManager161)); } },
     };
 
     public static GameObject Root(string name, params Type[] scripts)
@@ -25,6 +31,15 @@ public static class Program
             go.AddComponent(script);
         }
         return go;
+    }
+
+    // Objects the scene held hidden until the menu shows them.
+    static void Hide(GameObject root, params string[] paths)
+    {
+        foreach (string path in paths)
+        {
+            root.transform.Find(path).gameObject.SetActive(false);
+        }
     }
 
     public static void Main()
