@@ -36,8 +36,7 @@ public class Screen33Tests
         Run("select " + Rows + "Dropdown(Clone)/DropDown 1", "type " + Rows + "Input2(Clone)/Input 450",
             "select " + Rows + "Dropdown(Clone)[1]/DropDown 14", "type " + Rows + "Input(Clone)[2]/Input 20");
         GameManager33 screen = GameObject.Find("GameManager33").GetComponent<GameManager33>();
-        string folder = Application.persistentDataPath + "/SavedData/";
-        Directory.CreateDirectory(folder);
+        string folder = Application.persistentDataPath + "/SaveFiles/";
         screen.SaveToFile("柱1");
         Run("select " + Rows + "Dropdown(Clone)/DropDown 0", "type " + Rows + "Input2(Clone)/Input 300", "select " + Rows + "Dropdown(Clone)[1]/DropDown 3");
         screen.LoadFromPath(Path.GetFileName(Directory.GetFiles(folder)[0]));

@@ -33,7 +33,6 @@ public class Screen34Tests
             "select " + Rows + "Dropdown(Clone)[2]/DropDown 4", "type " + Rows + "Input(Clone)[4]/Input 330");
         GameManager34 screen = GameObject.Find("GameManager34").GetComponent<GameManager34>();
         string folder = Application.persistentDataPath + "/SaveFiles/";
-        Directory.CreateDirectory(folder);
         screen.SaveStateAs("柱2");
         Run("select " + Rows + "Dropdown(Clone)/DropDown 0", "type " + Rows + "Input2(Clone)[1]/Input 500", "select " + Rows + "Dropdown(Clone)[2]/DropDown 2");
         string file = Path.GetFileName(Directory.GetFiles(folder)[0]);

@@ -31,8 +31,7 @@ public class Screen35Tests
         Open("35");
         Run("type " + Rows + "Input(Clone)[4]/Input 60", "select " + Rows + "Dropdown(Clone)[2]/DropDown 4", "type " + Rows + "Input(Clone)[8]/Input 330");
         GameManager35 screen = GameObject.Find("GameManager35").GetComponent<GameManager35>();
-        string folder = Application.persistentDataPath + "/NodeFiles/";
-        Directory.CreateDirectory(folder);
+        string folder = Application.persistentDataPath + "/SaveFiles/";
         screen.SaveGame("柱3");
         Run("type " + Rows + "Input(Clone)[4]/Input 50", "select " + Rows + "Dropdown(Clone)[2]/DropDown 0");
         screen.LoadSettingsFile(Path.GetFileName(Directory.GetFiles(folder)[0]));

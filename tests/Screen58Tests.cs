@@ -35,7 +35,6 @@ public class Screen58Tests
         Run("type " + Rows + "Input(Clone)[4]/Input 60", "select " + Rows + "Dropdown(Clone)/DropDown 14", "type " + Rows + "Input(Clone)[6]/Input 18");
         GameManager58 screen = GameObject.Find("GameManager58").GetComponent<GameManager58>();
         string folder = Application.persistentDataPath + "/SaveFiles/";
-        Directory.CreateDirectory(folder);
         screen.SaveInputsToFile("柱4");
         Run("type " + Rows + "Input(Clone)[4]/Input 50", "select " + Rows + "Dropdown(Clone)/DropDown 3");
         screen.LoadSavedInputs(Path.GetFileName(Directory.GetFiles(folder)[0]));

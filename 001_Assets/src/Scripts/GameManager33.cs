@@ -152,7 +152,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         XmlDocument d = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
-        string text = Application.persistentDataPath + "/SavedData/" + this.nodeId + StringDecryptor.ForSave("Fw==") + str + ".xml";
+        string text = Application.persistentDataPath + "/SaveFiles/" + this.nodeId + StringDecryptor.ForSave("Fw==") + str + ".xml";
         XmlElement xmlElement = d.CreateElement(StringDecryptor.ForSave("amF2ZUZpbGU="));
         if (name != "")
         {
@@ -279,7 +279,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             return;
         }
         XmlDocument xmlDocument = new XmlDocument();
-        string filename = Application.persistentDataPath + "/SavedData/" + str;
+        string filename = Application.persistentDataPath + "/SaveFiles/" + str;
         xmlDocument.Load(filename);
         XmlNodeList childNodes = xmlDocument.SelectSingleNode(StringDecryptor.ForLoad("FGF2ZUZpbGU=")).ChildNodes;
         int count = childNodes.Count;

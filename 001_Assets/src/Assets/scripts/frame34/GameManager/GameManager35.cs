@@ -217,7 +217,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         //首先找到放置该项目文件的位置
         XmlDocument xd = new XmlDocument();
         xd.XmlResolver = null;
-        string pathxml = Application.persistentDataPath + @"/NodeFiles/" + bfe;
+        string pathxml = Application.persistentDataPath + @"/SaveFiles/" + bfe;
         //必须有此文件才可以读取
         xd.Load(pathxml);
 
@@ -288,7 +288,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xd = new XmlDocument();
         string timeStamp = DateTime.Now.ToFileTime().ToString();//获取时间戳
-        string path = Application.persistentDataPath + @"/NodeFiles/" + FormulaType + StringDecryptor.bxt("PQ==") + timeStamp + ".xml";
+        string path = Application.persistentDataPath + @"/SaveFiles/" + FormulaType + StringDecryptor.bxt("PQ==") + timeStamp + ".xml";
         XmlElement nEle = xd.CreateElement(StringDecryptor.bxt("QGF2ZUZpbGU="));
         if (bet != "")
         {
