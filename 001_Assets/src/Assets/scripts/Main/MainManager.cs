@@ -1425,6 +1425,7 @@ public class MainManager : MonoBehaviour
 
         AddItemContent(itemParent);
         SetAttributess(showAttributes, id);
+        NodeButtonView.ScriptPrefix = listName;
 
         var listItemNodes = newXmlNode.ChildNodes;
         for (int j = listItemNodes.Count, i = 0; i < j; i++)
