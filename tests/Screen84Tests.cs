@@ -14,9 +14,9 @@ public class Screen84Tests
         string shown = Run("select " + Rows + "Dropdown(Clone)/DropDown 1", "type " + Rows + "Input(Clone)/Input 300", "type " + Rows + "Input(Clone)[1]/Input 200",
             "type " + Rows + "Input(Clone)[2]/Input 400", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Contains("Canvas/ResultLb: Vmax=228.80kN\n    ∵V＞Vmax，截面尺寸不满足要求，请加大截面\n", shown);
-        // the input view is one state: the toggle asks for the licence, Back leaves the screen
+        // the input view is one state: the toggle asks for the licence, Back returns to the menu at the card's folder
         Assert.Contains("PurchaseContainer(Clone)", Run("click Canvas/SwitchBtn"));
-        Assert.DoesNotContain("受弯构件受剪截面验算", Run("click Canvas/PurchaseContainer(Clone)/BackBtn", "click Canvas/ReturnBtn"));
+        Assert.Contains("Canvas/detailContents/logoLb: 受剪构件", Run("click Canvas/PurchaseContainer(Clone)/BackBtn", "click Canvas/ReturnBtn", "wait 0.1"));
     }
 
     [Fact]
