@@ -73,7 +73,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (Mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            SceneManager.LoadScene("HomeScene");
+            SceneManager.LoadScene("MainScene");
         }
         else {
             ToggleView();
@@ -96,7 +96,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xmlDoc.XmlResolver = null;
         string path = Application.persistentDataPath + "/" + values;
         xmlDoc.Load(path);
-        XmlNodeList list = xmlDoc.SelectSingleNode("FileSave").ChildNodes;//所有自节点
+        XmlNodeList list = xmlDoc.SelectSingleNode("SaveFile").ChildNodes;//所有自节点
         int count = list.Count;
         for (int i = 0; i < count; i++)
         {
@@ -238,7 +238,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey288("")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey288("NmVhcg==")))
             {
                 string registrationCode = AppSettings.registrationCode;
                 string deviceId = SystemInfo.deviceUniqueIdentifier;
@@ -246,7 +246,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
                 string expected = string.Concat(new string[] {
                     deviceId.ToLower().Substring(8, 1),
-                    ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288(""), "")[3].ToString(),
+                    ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288("NmVhcg=="), "")[3].ToString(),
                     deviceId.ToUpper().Substring(3, 1),
                     ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey288("PGVjb25k"), 0).ToString().Substring(0, 1),
                     monthText.Substring(monthText.Length - 1, 1),
@@ -254,7 +254,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 });
 
                 if (registrationCode.Substring(2, 6) == expected
-                    && RegistrationValidator.Validate(StringDecryptor.DecryptStringWithKey288(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288(""), "")))
+                    && RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey288(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288("LmN0aXZhdGlvbkNvZGU="), "")))
                 {
                     return true;
                 }
@@ -297,7 +297,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         comBasic.serialNum = new SecondaryOptions(items[7].selectedIndex);
 
-        if (items[7].value == "")
+        if (items[7].value == "自定义")
         {
             if (!Double.TryParse(items[8].value, out comBasic.serialNum.ExtraData))
             {
@@ -348,7 +348,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         foreach (UiItem item in items)
         {
 
-            XmlElement nodeTemp = xmlDoc.CreateElement("");
+            XmlElement nodeTemp = xmlDoc.CreateElement("Item");
 
             rootNode.AppendChild(item.SaveToXml(nodeTemp));
         }
@@ -444,7 +444,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("CanResPopPrefab").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("ResultOutputPanle/Text").GetComponent<Text>().text;
                 new ToastMessage("复制成功！", false);
             }
             else {
@@ -513,6 +513,12 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         ToggleView();
     }
+
+    void FileSaveTarget.f(string n) { SaveState(n); }
+    void ClickRelay.e() { OnNodeButtonClicked(); }
+    void RefreshComponent.h() { ClearState(); }
+    void RefreshComponent.i() { RecalculateResult(); }
+    void SpriteButton.j() { ToggleResultView(); }
 
     #endregion
 }
