@@ -11,6 +11,7 @@ public static class Program
         { "MainScene", () => { Root("Canvas"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         { "GameScene61", () => { Root("Canvas"); Root("GameManager61", typeof(GameManager61)); } },
+        { "GameScene72", () => { Root("Canvas"); Root("GameManager72", typeof(GameManager72)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 
