@@ -12,6 +12,7 @@ public static class Program
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
         { "GameScene61", () => { Root("Canvas"); Root("GameManager61", typeof(GameManager61)); } },
         { "GameScene72", () => { Root("Canvas"); Root("GameManager72", typeof(GameManager72)); } },
+        { "GameScene81", () => { Root("Canvas"); Root("GameManager81", typeof(GameManager81)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 
