@@ -13,6 +13,7 @@ public static class Program
         { "GameScene61", () => { Root("Canvas"); Root("GameManager61", typeof(GameManager61)); } },
         { "GameScene72", () => { Root("Canvas"); Root("GameManager72", typeof(GameManager72)); } },
         { "GameScene81", () => { Root("Canvas"); Root("GameManager81", typeof(GameManager81)); } },
+        { "GameScene82", () => { Root("Canvas"); Root("GameManager82", typeof(GameManager82)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
     };
 

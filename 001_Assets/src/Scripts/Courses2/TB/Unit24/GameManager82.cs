@@ -92,7 +92,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if(mode==ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            SceneManager.LoadScene("SavePanel");
+            SceneManager.LoadScene("MainScene");
         }                       
         else
         {
@@ -328,10 +328,10 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Dialog window = new Dialog(StringDecryptor.ResolveText150("yKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         window.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = "RegisterManager";
-            GameManagerHelper.CurrentName = "RegisterPanel";
+            GameManagerHelper.ScriptName = "GameScene14";
+            GameManagerHelper.CurrentName = "1117";
             GameManagerHelper.codePage = StringDecryptor.ResolveText434("/DE0");
-            SceneManager.LoadScene("Register");
+            SceneManager.LoadScene("GameScene");
         });
     }
     void OutputResult()
@@ -340,7 +340,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find("Modle").transform.Find("ResultOutput").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Modle").transform.Find("BottomBar/ResultBackGround/TEXT").GetComponent<Text>().text;
                 new ToastMessage(DefineName.lHF, false);
             }
             else
@@ -375,6 +375,12 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public string typeStr { get => title; set => title = value; }
     #endregion
 
+    void FileSaveTarget.f(string n) { SaveFile(n); }
+    void ClickRelay.e() { OnHomePressed(); }
+    void RefreshComponent.h() { NoOp(); }
+    void RefreshComponent.i() { ShowResult(); }
+    void SpriteButton.j() { SwapResultView(); }
+
     #region 内部成员函数
     private bool CheckPasswordIfRight()
     {
@@ -390,7 +396,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                     + ObscuredPrefs.GetInt("currentTotalPrice", 0).ToString().Substring(ObscuredPrefs.GetInt("currentTotalPrice", 0).ToString().Length - 1, 1)
                     + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1))
                 {
-                    if (RegistrationValidator.Check("publicPassword", tmpRegisterInfo, ObscuredPrefs.GetString("publicPassword", "")))
+                    if (RegistrationValidator.Verify("publicPassword", tmpRegisterInfo, ObscuredPrefs.GetString("publicPassword", "")))
                         return true;
                 }
             }
