@@ -12,7 +12,8 @@ public class Screen61Tests
         // C40 fc = 19.1, βc = 1.0; βl = √(200000/50000) = 2; Flu = 1.35·1.0·2·19.1·50000 N = 2578.5 kN ≥ Fl = 1500 kN
         string shown = Run("type " + Rows + "Input(Clone)/Input 1500", "type " + Rows + "Input(Clone)[1]/Input 50000",
             "type " + Rows + "Input(Clone)[2]/Input 200000", "select " + Rows + "Dropdown(Clone)/DropDown 5", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("Flu=2578.50kN-Fl≤Flu，满足要求", Shown(shown, "Canvas/SavePopPrefab/Text"));
+        Assert.Equal("Flu=2578.50kN", Shown(shown, "Canvas/SavePopPrefab/Text"));
+        Assert.Contains("    Fl≤Flu，满足要求", shown);
     }
 
     [Fact]

@@ -13,7 +13,8 @@ public class Screen72Tests
         // Wt = 300²(3·500 − 300)/6 = 1.8e7 mm³; Acor = 240·440 = 105600 mm²; ζ = 1.0
         // Ast1/s = (40e6 − 0.35·1.43·1.8e7)/(1.2·270·105600) = 0.906 mm; Astl = 270·0.906·2(240 + 440)/360 = 923.90 mm²
         string shown = Run("type " + Rows + "Input(Clone)/Input 40", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("Ast1/s=0.91mm-Astl=923.90mm²", Shown(shown, "Persistent/K/Text"));
+        Assert.Equal("Ast1/s=0.91mm", Shown(shown, "Persistent/K/Text"));
+        Assert.Contains("    Astl=923.90mm²", shown);
     }
 
     [Fact]

@@ -15,7 +15,8 @@ public class Screen81Tests
         string shown = Run("type " + Rows + "Input(Clone)/Input 250", "type " + Rows + "Input(Clone)[1]/Input 400",
             "type " + Rows + "Input(Clone)[2]/Input 600", "type " + Rows + "Input(Clone)[3]/Input 300", "select " + Rows + "Dropdown(Clone)/DropDown 2",
             "type " + Rows + "Input(Clone)[4]/Input 25", "select " + Rows + "Dropdown(Clone)[1]/DropDown 4", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("Flu=302.91kN-Fl≤Flu，满足要求", Shown(shown, "Canvas/ResultLb"));
+        Assert.Equal("Flu=302.91kN", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("    Fl≤Flu，满足要求", shown);
     }
 
     [Fact]

@@ -13,7 +13,8 @@ public class Screen82Tests
         // 0.5·1.43·1.0·2720·180 + 0.8·270·500 + 0.8·360·400·sin45° = 350064 + 108000 + 81459 N = 539.52 kN < 1.2ftηumh0 = 840.15 kN
         string shown = Run("type " + Rows + "Input(Clone)[3]/Input 500", "type " + Rows + "Input(Clone)[5]/Input 500",
             "type " + Rows + "Input(Clone)[6]/Input 400", "click Canvas/CalcBtn", "wait 1.1");
-        Assert.Equal("Flu=539.52kN-Fl≤Flu，满足要求", Shown(shown, "UIModule/BackGround/TEXT"));
+        Assert.Equal("Flu=539.52kN", Shown(shown, "UIModule/BackGround/TEXT"));
+        Assert.Contains("    Fl≤Flu，满足要求", shown);
     }
 
     [Fact]
