@@ -14,6 +14,7 @@ public static class Program
         { "GameScene72", () => { Root("Canvas"); Root("GameManager72", typeof(GameManager72)); } },
         { "GameScene81", () => { Root("Canvas"); Root("GameManager81", typeof(GameManager81)); } },
         { "GameScene82", () => { Root("Canvas"); Root("GameManager82", typeof(GameManager82)); } },
+        { "GameScene32", () => { Root("Canvas"); Root("GameManager32", typeof(GameManager32)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
         { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },
