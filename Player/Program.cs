@@ -15,6 +15,7 @@ public static class Program
         { "GameScene81", () => { Root("Canvas"); Root("GameManager81", typeof(GameManager81)); } },
         { "GameScene82", () => { Root("Canvas"); Root("GameManager82", typeof(GameManager82)); } },
         { "GameScene32", () => { Root("Canvas"); Root("GameManager32", typeof(GameManager32)); } },
+        { "GameScene83", () => { Root("Canvas"); Root("GameManager83", typeof(GameManager83)); } },
         // "GameScene" + id: Root("Canvas"); Root("GameManager" + id, typeof(GameManagerNN)), one per screen
         { "GameScene62", () => { Root("Canvas"); Root("GameManager62", typeof(GameManager62)); } },
         { "GameScene63", () => { Root("Canvas"); Root("GameManager63", typeof(GameManager63)); } },

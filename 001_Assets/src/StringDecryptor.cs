@@ -467,7 +467,7 @@ public static class StringDecryptor
     public static string ResolveText153Copy2(string s) { return Decode(s, 0x00); }
     public static string ResolveText154(string s) { return Decode(s, 0x00); }
     public static string ResolveText156(string s) { return Decode(s, 0x75); }
-    public static string ResolveText15Copy2(string s) { return Decode(s, 0x00); }
+    public static string ResolveText15Copy2(string s) { return s; }
     public static string ResolveText160(string s) { return Decode(s, 0x00); }
     public static string ResolveText166(string s) { return Decode(s, 0x92); }
     public static string ResolveText168(string s) { return Decode(s, 0xD9); }
@@ -489,7 +489,7 @@ public static class StringDecryptor
     public static string ResolveText207(string s) { return Decode(s, 0x00); }
     public static string ResolveText213(string s) { return Decode(s, 0x00); }
     public static string ResolveText215(string s) { return Decode(s, 0x00); }
-    public static string ResolveText216Copy2(string s) { return Decode(s, 0x00); }
+    public static string ResolveText216Copy2(string s) { return s; }
     public static string ResolveText217(string s) { return Decode(s, 0x92); }
     public static string ResolveText218(string s) { return Decode(s, 0x51); }
     public static string ResolveText219(string s) { return Decode(s, 0xB9); }
@@ -582,7 +582,7 @@ public static class StringDecryptor
     public static string ResolveText441(string s) { return Decode(s, 0xE6); }
     public static string ResolveText443(string s) { return Decode(s, 0x00); }
     public static string ResolveText4432(string s) { return Decode(s, 0x9C); }
-    public static string ResolveText451Copy2(string s) { return Decode(s, 0x00); }
+    public static string ResolveText451Copy2(string s) { return s; }
     public static string ResolveText4542(string s) { return Decode(s, 0x00); }
     public static string ResolveText455(string s) { return Decode(s, 0x9B); }
     public static string ResolveText4562(string s) { return Decode(s, 0x00); }
@@ -618,7 +618,7 @@ public static class StringDecryptor
     public static string ResolveText81(string s) { return Decode(s, 0x40); }
     public static string ResolveText82(string s) { return Decode(s, 0x00); }
     public static string ResolveText822(string s) { return Decode(s, 0xAD); }
-    public static string ResolveText89(string s) { return Decode(s, 0x00); }
+    public static string ResolveText89(string s) { return string.Join("/", Array.ConvertAll(s.Split('/'), p => Decode(p.PadRight((p.Length + 3) / 4 * 4, '='), 0x00))); }
     public static string ResolveText92(string s) { return Decode(s, 0x00); }
     public static string ResolveText932(string s) { return Decode(s, 0x00); }
     public static string ResolveText93Copy2(string s) { return Decode(s, 0x9D); }
