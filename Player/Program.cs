@@ -10,6 +10,12 @@ public static class Program
     {
         { "MainScene", () => { Hide(Root("Canvas"), "detailContents/ReturnBtn", "detailContents/OpenFiles", "detailContents/HelpTips"); Root("Manager", typeof(MainManager), typeof(MusicManager), typeof(KeyboardManager)); } },
         { "GameScene", () => Root("GameManagerHelper", typeof(GameManagerHelper)) }, // the loading scene: opens GameManagerHelper.ScriptName
+        { "GameScene61", () => { Root("Canvas"); Root("GameManager61", typeof(GameManager61)); } },
+        { "GameScene72", () => { Root("Canvas"); Root("GameManager72", typeof(GameManager72)); } },
+        { "GameScene81", () => { Root("Canvas"); Root("GameManager81", typeof(GameManager81)); } },
+        { "GameScene82", () => { Root("Canvas"); Root("GameManager82", typeof(GameManager82)); } },
+        { "GameScene32", () => { Root("Canvas"); Root("GameManager32", typeof(GameManager32)); } },
+        { "GameScene83", () => { Root("Canvas"); Root("GameManager83", typeof(GameManager83)); } },
         { "GameScene41", () => { Root("Canvas"); Root("GameManager41", typeof(GameManager41)); } },
         { "GameScene42", () => { Root("Canvas"); Root("GameManager42", typeof(GameManager42)); } },
         { "GameScene43", () => { Root("Canvas"); Root("GameManager43", typeof(GameManager43)); } },
