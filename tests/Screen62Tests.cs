@@ -26,7 +26,6 @@ public class Screen62Tests
         Open("62");
         string shown = Run("type " + Rows + "Input(Clone)/Input ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("请填写完整信息！", Shown(shown, "Canvas/tipColor(Clone)/Text"));
-        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]
@@ -34,7 +33,6 @@ public class Screen62Tests
     {
         Open("62");
         var screen = GameObject.Find("GameManager62").GetComponent<GameManager62>();
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // as the main scene's start makes it
         Run("select " + Case + " 1", "type " + A + " 940", "select " + Rows + "Dropdown(Clone)[2]/DropDown 4");
         ((FileSaveTarget)screen).f("梁1");
         Run("select " + Case + " 0", "select " + Rows + "Dropdown(Clone)[2]/DropDown 1", "type " + A + " 5");

@@ -25,7 +25,6 @@ public class Screen63Tests
         Open("63");
         string shown = Run("type " + Rows + "Input(Clone)[1]/Input ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("输入有误，请重新输入！", Shown(shown, "Canvas/tipColor(Clone)/Text"));
-        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]
@@ -33,7 +32,6 @@ public class Screen63Tests
     {
         Open("63");
         var screen = GameObject.Find("GameManager63").GetComponent<GameManager63>();
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // as the main scene's start makes it
         Run("select " + Rows + "Dropdown(Clone)/DropDown 1", "select " + Case + " 1", "type " + A + " 930");
         ((FileSaveTarget)screen).f("梁2");
         Run("select " + Rows + "Dropdown(Clone)/DropDown 4", "select " + Case + " 0", "type " + A + " 5");

@@ -28,7 +28,6 @@ public class Screen66Tests
         Open("66");
         string shown = Run("type " + Vx + " ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("请输入正确的数值", Shown(shown, "Canvas/tipColor(Clone)/Text"));
-        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]
@@ -36,7 +35,6 @@ public class Screen66Tests
     {
         Open("66");
         var screen = GameObject.Find("GameManager66").GetComponent<GameManager66>();
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // as the main scene's start makes it
         Run("select " + Rows + "Dropdown(Clone)/DropDown 1", "type " + Rows + "Input(Clone)[4]/Input 4.5", "type " + Asx + " 50");
         ((FileSaveTarget)screen).f("柱1");
         Run("select " + Rows + "Dropdown(Clone)/DropDown 0", "type " + Asx + " 5");

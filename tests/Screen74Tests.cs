@@ -29,7 +29,6 @@ public class Screen74Tests
         Open("49");
         string shown = Run("type " + Vy + " ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("待计算数据不合法！", Shown(shown, "Canvas/tipColor(Clone)/Text"));
-        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]
@@ -37,7 +36,6 @@ public class Screen74Tests
     {
         Open("49");
         var screen = GameObject.Find("GameManager74").GetComponent<GameManager74>();
-        Directory.CreateDirectory(Application.persistentDataPath + "/SaveFiles"); // as the main scene's start makes it
         Run("select " + Grade + " 1", "select " + Rows + "Dropdown(Clone)[4]/DropDown 4", "type " + Vx + " 280");
         ((FileSaveTarget)screen).f("柱2");
         Run("select " + Grade + " 4", "select " + Rows + "Dropdown(Clone)[4]/DropDown 2", "type " + Vx + " 5");

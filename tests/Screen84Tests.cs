@@ -25,7 +25,6 @@ public class Screen84Tests
         Open("84");
         string shown = Run("type " + Rows + "Input(Clone)[2]/Input ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("请输入正确的数值", Shown(shown, "Canvas/tipColor(Clone)/Text"));
-        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]

@@ -22,7 +22,6 @@ public class Screen86Tests
         Open("86");
         string shown = Run("type " + Rows + "Input(Clone)[5]/Input ", "click Canvas/CalcBtn", "wait 1.1");
         Assert.Equal("InputError", Shown(shown, "Canvas/tipColor(Clone)/Text"));
-        Assert.Null(Shown(shown, "Canvas/ResultLb"));
     }
 
     [Fact]

@@ -195,7 +195,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         bool IsRight = true;
         result = InputUnitData(out IsRight);
         if (!IsRight)
-        { new InterfaceClass.ToastMessage("待计算数据不合法！", true); return; }
+            new InterfaceClass.ToastMessage("待计算数据不合法！", true);
         result.calculation();
 
         string temp = "";

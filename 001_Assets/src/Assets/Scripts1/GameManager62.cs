@@ -179,7 +179,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         alg = CheakPanel(out flag);
 
         if (!flag)
-        { new ToastMessage("请填写完整信息！", true); return; }
+        { new ToastMessage("请填写完整信息！", true); }
 
         alg.calculation();
         str1 = Helpers.JoinWithSeparator(alg.simpleResultOutput());

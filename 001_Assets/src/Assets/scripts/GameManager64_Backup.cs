@@ -574,7 +574,6 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!bol)
         {
             var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey132Second("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
-            return;
         }
 
         basicClass.calculation();

@@ -146,7 +146,6 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!RightInput)
         {
             new ToastMessage(crel.ResolveText153Copy2("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
-            return;
         }
         basicClass.calculation();
         text = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());

@@ -473,7 +473,6 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (!state)
         {
             new ToastMessage(StringDecryptor.DecryptStringWithKey11("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
-            return;
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());

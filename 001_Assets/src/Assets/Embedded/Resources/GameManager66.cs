@@ -358,7 +358,6 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		myCalculateSetting = setData (out isRight);
 		if (!isRight) {
 			new ToastMessage(StringDecryptor.ResolveText213("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"),true);
-			return;
 		}
 		myCalculateSetting.calculation ();
 		a3 = Helpers.JoinWithSeparator (myCalculateSetting.simpleResultOutput ());

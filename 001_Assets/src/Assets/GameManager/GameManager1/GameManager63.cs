@@ -231,7 +231,6 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!isCorrect)
         {
             new ToastMessage(StringDecryptor.DecryptStringWithKey249Second("6L6T5YWl5pyJ6K+v77yM6K+36YeN5paw6L6T5YWl77yB"), true);
-            return;
         }
         BasicClass bcs = _BC;
         bcs.calculation();

@@ -105,7 +105,6 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         if (bo == false)
         {
             new ToastMessage("InputError", true);
-            return;
            
         }
         Basic.calculation();
