@@ -45,14 +45,14 @@ public class CodePageTests
         }
     }
 
-    // A calculator's settings entry 3 asks, then opens its page (62: CurrentName 1114, page 119).
+    // A calculator's settings entry 3 asks, then opens its page (41: CurrentName 1113, page 115).
     [Fact]
     public void JumpFromACalculator_LandsOnItsPage()
     {
-        ScreenHarness.Open("62");
+        ScreenHarness.Open("41");
         ScreenHarness.Run("click Canvas/MoreBtn", "click Canvas/TopMenu/ctn/Item3");
         string shown = ScreenHarness.Run("click Canvas/Dialog(Clone)/Btn1", "wait 0.1");
-        Assert.Equal("6.3 斜截面承载力计算", ScreenHarness.Shown(shown, "Canvas/TitleLb"));
-        Assert.Equal(("1114", "119"), (GameManagerHelper.CurrentName, GameManagerHelper.codePage));
+        Assert.Equal("6.2 正截面承载力计算（受弯构件）", ScreenHarness.Shown(shown, "Canvas/TitleLb"));
+        Assert.Equal(("1113", "115"), (GameManagerHelper.CurrentName, GameManagerHelper.codePage));
     }
 }
