@@ -1,3 +1,8 @@
+using System.IO;
+using System.Linq;
+using System.Xml;
+using InterfaceClass;
+using UnityEngine;
 using Xunit;
 
 // Screens 14 and 161: one page of the design code, named by GameManagerHelper.CurrentName.
@@ -54,5 +59,16 @@ public class CodePageTests
         string shown = ScreenHarness.Run("click Canvas/Dialog(Clone)/Btn1", "wait 0.1");
         Assert.Equal("6.2 正截面承载力计算（受弯构件）", ScreenHarness.Shown(shown, "Canvas/TitleLb"));
         Assert.Equal(("1113", "115"), (GameManagerHelper.CurrentName, GameManagerHelper.codePage));
+    }
+
+    // 161's collect (behind the file panel's licence check: the test's own call) writes its page in the data folder.
+    [Fact]
+    public void Collect161_SavesThePageWithItsType()
+    {
+        OpenPage("161", "C8", "");
+        GameObject.Find("GameManager161").GetComponent<FileSaveTarget>().f("构造");
+        var root = new XmlDocument();
+        root.Load(Directory.GetFiles(Application.persistentDataPath, "C8.*.xml").Single());
+        Assert.Equal(("构造", "C8", true), (root.DocumentElement.GetAttribute("FileName"), root.DocumentElement.GetAttribute("type"), root.DocumentElement.HasAttribute("typeStr")));
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -155,12 +156,29 @@ public class MainMenuTests
         Assert.Contains(shown, Run(commands));
     }
 
-    // After 10 s the menu asks the server named by the setting serverResHttp for the newest version.
-    [Theory]
-    [InlineData(true, "Canvas/windowUpdateWindow(Clone)/Label: 发现新版本：1.1")]
-    [InlineData(false, "error: CheckUpdate error : ")]
-    public void UpdateCheck_OpensTheUpdateWindowOrLogsTheError(bool answers, string shown)
+    // Help and contact share one list: each entry clears it and shows its own rows (contact: four, the QQ row hidden);
+    // closing hides them.
+    [Fact]
+    public void HelpThenContact_ShowOnlyTheContactRows_CloseHidesThem()
     {
+        Start();
+        string contact = "detailContents/MoreBtn;TopMenu/ctn/Item2";
+        string shown = Run("detailContents/MoreBtn;TopMenu/ctn/Item5;detailContents/HelpTips/Btn;" + contact);
+        Assert.DoesNotContain("HelpInstructionsItemPrefab", shown);
+        Assert.Equal(4, shown.Split('\n').Count(l => l.Contains("ContactItemPrefab(Clone)") && l.Contains("/TitleLb: ")));
+        Assert.Equal(4, Run(contact).Split('\n').Count(l => l.Contains("ContactItemPrefab(Clone)") && l.Contains("/TitleLb: ")));
+        Assert.DoesNotContain("ContactItemPrefab", Run("detailContents/HelpTips/Btn"));
+    }
+
+    // After 10 s the menu asks the server named by the setting serverResHttp for the newest version; the app is 1.0.0:
+    // only a newer version opens the window.
+    [Theory]
+    [InlineData("1.0.1", "Canvas/windowUpdateWindow(Clone)/Label: 发现新版本：1.0.1")]
+    [InlineData("1.0.0", "Canvas/detailContents/logoLb")]
+    [InlineData(null, "error: CheckUpdate error : ")]
+    public void UpdateCheck_OpensTheUpdateWindowOrLogsTheError(string newVersion, string shown)
+    {
+        bool answers = newVersion != null;
         var free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         string server = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
@@ -172,7 +190,7 @@ public class MainMenuTests
             listener.Start();
             listener.GetContextAsync().ContinueWith(t =>
             {
-                byte[] json = Encoding.UTF8.GetBytes("{\"newVersion\":\"1.1\",\"singlePrice\":30,\"fullPrice\":60,\"content\":\"r新增规范页|修正\",\"updateUrl\":\"http://127.0.0.1/new\"}");
+                byte[] json = Encoding.UTF8.GetBytes("{\"newVersion\":\"" + newVersion + "\",\"singlePrice\":30,\"fullPrice\":60,\"content\":\"r新增规范页|修正\",\"updateUrl\":\"http://127.0.0.1/new\"}");
                 t.Result.Response.OutputStream.Write(json);
                 t.Result.Response.Close();
             });
@@ -182,7 +200,9 @@ public class MainMenuTests
         typeof(MainManager).GetField("isCheckUpdate", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         Start(again: true);
         Assert.DoesNotContain("UpdateWindow", ConsolePlayer.Command("wait 9.9"));
-        Assert.Contains(shown, ConsolePlayer.Command("wait 0.2"));
+        string after = ConsolePlayer.Command("wait 0.2");
+        Assert.Contains(shown, after);
+        Assert.Equal(newVersion == "1.0.1", after.Contains("UpdateWindow"));
         Assert.Equal(answers ? 60 : 45, AppSettings.fullPrice);
     }
 }

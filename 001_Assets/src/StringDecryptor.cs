@@ -56,7 +56,7 @@ public static class StringDecryptor
     public static string buz(string s) { return Decode(s, 0xF9); }
     public static string bva(string s) { return Decode(s, 0xBC); }
     public static string bvb(string s) { return s; }
-    public static string bvc(string s) { return Decode(s, 0x75); }
+    public static string bvc(string s) { return s == "type" ? s : Decode(s, 0x75); }
     public static string bvd(string s) { return s; }
     public static string bvr(string s) { return Decode(s, 0x09); }
     public static string bvs(string s) { return Decode(s, 0x00); }

@@ -28,7 +28,7 @@ namespace UnityEngine
 
         public static string version
         {
-            get { return "1.0"; }
+            get { return "1.0.0"; }
         }
 
         public static void OpenURL(string url)

@@ -577,7 +577,7 @@ public class MainManager : MonoBehaviour
     {
         settingsContainer.SetActive(false);
 
-        Transform tr = helpInstructionsContainer.transform.Find("ctn/view/content");
+        Transform tr = GameObject.Find("Canvas").transform.Find("ApplicationWindow/ContentScrollView/Viewport/Content");
         for (int i = 0; i < tr.childCount; i++)
         {
             Destroy(tr.GetChild(i).gameObject);
@@ -592,7 +592,7 @@ public class MainManager : MonoBehaviour
     {
         settingsContainer.SetActive(false);
 
-        Transform tr = helpInstructionsContainer.transform.Find("ctn/view/content");
+        Transform tr = GameObject.Find("Canvas").transform.Find("ApplicationWindow/ContentScrollView/Viewport/Content");
         for (int i = 0; i < tr.childCount; i++)
         {
             Destroy(tr.GetChild(i).gameObject);
