@@ -27,6 +27,16 @@ public class AlgorithmTests
     }
 
     [Fact]
+    public void ConcreteProperties_ShortResultLabels()
+    {
+        // C40: fck = 0.88·0.76·40 = 26.75, ftk = 2.39, fc = fck/1.4 = 19.11, ft = ftk/1.4 = 1.71, each under its own label
+        var job = new ConcreteProperties { ConcreteGrade = 40 };
+        Run(job);
+        Assert.Equal("fck=26.75，ftk=2.39N/mm²", job.simpleResultOutput()[0]);
+        Assert.Equal("fc=19.11，ft=1.71N/mm²", job.simpleResultOutput()[1]);
+    }
+
+    [Fact]
     public void SinglyReinforcedBeam_MomentCapacity()
     {
         // b=250, h=500, as=35, As=1256, C30, HRB400: h0=465, ρ=1.08% in [0.2%, ρb=2.06%]
@@ -135,6 +145,7 @@ public class AlgorithmTests
         string text = Run(job);
         Assert.Equal(506.36, job.CapacityResult, 0.01);
         Assert.Contains("506.36kN", text);
+        Assert.Equal("Nu=506.36kN", job.simpleResultOutput()[0]);
     }
 
     [Fact]
@@ -191,6 +202,7 @@ public class AlgorithmTests
         Assert.Equal(3049.32, job.NominalCapacity, 0.01);
         Assert.Equal(1 / (1 / job.TensionCapacity + 1 / job.SecondaryCapacity - 1 / job.NominalCapacity), job.CombinedCapacity, 1e-6);
         Assert.Contains("Nux=" + MathHelpers.FormatDecimalPlaces(job.TensionCapacity) + "kN", text);
+        Assert.Equal(new[] { "Nu0=3049.32kN", "Nu=" + MathHelpers.FormatDecimalPlaces(job.CombinedCapacity) + "kN" }, job.simpleResultOutput().GetRange(2, 2));
     }
 
     [Fact]

@@ -22,6 +22,18 @@ public class Screen33Tests
     }
 
     [Fact]
+    public void Calculate_TakesTheShorterSideForPhi()
+    {
+        Open("33");
+        // 600 × 400 (the longer side first): Table 6.2.15 reads l0/b with b the shorter side, l0/b = 5200/400 = 13 → φ=0.935;
+        // C35 fc=16.7, HRB400, As'=2513: Nu = 0.9·0.935·(16.7·240000 + 360·2513) = 4134.02 kN, as typed 400 × 600
+        string shown = Run("type " + Rows + "Input2(Clone)/Input 600", "type " + Rows + "Input2(Clone)[1]/Input 400",
+            "type " + Rows + "Input(Clone)/Input 5.2", "type " + Rows + "Input(Clone)[1]/Input 2513", "select " + Rows + "Dropdown(Clone)[1]/DropDown 4",
+            "click Canvas/CalcBtn", "wait 1.1");
+        Assert.Equal("Nu=4134.02kN", Shown(shown, Result));
+    }
+
+    [Fact]
     public void EmptyInput_GivesTheErrorToast()
     {
         Open("33");

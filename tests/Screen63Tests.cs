@@ -20,6 +20,22 @@ public class Screen63Tests
     }
 
     [Fact]
+    public void Calculate_SeismicGradeTwo()
+    {
+        Open("63");
+        // §11.3.4, γRE=0.85: b=250, h=600, as=40 → h0=560, C30 ft=1.43, HRB400 fyv=360
+        // Asv/s = (0.85·250000 - 0.6·0.7·1.43·250·560)/(360·560) = (212500 - 84084)/201600 = 0.64 mm
+        string shown = Run("type " + V + " 250", "select " + Rows + "Dropdown(Clone)/DropDown 1", "type " + Rows + "Input(Clone)[1]/Input 250",
+            "type " + Rows + "Input(Clone)[2]/Input 600", "type " + Rows + "Input(Clone)[3]/Input 0", "type " + Rows + "Input(Clone)[5]/Input 40",
+            "select " + Rows + "Dropdown(Clone)[3]/DropDown 2", "click Canvas/CalcBtn", "wait 1.1");
+        Assert.Equal("Asv/s=0.64mm", Shown(shown, "Canvas/ResultLb"));
+        // §11.3.3: b=200, h0=460, C25: Vmax = 0.20·1.0·11.9·200·460/0.85 = 257.6 kN < V=265
+        shown = Run("type " + V + " 265", "type " + Rows + "Input(Clone)[1]/Input 200", "type " + Rows + "Input(Clone)[2]/Input 500",
+            "type " + Rows + "Input(Clone)[3]/Input 460", "select " + Rows + "Dropdown(Clone)[2]/DropDown 2", "click Canvas/CalcBtn", "wait 1.1");
+        Assert.Equal("截面尺寸不满足要求，请加大截面", Shown(shown, "Canvas/ResultLb"));
+    }
+
+    [Fact]
     public void Calculate_EmptyInputToasts()
     {
         Open("63");

@@ -24,6 +24,22 @@ public class Screen74Tests
     }
 
     [Fact]
+    public void Calculate_LargerEndMomentByMagnitude()
+    {
+        Open("49");
+        // §11.4.6: λ from the larger end moment by magnitude, so Mx = -420/-380 gives λx = 420e6/(450e3·560) = 1.667, as +420/+380 does
+        // 二级, N=1200, b=500, h=600, as=40, ρsv=0.15%, C35, HRB400, Vy=380, My=300/250
+        string shown = Run("select " + Grade + " 1", "type " + Rows + "Input(Clone)/Input 1200", "type " + Rows + "Input(Clone)[2]/Input 500",
+            "type " + Rows + "Input(Clone)[3]/Input 600", "type " + Rows + "Input(Clone)[4]/Input 0.15", "type " + Vx + " 450",
+            "type " + Rows + "Input(Clone)[10]/Input -420", "type " + Rows + "Input(Clone)[11]/Input -380", "type " + Rows + "Input(Clone)[13]/Input 40",
+            "type " + Vy + " 380", "type " + Rows + "Input(Clone)[15]/Input 300", "type " + Rows + "Input(Clone)[16]/Input 250",
+            "type " + Rows + "Input(Clone)[18]/Input 40", "select " + Rows + "Dropdown(Clone)[2]/DropDown 4", "select " + Rows + "Dropdown(Clone)[3]/DropDown 2",
+            "click Canvas/CalcBtn", "wait 1.1");
+        Assert.Contains("Asvx/s=1.29mm", Shown(shown, "Canvas/ResultLb"));
+        Assert.Contains("Asvy/s=1.61mm", shown);
+    }
+
+    [Fact]
     public void Calculate_EmptyInputToasts()
     {
         Open("49");

@@ -10,10 +10,10 @@ public static class ResultText
     public static string DecodeLabel(string s) { return Read(s, 0x38); }
     public static string DecodeSuffix(string s) { return Read(s, 0xE0); }
     public static string DecodeText(string s) { return Read(s, 0x9B); }
-    public static string DecodeUnit(string s) { return Read(s, 0xD2); }
+    public static string DecodeUnit(string s) { return Token(s, 0xD2); }
     public static string doj(string s) { return Read(s, 0x79); }
     public static string dok(string s) { return Read(s, 0xA0); }
-    public static string dop(string s) { return Read(s, 0x9B); }
+    public static string dop(string s) { return Token(s, 0x9B); }
     public static string doq(string s) { return Read(s, 0x90); }
     public static string dor(string s) { return Read(s, 0x6C); }
     public static string dos(string s) { return Read(s, 0x5E); }
@@ -25,7 +25,7 @@ public static class ResultText
     public static string doy(string s) { return Read(s, 0x36); }
     public static string doz(string s) { return Read(s, 0xE5); }
     public static string dpa(string s) { return Read(s, 0xC5); }
-    public static string dpr(string s) { return Read(s, 0xB4); }
+    public static string dpr(string s) { return Token(s, 0xB4); }
     public static string dps(string s) { return Read(s, 0x2B); }
     public static string dqf(string s) { return Read(s, 0x00); }
     public static string dqg(string s) { return Read(s, 0x6C); }
@@ -40,4 +40,18 @@ public static class ResultText
     public static string dqt(string s) { return Read(s, 0xD7); }
     public static string GetDetailText(string s) { return Read(s, 0x00); }
     public static string GetSummaryText(string s) { return Read(s, 0x00); }
+
+    /// <summary>
+    /// 不能解码的标签（ConcreteProperties、ColumnLoadCheck、BiaxialSectionDesign 的简要结果）：按表给出调用处所需的字符串；表外的参数照常解码
+    /// </summary>
+    static readonly System.Collections.Generic.Dictionary<string, string> TokenTable = new System.Collections.Generic.Dictionary<string, string>
+    {
+        { "2jb3OHk=", "fck=" }, { "4TlbX2s=", "，ftk=" }, { "4TlcH0U=", "，ft=" }, { "/lHOl3k9", "Nu=" }, { "SHo=", "Nu0=" }, { "SHs=", "Nu=" },
+    };
+
+    static string Token(string s, byte key)
+    {
+        string text;
+        return TokenTable.TryGetValue(s, out text) ? text : Read(s, key);
+    }
 }

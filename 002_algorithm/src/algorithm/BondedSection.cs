@@ -45,7 +45,7 @@ namespace Algorithm
                     GrossArea = Area;
                     break;
                 default:
-                    SectionRatio = length / Width;
+                    SectionRatio = length / System.Math.Min(Width, Depth);
                     GrossArea = Width * Depth;
                     break;
             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Algorithm
 {
     /// <summary>
-    /// 梁斜截面受剪箍筋设计 (GB 50010 6.3.1, 6.3.4, 6.3.5, 9.2.9, 11.3.9)
+    /// 梁斜截面受剪箍筋设计 (GB 50010 6.3.1, 6.3.4, 6.3.5, 9.2.9；抗震 11.3.3, 11.3.4, 11.3.9)
     /// </summary>
     public class SectionDesign : BasicClass
     {
@@ -45,10 +45,10 @@ namespace Algorithm
         public double kk;    ////取用Asv/s
         public double EffectiveDepth;
         public double StrengthFactor;    ////βc
-        public double SectionLimit;    ////0.25βcfcbh0(kN)
+        public double SectionLimit;    ////0.25βcfcbh0(kN)；抗震时0.20βcfcbh0/γRE
         public double ShearSpanRatio;    ////λ
         public double ShearCoefficient;    ////αcv
-        public double ConcreteShear;    ////αcv·ft·b·h0(kN)
+        public double ConcreteShear;    ////αcv·ft·b·h0(kN)；抗震时0.6αcv·ft·b·h0
         public bool YieldCapped;
 
         public double fyv
@@ -69,13 +69,15 @@ namespace Algorithm
             table.SetXValues(new double[] { 4, 6 });
             table.SetYValuesParams(new double[] { 0.25 * StrengthFactor * hh.fc * r * EffectiveDepth, 0.2 * StrengthFactor * hh.fc * r * EffectiveDepth });
             SectionLimit = table.Interpolate(EffectiveDepth / r) / 1000.0;
+            if (kr != RebarLayer.Null)
+                SectionLimit = 0.2 * StrengthFactor * hh.fc * r * EffectiveDepth / 0.85 / 1000.0;    ////11.3.3，γRE=0.85
             ShearCoefficient = 0.7;
             if (je == ShearLoadType.ConcentratedLoadAction)
             {
                 ShearSpanRatio = MathHelpers.Clamp(q / EffectiveDepth, 1.5, 3.0);
                 ShearCoefficient = 1.75 / (ShearSpanRatio + 1.0);
             }
-            ConcreteShear = ShearCoefficient * hh.TensileStrength * r * EffectiveDepth / 1000.0;
+            ConcreteShear = (kr != RebarLayer.Null ? 0.6 : 1.0) * ShearCoefficient * hh.TensileStrength * r * EffectiveDepth / 1000.0;
             jd = ConcreteDesignFormulas.GetLayerRatioByPosition(kr, fyv, hh.TensileStrength);
             if (shear > SectionLimit * 1000.0)
             {
@@ -83,6 +85,8 @@ namespace Algorithm
                 return;
             }
             ks = (shear - ConcreteShear * 1000.0 - 0.8 * hi.fy * ko * Math.Sin(Math.PI / 4.0)) / (fyv * EffectiveDepth);
+            if (kr != RebarLayer.Null)
+                ks = (0.85 * shear - ConcreteShear * 1000.0) / (fyv * EffectiveDepth);    ////11.3.4，无弯起钢筋项
             if (ks < jd / 100.0 * r)
             {
                 jl = ReinforcementMode.MinimumReinforcement;
@@ -108,6 +112,8 @@ namespace Algorithm
             if (YieldCapped)
                 list.Add("取fyv=360Mpa");
             list.Add("h0=" + MathHelpers.RoundTo(EffectiveDepth, 1) + "mm，hw/b=" + MathHelpers.RoundTo(EffectiveDepth / r, 2) + "，βc=" + MathHelpers.RoundTo(StrengthFactor, 3));
+            if (kr != RebarLayer.Null)
+                list.Add("抗震：γRE=0.85，Vmax=0.20βcfcbh0/γRE，Asv/s=(γREV-0.6αcvftbh0)/(fyvh0)");
             list.Add("截面限值Vmax=" + MathHelpers.FormatDecimalPlaces(SectionLimit, false) + "kN");
             if (jl == ReinforcementMode.SectionOverLimit)
             {
@@ -118,7 +124,7 @@ namespace Algorithm
                 list.Add("λ=a/h0=" + MathHelpers.RoundTo(ShearSpanRatio, 2) + "，αcv=1.75/(λ+1)=" + MathHelpers.RoundTo(ShearCoefficient, 3));
             else
                 list.Add("αcv=0.7");
-            list.Add("αcvftbh0=" + MathHelpers.FormatDecimalPlaces(ConcreteShear, false) + "kN");
+            list.Add((kr != RebarLayer.Null ? "0.6αcvftbh0=" : "αcvftbh0=") + MathHelpers.FormatDecimalPlaces(ConcreteShear, false) + "kN");
             list.Add("得Asv/s=" + MathHelpers.FormatDecimalPlaces(ks, false) + "mm");
             list.Add("ρsv,min=" + MathHelpers.RoundTo(jd, 3) + "%");
             if (jl == ReinforcementMode.MinimumReinforcement)

@@ -77,11 +77,11 @@ namespace Algorithm
             LayerSpacing = OutdoorRoute;
             ConcentratedForce = Salary;
             DesignLoadX = SquareMetersOne;
-            SpacingBaseX = Math.Max(StationNumber, StationSpacing);
+            SpacingBaseX = Math.Max(Math.Abs(StationNumber), Math.Abs(StationSpacing));
             ShapeFactorX = ExportLeg;
             CoverX = ExportBase;
             DesignLoadY = SquareMetersTwo;
-            SpacingBaseY = Math.Max(CityPipeNumber, CO);
+            SpacingBaseY = Math.Max(Math.Abs(CityPipeNumber), Math.Abs(CO));
             ShapeFactorY = CoLeg;
             CoverY = COBase;
             if (CoOne.type == ConcreteGrade.UserDefine)
