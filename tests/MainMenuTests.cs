@@ -1,10 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using InterfaceClass;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The main menu as the program starts it and a user drives it through the player's commands.
@@ -128,6 +131,53 @@ public class MainMenuTests
         finally
         {
             AppSettings.isSeniorAccount = false;
+        }
+    }
+
+    // With a bought account (the test's own call), in a data folder whose path holds a dot: OpenBtn lists the saves of
+    // the screens and a collect of 12, newest first, with name and date; an entry reopens its screen with the saved
+    // values (41) or its row (12); an entry's delete removes its file (86, saved as .xml).
+    [Fact]
+    public void SavedFileList_ListsTheSavesNewestFirst_ReopensOne_DeletesOne()
+    {
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory().FullName + "/data.v1");
+        Start(again: true);
+        string[] ids = { "41", "33", "35", "54", "64", "49", "86" };
+        foreach (string id in ids)
+        {
+            GameManagerHelper.ScriptName = "GameScene" + id;
+            AppSettings.StatusText = "";
+            SceneManager.LoadScene("GameScene");
+            ConsolePlayer.Command("wait 0.1");
+            ConsolePlayer.Command(id == "41" ? "type " + ScreenHarness.Rows + "Input(Clone)[2]/Input 900" : "show");
+            GameObject.Find("GameManager" + (id == "49" ? "74" : id)).GetComponent<FileSaveTarget>().f("存档" + id);
+        }
+        Start(again: true);
+        Run("ScrollView-ForBook/Viewport/Content/Materials;ScrollView-ForBook/Viewport/Content/L12;ScrollView-ForBook/Viewport/Content/ListItem(Clone)[3]");
+        GameObject.Find("GameManager12").GetComponent<FileSaveTarget>().f("我的C30");
+        const string List = "Canvas/ApplicationWindow/ContentScrollView/Viewport/Content/OpenFilesItemPrefab(Clone)";
+        string time41 = Path.GetFileName(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles", "41.*").Single()).Split('.')[1];
+        try
+        {
+            AppSettings.isSeniorAccount = true;
+            Start(again: true);
+            string shown = Run("detailContents/OpenBtn");
+            Assert.Equal(new[] { "我的C30" }.Concat(ids.Reverse().Select(id => "存档" + id)), Enumerable.Range(0, 8).Select(i => ScreenHarness.Shown(shown, List + (i == 0 ? "" : "[" + i + "]") + "/TitleLb")));
+            Assert.Contains(List + "[7]/contentLb: 沙盘名称：单筋矩形梁受弯复核\n    " + SaveSlotItem.FormatFileTime(time41), shown);
+            shown = Run("ApplicationWindow/ContentScrollView/Viewport/Content/OpenFilesItemPrefab(Clone)[7]");
+            Assert.Equal(("单筋矩形截面受弯承载力复核", "900"), (ScreenHarness.Shown(shown, "Canvas/TitleLb"), ScreenHarness.Shown(shown, ScreenHarness.Rows + "Input(Clone)[2]/Input")));
+            GameManagerHelper.node = null;
+            shown = Run("ReturnBtn;detailContents/OpenBtn;ApplicationWindow/ContentScrollView/Viewport/Content/OpenFilesItemPrefab(Clone)");
+            Assert.Equal("C30", ScreenHarness.Shown(shown, ScreenHarness.Rows + "InputLb2(Clone)/Label"));
+            Start(again: true);
+            Run("detailContents/OpenBtn;ApplicationWindow/ContentScrollView/Viewport/Content/OpenFilesItemPrefab(Clone)[1]/DeleteBtn;Dialog(Clone)/Btn1");
+            Assert.Equal(7, Directory.GetFiles(Application.persistentDataPath + "/SaveFiles").Length);
+            Assert.Empty(Directory.GetFiles(Application.persistentDataPath + "/SaveFiles", "86.*"));
+        }
+        finally
+        {
+            AppSettings.isSeniorAccount = false;
+            AppSettings.StatusText = "";
         }
     }
 

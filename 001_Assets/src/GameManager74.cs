@@ -100,9 +100,9 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         XmlElement rootElement = xmlDocument.CreateElement(StringDecryptor.ResolveText107("02F2ZUZpbGU="));
 
         if (fileName != "")
-            rootElement.SetAttribute("value", fileName);
+            rootElement.SetAttribute("FileName", fileName);
         else
-            rootElement.SetAttribute("value", typeStr);
+            rootElement.SetAttribute("FileName", typeStr);
         rootElement.SetAttribute(StringDecryptor.ResolveText107("1HlwZQ=="), nodeID);
         rootElement.SetAttribute(StringDecryptor.ResolveText107("1HlwZVN0cg=="), typeStr);
         rootElement.SetAttribute(StringDecryptor.ResolveText107("03ByaXRlU3Ry"), spriteStr);

@@ -162,8 +162,8 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             xmlElement.SetAttribute(StringDecryptor.ForSave("f2lsZU5hbWU="), this.typeStr1);
         }
-        xmlElement.SetAttribute("nodeId", this.nodeId);
-        xmlElement.SetAttribute("type", this.typeStr1);
+        xmlElement.SetAttribute("Type", this.nodeId);
+        xmlElement.SetAttribute("TypeStr", this.typeStr1);
         xmlElement.SetAttribute(StringDecryptor.ForSave("anByaXRlU3Ry"), this.spriteStr1);
         xmlElement.SetAttribute(StringDecryptor.ForSave("fWF0ZQ=="), str);
         d.AppendChild(xmlElement);

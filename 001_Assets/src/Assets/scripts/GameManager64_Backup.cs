@@ -454,15 +454,15 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 		if (autoDefined != "")
 		{
-			xmlRoot.SetAttribute("Type", autoDefined);
+			xmlRoot.SetAttribute("FileName", autoDefined);
 		}
 		else
 		{
-			xmlRoot.SetAttribute("Type", typeString);
+			xmlRoot.SetAttribute("FileName", typeString);
 		}
 
-		xmlRoot.SetAttribute("nodeID", nodeName);
-		xmlRoot.SetAttribute("Name", typeString);
+		xmlRoot.SetAttribute("Type", nodeName);
+		xmlRoot.SetAttribute("TypeStr", typeString);
 
 		xmlRoot.SetAttribute(StringDecryptor.DecryptStringWithKey226("UXByaXRlU3Ry"), spriteString);
 		xmlRoot.SetAttribute(StringDecryptor.DecryptStringWithKey226("RmF0ZQ=="), timeStamp);

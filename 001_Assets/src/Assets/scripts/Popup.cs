@@ -144,17 +144,18 @@ namespace InterfaceClass
         public string SceneName;
         public Button DeleteButton;
         public string CurrentName;
+        public int NodeIndex = -1;
 
 
 
         public SaveSlotItem(GameObject go,XmlNode node) : base(go)
         {
-            ScriptName = node.Attributes["name"].Value;
+            ScriptName = node.Attributes["Type"].Value;
             SavedTime = node.Attributes[StringDecryptor.DecryptWithKey152("VWF0ZQ==")].Value;
             string YinOrYang = FormatFileTime(SavedTime);
 
-            titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey152("V2lsZU5hbWU=")].Value;
-            contentLb.text = "沙盘名称：" + node.Attributes["name"].Value+"\n" + YinOrYang;
+            titleLb.text = (node.Attributes[StringDecryptor.DecryptWithKey152("V2lsZU5hbWU=")] ?? node.Attributes["name"]).Value;
+            contentLb.text = "沙盘名称：" + node.Attributes["TypeStr"].Value+"\n" + YinOrYang;
             image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey152("QWljcy9TYXZlUGljcy8=") + node.Attributes[StringDecryptor.DecryptWithKey152("QnByaXRlU3Ry")].Value);
 
             DeleteButton = go.transform.Find(StringDecryptor.DecryptWithKey152("VWVsZXRlQnRu")).GetComponent<Button>();
@@ -162,7 +163,7 @@ namespace InterfaceClass
 
             if (node.Attributes["nextScene"] == null)
             {
-                SceneName = "Shatu";
+                SceneName = "GameScene";
             }
             else
             {
@@ -176,6 +177,10 @@ namespace InterfaceClass
             if(node.Attributes[StringDecryptor.DecryptWithKey152("UnVycmVudE5hbWU=")]!=null)
             {
                 CurrentName = node.Attributes[StringDecryptor.DecryptWithKey152("UnVycmVudE5hbWU=")].Value;
+            }
+            if (node.Attributes[StringDecryptor.DecryptWithKey152("X29kZUluZGV4")] != null)
+            {
+                NodeIndex = Int32.Parse(node.Attributes[StringDecryptor.DecryptWithKey152("X29kZUluZGV4")].Value);
             }
         }
 
@@ -220,7 +225,7 @@ namespace InterfaceClass
 
         public string fileName
         {
-            get { return StringDecryptor.DecryptWithKey391Alt("uQ==") + ScriptName + StringDecryptor.DecryptWithKey391Alt("uA==") + SavedTime + ".txt"; }
+            get { return ScriptName + StringDecryptor.DecryptWithKey391Alt("uA==") + SavedTime + ".xml"; }
         }
 
         public static string FormatFileTimeText(string _filetime)
@@ -253,16 +258,24 @@ namespace InterfaceClass
         {
             AppSettings.StatusText = fileName;
 
-            GameManagerHelper.ScriptName =  "Prefabs/SandBox/"+ScriptName;
+            GameManagerHelper.ScriptName =  "GameScene"+ScriptName;
 
             if (CurrentName != null)
             {
-                GameManagerHelper.ScriptName = "Prefabs/Sand/";
+                GameManagerHelper.ScriptName = "GameScene14";
                 if(CurrentName==StringDecryptor.DecryptWithKey462("QTEwMw==")||CurrentName==StringDecryptor.DecryptWithKey462("QTYx"))
                 {
                     GameManagerHelper.ScriptName = "Prefabs/SandBox/" +ScriptName;
                 }
                 GameManagerHelper.CurrentName = CurrentName;
+            }
+            if (NodeIndex != -1)
+            {
+                XmlDocument xdoc = new XmlDocument();
+                TextAsset infoText = Resources.Load("Lists/" + ScriptName, typeof(TextAsset)) as TextAsset;
+                TextReader reader = new StringReader(infoText.text);
+                xdoc.Load(reader);
+                GameManagerHelper.node = xdoc.SelectSingleNode(StringDecryptor.DecryptWithKey137Alt("4G9udGVudHM=")).ChildNodes[NodeIndex];
             }
             
             SceneManager.LoadScene(SceneName);
@@ -282,7 +295,7 @@ namespace InterfaceClass
             internal void DeleteSaveFile()
             {
                 Panel.SetActive(true);
-                string path = Application.persistentDataPath + "/" + @"SandPaint/" + Owner.fileName;
+                string path = Application.persistentDataPath + "/" + @"SaveFiles/" + Owner.fileName;
                 if (File.Exists(path))
                 {
                     File.Delete(path);

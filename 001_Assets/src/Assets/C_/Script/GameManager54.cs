@@ -406,8 +406,8 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("Y2lsZU5hbWU="), customTypeStr);  
         }
-        xe.SetAttribute("dayTime", NodeID);
-        xe.SetAttribute("typeStr", customTypeStr);
+        xe.SetAttribute("Type", NodeID);
+        xe.SetAttribute("TypeStr", customTypeStr);
         xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("dnByaXRlU3Ry"), spriteStrC);
         xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("YWF0ZQ=="), fileNameSuffix);
         writer.AppendChild(xe);

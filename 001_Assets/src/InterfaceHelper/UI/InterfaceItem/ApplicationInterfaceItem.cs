@@ -178,7 +178,7 @@ namespace InterfaceClass
             string[] infos = new string[count];
             for (int i = 0; i < count; i++)
             {
-                arrNum[i] = long.Parse(arr[i].Split('.')[1]);
+                arrNum[i] = long.Parse(System.IO.Path.GetFileName(arr[i]).Split('.')[1]);
             }
             long[] arrNums = arrNum.OrderByDescending(a => a).ToArray();
             for (int i = 0; i < count; i++)

@@ -324,7 +324,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         //创建保存的文件名
         string fileTimeValue = DateTime.Now.ToFileTime() + "";
-        string path = Application.persistentDataPath + "/SaveFiles/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
+        string path = Application.persistentDataPath + "/SaveFiles/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".xml";
 
         //写入节点root
 
@@ -337,8 +337,8 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         {
             root.SetAttribute(StringDecryptor.ResolveText218("F2lsZU5hbWU="), typeString);
         }
-        root.SetAttribute("NodeId", nodeId);
-        root.SetAttribute("Type", typeString);
+        root.SetAttribute("Type", nodeId);
+        root.SetAttribute("TypeStr", typeString);
         root.SetAttribute(StringDecryptor.ResolveText218("AnByaXRlU3Ry"), spriteString);
         root.SetAttribute(StringDecryptor.ResolveText218("FWF0ZQ=="), fileTimeValue);
         myXml.AppendChild(root);

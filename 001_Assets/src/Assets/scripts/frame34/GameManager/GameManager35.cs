@@ -292,11 +292,11 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         XmlElement nEle = xd.CreateElement(StringDecryptor.bxt("QGF2ZUZpbGU="));
         if (bet != "")
         {
-            nEle.SetAttribute("Tag", bet);
+            nEle.SetAttribute("FileName", bet);
         }
         else
         {
-            nEle.SetAttribute("Tag", _typeStr);
+            nEle.SetAttribute("FileName", _typeStr);
         }
         nEle.SetAttribute(StringDecryptor.bxt("R3lwZQ=="), FormulaType);
         nEle.SetAttribute(StringDecryptor.bxt("R3lwZVN0cg=="), _typeStr);
