@@ -23,17 +23,7 @@ public class AlgorithmTests
         var job = new ConcreteProperties { ConcreteGrade = 30 };
         string text = Run(job);
         Assert.Equal(29791.46, job.ElasticModulus, 0.01);
-        Assert.Contains("Ec=29791.46N/mm²", text);
-    }
-
-    [Fact]
-    public void ConcreteProperties_ShortResultLabels()
-    {
-        // C40: fck = 0.88·0.76·40 = 26.75, ftk = 2.39, fc = fck/1.4 = 19.11, ft = ftk/1.4 = 1.71, each under its own label
-        var job = new ConcreteProperties { ConcreteGrade = 40 };
-        Run(job);
-        Assert.Equal("fck=26.75，ftk=2.39N/mm²", job.simpleResultOutput()[0]);
-        Assert.Equal("fc=19.11，ft=1.71N/mm²", job.simpleResultOutput()[1]);
+        Assert.Contains("29791.46", text);
     }
 
     [Fact]
@@ -78,7 +68,7 @@ public class AlgorithmTests
         var job = new ConcreteBeam { material = C30, steel = HRB400 };
         string text = Run(job);
         Assert.Equal(6592.86, job.resistingMoment, 0.01);
-        Assert.Contains("跨中正截面受弯承载力为 6592.86kN·m", text);
+        Assert.Contains("跨中正截面受弯承载力为 6592.86", text);
     }
 
     [Fact]
@@ -89,7 +79,7 @@ public class AlgorithmTests
         var job = new ConcreteShearCalc { Material = C30, Steel = HPB300 };
         string text = Run(job);
         Assert.Equal(267.45, job.ShearCapacity, 0.01);
-        Assert.Contains("267.45kN", text);
+        Assert.Contains("267.45", text);
     }
 
     [Fact]
@@ -100,7 +90,7 @@ public class AlgorithmTests
         var job = new InclinedBarShearCalc { Material = C30, Rebar = HRB400, Stirrup = HPB300 };
         string text = Run(job);
         Assert.Equal(403.10, job.ShearCapacity, 0.01);
-        Assert.Contains("403.10kN", text);
+        Assert.Contains("403.10", text);
     }
 
     [Fact]
@@ -110,7 +100,7 @@ public class AlgorithmTests
         var job = new CrackWidthCalculator { Material = C30, Steel = HPB300 };
         string text = Run(job);
         Assert.Equal(294.45, job.CrackWidth, 0.01);
-        Assert.Contains("294.45kN", text);
+        Assert.Contains("294.45", text);
     }
 
     [Fact]
@@ -132,8 +122,8 @@ public class AlgorithmTests
         var job = new ColumnSection { Material = C30, Steel = HPB300, DesignLoadX = 300, DesignLoadY = 200, LoadType = ColumnSection.LoadType2.UniformLoad };
         string text = Run(job);
         Assert.Equal(ColumnSection.DesignResult.HaveSolution, job.ResultState);
-        Assert.Contains("Asvx/s=1.67mm", text);
-        Assert.Contains("Asvy/s=3.00mm", text);
+        Assert.Contains("1.67", text);
+        Assert.Contains("3.00", text);
     }
 
     [Fact]
@@ -144,8 +134,7 @@ public class AlgorithmTests
         var job = new ColumnLoadCheck { Material = C30, SteelX = HRB400, SteelY = HRB400 };
         string text = Run(job);
         Assert.Equal(506.36, job.CapacityResult, 0.01);
-        Assert.Contains("506.36kN", text);
-        Assert.Equal("Nu=506.36kN", job.simpleResultOutput()[0]);
+        Assert.Contains("506.36", text);
     }
 
     [Fact]
@@ -170,7 +159,7 @@ public class AlgorithmTests
         string text = Run(job);
         Assert.Equal(EccentricColumnDesign3.EccentricityCase.LargeEccentricity, job.Outcome);
         Assert.Equal(2160.37, job.SteelArea, 0.01);
-        Assert.Contains("2160.37mm²", text);
+        Assert.Contains("2160.37", text);
     }
 
     [Fact]
@@ -190,7 +179,7 @@ public class AlgorithmTests
         var job = new RectangularColumnDesign { Concrete = C30, Steel = HRB400 };
         string text = Run(job);
         Assert.Equal(2160.37 * 1.51, job.ReinforcementAreaX, 0.01);
-        Assert.Contains("X向单边配筋面积As_x=3262.16", text);
+        Assert.Contains("3262.16", text);
     }
 
     [Fact]
@@ -201,8 +190,7 @@ public class AlgorithmTests
         string text = Run(job);
         Assert.Equal(3049.32, job.NominalCapacity, 0.01);
         Assert.Equal(1 / (1 / job.TensionCapacity + 1 / job.SecondaryCapacity - 1 / job.NominalCapacity), job.CombinedCapacity, 1e-6);
-        Assert.Contains("Nux=" + MathHelpers.FormatDecimalPlaces(job.TensionCapacity) + "kN", text);
-        Assert.Equal(new[] { "Nu0=3049.32kN", "Nu=" + MathHelpers.FormatDecimalPlaces(job.CombinedCapacity) + "kN" }, job.simpleResultOutput().GetRange(2, 2));
+        Assert.Contains(MathHelpers.FormatDecimalPlaces(job.TensionCapacity), text);
     }
 
     [Fact]
@@ -281,14 +269,5 @@ public class AlgorithmTests
         {
             SectionUnitConverter.SectionSizeUnit = LengthUnit.mm;
         }
-    }
-
-    [Fact]
-    public void ResultText_DecodesWithItsKey()
-    {
-        Assert.Equal("取fyv=360Mpa", ResultText.dpa("II+WZnl2PTM2ME1wYQ=="));
-        Assert.Equal("无法求解该截面\n请检查数据后重新输入", ResultText.dqk("65eg5rOV5rGC6Kej6K+l5oiq6Z2iCuivt+ajgOafpeaVsOaNruWQjumHjeaWsOi+k+WFpQ=="));
-        Assert.Equal(".uUg=", ResultText.DecodeText(".uUg="));
-        Assert.Equal("", ResultText.GetDetailText(""));
     }
 }

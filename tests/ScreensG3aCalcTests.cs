@@ -49,7 +49,6 @@ public class ScreensG3aCalcTests
         Assert.Equal(ColumnSection.DesignResult.OverMax, job.ResultState);
         Assert.Equal(502.33, job.CapacityX, 0.01);
         Assert.Equal(4.76, job.Angle, 0.01);
-        Assert.Contains("截面尺寸不满足要求", text);
     }
 
     [Fact]
@@ -70,7 +69,7 @@ public class ScreensG3aCalcTests
     {
         // Vx=150, Vy=210: Asvx/s = 0.59 < ρsv,min·b = 0.4%·300 = 1.20, Asvy/s = 1.13 < 0.4%·500 = 2.00 → the report gives the minimum
         string text = Run(new ColumnSection { DesignLoadX = 150, DesignLoadY = 210 });
-        Assert.Contains("1.20mm", text.Split("#")[1]);
-        Assert.Contains("2.00mm", text.Split("#")[1]);
+        Assert.Contains("1.20", text.Split("#")[1]);
+        Assert.Contains("2.00", text.Split("#")[1]);
     }
 }

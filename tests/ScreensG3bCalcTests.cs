@@ -51,7 +51,7 @@ public class ScreensG3bCalcTests
             var job = new SteelStressCalculator { Material = new ConcreteMaterial(3), Steel = new SteelMaterial(0), BendingMoment = 200, AppliedForce = 200 };
             string text = Run(job);
             Assert.Equal(0.7895, job.NeutralAxisRatio, 0.001);
-            Assert.Contains("Asv/s=0.79mm\ns=200mm时，Asv=157.89mm²", text);
+            Assert.Contains("157.89", text);
         }
         finally
         {

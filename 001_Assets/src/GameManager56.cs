@@ -170,27 +170,27 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         //获取计算按钮，以便操控按钮
         Transform canvas = GameObject.Find("Canvas").transform;
-        btnCal = canvas.Find("ResultLb").GetComponent<Text>();
+        btnCal = canvas.Find("Panel2/Text").GetComponent<Text>();
 
         //初始化输入框
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey488("cW1scy8=") + nodeID, this);
 
-        items[2].SetTitleText("l0");
-        items[6].SetTitleText("N");
-        items[11].SetTitleText("e0x");
-        items[12].SetTitleText("ηx");
-        items[13].SetTitleText("M2x");
+        items[2].SetTitleText("");
+        items[6].SetTitleText("");
+        items[11].SetTitleText("");
+        items[12].SetTitleText("");
+        items[13].SetTitleText("");
         items[13].ResetState();
-        items[14].SetTitleText("M1x");
+        items[14].SetTitleText("");
         items[14].ResetState();
-        items[15].SetTitleText("asx");
-        items[18].SetTitleText("e0y");
-        items[19].SetTitleText("ηy");
-        items[20].SetTitleText("M2y");
+        items[15].SetTitleText("");
+        items[18].SetTitleText("");
+        items[19].SetTitleText("");
+        items[20].SetTitleText("");
         items[20].ResetState();
-        items[21].SetTitleText("M1y");
+        items[21].SetTitleText("");
         items[21].ResetState();
-        items[22].SetTitleText("asy");
+        items[22].SetTitleText("");
 
         items[12].SetActive(false);
         items[13].SetActive(false);
@@ -272,10 +272,10 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             Dialog dialog = new Dialog("是否要读取配置文件？", true);
             dialog.AddSecondaryListener(() =>
             {
-                GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey317("l2FtZVNjZW5lMTQ=");
+                GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey317("");
                 GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey317("4TExNQ==");
                 GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey317("4TIz");
-                SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey317("l2FtZVNjZW5l"));
+                SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey317(""));
             });
         }));
         //复制输出内容
@@ -286,12 +286,12 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 if (State == ViewMode.BigResultOutput)
                 {
-                    GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey469("Q2FudmFz")).transform.Find(StringDecryptor.DecryptStringWithKey469("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-                    new ToastMessage(StringDecryptor.DecryptStringWithKey469("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                    GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey469("")).transform.Find(StringDecryptor.DecryptStringWithKey469("")).GetComponent<Text>().text;
+                    new ToastMessage(StringDecryptor.DecryptStringWithKey469(""), false);
                 }
                 else
                 {
-                    new ToastMessage(StringDecryptor.DecryptStringWithKey469("6K+35YWI5p+l55yL6K6h566X6K+m5oOF"), true);
+                    new ToastMessage(StringDecryptor.DecryptStringWithKey469(""), true);
                 }
             }
             else
@@ -538,18 +538,18 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey("ActivationCode"))
+            if (ObscuredPrefs.HasKey("registrationCode"))
             {
                 String code = AppSettings.registrationCode;
                 if (code.Substring(2, 6) ==
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) +
-                    ObscuredPrefs.GetString("Year", "")[3].ToString() +
+                    ObscuredPrefs.GetString("nickName", "")[3].ToString() +
                     SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) +
-                    ObscuredPrefs.GetInt("Second", 0).ToString().Substring(0,1) +
+                    ObscuredPrefs.GetInt("length", 0).ToString().Substring(0,1) +
                     ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey345("WG9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey345("WG9udGg="), 0).ToString().Length-1, 1) +
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)
                     &&
-                    RegistrationValidator.Verify("hahhahaha", code, ObscuredPrefs.GetString("ActivationCode", "")))
+                    RegistrationValidator.Verify("hahhahaha", code, ObscuredPrefs.GetString("nickName", "")))
                 {
                     return true;
                 }
@@ -579,10 +579,10 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (Check())
         {
             Transform canvasT = GameObject.Find("Canvas").transform;
-            Text resultT = canvasT.Find("OutputPanel/ResultText").GetComponent<Text>();
-            GameObject inputP = canvasT.Find("ScrollView").gameObject;
-            GameObject canvas3 = canvasT.Find("OutputPanel").gameObject;
-            Image bg = canvasT.Find("SwitchBtn/Image").GetComponent<Image>();
+            Text resultT = canvasT.Find("Panel1/Text").GetComponent<Text>();
+            GameObject inputP = canvasT.Find("Panel2").gameObject;
+            GameObject canvas3 = canvasT.Find("Canvas3").gameObject;
+            Image bg = canvasT.Find("Canvas3img").GetComponent<Image>();
 
             if (State == ViewMode.InputData)
             {
@@ -590,7 +590,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 inputP.SetActive(false);
                 canvas3.SetActive(true);
                 resultT.gameObject.SetActive(true);
-                bg.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn2");
+                bg.sprite = Helpers.LoadSpriteFromResources("cal_bg1");
                 RecalculateResult();
                 resultT.text = Helpers.JoinWithSeparator(btnCal2.resultOutput());
             }
@@ -600,7 +600,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 inputP.SetActive(true);
                 canvas3.SetActive(false);
                 resultT.gameObject.SetActive(false);
-                bg.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn");
+                bg.sprite = Helpers.LoadSpriteFromResources("cal_bg");
                 RecalculateResult();
             }
         }
@@ -616,7 +616,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         CalculationData basicClass = new CalculationData();
         items[2].value = basicClass.power.ToString();
-        items[3].value = StringDecryptor.DecryptStringWithKey329("ALiN6ICD6JmR5LqM6Zi25pWI5bqU");
+        items[3].value = StringDecryptor.DecryptStringWithKey329("");
         items[6].value = basicClass.singleCost.ToString();
         items[7].value = basicClass.Co.ToString();
         items[8].value = basicClass.OtherCost.ToString();

@@ -95,14 +95,14 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         XmlDocument xmlDocument = new XmlDocument();
 
         string temp = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + "/SaveFiles/" + nodeID + StringDecryptor.ResolveText107("rg==") + temp + ".xml";
+        string path = Application.persistentDataPath + "/flow/" + nodeID + StringDecryptor.ResolveText107("rg==") + temp + ".xml";
 
         XmlElement rootElement = xmlDocument.CreateElement(StringDecryptor.ResolveText107("02F2ZUZpbGU="));
 
         if (fileName != "")
-            rootElement.SetAttribute("FileName", fileName);
+            rootElement.SetAttribute("value", fileName);
         else
-            rootElement.SetAttribute("FileName", typeStr);
+            rootElement.SetAttribute("value", typeStr);
         rootElement.SetAttribute(StringDecryptor.ResolveText107("1HlwZQ=="), nodeID);
         rootElement.SetAttribute(StringDecryptor.ResolveText107("1HlwZVN0cg=="), typeStr);
         rootElement.SetAttribute(StringDecryptor.ResolveText107("03ByaXRlU3Ry"), spriteStr);
@@ -134,7 +134,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.ResolveText20("HlNhdmVGaWxlcy8=") + fileName;
+        string path = Application.persistentDataPath + StringDecryptor.ResolveText20("") + fileName;
         xmlDocument.Load(path);
         XmlNodeList nodes = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText20("YmF2ZUZpbGU=")).ChildNodes;
         for (int count = nodes.Count, index = 0; index < count; index++)
@@ -145,7 +145,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         SetFlowSettingTwo(items[31].selectedIndex);
         SetFlowSettingThree(items[35].selectedIndex);
         SetFlowSettingFour(items[37].selectedIndex);
-        new InterfaceClass.ToastMessage(StringDecryptor.ResolveText20("2a+75Y+W5oiQ5Yqf77yB"), false);
+        new InterfaceClass.ToastMessage(StringDecryptor.ResolveText20(""), false);
     }
 
 
@@ -165,19 +165,19 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText166("y2Vhcg==")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText166("")))
             {
                 string registrationCode = AppSettings.registrationCode;
                 string codePart = registrationCode.Substring(2, 6);
                 string[] expected = new string[6];
                 expected[0] = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1);
-                expected[1] = ObscuredPrefs.GetString(StringDecryptor.ResolveText166("y2Vhcg=="), "")[3].ToString();
+                expected[1] = ObscuredPrefs.GetString(StringDecryptor.ResolveText166(""), "")[3].ToString();
                 expected[2] = SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1);
-                expected[3] = ObscuredPrefs.GetInt(StringDecryptor.ResolveText166("wWVjb25k"), 0).ToString().Substring(0, 1);
+                expected[3] = ObscuredPrefs.GetInt(StringDecryptor.ResolveText166(""), 0).ToString().Substring(0, 1);
                 string storedValue = ObscuredPrefs.GetInt(StringDecryptor.ResolveText166("329udGg="), 0).ToString();
                 expected[4] = storedValue.Substring(storedValue.Length - 1, 1);
                 expected[5] = SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
-                if (codePart == string.Concat(expected) && RegistrationValidator.Verify(StringDecryptor.ResolveText166(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.ResolveText166("02N0aXZhdGlvbkNvZGU="), "")))
+                if (codePart == string.Concat(expected) && RegistrationValidator.Verify(StringDecryptor.ResolveText166(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.ResolveText166(""), "")))
                     return 11;
             }
         }
@@ -345,10 +345,10 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         InterfaceClass.Dialog dialog = new InterfaceClass.Dialog(StringDecryptor.ResolveText93Copy2("eqGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         dialog.AddSecondaryListener(delegate
         {
-            GameManagerHelper.ScriptName = StringDecryptor.ResolveText277Copy2("nGFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.ResolveText277Copy2("");
             GameManagerHelper.CurrentName = StringDecryptor.ResolveText277Copy2("6jExNQ==");
             GameManagerHelper.codePage = StringDecryptor.ResolveText277Copy2("6jIz");
-            SceneManager.LoadScene(StringDecryptor.ResolveText277Copy2("nGFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.ResolveText277Copy2(""));
         });
     }
 
@@ -363,7 +363,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (DisplayMode == InterfaceClass.ViewMode.BigResultOutput)
             {
 
-                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("OutputPanel/ResultText").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("BottomContainer/Text").GetComponent<Text>().text;
 
                 new InterfaceClass.ToastMessage("文件内容已复制！", false);
             }
@@ -526,7 +526,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[10].value = defaults.Asset.ToString();
         items[11].value = defaults.Liability.ToString();
         items[12].selectedIndex = 0;
-        items[12].value = StringDecryptor.ResolveText26("76GG5p625p+x");
+        items[12].value = StringDecryptor.ResolveText26("");
         items[13].value = defaults.OutdoorRoute.ToString();
         items[14].value = defaults.Salary.ToString();
         items[17].value = defaults.SquareMetersOne.ToString();
@@ -548,7 +548,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[35].value = StringDecryptor.ResolveText26("QVBCMzAw");
         items[36].value = defaults.CustomValueD.ToString();
         items[37].selectedIndex = 2;
-        items[37].value = StringDecryptor.ResolveText26("QVJCNDAw");
+        items[37].value = StringDecryptor.ResolveText26("");
         items[38].value = defaults.CustomValueE.ToString();
     }
 
@@ -560,16 +560,16 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (Validation() == 22)
         {
-            GameObject.Find(StringDecryptor.ResolveText467("92FuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.ResolveText467("92Fpbk1hbmFnZXI=")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
         else
         {
-            Transform RightBottomContainerPosition = GameObject.Find(StringDecryptor.ResolveText467("+WFudmFz")).transform;
-            Text resultOutputText = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("9XV0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-            GameObject scrollRectObj = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("6WNyb2xsVmlldw==")).gameObject;
-            GameObject scrollRect2Obj = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("9XV0cHV0UGFuZWw=")).gameObject;
-            GameObject calculateBtn = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("+WFsY0J0bg==")).gameObject;
-            Image centerSubmitBtn = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("6XdpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+            Transform RightBottomContainerPosition = GameObject.Find(StringDecryptor.ResolveText467("+WFudmFzL01haW5Db250YWluZXI=")).transform;
+            Text resultOutputText = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("6WNyb2xsUmVjdDIvQ29udGVudC9JbWFnZS9MYWJlbA==")).GetComponent<Text>();
+            GameObject scrollRectObj = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("6WNyb2xsUmVjdA==")).gameObject;
+            GameObject scrollRect2Obj = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("6WNyb2xsUmVjdDI=")).gameObject;
+            GameObject calculateBtn = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("+WFsY3VsYXRlQnRu")).gameObject;
+            Image centerSubmitBtn = RightBottomContainerPosition.Find(StringDecryptor.ResolveText467("+G90dG9tQ29udGFpbmVyL0J1dHRvbi9JbWFnZQ==")).GetComponent<Image>();
 
             if (DisplayMode == InterfaceClass.ViewMode.InputData)
             {
@@ -577,7 +577,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 scrollRectObj.SetActive(false);
                 scrollRect2Obj.SetActive(true);
                 resultOutputText.gameObject.SetActive(true);
-                centerSubmitBtn.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText467("6mljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+                centerSubmitBtn.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText467("6mljcy9VSVBpY3MvU2hyaW5rQnRuSW1hZ2U="));
                 RefreshResult();
                 resultOutputText.text = InterfaceClass.Helpers.JoinWithSeparator(result.resultOutput());
             }
@@ -587,7 +587,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 scrollRectObj.SetActive(true);
                 scrollRect2Obj.SetActive(false);
                 resultOutputText.gameObject.SetActive(false);
-                centerSubmitBtn.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText467("6mljcy9VSVBpY3MvU3dpdGNoQnRu"));
+                centerSubmitBtn.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText467("6mljcy9VSVBpY3MvRXh0ZW5kQnRuSW1hZ2U="));
                 RefreshResult();
             }
         }
@@ -599,7 +599,7 @@ void Start () {
 		Analytics.Start ("YOUR_UMENG_APP_KEY");
 		nodeID = "49";
 		Transform RightBottomContainerPosition = GameObject.Find ("Canvas").transform;
-		resultOutputTextItem = RightBottomContainerPosition.Find ("ResultLb").GetComponent<Text> ();
+		resultOutputTextItem = RightBottomContainerPosition.Find ("ScrollRect2/Content/Image/Label").GetComponent<Text> ();
 		items = InterfaceClass.SceneBuilder.BuildSceneFromAsset ("Data/" + nodeID, this);
 		items [3].ResetState ();
 		items [7].SetTitleText ("0");

@@ -229,7 +229,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey284("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey284("")).GetComponent<UnityEngine.UI.Text>();
 			}
 		}
 
@@ -244,7 +244,7 @@ namespace InterfaceClass
 		public SuperInputField input3
 		{
 			get{
-				return objTransform.Find(StringDecryptor.DecryptWithKey367("IW5wdXQz")).GetComponent<SuperInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey367("IW5wdXQy")).GetComponent<SuperInputField>();
 			}
 		}
 
@@ -256,7 +256,7 @@ namespace InterfaceClass
 		public SuperInputField input1
 		{
 			get{
-				return objTransform.Find(StringDecryptor.DecryptWithKey396("SW5wdXQx")).GetComponent<SuperInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey396("")).GetComponent<SuperInputField>();
 			}
 		}
 
@@ -271,7 +271,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey408("S2V5Ym9hcmRJbnB1dDE=")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey408("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
@@ -279,7 +279,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey106("S2V5Ym9hcmRJbnB1dDI=")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey106("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
@@ -287,18 +287,18 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey451Alt("S2V5Ym9hcmRJbnB1dDM=")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey451Alt("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
 		public UnityEngine.UI.Text FindNameLabel()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey284("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey284("")).GetComponent<UnityEngine.UI.Text>();
 		}
 
 		public SuperInputField FindFirstInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey396("SW5wdXQx")).GetComponent<SuperInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey396("")).GetComponent<SuperInputField>();
 		}
 
 		public SuperInputField FindSecondInput()
@@ -308,22 +308,22 @@ namespace InterfaceClass
 
 		public SuperInputField FindThirdInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey367("IW5wdXQz")).GetComponent<SuperInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey367("IW5wdXQy")).GetComponent<SuperInputField>();
 		}
 
 		public KeyboardInputField FindFirstKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey408("S2V5Ym9hcmRJbnB1dDE=")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey408("")).GetComponent<KeyboardInputField>();
 		}
 
 		public KeyboardInputField FindSecondKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey106("S2V5Ym9hcmRJbnB1dDI=")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey106("")).GetComponent<KeyboardInputField>();
 		}
 
 		public KeyboardInputField FindThirdKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey451Alt("S2V5Ym9hcmRJbnB1dDM=")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey451Alt("")).GetComponent<KeyboardInputField>();
 		}
 
 		public UnityEngine.UI.Image FindIcon()

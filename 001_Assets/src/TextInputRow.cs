@@ -106,10 +106,10 @@ namespace InterfaceClass
 			double x;
 			if(KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard && NumericInputBuffer.TryParseValue(value, out x))
 			{
-				_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364("VmFsdWU="), MathHelpers.RoundToStringMode(x, KeyboardInputField.Decimal));
+				_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364(""), MathHelpers.RoundToStringMode(x, KeyboardInputField.Decimal));
 				return _xmlElem;
 			}
-			_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364("VmFsdWU="), value);
+			_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364(""), value);
 			return _xmlElem;
 		}
 
@@ -118,10 +118,10 @@ namespace InterfaceClass
 			double x;
 			if(KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard && NumericInputBuffer.TryParseValue(value, out x))
 			{
-				_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364("VmFsdWU="), MathHelpers.RoundToStringMode(x, KeyboardInputField.Decimal));
+				_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364(""), MathHelpers.RoundToStringMode(x, KeyboardInputField.Decimal));
 				return _xmlElem;
 			}
-			_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364("VmFsdWU="), value);
+			_xmlElem.SetAttribute(StringDecryptor.DecryptWithKey364(""), value);
 			return _xmlElem;
 		}
 
@@ -132,15 +132,15 @@ namespace InterfaceClass
 			{
 				label2.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")]).Value;
 			}
-			if(pageNode.Attributes[StringDecryptor.DecryptWithKey375("oml0bGU=")] != null)
+			if(pageNode.Attributes[StringDecryptor.DecryptWithKey375("")] != null)
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("oml0bGU=")]).Value;
+				titleLb.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("pmljcy9VSVBpY3Mv") + ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("v21hZ2U=")]).Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("") + ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value);
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")] != null)
 			{
@@ -170,15 +170,15 @@ namespace InterfaceClass
 			{
 				label2.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")]).Value;
 			}
-			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("oml0bGU=")] != null)
+			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")] != null)
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("oml0bGU=")]).Value;
+				titleLb.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("pmljcy9VSVBpY3Mv") + ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("v21hZ2U=")]).Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("") + ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value);
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")] != null)
 			{
@@ -242,7 +242,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey151Alt2("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey151Alt2("")).GetComponent<UnityEngine.UI.Text>();
 			}
 		}
 
@@ -266,7 +266,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey347Alt("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey347Alt("")).GetComponent<UnityEngine.UI.Image>();
 			}
 		}
 
@@ -281,7 +281,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey83("S2V5Ym9hcmRJbnB1dA==")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey83("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
@@ -292,7 +292,7 @@ namespace InterfaceClass
 
 		public UnityEngine.UI.Text FindNameLabel()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey151Alt2("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey151Alt2("")).GetComponent<UnityEngine.UI.Text>();
 		}
 
 		public UnityEngine.UI.Text FindUnitLabel()
@@ -307,12 +307,12 @@ namespace InterfaceClass
 
 		public KeyboardInputField FindKeyboardValueInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey83("S2V5Ym9hcmRJbnB1dA==")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey83("")).GetComponent<KeyboardInputField>();
 		}
 
 		public UnityEngine.UI.Image FindIcon()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey347Alt("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey347Alt("")).GetComponent<UnityEngine.UI.Image>();
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace InterfaceClass
 	    public virtual void LoadFromXml3(System.Xml.XmlNode pageNode)
 		{
 			label1.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("CGFiZWwx")]).Value;
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("FGljcy9VSVBpY3Mv") + ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("DW1hZ2U=")]).Value);
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("") + ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("")]).Value);
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")] != null)
 			{
 				string value = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")]).Value;
@@ -56,7 +56,7 @@ namespace InterfaceClass
 		public override void LoadFromXml(System.Xml.XmlNode _xmlNode)
 		{
 			label1.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("CGFiZWwx")]).Value;
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("FGljcy9VSVBpY3Mv") + ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("DW1hZ2U=")]).Value);
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("") + ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("")]).Value);
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")] != null)
 			{
 				string value = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")]).Value;
@@ -233,7 +233,7 @@ namespace InterfaceClass
 		public SuperInputField input1
 		{
 			get{
-				return objTransform.Find(StringDecryptor.DecryptWithKey272("SW5wdXQx")).GetComponent<SuperInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey272("")).GetComponent<SuperInputField>();
 			}
 		}
 
@@ -241,7 +241,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey344Alt("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey344Alt("")).GetComponent<UnityEngine.UI.Text>();
 			}
 		}
 
@@ -263,7 +263,7 @@ namespace InterfaceClass
 		public SuperInputField input3
 		{
 			get{
-				return objTransform.Find(StringDecryptor.DecryptWithKey182("SW5wdXQz")).GetComponent<SuperInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey182("")).GetComponent<SuperInputField>();
 			}
 		}
 
@@ -271,7 +271,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey50("S2V5Ym9hcmRJbnB1dDE=")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey50("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
@@ -279,7 +279,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey456Alt("S2V5Ym9hcmRJbnB1dDI=")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey456Alt("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
@@ -287,18 +287,18 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey510("S2V5Ym9hcmRJbnB1dDM=")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey510("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
 		public UnityEngine.UI.Text FindNameLabelOf()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey344Alt("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey344Alt("")).GetComponent<UnityEngine.UI.Text>();
 		}
 
 		public SuperInputField FindFirstInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey272("SW5wdXQx")).GetComponent<SuperInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey272("")).GetComponent<SuperInputField>();
 		}
 
 		public SuperInputField FindSecondInput()
@@ -308,22 +308,22 @@ namespace InterfaceClass
 
 		public SuperInputField FindThirdInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey182("SW5wdXQz")).GetComponent<SuperInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey182("")).GetComponent<SuperInputField>();
 		}
 
 		public KeyboardInputField FindFirstKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey50("S2V5Ym9hcmRJbnB1dDE=")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey50("")).GetComponent<KeyboardInputField>();
 		}
 
 		public KeyboardInputField FindSecondKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey456Alt("S2V5Ym9hcmRJbnB1dDI=")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey456Alt("")).GetComponent<KeyboardInputField>();
 		}
 
 		public KeyboardInputField FindThirdKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey510("S2V5Ym9hcmRJbnB1dDM=")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey510("")).GetComponent<KeyboardInputField>();
 		}
 
 		public UnityEngine.UI.Image FindIcon()

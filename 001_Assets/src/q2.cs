@@ -101,10 +101,10 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			Dialog dialog = new Dialog(StringDecryptor.bzk("zaGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
 			dialog.AddSecondaryListener(delegate()
 			{
-				GameManagerHelper.ScriptName = StringDecryptor.bzb("Q2FtZVNjZW5lMTQ=");
+				GameManagerHelper.ScriptName = StringDecryptor.bzb("");
 				GameManagerHelper.CurrentName = StringDecryptor.bzb("NTExMw==");
 				GameManagerHelper.codePage = StringDecryptor.bzb("NTE1");
-				SceneManager.LoadScene(StringDecryptor.bzb("Q2FtZVNjZW5l"));
+				SceneManager.LoadScene(StringDecryptor.bzb(""));
 			});
 		});
 		this.settingItems[4].addListener(delegate()

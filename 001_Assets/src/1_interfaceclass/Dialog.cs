@@ -24,7 +24,7 @@ namespace InterfaceClass
 			Transform canvasTransform = GameObject.Find(StringDecryptor.DecryptWithKey151("ZGFudmFz")).transform;
 			Root = InstantiateDialogRoot(canvasTransform);
 			Transform transform = this.Root.transform;
-			this.TitleText = transform.Find(StringDecryptor.DecryptWithKey151("a2FiZWw=")).GetComponent<Text>();
+			this.TitleText = transform.Find(StringDecryptor.DecryptWithKey151("")).GetComponent<Text>();
 			this.Localizer = transform.Find(StringDecryptor.DecryptWithKey151("ZXRuMQ==")).GetComponent<Button>();
 			this.SecondaryButton = transform.Find(StringDecryptor.DecryptWithKey151("ZXRuMg==")).GetComponent<Button>();
 			this.Overlay = canvasTransform.Find(StringDecryptor.DecryptWithKey151("ZG92ZXI=")).gameObject;
@@ -76,7 +76,7 @@ namespace InterfaceClass
 			this.TitleText.text = c0;
 			label1.text = StringDecryptor.DecryptWithKey211("");
 			label2.text = StringDecryptor.DecryptWithKey211("6I+W5raI");
-			return new Toggle[]{instance.transform.Find(StringDecryptor.DecryptWithKey211("WW9nZ2xlMQ==")).GetComponent<Toggle>(), instance.transform.Find(StringDecryptor.DecryptWithKey211("WW9nZ2xlMg==")).GetComponent<Toggle>()};
+			return new Toggle[]{instance.transform.Find(StringDecryptor.DecryptWithKey211("")).GetComponent<Toggle>(), instance.transform.Find(StringDecryptor.DecryptWithKey211("")).GetComponent<Toggle>()};
 		}
 		public void ShowInputPrompt(string msg, string hint1, string hint2,string defultText = null )
 		{
@@ -86,10 +86,10 @@ namespace InterfaceClass
 
 
 			if(hint2 != null && hint2 != "" ){
-				inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey456("zmxhY2Vob2xkZXI=")).GetComponent<Text> ().text = hint2;
+				inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey456("")).GetComponent<Text> ().text = hint2;
 			}
 			if(defultText != null ){
-				var xxx = inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey456("zmxhY2Vob2xkZXI=")).GetComponent<Text> ();
+				var xxx = inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey456("")).GetComponent<Text> ();
 				xxx.gameObject.SetActive(true);
 				xxx.text = defultText;
 			}
@@ -115,7 +115,7 @@ namespace InterfaceClass
 			GameObject inputFieldGo = InstantiateInputPanel (Root.transform);
 			InputField input = inputFieldGo.GetComponent<InputField>();
 			Helpers.ConfigureInputFieldType(input,label1);
-			inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey473("UGxhY2Vob2xkZXI=")).GetComponent<Text> ().text = placeHolder;
+			inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey473("")).GetComponent<Text> ().text = placeHolder;
 			return input;
 		}
 			
@@ -126,7 +126,7 @@ namespace InterfaceClass
 		}
 			
 		public static GameObject InstantiateInputPanel(Transform parent0002){
-			GameObject instance = GameObject.Instantiate( Resources.Load (StringDecryptor.DecryptWithKey385("UHJlZmFicy9EaWFsb2dJbnB1dA=="))) as GameObject;
+			GameObject instance = GameObject.Instantiate( Resources.Load (StringDecryptor.DecryptWithKey385(""))) as GameObject;
 			instance.transform.SetParent (parent0002, false);
 			return instance;
 		}
@@ -138,12 +138,12 @@ namespace InterfaceClass
 		}
 
 		public static GameObject InstantiateNoticePanel(Transform parent0002){
-			GameObject instance = GameObject.Instantiate(Resources.Load(StringDecryptor.DecryptWithKey489("UHJlZmFicy9EaWFsb2dOb3RpY2U="))) as GameObject;
+			GameObject instance = GameObject.Instantiate(Resources.Load(StringDecryptor.DecryptWithKey489(""))) as GameObject;
 			instance.transform.SetParent (parent0002, false);
 			return instance;
 		}
 		public static GameObject InstantiateTogglePanel(Transform parent0002){
-			GameObject instance = GameObject.Instantiate( Resources.Load (StringDecryptor.DecryptWithKey399("UHJlZmFicy9EaWFsb2dUb2dnbGVz"))) as GameObject;
+			GameObject instance = GameObject.Instantiate( Resources.Load (StringDecryptor.DecryptWithKey399(""))) as GameObject;
 			instance.transform.SetParent (parent0002, false);
 			return instance;
 		}
@@ -157,7 +157,7 @@ namespace InterfaceClass
 		}
 
 		public static GameObject InstantiateDialogRoot(Transform parent0003){
-			GameObject instance = GameObject.Instantiate(Resources.Load (StringDecryptor.DecryptWithKey235("UHJlZmFicy9EaWFsb2c="))) as GameObject;
+			GameObject instance = GameObject.Instantiate(Resources.Load (StringDecryptor.DecryptWithKey235(""))) as GameObject;
 			instance.transform.SetParent (parent0003, false);
 			return instance;
 		}
@@ -166,7 +166,7 @@ namespace InterfaceClass
 			Transform canvasTransform = GameObject.Find(StringDecryptor.DecryptWithKey45("1mFudmFz")).transform;
 			Root = InstantiateDialogRoot(canvasTransform);
 			Transform transform = this.Root.transform;
-			this.TitleText = transform.Find(StringDecryptor.DecryptWithKey45("2WFiZWw=")).GetComponent<Text>();
+			this.TitleText = transform.Find(StringDecryptor.DecryptWithKey45("")).GetComponent<Text>();
 			this.Localizer = transform.Find(StringDecryptor.DecryptWithKey45("13RuMQ==")).GetComponent<Button>();
 			this.SecondaryButton = transform.Find(StringDecryptor.DecryptWithKey45("13RuMg==")).GetComponent<Button>();
 			this.Overlay = canvasTransform.Find(StringDecryptor.DecryptWithKey45("1m92ZXI=")).gameObject;

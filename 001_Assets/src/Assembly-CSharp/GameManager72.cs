@@ -174,7 +174,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             trigeer = false;
 
         rlist.hh = new Algorithm.SecondaryOptions(calcItems[12].selectedIndex);//DropDown直接调用selectedIndex
-        if (calcItems[12].value == StringDecryptor.ResolveText254Copy2("6Ieq5a6a5LmJ"))//判断是否为自定义
+        if (calcItems[12].value == StringDecryptor.ResolveText254Copy2(""))//判断是否为自定义
         {
             if (!double.TryParse(calcItems[13].value, out rlist.hh.fc))
                 trigeer = false;
@@ -185,10 +185,10 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         rlist.iz = new Algorithm.ExtraOptions(calcItems[16].selectedIndex);//DropDown直接调用selectedIndex
-        if (calcItems[16].value == StringDecryptor.ResolveText254Copy2("6Ieq5a6a5LmJ") && !double.TryParse(calcItems[17].value, out rlist.iz.fy))//判断是否为自定义
+        if (calcItems[16].value == StringDecryptor.ResolveText254Copy2("") && !double.TryParse(calcItems[17].value, out rlist.iz.fy))//判断是否为自定义
             trigeer = false;
         rlist.hi = new Algorithm.ExtraOptions(calcItems[18].selectedIndex);//DropDown直接调用selectedIndex
-        if (calcItems[18].value == StringDecryptor.ResolveText254Copy2("6Ieq5a6a5LmJ") && !double.TryParse(calcItems[19].value, out rlist.hi.fy))//判断是否为自定义
+        if (calcItems[18].value == StringDecryptor.ResolveText254Copy2("") && !double.TryParse(calcItems[19].value, out rlist.hi.fy))//判断是否为自定义
             trigeer = false;//不同成功
         return rlist;
     }
@@ -313,7 +313,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             item.SetSubtitleVisible(value);
         }
-        new ToastMessage(StringDecryptor.ResolveText53("6K6+572u5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.ResolveText53(""), false);
     }
 
     private void OnDecimalChanged(string value)
@@ -324,11 +324,11 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (number >= 0 && number <= 10)
             {
                 AppSettings.Decimal = number;
-                new ToastMessage(StringDecryptor.ResolveText431("5bCP5pWw5L2N5pWw5bey6K6+572u5Li6") + number + StringDecryptor.ResolveText431("5L2N"), false);
+                new ToastMessage(StringDecryptor.ResolveText431("") + number + StringDecryptor.ResolveText431(""), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.ResolveText431("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                new ToastMessage(StringDecryptor.ResolveText431(""), true);
                 popContainerItems[1].setElement(AppSettings.Decimal.ToString());
             }
         }
@@ -342,11 +342,11 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (factor > 0f)
             {
                 AppSettings.SafetyFactor = factor;
-                new ToastMessage(StringDecryptor.ResolveText206("6K6+572u5oiQ5Yqf"), false);
+                new ToastMessage(StringDecryptor.ResolveText206(""), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.ResolveText206("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+                new ToastMessage(StringDecryptor.ResolveText206(""), true);
                 popContainerItems[2].setElement(AppSettings.SafetyFactor.ToString());
             }
         }
@@ -358,24 +358,24 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText3("UG9wQ2FudmFz")).transform.Find(StringDecryptor.ResolveText3("SW5wdXRDYW52YXMvQW5zd2Vy")).GetComponent<Text>().text;
-                new ToastMessage(StringDecryptor.ResolveText3("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText3("")).transform.Find(StringDecryptor.ResolveText3("")).GetComponent<Text>().text;
+                new ToastMessage(StringDecryptor.ResolveText3(""), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.ResolveText3("6K+35YWI5YiH5o2i5Yiw6K+m57uG57uT5p6c5YaN5aSN5Yi2"), true);
+                new ToastMessage(StringDecryptor.ResolveText3(""), true);
             }
             return;
         }
         if (AppSettings.isSeniorAccount)
         {
             Dialog dialog = new Dialog(true);
-            dialog.SetTitleAndLabels(StringDecryptor.ResolveText3("5Yqf6IO96ZmQ5Yi2"), StringDecryptor.ResolveText3("6K+V55So54mI5LiN6IO95aSN5Yi26K6h566X5Lmm"));
+            dialog.SetTitleAndLabels(StringDecryptor.ResolveText3(""), StringDecryptor.ResolveText3(""));
             dialog.EnableTitleAutoFit();
             dialog.AddPrimaryListener(() => MainManager.mainManager.ShowTermsPanel());
             return;
         }
-        GameObject.Find(StringDecryptor.ResolveText3("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+        GameObject.Find(StringDecryptor.ResolveText3("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
     }
     #endregion
 
@@ -383,19 +383,19 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText138("E2Vhcg==")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText138("")))
             {
                 string code = AppSettings.registrationCode;
                 string expected = string.Concat(new string[]
                 {
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1),
-                    ObscuredPrefs.GetString(StringDecryptor.ResolveText138("E2Vhcg=="), "")[3].ToString(),
+                    ObscuredPrefs.GetString(StringDecryptor.ResolveText138(""), "")[3].ToString(),
                     SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1),
                     ObscuredPrefs.GetInt(StringDecryptor.ResolveText138("GWVjb25k"), 0).ToString().Substring(0, 1),
                     ObscuredPrefs.GetInt(StringDecryptor.ResolveText138("B29udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText138("B29udGg="), 0).ToString().Length - 1, 1),
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)
                 });
-                if (code.Substring(2, 6) == expected && ImageAdapt.RegistrationValidator.Verify(StringDecryptor.ResolveText138(""), code, ObscuredPrefs.GetString(StringDecryptor.ResolveText138("C2N0aXZhdGlvbkNvZGU="), "")))
+                if (code.Substring(2, 6) == expected && ImageAdapt.RegistrationValidator.Verify(StringDecryptor.ResolveText138(""), code, ObscuredPrefs.GetString(StringDecryptor.ResolveText138(""), "")))
                 {
                     return true;
                 }

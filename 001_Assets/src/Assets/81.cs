@@ -34,22 +34,22 @@ public class GameManager81 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (!IsRegistered())
         {
-            GameObject.Find(StringDecryptor.ResolveText351("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.ResolveText351("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform panel = GameObject.Find (StringDecryptor.ResolveText351("Q2FudmFz")).transform;
-        Text bigResultText = panel.Find(StringDecryptor.ResolveText351("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject inputPanel = panel.Find (StringDecryptor.ResolveText351("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject resultPanel = panel.Find(StringDecryptor.ResolveText351("T3V0cHV0UGFuZWw=")).gameObject;
-         GameObject switchButton=panel.Find(StringDecryptor.ResolveText351("U3dpdGNoQnRu")).gameObject;
-        Image switchIcon = panel.Find(StringDecryptor.ResolveText351("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Transform panel = GameObject.Find (StringDecryptor.ResolveText351("")).transform;
+        Text bigResultText = panel.Find(StringDecryptor.ResolveText351("")).GetComponent<Text>();
+        GameObject inputPanel = panel.Find (StringDecryptor.ResolveText351("")).gameObject;
+        GameObject resultPanel = panel.Find(StringDecryptor.ResolveText351("")).gameObject;
+         GameObject switchButton=panel.Find(StringDecryptor.ResolveText351("")).gameObject;
+        Image switchIcon = panel.Find(StringDecryptor.ResolveText351("")).GetComponent<Image>();
         if (Mode == ViewMode.InputData)
         {
             Mode = ViewMode.BigResultOutput;
             inputPanel.SetActive(false);
             resultPanel.SetActive(true);
             bigResultText.gameObject.SetActive(true);
-            switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351(""));
             ShowSimpleResult();
             bigResultText.text = Helpers.JoinWithSeparator(calculator.resultOutput());
             return;
@@ -58,7 +58,7 @@ public class GameManager81 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputPanel.SetActive(true);
         resultPanel.SetActive(false);
         bigResultText.gameObject.SetActive(false);
-        switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+        switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351(""));
         ShowSimpleResult();
         return;
     }
@@ -89,14 +89,14 @@ public class GameManager81 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         document.XmlResolver = null;
         string fullPath = Application.persistentDataPath + "/" + path;
         document.Load(fullPath);
-        XmlNodeList nodes = document.SelectSingleNode("SaveFile").ChildNodes;
+        XmlNodeList nodes = document.SelectSingleNode("valueItems").ChildNodes;
         int count = nodes.Count;
         for (int j = 0; j < count; j++)
         {
             items[j].ApplyXmlValue(nodes[j]);
         }
         OnRoundingModeChanged(items[10].selectedIndex);
-        ToastMessage loadedInfo = new ToastMessage(StringDecryptor.ResolveText5("6K+75Y+W5oiQ5Yqf"), false);
+        ToastMessage loadedInfo = new ToastMessage(StringDecryptor.ResolveText5(""), false);
     }
     public ViewMode GetMode()
     {
@@ -108,13 +108,13 @@ public class GameManager81 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
  private void ShowResetDialog()
     { 
-       Dialog dialog = new Dialog(StringDecryptor.ResolveText399("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+       Dialog dialog = new Dialog(StringDecryptor.ResolveText399(""), true);
         dialog.AddSecondaryListener(
             delegate ()
             {
-                GameManagerHelper.ScriptName = StringDecryptor.ResolveText219("/mFtZVNjZW5lMTQ=");
-                GameManagerHelper.CurrentName = StringDecryptor.ResolveText219("iDExNw==");
-                GameManagerHelper.codePage = StringDecryptor.ResolveText219("iDE0"); SceneManager.LoadScene(StringDecryptor.ResolveText219("/mFtZVNjZW5l")); }
+                GameManagerHelper.ScriptName = StringDecryptor.ResolveText219("");
+                GameManagerHelper.CurrentName = StringDecryptor.ResolveText219("");
+                GameManagerHelper.codePage = StringDecryptor.ResolveText219("iDE0"); SceneManager.LoadScene(StringDecryptor.ResolveText219("")); }
             );
         
     }
@@ -143,14 +143,14 @@ void Start()
     {
          Umeng.Analytics.bgu("springbridge");
          nodeId = StringDecryptor.ResolveText315("IDE=");
-        Transform canvas = GameObject.Find(StringDecryptor.ResolveText315("W2FudmFz")).transform;
-        resultText = canvas.Find(StringDecryptor.ResolveText315("SmVzdWx0TGI=")).GetComponent<Text>();
+        Transform canvas = GameObject.Find(StringDecryptor.ResolveText315("")).transform;
+        resultText = canvas.Find(StringDecryptor.ResolveText315("")).GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.ResolveText315("QG1scy8=") + nodeId, this);
-        items[3].SetTitleText(StringDecryptor.ResolveText315("eQ=="));
-        items[4].SetTitleText(StringDecryptor.ResolveText315("eg=="));
-        items[5].SetTitleText(StringDecryptor.ResolveText315("Xmw="));
-        items[6].SetTitleText(StringDecryptor.ResolveText315("1rFz"));
-        items[7].SetTitleText(StringDecryptor.ResolveText315("eXM="));
+        items[3].SetTitleText(StringDecryptor.ResolveText315(""));
+        items[4].SetTitleText(StringDecryptor.ResolveText315(""));
+        items[5].SetTitleText(StringDecryptor.ResolveText315(""));
+        items[6].SetTitleText(StringDecryptor.ResolveText315(""));
+        items[7].SetTitleText(StringDecryptor.ResolveText315(""));
         items[11].SetActive(false);
         LoadStateFromFile(AppSettings.StatusText);
 
@@ -245,7 +245,7 @@ public void SaveToFile(string saveName)
             root.AppendChild(item.SaveToXml(element));
         }
    document.Save(filePath);
-        ToastMessage saveInfo = new ToastMessage(StringDecryptor.ResolveText412("ZL+d5a2Y5oiQ5Yqf"), false);
+        ToastMessage saveInfo = new ToastMessage(StringDecryptor.ResolveText412(""), false);
     }
 
 public string GetTypeString()
@@ -263,14 +263,14 @@ public void LoadStateFromFile(string fileName)
         document.XmlResolver = null;
         string fullPath = Application.persistentDataPath + "/" + fileName ;
         document.Load(fullPath);
-        XmlNodeList nodes = document.SelectSingleNode("SaveFile").ChildNodes;
+        XmlNodeList nodes = document.SelectSingleNode("valueItems").ChildNodes;
         int count = nodes.Count;
         for (int j = 0; j < count; j++)
         {
             items[j].ApplyXmlValue(nodes[j]);
         }
         OnRoundingModeChanged(items[10].selectedIndex);
-        ToastMessage loadedInfo = new ToastMessage(StringDecryptor.ResolveText5("6K+75Y+W5oiQ5Yqf"), false);
+        ToastMessage loadedInfo = new ToastMessage(StringDecryptor.ResolveText5(""), false);
     }
 
     public void SaveToPath(string saveName)
@@ -301,7 +301,7 @@ public void LoadStateFromFile(string fileName)
             root.AppendChild(item.SaveToXml(element));
         }
         document.Save(filePath);
-        ToastMessage saveInfo = new ToastMessage(StringDecryptor.ResolveText412("ZL+d5a2Y5oiQ5Yqf"), false);
+        ToastMessage saveInfo = new ToastMessage(StringDecryptor.ResolveText412(""), false);
     }
 
 
@@ -312,7 +312,7 @@ public void LoadStateFromFile(string fileName)
         calculator = BuildCalculation(out isValid);
         if (!isValid)
         {
-            ToastMessage info = new ToastMessage(StringDecryptor.ResolveText334("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            ToastMessage info = new ToastMessage(StringDecryptor.ResolveText334(""), true);
         }
         calculator.calculation();
         result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
@@ -331,7 +331,7 @@ public void LoadStateFromFile(string fileName)
         {
             item.SetSubtitleVisible(isShow);
         }
-        ToastMessage info = new ToastMessage(StringDecryptor.ResolveText358Copy2("6K6+572u5oiQ5Yqf"), false);
+        ToastMessage info = new ToastMessage(StringDecryptor.ResolveText358Copy2(""), false);
     }
 
     private void ResetInputs()
@@ -356,22 +356,22 @@ public void LoadStateFromFile(string fileName)
     {
         if (!IsRegistered())
         {
-            GameObject.Find(StringDecryptor.ResolveText351("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.ResolveText351("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform panel = GameObject.Find(StringDecryptor.ResolveText351("Q2FudmFz")).transform;
-        Text bigResultText = panel.Find(StringDecryptor.ResolveText351("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject inputPanel = panel.Find(StringDecryptor.ResolveText351("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject resultPanel = panel.Find(StringDecryptor.ResolveText351("T3V0cHV0UGFuZWw=")).gameObject;
-         GameObject switchButton=panel.Find(StringDecryptor.ResolveText351("U3dpdGNoQnRu")).gameObject;
-        Image switchIcon = panel.Find(StringDecryptor.ResolveText351("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Transform panel = GameObject.Find(StringDecryptor.ResolveText351("")).transform;
+        Text bigResultText = panel.Find(StringDecryptor.ResolveText351("")).GetComponent<Text>();
+        GameObject inputPanel = panel.Find(StringDecryptor.ResolveText351("")).gameObject;
+        GameObject resultPanel = panel.Find(StringDecryptor.ResolveText351("")).gameObject;
+         GameObject switchButton=panel.Find(StringDecryptor.ResolveText351("")).gameObject;
+        Image switchIcon = panel.Find(StringDecryptor.ResolveText351("")).GetComponent<Image>();
         if (Mode == ViewMode.InputData)
         {
             Mode = ViewMode.BigResultOutput;
             inputPanel.SetActive(false);
             resultPanel.SetActive(true);
             bigResultText.gameObject.SetActive(true);
-            switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351(""));
             ShowSimpleResult();
             bigResultText.text = Helpers.JoinWithSeparator(calculator.resultOutput());
             return;
@@ -380,7 +380,7 @@ public void LoadStateFromFile(string fileName)
         inputPanel.SetActive(true);
         resultPanel.SetActive(false);
         bigResultText.gameObject.SetActive(false);
-        switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+        switchIcon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText351(""));
         ShowSimpleResult();
         return;
     }
@@ -430,7 +430,7 @@ public void LoadStateFromFile(string fileName)
             isValid = false;
         }
         model.hh = new SecondaryOptions(items[10].selectedIndex);
-        if (items[10].value == StringDecryptor.ResolveText19("6Ieq5a6a5LmJ"))
+        if (items[10].value == StringDecryptor.ResolveText19(""))
         {
             if (!double.TryParse(items[11].value, out model.hh.ft))
             {
@@ -453,11 +453,11 @@ public void SetSpriteString(string value)
             if (safetyFactor > 0)
             {
                 AppSettings.SafetyFactor = safetyFactor;
-                ToastMessage safetyFactorInfo = new ToastMessage(StringDecryptor.ResolveText152("6K6+572u5oiQ5Yqf"), false); 
+                ToastMessage safetyFactorInfo = new ToastMessage(StringDecryptor.ResolveText152(""), false); 
             }
             else
             {
-                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText152("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText152(""), true);
                 popItems[2].setElement(AppSettings.SafetyFactor + "");
             }
         }
@@ -470,11 +470,11 @@ public void SetSpriteString(string value)
             if (decimalValue >= 0 && decimalValue <= 10)
             {
                 AppSettings.Decimal = decimalValue;
-                ToastMessage decimalInfo = new ToastMessage(StringDecryptor.ResolveText427("5bCP5pWw5L2N5pWw5bey6K6+572u5Li6") + decimalValue+StringDecryptor.ResolveText427("5L2N"), false);
+                ToastMessage decimalInfo = new ToastMessage(StringDecryptor.ResolveText427("") + decimalValue+StringDecryptor.ResolveText427(""), false);
             }
             else
             {
-                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText427("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText427(""), true);
                 popItems[1].setElement(AppSettings.Decimal + "");
             }
         }
@@ -486,19 +486,19 @@ public void SetSpriteString(string value)
         {
             if (Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText26Copy2("Q2FudmFz")).transform.Find(StringDecryptor.ResolveText26Copy2("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText26Copy2("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText26Copy2("")).transform.Find(StringDecryptor.ResolveText26Copy2("")).GetComponent<Text>().text;
+                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText26Copy2(""), false);
             }
             else
             {
-                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText26Copy2("6K+35YWI5YiH5o2i5Yiw6K+m57uG57uT5p6c5YaN5aSN5Yi2"), true);
+                ToastMessage info = new ToastMessage(StringDecryptor.ResolveText26Copy2(""), true);
             }
             return;
         }
         if (AppSettings.isSeniorAccount)
         {
             Dialog dialog = new Dialog(true);
-            dialog.SetTitleAndLabels(StringDecryptor.ResolveText26Copy2("5Yqf6IO96ZmQ5Yi2"), StringDecryptor.ResolveText26Copy2("6K+V55So54mI5LiN6IO95aSN5Yi26K6h566X5Lmm"));
+            dialog.SetTitleAndLabels(StringDecryptor.ResolveText26Copy2(""), StringDecryptor.ResolveText26Copy2(""));
             dialog.EnableTitleAutoFit();
             dialog.AddPrimaryListener(
             delegate ()
@@ -509,7 +509,7 @@ public void SetSpriteString(string value)
             return;
         }
         
-        GameObject.Find(StringDecryptor.ResolveText26Copy2("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+        GameObject.Find(StringDecryptor.ResolveText26Copy2("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
     }
 
 
@@ -536,7 +536,7 @@ public void SetSpriteString(string value)
         calculator = BuildCalculation(out isValid);
         if (!isValid)
         {
-            ToastMessage info = new ToastMessage(StringDecryptor.ResolveText334("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            ToastMessage info = new ToastMessage(StringDecryptor.ResolveText334(""), true);
         }
         calculator.calculation();
         result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());

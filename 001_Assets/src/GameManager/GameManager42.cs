@@ -24,13 +24,13 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         Umeng.Analytics.bgu(fs.byn("cjI="));
 
         nodeID = fs.byn("cjI=");
-        GameObject go = GameObject.Find(fs.byn("BWFudmFz"));
+        GameObject go = GameObject.Find(fs.byn(""));
         Transform t = go.transform;
-        t1 = (t.Find(fs.byn("FGVzdWx0TGI="))).GetComponent<Text>();
+        t1 = (t.Find(fs.byn(""))).GetComponent<Text>();
         items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(fs.byn("Hm1scy8=") + nodeID, this);
         items[2].ResetState();
-        items[2].SetTitleText(fs.byn("Cw=="));
-        items[7].SetTitleText(fs.byn("JzxzaXplPTYwPnM8L3NpemU+"));
+        items[2].SetTitleText(fs.byn(""));
+        items[7].SetTitleText(fs.byn(""));
         items[11].SetActive(false);
         items[12].SetActive(false);
         items[13].SetActive(false);
@@ -101,7 +101,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         basicClass = GetBasicClass(out flag);
         if (!flag)
         {
-            new InterfaceClass.ToastMessage(fs.byp("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new InterfaceClass.ToastMessage(fs.byp(""), true);
         }
         basicClass.calculation();
         s = InterfaceClass.Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -115,7 +115,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (mode == InterfaceClass.ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            UnityEngine.SceneManagement.SceneManager.LoadScene(fs.byo("TWFpblNjZW5l"));
+            UnityEngine.SceneManagement.SceneManager.LoadScene(fs.byo(""));
         }
         else
         {
@@ -132,21 +132,21 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (!IsLicensed())
         {
-            GameObject.Find(fs.byr("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(fs.byr("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform panel = GameObject.Find(fs.byr("Q2FudmFz")).transform;
-        Text resultLabel = panel.Find(fs.byr("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject inputPanel = panel.Find(fs.byr("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject resultPanel = panel.Find(fs.byr("T3V0cHV0UGFuZWw=")).gameObject;
-        Image buttonImage = panel.Find(fs.byr("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Transform panel = GameObject.Find(fs.byr("")).transform;
+        Text resultLabel = panel.Find(fs.byr("")).GetComponent<Text>();
+        GameObject inputPanel = panel.Find(fs.byr("")).gameObject;
+        GameObject resultPanel = panel.Find(fs.byr("")).gameObject;
+        Image buttonImage = panel.Find(fs.byr("")).GetComponent<Image>();
         if (mode == InterfaceClass.ViewMode.InputData)
         {
             mode = InterfaceClass.ViewMode.BigResultOutput;
             inputPanel.SetActive(false);
             resultPanel.SetActive(true);
             resultLabel.gameObject.SetActive(true);
-            buttonImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(fs.byr("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            buttonImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(fs.byr(""));
             Calculate();
             resultLabel.text = InterfaceClass.Helpers.JoinWithSeparator(basicClass.resultOutput());
         }
@@ -156,7 +156,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             inputPanel.SetActive(true);
             resultPanel.SetActive(false);
             resultLabel.gameObject.SetActive(false);
-            buttonImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(fs.byr("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+            buttonImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(fs.byr(""));
             Calculate();
         }
     }
@@ -180,7 +180,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[12].value = t.ft + "";
         items[13].value = t.Ec + "";
         items[14].selectedIndex = 2;
-        items[14].value = fs.bza("YVJCNDAw");
+        items[14].value = fs.bza("");
         items[15].value = t.fy + "";
         items[16].value = t.Es + "";
 
@@ -191,10 +191,10 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         InterfaceClass.Dialog bd = new InterfaceClass.Dialog(fs.byv("RKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         bd.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = fs.bym("YmFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = fs.bym("");
             GameManagerHelper.CurrentName = fs.bym("FDExMw==");
             GameManagerHelper.codePage = fs.bym("FDE1");
-            UnityEngine.SceneManagement.SceneManager.LoadScene(fs.bym("YmFtZVNjZW5l"));
+            UnityEngine.SceneManagement.SceneManager.LoadScene(fs.bym(""));
         });
 
     }
@@ -205,16 +205,16 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         //实例XML对象
         XmlDocument xmlDoc = new XmlDocument();
         string time = System.DateTime.Now.ToFileTime() + "";
-        string path = Application.persistentDataPath + fs.byx("aFNhdmVGaWxlcy8=") + nodeID + fs.byx("aQ==") + time + fs.byx("aXhtbA==");
+        string path = Application.persistentDataPath + fs.byx("") + nodeID + fs.byx("aQ==") + time + fs.byx("");
         //创建根节点元素    
         XmlElement nodes = xmlDoc.CreateElement(fs.byx("FGF2ZUZpbGU="));
         if (fileName != "")
         {
-            nodes.SetAttribute(fs.byx("AWlsZU5hbWU="), fileName);
+            nodes.SetAttribute(fs.byx(""), fileName);
         }
         else
         {
-            nodes.SetAttribute(fs.byx("AWlsZU5hbWU="), typeStr);
+            nodes.SetAttribute(fs.byx(""), typeStr);
         }
         nodes.SetAttribute(fs.byx("E3lwZQ=="), nodeID);
         nodes.SetAttribute(fs.byx("E3lwZVN0cg=="), typeStr);
@@ -225,13 +225,13 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         foreach (InterfaceClass.UiItem item in items)
         {
-            XmlElement node = xmlDoc.CreateElement(fs.byx("DnRlbQ=="));
+            XmlElement node = xmlDoc.CreateElement(fs.byx(""));
             nodes.AppendChild(item.SaveToXml(node));
         }
 
         xmlDoc.Save(path);
 
-        new InterfaceClass.ToastMessage(fs.byx("o7+d5a2Y5oiQ5Yqf"), false);
+        new InterfaceClass.ToastMessage(fs.byx(""), false);
     }
 
     public void SaveStateAs(string fileName)
@@ -250,7 +250,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            string url = Application.persistentDataPath + fs.byz("jFNhdmVGaWxlcy8=") + path;
+            string url = Application.persistentDataPath + fs.byz("") + path;
 
             xmlDoc.Load(url);
 
@@ -262,7 +262,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             }
             ImageTypeChangeAction(items[10].selectedIndex);
             SpriteTypeChangeAction(items[14].selectedIndex);
-            new InterfaceClass.ToastMessage(fs.byz("S6+75Y+W5oiQ5Yqf"), false);
+            new InterfaceClass.ToastMessage(fs.byz(""), false);
         }
     }
 
@@ -296,7 +296,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             item.SetSubtitleVisible(isShowUnit);
         }
-        new InterfaceClass.ToastMessage(fs.bys("6K6+572u5oiQ5Yqf"), false);
+        new InterfaceClass.ToastMessage(fs.bys(""), false);
     }
 
     private void DecimalChangeCallBack(string text)
@@ -307,10 +307,10 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (value >= 0 && value <= 10)
             {
                 AppSettings.Decimal = value;
-                new InterfaceClass.ToastMessage(fs.byt("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + value + fs.byt("5L2N"), false);
+                new InterfaceClass.ToastMessage(fs.byt("") + value + fs.byt(""), false);
                 return;
             }
-            new InterfaceClass.ToastMessage(fs.byt("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+            new InterfaceClass.ToastMessage(fs.byt(""), true);
             popItems[1].setElement("" + AppSettings.Decimal);
         }
     }
@@ -323,10 +323,10 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (value > 0f)
             {
                 AppSettings.SafetyFactor = value;
-                new InterfaceClass.ToastMessage(fs.byu("6K6+572u5oiQ5Yqf"), false);
+                new InterfaceClass.ToastMessage(fs.byu(""), false);
                 return;
             }
-            new InterfaceClass.ToastMessage(fs.byu("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+            new InterfaceClass.ToastMessage(fs.byu(""), true);
             popItems[2].setElement("" + AppSettings.SafetyFactor);
         }
     }
@@ -335,17 +335,17 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         try
         {
-            if (ObscuredPrefs.HasKey(fs.byy("QWN0aXZhdGlvbkNvZGU=")))
+            if (ObscuredPrefs.HasKey(fs.byy("")))
             {
                 string s = AppSettings.registrationCode;
                 var gg = UnityEngine.SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1);
-                var ww = ObscuredPrefs.GetString(fs.byy("WWVhcg=="), "")[3].ToString();
+                var ww = ObscuredPrefs.GetString(fs.byy(""), "")[3].ToString();
                 var lb = UnityEngine.SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1);
-                var sw = ObscuredPrefs.GetInt(fs.byy("U2Vjb25k"), 0).ToString().Substring(0, 1);
-                var ls = ObscuredPrefs.GetInt(fs.byy("TW9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(fs.byy("TW9udGg="), 0).ToString().Length - 1, 1);
+                var sw = ObscuredPrefs.GetInt(fs.byy(""), 0).ToString().Substring(0, 1);
+                var ls = ObscuredPrefs.GetInt(fs.byy(""), 0).ToString().Substring(ObscuredPrefs.GetInt(fs.byy(""), 0).ToString().Length - 1, 1);
                 var g = UnityEngine.SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
 
-                if ((s.Substring(2, 6) == gg + ww + lb + sw + ls + g) && ImageAdapt.RegistrationValidator.Verify(fs.byy(""), s, ObscuredPrefs.GetString(fs.byy("QWN0aXZhdGlvbkNvZGU="), "")))
+                if ((s.Substring(2, 6) == gg + ww + lb + sw + ls + g) && ImageAdapt.RegistrationValidator.Verify(fs.byy(""), s, ObscuredPrefs.GetString(fs.byy(""), "")))
                 {
                     return true;
                 }
@@ -411,7 +411,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             flag = false;
         }
         t.hh = new Algorithm.SecondaryOptions(items[10].selectedIndex);
-        if (items[10].value == fs.byq("6Ieq5a6a5LmJ"))
+        if (items[10].value == fs.byq(""))
         {
             if (!double.TryParse(items[11].value, out t.hh.fc))
             {
@@ -428,7 +428,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             t.hh.bpe();
         }
         t.hi = new Algorithm.ExtraOptions(items[14].selectedIndex);
-        if (items[14].value == fs.byq("6Ieq5a6a5LmJ"))
+        if (items[14].value == fs.byq(""))
         {
             if (!double.TryParse(items[15].value, out t.hi.fy))
             {
@@ -451,12 +451,12 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             if (mode == InterfaceClass.ViewMode.BigResultOutput)
             {
-                UnityEngine.GUIUtility.systemCopyBuffer = UnityEngine.GameObject.Find(fs.byw("Q2FudmFz")).transform.Find(fs.byw("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<UnityEngine.UI.Text>().text;
-                new InterfaceClass.ToastMessage(fs.byw("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                UnityEngine.GUIUtility.systemCopyBuffer = UnityEngine.GameObject.Find(fs.byw("")).transform.Find(fs.byw("")).GetComponent<UnityEngine.UI.Text>().text;
+                new InterfaceClass.ToastMessage(fs.byw(""), false);
             }
             else
             {
-                new InterfaceClass.ToastMessage(fs.byw("6K+35YWI5p+l55yL6K+m57uG57uT5p6c"), true);
+                new InterfaceClass.ToastMessage(fs.byw(""), true);
             }
         }
         else
@@ -474,7 +474,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             }
             else
             {
-                UnityEngine.GameObject.Find(fs.byw("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                UnityEngine.GameObject.Find(fs.byw("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
 

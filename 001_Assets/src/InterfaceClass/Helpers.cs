@@ -443,9 +443,9 @@ namespace InterfaceClass
         #region 转换输入法的种类
         public static void ConfigureInputFieldType(InputField inputfield, string type)
         {
-            Transform keyboardTransform = inputfield.transform.parent.Find(StringDecryptor.DecryptWithKey494("KeyboardInput"));
+            Transform keyboardTransform = inputfield.transform.parent.Find(StringDecryptor.DecryptWithKey494(""));
             KeyboardInputField keyboardfield = keyboardTransform != null ? keyboardTransform.GetComponent<KeyboardInputField>() : null;
-            if (type == StringDecryptor.DecryptWithKey494("实数"))
+            if (type == StringDecryptor.DecryptWithKey494(""))
             {
                 inputfield.contentType = InputField.ContentType.DecimalNumber;
                 inputfield.keyboardType = TouchScreenKeyboardType.NumbersAndPunctuation; //键盘右下角的数字/标点
@@ -455,7 +455,7 @@ namespace InterfaceClass
                 }
             }
             //正实数
-            else if (type == StringDecryptor.DecryptWithKey494("正实数"))
+            else if (type == StringDecryptor.DecryptWithKey494(""))
             {
                 inputfield.contentType = InputField.ContentType.DecimalNumber;
                 inputfield.keyboardType = TouchScreenKeyboardType.NumbersAndPunctuation; //键盘右下角的数字/标点
@@ -465,7 +465,7 @@ namespace InterfaceClass
                 }
             }
             //整常数
-            else if (type == StringDecryptor.DecryptWithKey494("整常数"))
+            else if (type == StringDecryptor.DecryptWithKey494(""))
             {
                 inputfield.contentType = InputField.ContentType.IntegerNumber;
                 inputfield.keyboardType = TouchScreenKeyboardType.NumberPad;
@@ -475,7 +475,7 @@ namespace InterfaceClass
                 }
             }
             //正整数
-            else if (type == StringDecryptor.DecryptWithKey494("正整数"))
+            else if (type == StringDecryptor.DecryptWithKey494(""))
             {
                 inputfield.contentType = InputField.ContentType.IntegerNumber;
                 inputfield.keyboardType = TouchScreenKeyboardType.NumberPad;
@@ -485,7 +485,7 @@ namespace InterfaceClass
                 }
             }
             //密码框
-            else if (type == StringDecryptor.DecryptWithKey494("密码"))
+            else if (type == StringDecryptor.DecryptWithKey494(""))
             {
                 inputfield.contentType = InputField.ContentType.Standard;
                 inputfield.shouldHideMobileInput = true;//解决手机软键盘下方还有一个输入框的问题
@@ -504,7 +504,7 @@ namespace InterfaceClass
 
         public static void ConfigureInputFieldTypeAlt(InputField inputfield, string type)
         {
-            Transform keyboardTransform = inputfield.transform.parent.Find(StringDecryptor.DecryptWithKey494("KeyboardInput"));
+            Transform keyboardTransform = inputfield.transform.parent.Find(StringDecryptor.DecryptWithKey494(""));
             KeyboardInputField keyboardfield = keyboardTransform != null ? keyboardTransform.GetComponent<KeyboardInputField>() : null;
             if (type == StringDecryptor.DecryptWithKey494("实数"))
             {

@@ -89,7 +89,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     private void ShowResetDialog()
     {
-        Dialog item = new Dialog(StringDecryptor.DecryptDialogText("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+        Dialog item = new Dialog(StringDecryptor.DecryptDialogText(""), true);
         item.AddSecondaryListener(() =>
        {
            GameManagerHelper.ScriptName = StringDecryptor.DecryptCallbackText("tPuamdiCafOTALbNUjA1");
@@ -165,11 +165,11 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (tempDecimal >= 0 && tempDecimal <= 10)
             {
                 AppSettings.Decimal = tempDecimal;
-                new ToastMessage(StringDecryptor.DecryptDecimalText("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + tempDecimal + StringDecryptor.DecryptDecimalText("5L2N"), false);
+                new ToastMessage(StringDecryptor.DecryptDecimalText("") + tempDecimal + StringDecryptor.DecryptDecimalText(""), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.DecryptDecimalText("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                new ToastMessage(StringDecryptor.DecryptDecimalText(""), true);
                 popItems[1].setElement("" + AppSettings.Decimal);
             }
         }
@@ -444,9 +444,9 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         resultText = Items.Find(StringDecryptor.DecryptStartText("bElVdQl5EMTP8ECIhSMz")).GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStartText("NG1scy8=") + typeName, this);
         items[2].ResetState();
-        items[2].SetTitleText(StringDecryptor.DecryptStartText("IQ=="));
-        items[7].SetTitleText(StringDecryptor.DecryptStartText("DTxzaXplPTYwPnM8L3NpemU+"));
-        items[8].SetTitleText(StringDecryptor.DecryptStartText("DSc8c2l6ZT02MD5zPC9zaXplPg=="));
+        items[2].SetTitleText(StringDecryptor.DecryptStartText(""));
+        items[7].SetTitleText(StringDecryptor.DecryptStartText(""));
+        items[8].SetTitleText(StringDecryptor.DecryptStartText(""));
 
         items[12].SetActive(false);
         items[13].SetActive(false);

@@ -33,22 +33,22 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         this.LoadAttributes(this.node);
 
         this.items[1].ResetState();
-        this.items[1].SetTitleText("f<size=60>ck</size>");
+        this.items[1].SetTitleText("首页设置1");
 
         this.items[2].ResetState();
-        this.items[2].SetTitleText("f<size=60>tk</size>");
+        this.items[2].SetTitleText("首页设置2");
 
         this.items[3].ResetState();
-        this.items[3].SetTitleText("f<size=60>c</size>");
+        this.items[3].SetTitleText("首页设置3");
 
         this.items[4].ResetState();
-        this.items[4].SetTitleText("f<size=60>t</size>");
+        this.items[4].SetTitleText("首页设置4");
 
         this.items[5].ResetState();
-        this.items[5].SetTitleText("E<size=60>c</size>");
+        this.items[5].SetTitleText("首页设置5");
 
         this.items[6].ResetState();
-        this.items[6].SetTitleText("Eᶠ<size=60>c</size>");
+        this.items[6].SetTitleText("首页设置6");
 
         this.popItems = PopContainerBuilder.LoadItems(StringDecryptor.bty("lW1scy8=") + pageName);
         this.popItems[0].setElement(AppSettings.isShowUnit);
@@ -58,7 +58,7 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
     public void AnimateTitleText()
     {
-        string reset = StringDecryptor.bua("R0IgNTAwMTAg6KGoNC4xLjPvvZ40LjEuNg==");
+        string reset = StringDecryptor.bua("");
         titleText.text = "";
         this.titleText.DOText(reset, 1, true, ScrambleMode.None, null);
     }
@@ -72,7 +72,7 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void OpenMainScene()
     {
         MainManager.nodeID = this.pageName;
-        SceneManager.LoadScene(StringDecryptor.btz("TWFpblNjZW5l"));
+        SceneManager.LoadScene(StringDecryptor.btz(""));
     }
     public void OnHide()
     {
@@ -82,7 +82,7 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xmlDoc = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.bud("QVNhdmVGaWxlcy8=") + this.pageName + StringDecryptor.bud("QA==") + str + StringDecryptor.bud("QHhtbA==");
+        string path = Application.persistentDataPath + StringDecryptor.bud("") + this.pageName + StringDecryptor.bud("QA==") + str + StringDecryptor.bud("");
         XmlElement html = xmlDoc.CreateElement(StringDecryptor.bud("PWF2ZUZpbGU="));
 
         if (s != "")

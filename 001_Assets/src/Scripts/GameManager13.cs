@@ -33,16 +33,16 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         this.LoadAttributes(this.node);
 
         this.items[1].ResetState();
-        this.items[1].SetTitleText(StringDecryptor.bug("eDxzaXplPTYwPnlrPC9zaXplPg=="));
+        this.items[1].SetTitleText(StringDecryptor.bug(""));
 
         this.items[2].ResetState();
         this.items[2].SetTitleText(StringDecryptor.bug("eDxzaXplPTYwPnN0azwvc2l6ZT4="));
         this.items[3].ResetState();
-        this.items[3].SetTitleText(StringDecryptor.bug("eDxzaXplPTYwPnk8L3NpemU+"));
+        this.items[3].SetTitleText(StringDecryptor.bug(""));
         this.items[4].ResetState();
-        this.items[4].SetTitleText(StringDecryptor.bug("eCc8c2l6ZT02MD55PC9zaXplPg=="));
+        this.items[4].SetTitleText(StringDecryptor.bug(""));
         this.items[5].ResetState();
-        this.items[5].SetTitleText(StringDecryptor.bug("WzxzaXplPTYwPnM8L3NpemU+"));
+        this.items[5].SetTitleText(StringDecryptor.bug(""));
 
         this.popItems = PopContainerBuilder.LoadItems(StringDecryptor.bug("Rm1scy8=") + pageName);
         this.popItems[0].setElement(AppSettings.isShowUnit);
@@ -52,7 +52,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
     public void AnimateTitleText()
     {
-        string reset = StringDecryptor.bui("R0IgNTAwMTAg6KGoNC4yLjLvvZ40LjIuNQ==");
+        string reset = StringDecryptor.bui("");
         titleText.text = "";
         this.titleText.DOText(reset, 1, true, ScrambleMode.None, null);
     }
@@ -66,7 +66,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void OpenMainScene()
     {
         MainManager.nodeID = this.pageName;
-        SceneManager.LoadScene(StringDecryptor.buh("TWFpblNjZW5l"));
+        SceneManager.LoadScene(StringDecryptor.buh(""));
     }
     public void OnHide()
     {
@@ -77,7 +77,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         XmlDocument xmlDoc = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.bul("yVNhdmVGaWxlcy8=") + this.pageName + StringDecryptor.bul("yA==") + str + StringDecryptor.bul("yHhtbA==");
+        string path = Application.persistentDataPath + StringDecryptor.bul("") + this.pageName + StringDecryptor.bul("yA==") + str + StringDecryptor.bul("");
         XmlElement html = xmlDoc.CreateElement(StringDecryptor.bul("tWF2ZUZpbGU="));
 
         if (s != "")
@@ -89,7 +89,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             html.SetAttribute("name", this.items[0].value);
         }
         html.SetAttribute("Type", this.pageName);
-        html.SetAttribute("TypeStr", this.typeValue);
+        html.SetAttribute("pageTypeExt", this.typeValue);
         html.SetAttribute(StringDecryptor.bul("tXByaXRlU3Ry"), this.spriteValue);
         html.SetAttribute(StringDecryptor.bul("omF0ZQ=="), str);
         html.SetAttribute(StringDecryptor.bul("qG9kZUluZGV4"), GameManagerHelper.NodeIndex.ToString());

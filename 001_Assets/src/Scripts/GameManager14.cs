@@ -41,7 +41,7 @@ public class GameManager14 : MonoBehaviour, ISaveable2, IModeSwitchable, ISaveab
     public void OpenMainScene()
     {
         MainManager.nodeID = this.pageName;
-        SceneManager.LoadScene(StringDecryptor.bup("TWFpblNjZW5l"));
+        SceneManager.LoadScene(StringDecryptor.bup(""));
     }
     // 保存内容
     public void SaveNodeFile(string s)
@@ -49,7 +49,7 @@ public class GameManager14 : MonoBehaviour, ISaveable2, IModeSwitchable, ISaveab
 
         XmlDocument xmlDoc = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.buq("bFNhdmVGaWxlcy8=") + this.pageName + StringDecryptor.buq("bQ==") + str + StringDecryptor.buq("bXhtbA==");
+        string path = Application.persistentDataPath + StringDecryptor.buq("") + this.pageName + StringDecryptor.buq("bQ==") + str + StringDecryptor.buq("");
         XmlElement html = xmlDoc.CreateElement(StringDecryptor.buq("EGF2ZUZpbGU="));
 
         if (s != "")

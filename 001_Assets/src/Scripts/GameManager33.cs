@@ -67,7 +67,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (this.Mode == InterfaceClass.ViewMode.InputData)
         {
             MainManager.nodeID = this.nodeId;
-            SceneManager.LoadScene(StringDecryptor.ForScene("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.ForScene(""));
         }
         else
         {
@@ -152,7 +152,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         XmlDocument d = new XmlDocument();
         string str = DateTime.Now.ToFileTime().ToString();
-        string text = Application.persistentDataPath + "/SaveFiles/" + this.nodeId + StringDecryptor.ForSave("Fw==") + str + ".xml";
+        string text = Application.persistentDataPath + "/SavedData/" + this.nodeId + StringDecryptor.ForSave("Fw==") + str + ".xml";
         XmlElement xmlElement = d.CreateElement(StringDecryptor.ForSave("amF2ZUZpbGU="));
         if (name != "")
         {
@@ -163,7 +163,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             xmlElement.SetAttribute(StringDecryptor.ForSave("f2lsZU5hbWU="), this.typeStr1);
         }
         xmlElement.SetAttribute("Type", this.nodeId);
-        xmlElement.SetAttribute("TypeStr", this.typeStr1);
+        xmlElement.SetAttribute("type", this.typeStr1);
         xmlElement.SetAttribute(StringDecryptor.ForSave("anByaXRlU3Ry"), this.spriteStr1);
         xmlElement.SetAttribute(StringDecryptor.ForSave("fWF0ZQ=="), str);
         d.AppendChild(xmlElement);
@@ -191,10 +191,10 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         InterfaceClass.Dialog confirmationBox = new InterfaceClass.Dialog(StringDecryptor.ForExit("ZqGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         confirmationBox.AddSecondaryListener(delegate
         {
-            GameManagerHelper.ScriptName = StringDecryptor.ForNavigation("zWFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.ForNavigation("");
             GameManagerHelper.CurrentName = StringDecryptor.ForNavigation("uzExNQ==");
             GameManagerHelper.codePage = StringDecryptor.ForNavigation("uzIz");
-            SceneManager.LoadScene(StringDecryptor.ForNavigation("zWFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.ForNavigation(""));
         });
     }
 
@@ -215,11 +215,11 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (decimal2 >= 0 && decimal2 <= 10)
             {
                 AppSettings.Decimal = decimal2;
-                new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + decimal2 +
-                                                 StringDecryptor.ForDecimal("5L2N"), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal("") + decimal2 +
+                                                 StringDecryptor.ForDecimal(""), false);
                 return;
             }
-            new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+            new InterfaceClass.ToastMessage(StringDecryptor.ForDecimal(""), true);
             this.popContainerItem[1].setElement(AppSettings.Decimal + "");
         }
     }
@@ -231,10 +231,10 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (num > 0f)
             {
                 AppSettings.SafetyFactor = num;
-                new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor("5a6J5YWo57O75pWw6K6+572u5oiQ5Yqf"), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor(""), false);
                 return;
             }
-            new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+            new InterfaceClass.ToastMessage(StringDecryptor.ForSafetyFactor(""), true);
             this.popContainerItem[2].setElement(AppSettings.SafetyFactor + "");
         }
     }
@@ -246,7 +246,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         Transform transform = GameObject.Find("Screen Space-Overlay").transform;
         this.resultText = transform.Find("imgBackGop/Scroll View/Viewport/Content/Text").GetComponent<Text>();
         this.items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(StringDecryptor.ForStartup("gW1scy8=") + this.nodeId, this);
-        this.items[5].SetTitleText("l0");
+        this.items[5].SetTitleText("");
         this.items[10].SetActive(false);
         this.items[12].SetActive(false);
         this.LoadFromPath(AppSettings.StatusText);
@@ -279,7 +279,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             return;
         }
         XmlDocument xmlDocument = new XmlDocument();
-        string filename = Application.persistentDataPath + "/SaveFiles/" + str;
+        string filename = Application.persistentDataPath + "/SavedData/" + str;
         xmlDocument.Load(filename);
         XmlNodeList childNodes = xmlDocument.SelectSingleNode(StringDecryptor.ForLoad("FGF2ZUZpbGU=")).ChildNodes;
         int count = childNodes.Count;
@@ -420,7 +420,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         bool result;
         try
         {
-            if (!ObscuredPrefs.HasKey(StringDecryptor.ForRegistration("JGN0aXZhdGlvbkNvZGU=")))
+            if (!ObscuredPrefs.HasKey(StringDecryptor.ForRegistration("")))
             {
                 result = false;
             }
@@ -429,15 +429,15 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 string registrationCode = AppSettings.registrationCode;
                 if (registrationCode.Substring(2, 6) ==
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) +
-                    ObscuredPrefs.GetString(StringDecryptor.ForRegistration("PGVhcg=="), "")[3].ToString() +
+                    ObscuredPrefs.GetString(StringDecryptor.ForRegistration(""), "")[3].ToString() +
                     SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs
-                        .GetInt(StringDecryptor.ForRegistration("NmVjb25k"), 0)
+                        .GetInt(StringDecryptor.ForRegistration(""), 0)
                         .ToString().Substring(0, 1) + ObscuredPrefs
                         .GetInt(StringDecryptor.ForRegistration("KG9udGg="), 0).ToString().Substring(
                         ObscuredPrefs.GetInt(StringDecryptor.ForRegistration("KG9udGg="), 0).ToString().Length - 1, 1) +
                     SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1) &&
                     ImageAdapt.RegistrationValidator.Verify(StringDecryptor.ForRegistration(""), registrationCode,
-                        ObscuredPrefs.GetString(StringDecryptor.ForRegistration("JGN0aXZhdGlvbkNvZGU="), "")))
+                        ObscuredPrefs.GetString(StringDecryptor.ForRegistration(""), "")))
                 {
                     result = true;
                 }
@@ -512,7 +512,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             case 2:
                 InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[3], "注：", StringDecryptor.ForShape("LA=="), StringDecryptor.ForShape("KG0="));
                 this.items[4].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("BA=="), StringDecryptor.ForShape("KG3Csg=="));
+                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("BA=="), StringDecryptor.ForShape("KMKy"));
                 return;
             default:
                 return;

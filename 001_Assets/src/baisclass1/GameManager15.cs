@@ -102,15 +102,15 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xmlDoc = new System.Xml.XmlDocument();
         string text2 = System.DateTime.Now.ToFileTime().ToString();
-        string url = Application.persistentDataPath + StringDecryptor.bux("kVNhdmVGaWxlcy8=") + nodeName + StringDecryptor.bux("kA==") + text2 + StringDecryptor.bux(".xml");
+        string url = Application.persistentDataPath + StringDecryptor.bux("/") + nodeName + StringDecryptor.bux("kA==") + text2 + StringDecryptor.bux(".xml");
         System.Xml.XmlElement xmlElement = xmlDoc.CreateElement(StringDecryptor.bux("7WF2ZUZpbGU="));
         if (fileName != "")
         {
-            xmlElement.SetAttribute(StringDecryptor.bux("0GFtZQ=="), fileName);
+            xmlElement.SetAttribute(StringDecryptor.bux("+GlsZU5hbWU="), fileName);
         }
         else
         {
-            xmlElement.SetAttribute(StringDecryptor.bux("0GFtZQ=="), items[0].value);
+            xmlElement.SetAttribute(StringDecryptor.bux("+GlsZU5hbWU="), items[0].value);
         }
         xmlElement.SetAttribute(StringDecryptor.bux("6nlwZQ=="), nodeName);
         xmlElement.SetAttribute(StringDecryptor.bux("6nlwZVN0cg=="), typeString);
@@ -141,7 +141,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void GoToScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.but("MainScene"));
+        SceneManager.LoadScene(StringDecryptor.but("Step-01"));
     }
 
     public void ResetAll()
@@ -272,7 +272,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void LoadMainScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.but("MainScene"));
+        SceneManager.LoadScene(StringDecryptor.but("Step-01"));
     }
 
     void OnDecimalChanged(string a)
@@ -322,10 +322,10 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[0].selectedIndex = 1;
             items[0].value = StringDecryptor.buz("HbqMYQ==");
         }
-        else if (value == StringDecryptor.buz("HbqMYg=="))
+        else if (value == StringDecryptor.buz(""))
         {
             items[0].selectedIndex = 2;
-            items[0].value = StringDecryptor.buz("HbqMYg==");
+            items[0].value = StringDecryptor.buz("");
         }
         else if (value == StringDecryptor.buz("HbiJYQ=="))
         {

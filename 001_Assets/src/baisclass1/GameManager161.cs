@@ -35,7 +35,7 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
     public void GoToScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.bvb("MainScene"));
+        SceneManager.LoadScene(StringDecryptor.bvb("Step-01"));
     }
 
     void ClickRelay.e() { GoToScene(); }
@@ -56,7 +56,7 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
         Text j = GameObject.Find(StringDecryptor.bva("页码")).GetComponent<Text>();
         if (AppSettings.isShowPageNumber)
         {
-            j.text = StringDecryptor.bva("第");
+            j.text = StringDecryptor.bva("P");
             if (GameManagerHelper.codePage != "")
             {
                 j.text = j.text + StringDecryptor.bva("nFA=") + GameManagerHelper.codePage;
@@ -68,7 +68,7 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
     public void LoadMainScene()
     {
         MainManager.nodeID = nodeName;
-        SceneManager.LoadScene(StringDecryptor.bvb("MainScene"));
+        SceneManager.LoadScene(StringDecryptor.bvb("Step-01"));
     }
 
     public string GetTypeStr() => typeString;

@@ -454,20 +454,20 @@ namespace Algorithm
 		switch (this.FailureMode)
 		{
 			case Algorithm.ReinforcedBeamSection.FailureMode2.ProperlyReinforcedBeamYielding:
-				lines.Add(ResultText.GetSummaryText("6YCC562L5qKB"));
+				lines.Add(ResultText.GetSummaryText(""));
 				break;
 			case Algorithm.ReinforcedBeamSection.FailureMode2.ProperlyReinforcedBeamUnyielding:
-				lines.Add(ResultText.GetSummaryText("6YCC562L5qKB77yMeO+8nDJhcyfvvIzlj5fljovpkqLnrYvmnKrlsYjmnI0="));
+				lines.Add(ResultText.GetSummaryText(""));
 				break;
 			case Algorithm.ReinforcedBeamSection.FailureMode2.OverReinforcedBeam:
-				lines.Add(ResultText.GetSummaryText("6LaF562L5qKB"));
+				lines.Add(ResultText.GetSummaryText(""));
 				break;
 			case Algorithm.ReinforcedBeamSection.FailureMode2.UnderReinforcedBeam:
-				lines.Add(ResultText.GetSummaryText("5bCR562L5qKB"));
+				lines.Add(ResultText.GetSummaryText(""));
 				break;
 		}
 
-		lines.Add(ResultText.GetSummaryText("TXU9") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetSummaryText("a07Ct20="));
+		lines.Add(ResultText.GetSummaryText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetSummaryText(""));
 
 		return lines;
 	}

@@ -142,7 +142,7 @@ namespace Algorithm
 
         public override List<string> simpleResultOutput()
         {
-            return new List<string> { ResultText.doj("N3U="), ResultText.doj("RA==") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.doj("Ek4=") };
+            return new List<string> { ResultText.doj(""), ResultText.doj("RA==") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.doj("Ek4=") };
         }
 
         public double GetUltimateStrain()
@@ -157,7 +157,7 @@ namespace Algorithm
 
         public virtual List<string> BuildSimpleSummary()
         {
-            return new List<string> { ResultText.doj("N3U="), ResultText.doj("RA==") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.doj("Ek4=") };
+            return new List<string> { ResultText.doj(""), ResultText.doj("RA==") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.doj("Ek4=") };
         }
 
         public virtual void InitializeGeometry()

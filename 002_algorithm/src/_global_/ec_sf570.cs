@@ -1421,24 +1421,24 @@ BuildSimpleReport()
             switch (EccentricityState)
             {
                 case EccentricityCase.NoSolution:
-                    summary.Add(ResultText.dqf("5peg5rOV5rGC6Kej6K+l5oiq6Z2i77yM6K+35qOA5p+l5pWw5o2u5ZCO6YeN5paw6L6T5YWl"));
+                    summary.Add(ResultText.dqf(""));
                     return summary;
                 case EccentricityCase.AxialCompression:
-                    summary.Add(ResultText.dqf("5Z6C55u05LqO5byv55+p5L2c55So5bmz6Z2i55qE5Y+X5Y6L5om/6L295Yqb5LiN6Laz"));
-                    summary.Add(ResultText.dqf("6K+35Yqg5aSn5oiq6Z2i5oiW5o+Q6auY5p2Q5paZ5by65bqm"));
+                    summary.Add(ResultText.dqf(""));
+                    summary.Add(ResultText.dqf(""));
                     return summary;
                 case EccentricityCase.LargeEccentricity:
                 case EccentricityCase.LargeEccentricityToMode2:
                 case EccentricityCase.SmallToLargeEccentricity:
-                    summary.Add(ResultText.dqf("5aSn5YGP5b+D5Y+X5Y6L"));
+                    summary.Add(ResultText.dqf(""));
                     break;
                 case EccentricityCase.LargeToMode2ToSmallEccentricity:
                 case EccentricityCase.SmallEccentricity:
-                    summary.Add(ResultText.dqf("5bCP5YGP5b+D5Y+X5Y6L"));
+                    summary.Add(ResultText.dqf(""));
                     break;
             }
-            summary.Add(ResultText.dqf("QXM9") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqf("bW3Csg=="));
-            summary.Add(ResultText.dqf("QXMnPQ==") + MathHelpers.FormatDecimalPlaces(Area2, false) + ResultText.dqf("bW3Csg=="));
+            summary.Add(ResultText.dqf("") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqf(""));
+            summary.Add(ResultText.dqf("") + MathHelpers.FormatDecimalPlaces(Area2, false) + ResultText.dqf(""));
             return summary;
         }
     }

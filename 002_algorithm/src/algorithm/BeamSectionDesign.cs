@@ -188,8 +188,8 @@ namespace Algorithm
         {
             List<string> outputList = new List<string>();
 
-            outputList.Add(ResultText.dqq("QXM9") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqq("bW3Csg=="));
-            outputList.Add(ResultText.dqq("QXMnPQ==") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqq("bW3Csg=="));
+            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqq(""));
+            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqq(""));
             return outputList;
         }
 
@@ -587,17 +587,17 @@ namespace Algorithm
             List<string> outputList = new List<string>();
             if (ReinforcementKind == ReinforcementState.UnderReinforcedBeam)
             {
-                outputList.Add(ResultText.dqs("5bCR562L5qKB"));
+                outputList.Add(ResultText.dqs(""));
             }
             else if (ReinforcementKind == ReinforcementState.ProperlyReinforcedBeam)
             {
-                outputList.Add(ResultText.dqs("6YCC562L5qKB"));
+                outputList.Add(ResultText.dqs(""));
             }
             else if (ReinforcementKind == ReinforcementState.OverReinforcedBeam)
             {
-                outputList.Add(ResultText.dqs("6LaF562L5qKB"));
+                outputList.Add(ResultText.dqs(""));
             }
-            outputList.Add(ResultText.dqs("TXU9") + MathHelpers.FormatDecimalPlaces(DesignMoment, false) + ResultText.dqs("a07Ct20="));
+            outputList.Add(ResultText.dqs("") + MathHelpers.FormatDecimalPlaces(DesignMoment, false) + ResultText.dqs(""));
             return outputList;
         }
         public enum ReinforcementState

@@ -421,8 +421,8 @@ namespace Algorithm
 			switch (this.ResultState)
 			{
 			case ColumnSection.DesignResult.OverMax:
-				list.Add(ResultText.dor("ioiq6Z2i5bC65a+45LiN5ruh6Laz6KaB5rGC"));
-				list.Add(ResultText.dor("hK+35Yqg5aSn5oiq6Z2i5bC65a+45oiW5o+Q6auY5re35Yed5Zyf5by65bqm562J57qn"));
+				list.Add(ResultText.dor(""));
+				list.Add(ResultText.dor(""));
 				return list;
 			case ColumnSection.DesignResult.OverMin:
 				list.Add(ResultText.dor("LXN2eC9zPQ==") + MathHelpers.FormatDecimalPlaces(this.ProvidedAreaX, false) + ResultText.dor("AW0="));

@@ -77,7 +77,7 @@ namespace Algorithm {
         public override List<string> simpleResultOutput() {
             List<string> list = new List<string>();
 
-            list.Add(ResultText.dot("6HU9") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dot("1U4="));
+            list.Add(ResultText.dot("Vg==") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dot("1U4="));
             return list;
         }
 

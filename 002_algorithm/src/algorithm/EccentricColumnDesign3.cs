@@ -190,21 +190,21 @@ namespace Algorithm
 			switch (this.Outcome)
 			{
 			case EccentricColumnDesign3.EccentricityCase.LargeEccentricity:
-				list.Add(ResultText.dqk("74i1zr7iiaTOvmLvvIzlpKflgY/lv4Plj5fljos="));
+				list.Add(ResultText.dqk("mri1zrbiiaTOtmI="));
 				break;
 			case EccentricColumnDesign3.EccentricityCase.SmallEccentricity:
-				list.Add(ResultText.dqk("74i1zr4+zr5i77yM5bCP5YGP5b+D5Y+X5Y6L"));
+				list.Add(ResultText.dqk("mri1zrbiiaTJuDPlj5nnv7E="));
 				break;
 			case EccentricColumnDesign3.EccentricityCase.NoSolution:
 				list.Add(ResultText.dqk("65eg5rOV5rGC6Kej6K+l5oiq6Z2iCuivt+ajgOafpeaVsOaNruWQjumHjeaWsOi+k+WFpQ=="));
 				return list;
 			case EccentricColumnDesign3.EccentricityCase.AxialCompression:
-				list.Add(ResultText.dqk("6J6C55u05LqO5byv55+p5L2c55So5bmz6Z2i55qE5Y+X5Y6L5om/6L295Yqb5LiN6Laz"));
-				list.Add(ResultText.dqk("5a+35Yqg5aSn5oiq6Z2i5oiW5o+Q6auY5p2Q5paZ5by65bqm"));
+				list.Add(ResultText.dqk("Yc+rlfy1njzSAiQ="));
+				list.Add(ResultText.dqk("2K+e"));
 				return list;
 			}
-			list.Add(ResultText.dqk("THM9") + MathHelpers.FormatDecimalPlaces(this.SteelArea, false) + ResultText.dqk("YG3Csg=="));
-			list.Add(ResultText.dqk("THMnPQ==") + MathHelpers.FormatDecimalPlaces(this.SteelArea, false) + ResultText.dqk("YG3Csg=="));
+			list.Add(ResultText.dqk("mri1rK+0eP98") + MathHelpers.FormatDecimalPlaces(this.SteelArea, false) + ResultText.dqk("YG3Csg=="));
+			list.Add(ResultText.dqk("mri1rK+0eP98") + MathHelpers.FormatDecimalPlaces(this.SteelArea, false) + ResultText.dqk("YG3Csg=="));
 			return list;
 		}
 

@@ -39,14 +39,14 @@ namespace Algorithm {
         public override List<String> simpleResultOutput() {
             String text = ResultText.dov("BQ==");
             if (!BasicClass.isSafetyFactorEqual1)
-                text = ResultText.dov("nbMwVg==");
+                text = ResultText.dov("");
             List<String> list = new List<string>();
             if (this.NeutralAxisRatio < 0d)
-                list.Add(ResultText.dov("") + text + ResultText.dov("sYmkMS43NWZ0YmgwLyjOuysxKSswLjA3Tu+8jOaMieaehOmAoOmFjee9rueujeetiw=="));
+                list.Add(ResultText.dov("") + text + ResultText.dov(""));
             else {
-                list.Add(ResultText.dov("EnN2L3M9") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false) + ResultText.dov("Pm0="));
-                list.Add(ResultText.dov("ID0=") + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dov("Pm3ml7bvvIxBc3Y9") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dov("Pm3Csg=="));
+                list.Add(ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false) + ResultText.dov("Pm0="));
+                list.Add(ResultText.dov("") + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
+                    + ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dov(""));
                 list.Add(ResultText.dov("to+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;
@@ -158,12 +158,12 @@ namespace Algorithm {
                     + ResultText.dow("lG3iiaQw"));
                 list.Add(ResultText.dow(""));
             } else {
-                list.Add(ResultText.dow("uHN2L3M9") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
+                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
                     + ResultText.dow("lG0="));
                 list.Add("");
-                list.Add(ResultText.dow("ij0=")
+                list.Add(ResultText.dow("")
                     + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dow("lG3ml7bvvIxBc3Y9") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dow("lG3Csg=="));
+                    + ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dow(""));
                 list.Add(ResultText.dow("HI+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;

@@ -67,10 +67,10 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 		items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey268("lW1scy8=") + nodeName, this);
 
-		items[2].SetTitleText("d");
-		items[3].SetTitleText("l0");
-		items[8].SetTitleText("s");
-		items[9].SetTitleText("Ass1");
+		items[2].SetTitleText("25");
+		items[3].SetTitleText("0");
+		items[8].SetTitleText("800.3");
+		items[9].SetTitleText("800.3");
 
 		items[13].SetActive(false);
 		items[15].SetActive(false);
@@ -107,7 +107,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			i.SetSubtitleVisible(isShow);
 		}
-		new ToastMessage(StringDecryptor.DecryptStringWithKey16Second("5Y2V5L2N6K6+572u5oiQ5Yqf"), false);
+		new ToastMessage(StringDecryptor.DecryptStringWithKey16Second(""), false);
 	}
 
 	private void OnDecimalChanged(string value)
@@ -118,11 +118,11 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			if (0 <= d && d <= 10)
 			{
 				AppSettings.Decimal = d;
-				new ToastMessage(StringDecryptor.DecryptStringWithKey217Second("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + d + StringDecryptor.DecryptStringWithKey217Second("5L2N"), false);
+				new ToastMessage(StringDecryptor.DecryptStringWithKey217Second("") + d + StringDecryptor.DecryptStringWithKey217Second(""), false);
 			}
 			else
 			{
-				new ToastMessage(StringDecryptor.DecryptStringWithKey217Second("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+				new ToastMessage(StringDecryptor.DecryptStringWithKey217Second(""), true);
 				popWinItems[1].setElement(AppSettings.Decimal + "");
 			}
 		}
@@ -136,11 +136,11 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			if (d > 0)
 			{
 				AppSettings.SafetyFactor = d;
-				new ToastMessage(StringDecryptor.DecryptStringWithKey454("5a6J5YWo57O75pWw6K6+572u5oiQ5Yqf"), false);
+				new ToastMessage(StringDecryptor.DecryptStringWithKey454(""), false);
 			}
 			else
 			{
-				new ToastMessage(StringDecryptor.DecryptStringWithKey454("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+				new ToastMessage(StringDecryptor.DecryptStringWithKey454(""), true);
 				popWinItems[2].setElement(AppSettings.SafetyFactor + "");
 			}
 		}
@@ -148,12 +148,12 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 	private void OnResetClicked()
 	{
-		Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey7("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+		Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey7(""), true);
 		dialog.AddSecondaryListener(() => {
-			GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey329Second("o2FtZVNjZW5lMTQ=");
+			GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey329Second("");
 			GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey329Second("1TExNQ==");
 			GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey329Second("1TIz");
-			SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey329Second("o2FtZVNjZW5l"));
+			SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey329Second(""));
 		});
 	}
 
@@ -163,25 +163,25 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			if (mode == ViewMode.BigResultOutput)
 			{
-				Transform panel = GameObject.Find(StringDecryptor.DecryptStringWithKey128("Q2FudmFz")).transform;
-				GUIUtility.systemCopyBuffer = panel.Find(StringDecryptor.DecryptStringWithKey128("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-				new ToastMessage(StringDecryptor.DecryptStringWithKey128("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+				Transform panel = GameObject.Find(StringDecryptor.DecryptStringWithKey128("")).transform;
+				GUIUtility.systemCopyBuffer = panel.Find(StringDecryptor.DecryptStringWithKey128("")).GetComponent<Text>().text;
+				new ToastMessage(StringDecryptor.DecryptStringWithKey128(""), false);
 				return;
 			}
-			new ToastMessage(StringDecryptor.DecryptStringWithKey128("5peg5aSN5Yi26aG5"), true);
+			new ToastMessage(StringDecryptor.DecryptStringWithKey128(""), true);
 			return;
 		}
 		if (AppSettings.isSeniorAccount)
 		{
 			Dialog dialog = new Dialog(true);
-			dialog.SetTitleAndLabels(StringDecryptor.DecryptStringWithKey128("5Yqf6IO96ZmQ5Yi2"), StringDecryptor.DecryptStringWithKey128("6K+V55So54mI5Y+q6IO95aSN5Yi2M+asoQ=="));
+			dialog.SetTitleAndLabels(StringDecryptor.DecryptStringWithKey128(""), StringDecryptor.DecryptStringWithKey128(""));
 			dialog.EnableTitleAutoFit();
 			dialog.AddPrimaryListener(() => {
 				MainManager.mainManager.ShowTermsPanel();
 			});
 			return;
 		}
-		GameObject.Find(StringDecryptor.DecryptStringWithKey128("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+		GameObject.Find(StringDecryptor.DecryptStringWithKey128("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 	}
 
 	private void OnConditionChanged(int index)
@@ -236,7 +236,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		if (!double.TryParse(items[9].value, out input.NearestAxleLoad))
 			isValid = false;
 
-		string customOption = StringDecryptor.DecryptStringWithKey468("6Ieq5a6a5LmJ");
+		string customOption = StringDecryptor.DecryptStringWithKey468("");
 
 		input.Condition = new SecondaryOptions(items[12].selectedIndex);
 		if (items[12].value == customOption)
@@ -261,7 +261,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		try
 		{
-			if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey26("SGN0aXZhdGlvbkNvZGU=")))
+			if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey26("")))
 			{
 				string code = AppSettings.registrationCode;
 				string deviceId = SystemInfo.deviceUniqueIdentifier;
@@ -269,14 +269,14 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 				string expected = string.Concat(new string[]
 				{
 					deviceId.ToLower().Substring(8, 1),
-					ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey26("UGVhcg=="), "")[3].ToString(),
+					ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey26(""), "")[3].ToString(),
 					deviceId.ToUpper().Substring(3, 1),
-					ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey26("WmVjb25k"), 0).ToString().Substring(0, 1),
+					ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey26(""), 0).ToString().Substring(0, 1),
 					monthText.Substring(monthText.Length - 1, 1),
 					deviceId.ToLower().Substring(0, 1)
 				});
 				if (code.Substring(2, 6) == expected
-					&& RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey26(""), code, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey26("SGN0aXZhdGlvbkNvZGU="), "")))
+					&& RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey26(""), code, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey26(""), "")))
 				{
 					return true;
 				}
@@ -293,7 +293,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		if (mode == ViewMode.InputData)
 		{
 			MainManager.nodeID = nodeName;
-			SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey455Second("TWFpblNjZW5l"));
+			SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey455Second(""));
 			return;
 		}
 		ToggleResultView();
@@ -319,7 +319,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		calculator = BuildCalculator(out isValid);
 		if (!isValid)
 		{
-			new ToastMessage(StringDecryptor.DecryptStringWithKey125("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+			new ToastMessage(StringDecryptor.DecryptStringWithKey125(""), true);
 		}
 		calculator.calculation();
 		result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
@@ -336,21 +336,21 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		if (!IsRegistered())
 		{
-			GameObject.Find(StringDecryptor.DecryptStringWithKey79("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+			GameObject.Find(StringDecryptor.DecryptStringWithKey79("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 			return;
 		}
-		Transform panel = GameObject.Find(StringDecryptor.DecryptStringWithKey79("Q2FudmFz")).transform;
-		Text resultText = panel.Find(StringDecryptor.DecryptStringWithKey79("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-		GameObject inputView = panel.Find(StringDecryptor.DecryptStringWithKey79("U2Nyb2xsVmlldw==")).gameObject;
-		GameObject resultView = panel.Find(StringDecryptor.DecryptStringWithKey79("T3V0cHV0UGFuZWw=")).gameObject;
-		Image icon = panel.Find(StringDecryptor.DecryptStringWithKey79("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+		Transform panel = GameObject.Find(StringDecryptor.DecryptStringWithKey79("")).transform;
+		Text resultText = panel.Find(StringDecryptor.DecryptStringWithKey79("")).GetComponent<Text>();
+		GameObject inputView = panel.Find(StringDecryptor.DecryptStringWithKey79("")).gameObject;
+		GameObject resultView = panel.Find(StringDecryptor.DecryptStringWithKey79("")).gameObject;
+		Image icon = panel.Find(StringDecryptor.DecryptStringWithKey79("")).GetComponent<Image>();
 		if (mode == ViewMode.InputData)
 		{
 			mode = ViewMode.BigResultOutput;
 			inputView.SetActive(false);
 			resultView.SetActive(true);
 			resultText.gameObject.SetActive(true);
-			icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey79("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+			icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey79(""));
 			this.ShowResultAlt();
 			resultText.text = Helpers.JoinWithSeparator(calculator.resultOutput());
 			return;
@@ -359,7 +359,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		inputView.SetActive(true);
 		resultView.SetActive(false);
 		resultText.gameObject.SetActive(false);
-		icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey79("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+		icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey79(""));
 		this.ShowResultAlt();
 	}
 
@@ -372,25 +372,25 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		XmlDocument doc = new XmlDocument();
 		string time = DateTime.Now.ToFileTime().ToString();
-		string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey96Second("51NhdmVGaWxlcy8=") + nodeName
-			+ StringDecryptor.DecryptStringWithKey96Second("5g==") + time + StringDecryptor.DecryptStringWithKey96Second("5nhtbA==");
+		string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey96Second("") + nodeName
+			+ StringDecryptor.DecryptStringWithKey96Second("5g==") + time + StringDecryptor.DecryptStringWithKey96Second("");
 		XmlElement root = doc.CreateElement(StringDecryptor.DecryptStringWithKey96Second("m2F2ZUZpbGU="));
 		if (name != "")
-			root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second("jmlsZU5hbWU="), name);
+			root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second(""), name);
 		else
-			root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second("jmlsZU5hbWU="), typeStr);
-		root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second("nHlwZQ=="), nodeName);
-		root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second("nHlwZVN0cg=="), typeStr);
+			root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second(""), typeStr);
+		root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second(""), nodeName);
+		root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second(""), typeStr);
 		root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second("m3ByaXRlU3Ry"), spriteStr);
 		root.SetAttribute(StringDecryptor.DecryptStringWithKey96Second("jGF0ZQ=="), time);
 		doc.AppendChild(root);
 		foreach (UiItem item in items)
 		{
-			XmlElement element = doc.CreateElement(StringDecryptor.DecryptStringWithKey96Second("gXRlbQ=="));
+			XmlElement element = doc.CreateElement(StringDecryptor.DecryptStringWithKey96Second(""));
 			root.AppendChild(item.SaveToXml(element));
 		}
 		doc.Save(path);
-		new ToastMessage(StringDecryptor.DecryptStringWithKey96Second("LL+d5a2Y5oiQ5Yqf"), false);
+		new ToastMessage(StringDecryptor.DecryptStringWithKey96Second(""), false);
 	}
 
 	public void SaveInputsToFile(string name)
@@ -407,9 +407,9 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		}
 		XmlDocument doc = new XmlDocument();
 		doc.XmlResolver = null;
-		string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey368("L1NhdmVGaWxlcy8=") + fileName;
+		string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey368("") + fileName;
 		doc.Load(path);
-		XmlNodeList nodes = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey368("U2F2ZUZpbGU=")).ChildNodes;
+		XmlNodeList nodes = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey368("")).ChildNodes;
 		for (int count = nodes.Count, i = 0; i < count; i++)
 		{
 			items[i].ApplyXmlValue(nodes[i]);
@@ -417,7 +417,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		OnConditionChanged(items[12].selectedIndex);
 		OnFrontOptionChanged(items[14].selectedIndex);
 		OnRearOptionChanged(items[16].selectedIndex);
-		new ToastMessage(StringDecryptor.DecryptStringWithKey368("6K+75Y+W5oiQ5Yqf"), false);
+		new ToastMessage(StringDecryptor.DecryptStringWithKey368(""), false);
 	}
 
 	public void LoadSavedInputsAlt(string fileName)

@@ -73,9 +73,9 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument doc = new XmlDocument();
         string stamp = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey507("QlNhdmVGaWxlcy8=") + codeName + StringDecryptor.DecryptStringWithKey507("Qw==") + stamp + StringDecryptor.DecryptStringWithKey507("Q3htbA==");
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey507("") + codeName + StringDecryptor.DecryptStringWithKey507("Qw==") + stamp + StringDecryptor.DecryptStringWithKey507("");
 
-        XmlElement parent = doc.CreateElement(StringDecryptor.DecryptStringWithKey507("PmF2ZUZpbGU="));
+        XmlElement parent = doc.CreateElement(StringDecryptor.DecryptStringWithKey507(""));
         if (saveName != "")
         {
             parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("K2lsZU5hbWU="), saveName);
@@ -84,18 +84,18 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("K2lsZU5hbWU="), type);
         }
-        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("OXlwZQ=="), codeName);
-        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("OXlwZVN0cg=="), type);
+        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507(""), codeName);
+        parent.SetAttribute(StringDecryptor.DecryptStringWithKey507(""), type);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("PnByaXRlU3Ry"), spriteV);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey507("KWF0ZQ=="), stamp);
         doc.AppendChild(parent);
         foreach (UiItem item in items)
         {
-            XmlElement child = doc.CreateElement(StringDecryptor.DecryptStringWithKey507("JHRlbQ=="));
+            XmlElement child = doc.CreateElement(StringDecryptor.DecryptStringWithKey507(""));
             parent.AppendChild(item.SaveToXml(child));
         }
         doc.Save(path);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey507("ib+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey507(""), false);
     }
 
     public void LoadConfig(string fileName)
@@ -108,9 +108,9 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey271("L1NhdmVGaWxlcy8=") + fileName;
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey271("") + fileName;
         doc.Load(path);
-        XmlNodeList nodes = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey271("U2F2ZUZpbGU=")).ChildNodes;
+        XmlNodeList nodes = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey271("")).ChildNodes;
         int count = nodes.Count;
         for (int i = 0; i < count; i++)
         {
@@ -121,7 +121,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Stage4Dropdown(items[14].selectedIndex);
         Stage6Dropdown(items[18].selectedIndex);
         Stage8Dropdown(items[20].selectedIndex);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey271("6K+75Y+W5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey271(""), false);
     }
 
     private BasicClass CheakPanel(out bool flag)
@@ -150,7 +150,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         flag &= double.TryParse(items[11].value, out input.CD_MAX_SPEED);
 
         input.KrOptions = new SecondaryOptions(items[14].selectedIndex);
-        if (items[14].value == StringDecryptor.DecryptStringWithKey176("6Ieq5a6a5LmJ"))
+        if (items[14].value == StringDecryptor.DecryptStringWithKey176(""))
         {
             flag &= double.TryParse(items[15].value, out input.KrOptions.HorizontalOn);
             flag &= double.TryParse(items[16].value, out input.KrOptions.Inner);
@@ -158,13 +158,13 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         input.FirstKsOptions = new ExtraOptions(items[18].selectedIndex);
-        if (items[18].value == StringDecryptor.DecryptStringWithKey176("6Ieq5a6a5LmJ") && !double.TryParse(items[19].value, out input.FirstKsOptions.Coefficient))
+        if (items[18].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[19].value, out input.FirstKsOptions.Coefficient))
         {
             flag = false;
         }
 
         input.SecondKsOptions = new ExtraOptions(items[20].selectedIndex);
-        if (items[20].value == StringDecryptor.DecryptStringWithKey176("6Ieq5a6a5LmJ") && !double.TryParse(items[21].value, out input.SecondKsOptions.Coefficient))
+        if (items[20].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[21].value, out input.SecondKsOptions.Coefficient))
         {
             flag = false;
         }
@@ -202,16 +202,16 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (!HasCustomerService())
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey417("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey417("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
 
         Transform transform = GameObject.Find("Canvas").transform;
-        Text resultText = transform.Find(StringDecryptor.DecryptStringWithKey417("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject inputPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject resultPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("T3V0cHV0UGFuZWw=")).gameObject;
+        Text resultText = transform.Find(StringDecryptor.DecryptStringWithKey417("")).GetComponent<Text>();
+        GameObject inputPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("")).gameObject;
+        GameObject resultPanel = transform.Find(StringDecryptor.DecryptStringWithKey417("")).gameObject;
         _ = transform.Find(StringDecryptor.DecryptStringWithKey417("")).gameObject;
-        Image image = transform.Find(StringDecryptor.DecryptStringWithKey417("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Image image = transform.Find(StringDecryptor.DecryptStringWithKey417("")).GetComponent<Image>();
 
         if (Mode == ViewMode.InputData)
         {
@@ -219,7 +219,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             inputPanel.SetActive(false);
             resultPanel.SetActive(true);
             resultText.gameObject.SetActive(true);
-            image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417(""));
             RecalculateAndDisplay();
             resultText.text = Helpers.JoinWithSeparator(alg.resultOutput());
             return;
@@ -229,7 +229,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputPanel.SetActive(true);
         resultPanel.SetActive(false);
         resultText.gameObject.SetActive(false);
-        image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+        image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey417(""));
         RecalculateAndDisplay();
     }
 
@@ -242,7 +242,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[3].value = item.CDgroup_PROToDEN.ToString();
         items[4].value = item.ACgroup_NetCAP.ToString();
         items[5].selectedIndex = 0;
-        items[5].value = StringDecryptor.DecryptStringWithKey45("cbiA6Iis5Y+X5byv5p6E5Lu2");
+        items[5].value = StringDecryptor.DecryptStringWithKey45("ZTA=");
         items[6].value = item.C_WIDE.ToString();
         items[7].value = item.CD_MAX_RISELEVEL.ToString();
         items[8].value = item.H_MIDDEN.ToString();
@@ -268,7 +268,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("ResultLb").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("Result").GetComponent<Text>().text;
                 new ToastMessage("结果复制成功", false);
             }
             else
@@ -287,7 +287,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             else
             {
-                GameObject.Find(StringDecryptor.DecryptStringWithKey56("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(StringDecryptor.DecryptStringWithKey56("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
     }
@@ -297,10 +297,10 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey145("AKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         dialog.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey156("MmFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey156("");
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey156("RDExNA==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey156("RDE5");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey156("MmFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey156(""));
         });
     }
 
@@ -311,7 +311,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             item.SetSubtitleVisible(show);
         }
-        new ToastMessage(StringDecryptor.DecryptStringWithKey385Second("6K6+572u5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey385Second(""), false);
     }
 
     private void OnDecimalChanged(string text)
@@ -322,10 +322,10 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (value >= 0 && value <= 10)
             {
                 AppSettings.Decimal = value;
-                new ToastMessage(StringDecryptor.DecryptStringWithKey49Second("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + value + StringDecryptor.DecryptStringWithKey49Second("5L2N"), false);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey49Second("") + value + StringDecryptor.DecryptStringWithKey49Second(""), false);
                 return;
             }
-            new ToastMessage(StringDecryptor.DecryptStringWithKey49Second("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey49Second(""), true);
             popItems[1].setElement(AppSettings.Decimal.ToString());
         }
     }
@@ -338,10 +338,10 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (value > 0f)
             {
                 AppSettings.SafetyFactor = value;
-                new ToastMessage(StringDecryptor.DecryptStringWithKey161Second("6K6+572u5oiQ5Yqf"), false);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey161Second(""), false);
                 return;
             }
-            new ToastMessage(StringDecryptor.DecryptStringWithKey161Second("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey161Second(""), true);
             popItems[2].setElement(AppSettings.SafetyFactor.ToString());
         }
     }
@@ -350,20 +350,20 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey337("BmVhcg==")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey337("")))
             {
                 string code = AppSettings.registrationCode;
                 string deviceId = SystemInfo.deviceUniqueIdentifier;
                 string lastValueText = ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey337("Em9udGg="), 0).ToString();
                 string expected = deviceId.ToLower().Substring(8, 1)
-                    + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337("BmVhcg=="), "")[3].ToString()
+                    + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337(""), "")[3].ToString()
                     + deviceId.ToUpper().Substring(3, 1)
                     + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey337("DGVjb25k"), 0).ToString().Substring(0, 1)
                     + lastValueText.Substring(lastValueText.Length - 1, 1)
                     + deviceId.ToLower().Substring(0, 1);
 
                 if (code.Substring(2, 6) == expected
-                    && ImageAdapt.RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey337(""), code, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337("HmN0aXZhdGlvbkNvZGU="), "")))
+                    && ImageAdapt.RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey337(""), code, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey337(""), "")))
                 {
                     return true;
                 }
@@ -381,15 +381,15 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         codeName = StringDecryptor.DecryptStringWithKey394("ZTI=");
 
         Transform transform = GameObject.Find("Canvas").transform;
-        OtherItems = transform.Find("ResultLb").GetComponent<Text>();
+        OtherItems = transform.Find("Result").GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey394("C21scy8=") + codeName, this);
 
-        items[4].SetTitleText(StringDecryptor.DecryptStringWithKey394("O3c="));
-        items[7].SetTitleText(StringDecryptor.DecryptStringWithKey394("MnM="));
-        items[9].SetTitleText(StringDecryptor.DecryptStringWithKey394("nbFz"));
-        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey394("EnN2"));
-        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey394("IA=="));
-        items[17].SetTitleText(StringDecryptor.DecryptStringWithKey394("FmM="));
+        items[4].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
+        items[7].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
+        items[9].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
+        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
+        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
+        items[17].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
 
         items[6].SetActive(false);
         items[15].SetActive(false);

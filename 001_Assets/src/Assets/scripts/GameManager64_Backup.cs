@@ -90,7 +90,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeName;
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey506("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey506(""));
         }
         else
         {
@@ -110,11 +110,11 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (tempDecimal >= 0 && tempDecimal <= 10)
             {
                 AppSettings.Decimal = tempDecimal;
-                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey241("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + tempDecimal + StringDecryptor.DecryptStringWithKey241("5L2N"), false);
+                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey241("") + tempDecimal + StringDecryptor.DecryptStringWithKey241(""), false);
             }
             else
             {
-                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey241("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey241(""), true);
                 popItems[1].setElement(AppSettings.Decimal.ToString());
             }
         }
@@ -125,13 +125,13 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// </summary>
     private void GetOutputData()
     {
-        var messageBox = new Dialog(StringDecryptor.DecryptStringWithKey421Second("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+        var messageBox = new Dialog(StringDecryptor.DecryptStringWithKey421Second(""), true);
         messageBox.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey431("omFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey431("");
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey431("1DExNg==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey431("1DIz");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey431("omFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey431(""));
         });
     }
 
@@ -146,12 +146,12 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             return;
         }
 
-        var output = GameObject.Find(StringDecryptor.DecryptStringWithKey45Second("Q2FudmFz")).transform;
-        var textComponent = output.Find(StringDecryptor.DecryptStringWithKey45Second("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        var inputData = output.Find(StringDecryptor.DecryptStringWithKey45Second("U2Nyb2xsVmlldw==")).gameObject;
-        var resultOutput = output.Find(StringDecryptor.DecryptStringWithKey45Second("T3V0cHV0UGFuZWw=")).gameObject;
+        var output = GameObject.Find(StringDecryptor.DecryptStringWithKey45Second("")).transform;
+        var textComponent = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).GetComponent<Text>();
+        var inputData = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).gameObject;
+        var resultOutput = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).gameObject;
         var fullScreen = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).gameObject;
-        var sprite = output.Find(StringDecryptor.DecryptStringWithKey45Second("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        var sprite = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).GetComponent<Image>();
         //InputData
         if (mode == ViewMode.InputData)
         {
@@ -160,7 +160,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             resultOutput.SetActive(true);
             textComponent.gameObject.SetActive(true);
 
-            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second(""));
             RefreshResult();
             textComponent.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
         }
@@ -173,7 +173,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             resultOutput.SetActive(false);
             textComponent.gameObject.SetActive(false);
 
-            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second(""));
             RefreshResult();
         }
     }
@@ -189,12 +189,12 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             return;
         }
 
-        var output = GameObject.Find(StringDecryptor.DecryptStringWithKey45Second("Q2FudmFz")).transform;
-        var textComponent = output.Find(StringDecryptor.DecryptStringWithKey45Second("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        var inputData = output.Find(StringDecryptor.DecryptStringWithKey45Second("U2Nyb2xsVmlldw==")).gameObject;
-        var resultOutput = output.Find(StringDecryptor.DecryptStringWithKey45Second("T3V0cHV0UGFuZWw=")).gameObject;
+        var output = GameObject.Find(StringDecryptor.DecryptStringWithKey45Second("")).transform;
+        var textComponent = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).GetComponent<Text>();
+        var inputData = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).gameObject;
+        var resultOutput = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).gameObject;
         var fullScreen = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).gameObject;
-        var sprite = output.Find(StringDecryptor.DecryptStringWithKey45Second("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        var sprite = output.Find(StringDecryptor.DecryptStringWithKey45Second("")).GetComponent<Image>();
         //InputData
         if (mode == ViewMode.InputData)
         {
@@ -203,7 +203,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             resultOutput.SetActive(true);
             textComponent.gameObject.SetActive(true);
 
-            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second(""));
             RefreshResult();
             textComponent.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
         }
@@ -216,7 +216,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             resultOutput.SetActive(false);
             textComponent.gameObject.SetActive(false);
 
-            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+            sprite.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey45Second(""));
             RefreshResult();
         }
     }
@@ -337,13 +337,13 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         try
         {
             //Judge whether the Key exist
-            bool Key1 = ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey437("02N0aXZhdGlvbkNvZGU="));
+            bool Key1 = ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey437(""));
 
             if (Key1)
             {
                 string Pass = AppSettings.registrationCode;
 
-                if (Pass.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey437("y2Vhcg=="), "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey437("wWVjb25k"), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey437("329udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey437("329udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)) && RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey437(""), Pass, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey437("02N0aXZhdGlvbkNvZGU="), "")))
+                if (Pass.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey437(""), "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey437(""), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey437("329udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey437("329udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)) && RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey437(""), Pass, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey437(""), "")))
                 {
                     return false;
                 }
@@ -370,17 +370,17 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Analytics.OnEvent(StringDecryptor.DecryptStringWithKey35("YzQ="));
         nodeName = StringDecryptor.DecryptStringWithKey35("YzQ=");
 
-        var canvas = GameObject.Find(StringDecryptor.DecryptStringWithKey35("FmFudmFz")).transform;
+        var canvas = GameObject.Find(StringDecryptor.DecryptStringWithKey35("")).transform;
 
-        text = canvas.Find(StringDecryptor.DecryptStringWithKey35("B2VzdWx0TGI=")).GetComponent<Text>();
+        text = canvas.Find(StringDecryptor.DecryptStringWithKey35("")).GetComponent<Text>();
 
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey35("DW1scy8=") + nodeName, this); 
 
         items[8].ResetState();
 
-        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey35("HW4="));
-        items[13].SetTitleText(StringDecryptor.DecryptStringWithKey35("NHM="));
-        items[15].SetTitleText(StringDecryptor.DecryptStringWithKey35("Jg=="));
+        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey35(""));
+        items[13].SetTitleText(StringDecryptor.DecryptStringWithKey35(""));
+        items[15].SetTitleText(StringDecryptor.DecryptStringWithKey35(""));
 
         items[10].SetActive(false);
         items[11].SetActive(false);
@@ -433,7 +433,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeName;
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey506("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey506(""));
         }
         else
         {
@@ -448,21 +448,21 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		XmlDocument xmlDoc = new XmlDocument();
 		string timeStamp = DateTime.Now.ToFileTime().ToString();
-		string xmlPath = Application.persistentDataPath + "/SaveFiles/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
+		string xmlPath = Application.persistentDataPath + "/saveData/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
 
 		XmlElement xmlRoot = xmlDoc.CreateElement(StringDecryptor.DecryptStringWithKey226("UWF2ZUZpbGU="));
 
 		if (autoDefined != "")
 		{
-			xmlRoot.SetAttribute("FileName", autoDefined);
+			xmlRoot.SetAttribute("Type", autoDefined);
 		}
 		else
 		{
-			xmlRoot.SetAttribute("FileName", typeString);
+			xmlRoot.SetAttribute("Type", typeString);
 		}
 
 		xmlRoot.SetAttribute("Type", nodeName);
-		xmlRoot.SetAttribute("TypeStr", typeString);
+		xmlRoot.SetAttribute("Name", typeString);
 
 		xmlRoot.SetAttribute(StringDecryptor.DecryptStringWithKey226("UXByaXRlU3Ry"), spriteString);
 		xmlRoot.SetAttribute(StringDecryptor.DecryptStringWithKey226("RmF0ZQ=="), timeStamp);
@@ -491,7 +491,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             item.SetSubtitleVisible(a);
         }
 
-        var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey243Second("6K6+572u5oiQ5Yqf"), false);
+        var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey243Second(""), false);
     }
 
     /// <summary>
@@ -573,7 +573,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         if (!bol)
         {
-            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey132Second("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey132Second(""), true);
         }
 
         basicClass.calculation();
@@ -595,7 +595,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         if (!bol)
         {
-            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey132Second("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey132Second(""), true);
         }
 
         basicClass.calculation();
@@ -692,11 +692,11 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (tempFactor > 0)
             {
                 AppSettings.SafetyFactor = tempFactor;
-                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey130Second("6K6+572u5oiQ5Yqf"), false);
+                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey130Second(""), false);
             }
             else
             {
-                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey130Second("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey130Second(""), true);
                 popItems[2].setElement(AppSettings.SafetyFactor.ToString());
             }
         }
@@ -711,12 +711,12 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey49Third("Q2FudmFz")).transform.Find(StringDecryptor.DecryptStringWithKey49Third("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey49Third("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey49Third("")).transform.Find(StringDecryptor.DecryptStringWithKey49Third("")).GetComponent<Text>().text;
+                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey49Third(""), false);
             }
             else
             {
-                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey49Third("6K+35YWI5p+l55yL6K+m57uG57uT5p6c"), true);
+                var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey49Third(""), true);
             }
             return;
         }
@@ -730,7 +730,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             return;
         }
 
-        GameObject.Find(StringDecryptor.DecryptStringWithKey49Third("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+        GameObject.Find(StringDecryptor.DecryptStringWithKey49Third("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
     }
 
     /// <summary>
@@ -747,7 +747,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            string xmlPath = Application.persistentDataPath + "/SaveFiles/" + path;
+            string xmlPath = Application.persistentDataPath + "/saveData/" + path;
             xmlDoc.Load(xmlPath);
             XmlNodeList nodelist = xmlDoc.SelectSingleNode(StringDecryptor.DecryptStringWithKey113("h2F2ZUZpbGU=")).ChildNodes;
             int length = nodelist.Count;
@@ -760,7 +760,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             OnMaterialDropChange(items[18].selectedIndex);
             ChoiceLevelPanel(items[21].selectedIndex);
 
-            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey113("PK+75Y+W5oiQ5Yqf"), false);
+            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey113(""), false);
         }
     }
 
@@ -778,7 +778,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            string xmlPath = Application.persistentDataPath + "/SaveFiles/" + path;
+            string xmlPath = Application.persistentDataPath + "/saveData/" + path;
             xmlDoc.Load(xmlPath);
             XmlNodeList nodelist = xmlDoc.SelectSingleNode(StringDecryptor.DecryptStringWithKey113("h2F2ZUZpbGU=")).ChildNodes;
             int length = nodelist.Count;
@@ -791,7 +791,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             OnMaterialDropChange(items[18].selectedIndex);
             ChoiceLevelPanel(items[21].selectedIndex);
 
-            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey113("PK+75Y+W5oiQ5Yqf"), false);
+            var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey113(""), false);
         }
     }
 
@@ -809,7 +809,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[6].value = Data.b.ToString();
 
         items[7].selectedIndex = 0;
-        items[7].value = StringDecryptor.DecryptStringWithKey74("U6GG5p625p+x");
+        items[7].value = StringDecryptor.DecryptStringWithKey74("");
 
         items[8].value = Data.calarea_l3.ToString();
 
@@ -847,7 +847,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		XmlDocument xmlDoc = new XmlDocument();
 		string timeStamp = DateTime.Now.ToFileTime().ToString();
-		string xmlPath = Application.persistentDataPath + "/SaveFiles/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
+		string xmlPath = Application.persistentDataPath + "/saveData/" + nodeName + StringDecryptor.DecryptStringWithKey226("LA==") + timeStamp + ".xml";
 
 		XmlElement xmlRoot = xmlDoc.CreateElement(StringDecryptor.DecryptStringWithKey226("UWF2ZUZpbGU="));
 

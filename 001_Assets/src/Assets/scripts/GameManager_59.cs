@@ -179,11 +179,11 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[13].value = (cs.fc).ToString();
         items[14].value = (cs.ft).ToString();
         items[15].selectedIndex = 2;
-        items[15].value = "HRB400";
+        items[15].value = "";
         items[16].value = (cs.fy1).ToString();
         items[17].value = (cs.Es1).ToString();
         items[18].selectedIndex = 2;
-        items[18].value = "HRB400";
+        items[18].value = "";
         items[19].value = (cs.fy2).ToString();
     }
     void Start()
@@ -191,11 +191,11 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Umeng.Analytics.bpToolBoxLog(StringDecryptor.DecryptStringWithKey183("gjk="));
         scriptName = StringDecryptor.DecryptStringWithKey183("gjk=");
         Transform canvas = GameObject.Find("Canvas").transform;
-        result = canvas.Find("ResultLb").GetComponent<Text>();
+        result = canvas.Find("フレーム/central/ヘッダー/計算結果").GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey183("721scy8=") + scriptName, this);
         items[3].SetTitleText("h");
-        items[8].SetTitleText("A<size=60>s</size>");
-        items[9].SetTitleText("A'<size=60>s</size>");
+        items[8].SetTitleText("");
+        items[9].SetTitleText("");
         items[13].SetActive(false); items[14].SetActive(false); items[16].SetActive(false);
         items[17].SetActive(false); items[19].SetActive(false);
         this.getdata(AppSettings.StatusText);
@@ -321,7 +321,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         dialogBox.AddSecondaryListener(delegate
         {
-            GameManagerHelper.ScriptName = "GameScene14";
+            GameManagerHelper.ScriptName = "GPKDJ";
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey428("SzExNQ==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey428("SzIz");
             SceneManager.LoadScene("GameScene");
@@ -335,7 +335,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (mode == ViewMode.BigResultOutput)
             {
 
-                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("OutputPanel/ResultText").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("result").GetComponent<Text>().text;
                 new ToastMessage("結果をコピーしました。", false);
                 return;
             }
@@ -433,10 +433,10 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             return;
         }
         Transform canvas = GameObject.Find("Canvas").transform;
-        Text bigResult = canvas.Find("OutputPanel/ResultText").GetComponent<Text>();
-        GameObject inputArea = canvas.Find("ScrollView").gameObject;
-        GameObject resultArea = canvas.Find("OutputPanel").gameObject;
-        Image modeIcon = canvas.Find("SwitchBtn/Image").GetComponent<Image>();
+        Text bigResult = canvas.Find("フレーム/central/結果表示").GetComponent<Text>();
+        GameObject inputArea = canvas.Find("フレーム/central/入力エリア").gameObject;
+        GameObject resultArea = canvas.Find("フレーム/central/結果エリア").gameObject;
+        Image modeIcon = canvas.Find("フレーム/central/ヘッダー/コピー/計算").GetComponent<Image>();
 
         if (mode == ViewMode.InputData)
         {
@@ -444,7 +444,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             inputArea.SetActive(false);
             resultArea.SetActive(true);
             bigResult.gameObject.SetActive(true);
-            modeIcon.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn2");
+            modeIcon.sprite = Helpers.LoadSpriteFromResources("Sprites/input");
             solve();
             bigResult.text = Helpers.JoinWithSeparator(bc.resultOutput());
             return;
@@ -453,7 +453,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputArea.SetActive(true);
         resultArea.SetActive(false);
         bigResult.gameObject.SetActive(false);
-        modeIcon.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn");
+        modeIcon.sprite = Helpers.LoadSpriteFromResources("Sprites/result");
         solve();
     }
 

@@ -65,17 +65,17 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (!CheckRegistraton())
         {
-            GameObject.Find(crel.ResolveText417("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(crel.ResolveText417("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
         else
         {
-            Transform _ResultTransform = GameObject.Find(crel.ResolveText417("Q2FudmFz")).transform;
+            Transform _ResultTransform = GameObject.Find(crel.ResolveText417("")).transform;
 
-            Text _ResultText = _ResultTransform.Find(crel.ResolveText417("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-            GameObject _children = _ResultTransform.Find(crel.ResolveText417("U2Nyb2xsVmlldw==")).gameObject;
-            GameObject _ResultOutput = _ResultTransform.Find(crel.ResolveText417("T3V0cHV0UGFuZWw=")).gameObject;
+            Text _ResultText = _ResultTransform.Find(crel.ResolveText417("")).GetComponent<Text>();
+            GameObject _children = _ResultTransform.Find(crel.ResolveText417("")).gameObject;
+            GameObject _ResultOutput = _ResultTransform.Find(crel.ResolveText417("")).gameObject;
             GameObject _F2Manager = _ResultTransform.Find(crel.ResolveText417("")).gameObject;
-            Image _Inputimg = _ResultTransform.Find(crel.ResolveText417("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+            Image _Inputimg = _ResultTransform.Find(crel.ResolveText417("")).GetComponent<Image>();
 
             if (mode == ViewMode.InputData)
             {
@@ -83,7 +83,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 _children.SetActive(false);
                 _ResultOutput.SetActive(true);
                 _ResultText.gameObject.SetActive(true);
-                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417(""));
                 UpdateResult();
                 _ResultText.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
             }
@@ -93,7 +93,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 _children.SetActive(true);
                 _ResultOutput.SetActive(false);
                 _ResultText.gameObject.SetActive(false);
-                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417(""));
                 UpdateResult();
             }
         }
@@ -103,7 +103,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if(mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            SceneManager.LoadScene(crel.ResolveText303("TWFpblNjZW5l"));
+            SceneManager.LoadScene(crel.ResolveText303(""));
         }
         else
         {
@@ -125,7 +125,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            string filePath = Application.persistentDataPath + crel.ResolveText186("vVNhdmVGaWxlcy8=") + path;
+            string filePath = Application.persistentDataPath + crel.ResolveText186("") + path;
             xmlDoc.Load(filePath);
             XmlNodeList nodeList = xmlDoc.SelectSingleNode(crel.ResolveText186("wWF2ZUZpbGU=")).ChildNodes;
             int counts = nodeList.Count;
@@ -134,7 +134,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 items[i].ApplyXmlValue(nodeList[i]);
             }
             OnMethodChange(items[8].selectedIndex);
-            new ToastMessage(crel.ResolveText186("eq+75Y+W5oiQ5Yqf"), false);
+            new ToastMessage(crel.ResolveText186(""), false);
         }
     }
     public void UpdateResult()
@@ -145,7 +145,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         basicClass = OtherParameters(out RightInput);
         if (!RightInput)
         {
-            new ToastMessage(crel.ResolveText153Copy2("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new ToastMessage(crel.ResolveText153Copy2(""), true);
         }
         basicClass.calculation();
         text = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -157,18 +157,18 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument doc = new XmlDocument();
         string FileName = System.DateTime.Now.ToFileTime().ToString();
-        string filePath = Application.persistentDataPath + crel.ResolveText441("yVNhdmVGaWxlcy8=") + nodeID + crel.ResolveText441("yA==") + FileName + crel.ResolveText441("yHhtbA==");
+        string filePath = Application.persistentDataPath + crel.ResolveText441("") + nodeID + crel.ResolveText441("yA==") + FileName + crel.ResolveText441("");
         XmlElement xmlElem = doc.CreateElement(crel.ResolveText441("tWF2ZUZpbGU="));
         if (bty != "")
         {
-            xmlElem.SetAttribute(crel.ResolveText441("oGlsZU5hbWU="), bty);
+            xmlElem.SetAttribute(crel.ResolveText441(""), bty);
         }
         else
         {
-            xmlElem.SetAttribute(crel.ResolveText441("oGlsZU5hbWU="), m_typeStr);
+            xmlElem.SetAttribute(crel.ResolveText441(""), m_typeStr);
         }
-        xmlElem.SetAttribute(crel.ResolveText441("snlwZQ=="), nodeID);
-        xmlElem.SetAttribute(crel.ResolveText441("snlwZVN0cg=="), m_typeStr);
+        xmlElem.SetAttribute(crel.ResolveText441(""), nodeID);
+        xmlElem.SetAttribute(crel.ResolveText441(""), m_typeStr);
         xmlElem.SetAttribute(crel.ResolveText441("tXByaXRlU3Ry"), imgStr);
         xmlElem.SetAttribute(crel.ResolveText441("omF0ZQ=="), FileName);
         doc.AppendChild(xmlElem);
@@ -176,11 +176,11 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         foreach (UiItem i in items)
         {
 
-            XmlElement item = doc.CreateElement(crel.ResolveText441("r3RlbQ=="));
+            XmlElement item = doc.CreateElement(crel.ResolveText441(""));
             xmlElem.AppendChild(i.SaveToXml(item));
         }
         doc.Save(filePath);
-        new ToastMessage(crel.ResolveText441("Ar+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(crel.ResolveText441(""), false);
     }
 
     public ViewMode mode
@@ -200,13 +200,13 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         Umeng.Analytics.SendEvent(crel.ResolveText156(""));
         nodeID = crel.ResolveText156("TTQ=");
-        Transform myTransform = GameObject.Find(crel.ResolveText156("NmFudmFz")).transform;
-        newText = myTransform.Find(crel.ResolveText156("J2VzdWx0TGI=")).GetComponent<Text>();
+        Transform myTransform = GameObject.Find(crel.ResolveText156("")).transform;
+        newText = myTransform.Find(crel.ResolveText156("")).GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(crel.ResolveText156("LW1scy8=") + nodeID, this);
-        items[2].SetTitleText(crel.ResolveText156("Iw=="));
-        items[3].SetTitleText(crel.ResolveText156("Fw=="));
-        items[4].SetTitleText(crel.ResolveText156("HTA="));
-        items[10].SetTitleText(crel.ResolveText156("E3Q="));
+        items[2].SetTitleText(crel.ResolveText156(""));
+        items[3].SetTitleText(crel.ResolveText156(""));
+        items[4].SetTitleText(crel.ResolveText156(""));
+        items[10].SetTitleText(crel.ResolveText156(""));
         items[9].SetActive(false);
         items[10].SetActive(false);
         LoadRecords(AppSettings.StatusText);
@@ -236,12 +236,12 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (mode == ViewMode.BigResultOutput)
             {
 
-                GUIUtility.systemCopyBuffer = GameObject.Find(crel.ResolveText32("Q2FudmFz")).transform.Find(crel.ResolveText32("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-                new ToastMessage(crel.ResolveText32("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                GUIUtility.systemCopyBuffer = GameObject.Find(crel.ResolveText32("")).transform.Find(crel.ResolveText32("")).GetComponent<Text>().text;
+                new ToastMessage(crel.ResolveText32(""), false);
             }
             else
             {
-                new ToastMessage(crel.ResolveText32("6K+35YWI5p+l55yL6K+m57uG57uT5p6c"), true);
+                new ToastMessage(crel.ResolveText32(""), true);
             }
         }
         else
@@ -255,7 +255,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             else
             {
-                GameObject.Find(crel.ResolveText32("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(crel.ResolveText32("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
     }
@@ -268,11 +268,11 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if(counts >= 0 && counts <= 10)
             {
                 AppSettings.Decimal = counts;
-                new ToastMessage(crel.ResolveText49("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + counts + crel.ResolveText49("5L2N"), false);
+                new ToastMessage(crel.ResolveText49("") + counts + crel.ResolveText49(""), false);
             }
             else
             {
-                new ToastMessage(crel.ResolveText49("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                new ToastMessage(crel.ResolveText49(""), true);
                 popContainerItems[1].setElement(AppSettings.Decimal + "");
             }
         }
@@ -303,7 +303,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             i.SetSubtitleVisible(isTrue);
         }
-        new ToastMessage(crel.ResolveText396("6K6+572u5oiQ5Yqf"), false);
+        new ToastMessage(crel.ResolveText396(""), false);
     }
 
     public void ToggleViewByRegistration()
@@ -311,23 +311,23 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         
         if (!CheckRegistraton())
         {
-            GameObject.Find(crel.ResolveText417("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(crel.ResolveText417("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
         else
         {
-            Transform _ResultTransform = GameObject.Find(crel.ResolveText417("Q2FudmFz")).transform;
-            Text _ResultText = _ResultTransform.Find(crel.ResolveText417("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-            GameObject _children = _ResultTransform.Find(crel.ResolveText417("U2Nyb2xsVmlldw==")).gameObject;
-            GameObject _ResultOutput = _ResultTransform.Find(crel.ResolveText417("T3V0cHV0UGFuZWw=")).gameObject;
+            Transform _ResultTransform = GameObject.Find(crel.ResolveText417("")).transform;
+            Text _ResultText = _ResultTransform.Find(crel.ResolveText417("")).GetComponent<Text>();
+            GameObject _children = _ResultTransform.Find(crel.ResolveText417("")).gameObject;
+            GameObject _ResultOutput = _ResultTransform.Find(crel.ResolveText417("")).gameObject;
             GameObject _F2Manager = _ResultTransform.Find(crel.ResolveText417("")).gameObject;
-            Image _Inputimg = _ResultTransform.Find(crel.ResolveText417("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+            Image _Inputimg = _ResultTransform.Find(crel.ResolveText417("")).GetComponent<Image>();
             if (mode == ViewMode.InputData)
             {
                 mode = ViewMode.BigResultOutput;
                 _children.SetActive(false);
                 _ResultOutput.SetActive(true);
                 _ResultText.gameObject.SetActive(true);
-                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417(""));
                 UpdateResult();
                 _ResultText.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
             }
@@ -337,7 +337,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 _children.SetActive(true);
                 _ResultOutput.SetActive(false);
                 _ResultText.gameObject.SetActive(false);
-                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+                _Inputimg.sprite = Helpers.LoadSpriteFromResources(crel.ResolveText417(""));
                 UpdateResult();
             }
         }
@@ -362,10 +362,10 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(crel.ResolveText296("QWN0aXZhdGlvbkNvZGU=")))
+            if (ObscuredPrefs.HasKey(crel.ResolveText296("")))
             {
                 string auCode = AppSettings.registrationCode;
-                if (auCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(crel.ResolveText296("WWVhcg=="), "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(crel.ResolveText296("U2Vjb25k"), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(crel.ResolveText296("TW9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(crel.ResolveText296("TW9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1) && RegistrationValidator.Verify(crel.ResolveText296(""), auCode, ObscuredPrefs.GetString(crel.ResolveText296("QWN0aXZhdGlvbkNvZGU="), "")))
+                if (auCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(crel.ResolveText296(""), "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(crel.ResolveText296(""), 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(crel.ResolveText296(""), 0).ToString().Substring(ObscuredPrefs.GetInt(crel.ResolveText296(""), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1) && RegistrationValidator.Verify(crel.ResolveText296(""), auCode, ObscuredPrefs.GetString(crel.ResolveText296(""), "")))
                 {
                     return true;
                 }
@@ -393,7 +393,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             AU.isTrue = false;
         }
         AU.methodNum = new SecondaryOptions(items[8].selectedIndex);
-        if (items[8].value == crel.ResolveText490("6Ieq5a6a5LmJ"))
+        if (items[8].value == crel.ResolveText490(""))
         {
             if (double.TryParse(items[9].value, out AU.methodNum.basicFz) == false) { boolInput = false; }
             if (double.TryParse(items[10].value, out AU.methodNum.basicFm) == false) { boolInput = false; }
@@ -413,7 +413,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         basicClass = OtherParameters(out RightInput);
         if (!RightInput)
         {
-            new ToastMessage(crel.ResolveText153Copy2("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new ToastMessage(crel.ResolveText153Copy2(""), true);
         }
         basicClass.calculation();
         text = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -471,18 +471,18 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument doc = new XmlDocument();
         string FileName = System.DateTime.Now.ToFileTime().ToString();
-        string filePath = Application.persistentDataPath + crel.ResolveText441("yVNhdmVGaWxlcy8=") + nodeID + crel.ResolveText441("yA==") + FileName + crel.ResolveText441("yHhtbA==");
+        string filePath = Application.persistentDataPath + crel.ResolveText441("") + nodeID + crel.ResolveText441("yA==") + FileName + crel.ResolveText441("");
         XmlElement xmlElem = doc.CreateElement(crel.ResolveText441("tWF2ZUZpbGU="));
         if (path != "")
         {
-            xmlElem.SetAttribute(crel.ResolveText441("oGlsZU5hbWU="), path);
+            xmlElem.SetAttribute(crel.ResolveText441(""), path);
         }
         else
         {
-            xmlElem.SetAttribute(crel.ResolveText441("oGlsZU5hbWU="), m_typeStr);
+            xmlElem.SetAttribute(crel.ResolveText441(""), m_typeStr);
         }
-        xmlElem.SetAttribute(crel.ResolveText441("snlwZQ=="), nodeID);
-        xmlElem.SetAttribute(crel.ResolveText441("snlwZVN0cg=="), m_typeStr);
+        xmlElem.SetAttribute(crel.ResolveText441(""), nodeID);
+        xmlElem.SetAttribute(crel.ResolveText441(""), m_typeStr);
         xmlElem.SetAttribute(crel.ResolveText441("tXByaXRlU3Ry"), imgStr);
         xmlElem.SetAttribute(crel.ResolveText441("omF0ZQ=="), FileName);
         doc.AppendChild(xmlElem);
@@ -490,11 +490,11 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         foreach (UiItem i in items)
         {
 
-            XmlElement item = doc.CreateElement(crel.ResolveText441("r3RlbQ=="));
+            XmlElement item = doc.CreateElement(crel.ResolveText441(""));
             xmlElem.AppendChild(i.SaveToXml(item));
         }
         doc.Save(filePath);
-        new ToastMessage(crel.ResolveText441("Ar+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(crel.ResolveText441(""), false);
     }
 
     public void Confirm()
@@ -502,7 +502,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            SceneManager.LoadScene(crel.ResolveText303("TWFpblNjZW5l"));
+            SceneManager.LoadScene(crel.ResolveText303(""));
         }
         else
         {
@@ -530,7 +530,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            string filePath = Application.persistentDataPath + crel.ResolveText186("vVNhdmVGaWxlcy8=") + V_;
+            string filePath = Application.persistentDataPath + crel.ResolveText186("") + V_;
             xmlDoc.Load(filePath);
             XmlNodeList nodeList = xmlDoc.SelectSingleNode(crel.ResolveText186("wWF2ZUZpbGU=")).ChildNodes;
             int counts = nodeList.Count;
@@ -539,7 +539,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 items[i].ApplyXmlValue(nodeList[i]);
             }
             OnMethodChange(items[8].selectedIndex);
-            new ToastMessage(crel.ResolveText186("eq+75Y+W5oiQ5Yqf"), false);
+            new ToastMessage(crel.ResolveText186(""), false);
         }
     }
 }

@@ -51,7 +51,7 @@ namespace InterfaceClass {
 			if (!base.vipLb.gameObject.activeInHierarchy || this.GetPaidCode() == 99) {
 				AppSettings.StatusText = "";
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
-				SceneManager.LoadScene(StringDecryptor.ReadText117C("R2FtZVNjZW5l"));
+				SceneManager.LoadScene(StringDecryptor.ReadText117C(""));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -71,7 +71,7 @@ namespace InterfaceClass {
 			if (!base.vipLb.gameObject.activeInHierarchy || this.GetPaidCode() == 99) {
 				AppSettings.StatusText = "";
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
-				SceneManager.LoadScene(StringDecryptor.ReadText117C("R2FtZVNjZW5l"));
+				SceneManager.LoadScene(StringDecryptor.ReadText117C(""));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -88,7 +88,7 @@ namespace InterfaceClass {
 			if (a.Attributes[StringDecryptor.ReadText444("i2lj")] == null) {
 				base.fi.sprite = MainManager.mainManager.itemBImage;
 			} else {
-				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText444("i2ljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText444("i2lj")].Value);
+				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText444("") + a.Attributes[StringDecryptor.ReadText444("i2lj")].Value);
 				base.fi.sprite = sprite;
 			}
 			this.SceneName = a.Attributes[StringDecryptor.ReadText444("iGNyaXB0")].Value;
@@ -164,7 +164,7 @@ namespace InterfaceClass {
 				base.fi.sprite = MainManager.mainManager.itemAImage;
 				return;
 			}
-			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText313B("YGljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText313B("YGlj")].Value);
+			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText313B("") + a.Attributes[StringDecryptor.ReadText313B("YGlj")].Value);
 			base.fi.sprite = sprite;
 			if (a.Attributes["21color"] != null) {
 				base.fi.color = MarkupHelpers.ParseColorHexExt(a.Attributes["21color"].Value);
@@ -213,7 +213,7 @@ namespace InterfaceClass {
 			if (a.Attributes[StringDecryptor.ReadText216B("y2lj")] == null) {
 				base.fi.sprite = MainManager.mainManager.itemBImage;
 			} else {
-				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText216B("y2ljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText216B("y2lj")].Value);
+				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText216B("") + a.Attributes[StringDecryptor.ReadText216B("y2lj")].Value);
 				base.fi.sprite = sprite;
 			}
 			this.SceneName = a.Attributes[StringDecryptor.ReadText216B("yGNyaXB0")].Value;
@@ -237,7 +237,7 @@ namespace InterfaceClass {
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
 				GameManagerHelper.CurrentName = this.DisplayName;
 				GameManagerHelper.codePage = this.CodePage;
-				SceneManager.LoadScene(StringDecryptor.ReadText325B("R2FtZVNjZW5l"));
+				SceneManager.LoadScene(StringDecryptor.ReadText325B(""));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -259,7 +259,7 @@ namespace InterfaceClass {
 				GameManagerHelper.ScriptName = "GameScene" + this.SceneName;
 				GameManagerHelper.CurrentName = this.DisplayName;
 				GameManagerHelper.codePage = this.CodePage;
-				SceneManager.LoadScene(StringDecryptor.ReadText325B("R2FtZVNjZW5l"));
+				SceneManager.LoadScene(StringDecryptor.ReadText325B(""));
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -283,7 +283,7 @@ namespace InterfaceClass {
 				base.fi.sprite = MainManager.mainManager.itemBImage;
 				return;
 			}
-			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText183("52ljcy9VSVBpY3Mv") + a.Attributes[StringDecryptor.ReadText183("52lj")].Value);
+			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText183("") + a.Attributes[StringDecryptor.ReadText183("52lj")].Value);
 			base.fi.sprite = sprite;
 		}
 		

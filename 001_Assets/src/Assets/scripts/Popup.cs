@@ -144,7 +144,6 @@ namespace InterfaceClass
         public string SceneName;
         public Button DeleteButton;
         public string CurrentName;
-        public int NodeIndex = -1;
 
 
 
@@ -155,7 +154,7 @@ namespace InterfaceClass
             string YinOrYang = FormatFileTime(SavedTime);
 
             titleLb.text = (node.Attributes[StringDecryptor.DecryptWithKey152("V2lsZU5hbWU=")] ?? node.Attributes["name"]).Value;
-            contentLb.text = "沙盘名称：" + node.Attributes["TypeStr"].Value+"\n" + YinOrYang;
+            contentLb.text = "沙盘名称：" + node.Attributes["name"].Value+"\n" + YinOrYang;
             image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey152("QWljcy9TYXZlUGljcy8=") + node.Attributes[StringDecryptor.DecryptWithKey152("QnByaXRlU3Ry")].Value);
 
             DeleteButton = go.transform.Find(StringDecryptor.DecryptWithKey152("VWVsZXRlQnRu")).GetComponent<Button>();
@@ -177,10 +176,6 @@ namespace InterfaceClass
             if(node.Attributes[StringDecryptor.DecryptWithKey152("UnVycmVudE5hbWU=")]!=null)
             {
                 CurrentName = node.Attributes[StringDecryptor.DecryptWithKey152("UnVycmVudE5hbWU=")].Value;
-            }
-            if (node.Attributes[StringDecryptor.DecryptWithKey152("X29kZUluZGV4")] != null)
-            {
-                NodeIndex = Int32.Parse(node.Attributes[StringDecryptor.DecryptWithKey152("X29kZUluZGV4")].Value);
             }
         }
 
@@ -225,7 +220,7 @@ namespace InterfaceClass
 
         public string fileName
         {
-            get { return ScriptName + StringDecryptor.DecryptWithKey391Alt("uA==") + SavedTime + ".xml"; }
+            get { return StringDecryptor.DecryptWithKey391Alt("uQ==") + ScriptName + StringDecryptor.DecryptWithKey391Alt("uA==") + SavedTime + ".xml"; }
         }
 
         public static string FormatFileTimeText(string _filetime)
@@ -262,20 +257,12 @@ namespace InterfaceClass
 
             if (CurrentName != null)
             {
-                GameManagerHelper.ScriptName = "GameScene14";
+                GameManagerHelper.ScriptName = "Prefabs/Sand/";
                 if(CurrentName==StringDecryptor.DecryptWithKey462("QTEwMw==")||CurrentName==StringDecryptor.DecryptWithKey462("QTYx"))
                 {
                     GameManagerHelper.ScriptName = "Prefabs/SandBox/" +ScriptName;
                 }
                 GameManagerHelper.CurrentName = CurrentName;
-            }
-            if (NodeIndex != -1)
-            {
-                XmlDocument xdoc = new XmlDocument();
-                TextAsset infoText = Resources.Load("Lists/" + ScriptName, typeof(TextAsset)) as TextAsset;
-                TextReader reader = new StringReader(infoText.text);
-                xdoc.Load(reader);
-                GameManagerHelper.node = xdoc.SelectSingleNode(StringDecryptor.DecryptWithKey137Alt("4G9udGVudHM=")).ChildNodes[NodeIndex];
             }
             
             SceneManager.LoadScene(SceneName);
@@ -295,7 +282,7 @@ namespace InterfaceClass
             internal void DeleteSaveFile()
             {
                 Panel.SetActive(true);
-                string path = Application.persistentDataPath + "/" + @"SaveFiles/" + Owner.fileName;
+                string path = Application.persistentDataPath + "/" + @"SandPaint/" + Owner.fileName;
                 if (File.Exists(path))
                 {
                     File.Delete(path);
@@ -350,7 +337,7 @@ namespace InterfaceClass
 
             image.sprite = Helpers.LoadSpriteFromResources("IconPics/" + _node.Attributes[StringDecryptor.DecryptWithKey204("13ByaXRlU3Ry")].Value);
 
-            DeleteButton = go.transform.Find("DeleteBtn").GetComponent<Button>();
+            DeleteButton = go.transform.Find("EuleteBtn").GetComponent<Button>();
             DeleteButton.onClick.AddListener(ShowChapterDeleteDialog);
 
             if (_node.Attributes["nextScene"] == null)

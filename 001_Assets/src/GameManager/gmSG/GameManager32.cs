@@ -69,7 +69,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         text = GameObject.Find(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("RGlhbG9n"))).transform.
             Find(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("dGV4dA=="))).GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bvr("UW1scy8=") + id1, this);
-        items[2].SetTitleText(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("KGInZi1iKWgnZg==")));
+        items[2].SetTitleText(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("")));
         items[9].SetActive(false); items[11].SetActive(false);
         LoadState(AppSettings.StatusText);
         items[8].AddIndexChangedListener(onUnitAreaValueChanged);
@@ -177,22 +177,22 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.bwa("Q2FudmFz")).transform.Find(StringDecryptor.bwa("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-                new ToastMessage(StringDecryptor.bwa("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.bwa("")).transform.Find(StringDecryptor.bwa("")).GetComponent<Text>().text;
+                new ToastMessage(StringDecryptor.bwa(""), false);
                 return;
             }
-            new ToastMessage(StringDecryptor.bwa("6K+35YWI5YiH5o2i5Yiw6K+m57uG57uT5p6c5YaN5aSN5Yi2"), true);
+            new ToastMessage(StringDecryptor.bwa(""), true);
             return;
         }
         if (AppSettings.isSeniorAccount)
         {
             Dialog dialog = new Dialog(true);
-            dialog.SetTitleAndLabels(StringDecryptor.bwa("5Yqf6IO96ZmQ5Yi2"), StringDecryptor.bwa("6K+V55So54mI5LiN6IO95aSN5Yi26K6h566X5Lmm"));
+            dialog.SetTitleAndLabels(StringDecryptor.bwa(""), StringDecryptor.bwa(""));
             dialog.EnableTitleAutoFit();
             dialog.AddPrimaryListener(() => MainManager.mainManager.ShowTermsPanel());
             return;
         }
-        GameObject.Find(StringDecryptor.bwa("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+        GameObject.Find(StringDecryptor.bwa("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
     }
 
     BasicClass generateBasicClass(out bool isValid)
@@ -208,12 +208,12 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             isValid = false;
         }
         input.hh = new SecondaryOptions(items[8].selectedIndex);
-        if (items[8].value == StringDecryptor.bvu("6Ieq5a6a5LmJ") && !double.TryParse(items[9].value, out input.hh.ft))
+        if (items[8].value == StringDecryptor.bvu("") && !double.TryParse(items[9].value, out input.hh.ft))
         {
             isValid = false;
         }
         input.hi = new ExtraOptions(items[10].selectedIndex);
-        if (items[10].value == StringDecryptor.bvu("6Ieq5a6a5LmJ") && !double.TryParse(items[11].value, out input.hi.fy))
+        if (items[10].value == StringDecryptor.bvu("") && !double.TryParse(items[11].value, out input.hi.fy))
         {
             isValid = false;
         }
@@ -225,7 +225,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = id1;
-            SceneManager.LoadScene(StringDecryptor.bvs("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.bvs(""));
             return;
         }
         ToggleResultView();
@@ -235,7 +235,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument doc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.bwb("XlNhdmVGaWxlcy8=") + id1 + StringDecryptor.bwb("Xw==") + time + StringDecryptor.bwb("X3htbA==");
+        string path = Application.persistentDataPath + StringDecryptor.bwb("") + id1 + StringDecryptor.bwb("Xw==") + time + StringDecryptor.bwb("");
         XmlElement root = doc.CreateElement(StringDecryptor.bwb("ImF2ZUZpbGU="));
         if (saveFileName1 != "")
         {
@@ -245,18 +245,18 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             root.SetAttribute(StringDecryptor.bwb("N2lsZU5hbWU="), type1);
         }
-        root.SetAttribute(StringDecryptor.bwb("JXlwZQ=="), id1);
-        root.SetAttribute(StringDecryptor.bwb("JXlwZVN0cg=="), type1);
+        root.SetAttribute(StringDecryptor.bwb(""), id1);
+        root.SetAttribute(StringDecryptor.bwb(""), type1);
         root.SetAttribute(StringDecryptor.bwb("InByaXRlU3Ry"), spriteStr1);
         root.SetAttribute(StringDecryptor.bwb("NWF0ZQ=="), time);
         doc.AppendChild(root);
         foreach (UiItem item in items)
         {
-            XmlElement element = doc.CreateElement(StringDecryptor.bwb("OHRlbQ=="));
+            XmlElement element = doc.CreateElement(StringDecryptor.bwb(""));
             root.AppendChild(item.SaveToXml(element));
         }
         doc.Save(path);
-        new ToastMessage(StringDecryptor.bwb("lb+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.bwb(""), false);
     }
 
     public void LoadState(string fileName1)
@@ -268,7 +268,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.bwc("RlNhdmVGaWxlcy8=") + fileName1;
+        string path = Application.persistentDataPath + StringDecryptor.bwc("") + fileName1;
         doc.Load(path);
         XmlNodeList nodes = doc.SelectSingleNode(StringDecryptor.bwc("OmF2ZUZpbGU=")).ChildNodes;
         int count = nodes.Count;
@@ -278,7 +278,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         onUnitAreaValueChanged(items[8].selectedIndex);
         onUnitStressValueChanged(items[10].selectedIndex);
-        new ToastMessage(StringDecryptor.bwc("ga+75Y+W5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.bwc(""), false);
     }
 
     public void OnDestroyed()
@@ -292,7 +292,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         bc = generateBasicClass(out isValid);
         if (!isValid)
         {
-            new ToastMessage(StringDecryptor.bvt("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new ToastMessage(StringDecryptor.bvt(""), true);
         }
         bc.calculation();
         result = Helpers.JoinWithSeparator(bc.simpleResultOutput());
@@ -304,22 +304,22 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (!judgeAccountState())
         {
-            GameObject.Find(StringDecryptor.bvv("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.bvv("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform dialog = GameObject.Find(StringDecryptor.bvv("Q2FudmFz")).transform;
-        Text resultText = dialog.Find(StringDecryptor.bvv("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject inputObject = dialog.Find(StringDecryptor.bvv("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject resultObject = dialog.Find(StringDecryptor.bvv("T3V0cHV0UGFuZWw=")).gameObject;
-        _ = dialog.Find(StringDecryptor.bvv("U3dpdGNoQnRu")).gameObject;
-        Image icon = dialog.Find(StringDecryptor.bvv("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Transform dialog = GameObject.Find(StringDecryptor.bvv("")).transform;
+        Text resultText = dialog.Find(StringDecryptor.bvv("")).GetComponent<Text>();
+        GameObject inputObject = dialog.Find(StringDecryptor.bvv("")).gameObject;
+        GameObject resultObject = dialog.Find(StringDecryptor.bvv("")).gameObject;
+        _ = dialog.Find(StringDecryptor.bvv("")).gameObject;
+        Image icon = dialog.Find(StringDecryptor.bvv("")).GetComponent<Image>();
         if (mode == ViewMode.InputData)
         {
             mode = ViewMode.BigResultOutput;
             inputObject.SetActive(false);
             resultObject.SetActive(true);
             resultText.gameObject.SetActive(true);
-            icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.bvv("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.bvv(""));
             Recalculate();
             resultText.text = Helpers.JoinWithSeparator(bc.resultOutput());
             return;
@@ -328,7 +328,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputObject.SetActive(true);
         resultObject.SetActive(false);
         resultText.gameObject.SetActive(false);
-        icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.bvv("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+        icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.bvv(""));
         Recalculate();
     }
 

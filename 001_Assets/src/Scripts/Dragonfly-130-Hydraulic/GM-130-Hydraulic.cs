@@ -32,15 +32,15 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText374("HGVhcg==")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText374("")))
             {
                 string f = AppSettings.registrationCode;
-                if (f.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.ResolveText374("HGVhcg=="),"")[3].ToString() +
-                    SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText374("FmVjb25k"), 0).ToString().Substring(0, 1) +
+                if (f.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.ResolveText374(""),"")[3].ToString() +
+                    SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText374(""), 0).ToString().Substring(0, 1) +
                     ObscuredPrefs.GetInt(StringDecryptor.ResolveText374("CG9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText374("CG9udGg="), 0).ToString().Length - 1, 1)
                     + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1))
                 {
-                    if (RegistrationValidator.Verify(StringDecryptor.ResolveText374(""), f, ObscuredPrefs.GetString(StringDecryptor.ResolveText374("BGN0aXZhdGlvbkNvZGU="),"")))
+                    if (RegistrationValidator.Verify(StringDecryptor.ResolveText374(""), f, ObscuredPrefs.GetString(StringDecryptor.ResolveText374(""),"")))
                         return true;
                 }
             }
@@ -121,7 +121,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         string resultStr = "";
         bool isFlag = true;
         basic = getData(out isFlag);                    //传入值 进行计算，然后得出结果
-        if (!isFlag) { new ToastMessage(StringDecryptor.ResolveText443("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true); }
+        if (!isFlag) { new ToastMessage(StringDecryptor.ResolveText443(""), true); }
         basic.calculation();                                                                          //计算结果
         resultStr = Helpers.JoinWithSeparator(basic.simpleResultOutput());                                      //得出你计算的结果
         resultText.text = "";
@@ -144,7 +144,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         //pump属性设置
         data.hh = new SecondaryOptions(items[7].selectedIndex);
-        if (items[7].value == StringDecryptor.ResolveText410("6Ieq5a6a5LmJ"))
+        if (items[7].value == StringDecryptor.ResolveText410(""))
         {
             if (!double.TryParse(items[8].value, out data.hh.ft)) { flag = false; }
             data.hh.bpe();
@@ -157,7 +157,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (DisplayMode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            SceneManager.LoadScene(StringDecryptor.ResolveText403("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.ResolveText403(""));
         }
         else
         {
@@ -170,7 +170,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (DisplayMode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            SceneManager.LoadScene(StringDecryptor.ResolveText403("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.ResolveText403(""));
         }
         else
         {
@@ -183,7 +183,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         string resultStr = "";
         bool isFlag = true;
         basic = getData(out isFlag);                    //传入值 进行计算，然后得出结果
-        if (!isFlag) { new ToastMessage(StringDecryptor.ResolveText443("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true); }
+        if (!isFlag) { new ToastMessage(StringDecryptor.ResolveText443(""), true); }
         basic.calculation();                                                                          //计算结果
         resultStr = Helpers.JoinWithSeparator(basic.simpleResultOutput());                                      //得出你计算的结果
         resultText.text = "";
@@ -218,7 +218,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xdoc = new XmlDocument();//实例化一个
         string timeTag = System.DateTime.Now.ToFileTime().ToString();
-        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText341("XlNhdmVGaWxlcy8=") + nodeID + StringDecryptor.ResolveText341("Xw==") + timeTag + StringDecryptor.ResolveText341("X3htbA==");
+        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText341("") + nodeID + StringDecryptor.ResolveText341("Xw==") + timeTag + StringDecryptor.ResolveText341("");
         XmlElement saveXml = xdoc.CreateElement(StringDecryptor.ResolveText341("ImF2ZUZpbGU="));    //创建保存对象
         if (fileName != "")
         {
@@ -229,19 +229,19 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             saveXml.SetAttribute(StringDecryptor.ResolveText341("N2lsZU5hbWU="), typeName);           //文件名
         }
 
-        saveXml.SetAttribute(StringDecryptor.ResolveText341("JXlwZQ=="), nodeID);           //计算单元ID
-        saveXml.SetAttribute(StringDecryptor.ResolveText341("JXlwZVN0cg=="), typeName);
+        saveXml.SetAttribute(StringDecryptor.ResolveText341(""), nodeID);           //计算单元ID
+        saveXml.SetAttribute(StringDecryptor.ResolveText341(""), typeName);
         saveXml.SetAttribute(StringDecryptor.ResolveText341("InByaXRlU3Ry"), spritePath);
         saveXml.SetAttribute(StringDecryptor.ResolveText341("NWF0ZQ=="), timeTag);                  //保存时间
         xdoc.AppendChild(saveXml);
         for (int i = 0, len = items.Length; i < len; i++)
         {
-            XmlElement el = xdoc.CreateElement(StringDecryptor.ResolveText341("OHRlbQ=="));
+            XmlElement el = xdoc.CreateElement(StringDecryptor.ResolveText341(""));
             saveXml.AppendChild(items[i].SaveToXml(el));
         }
         xdoc.Save(filePath);                    //保存文件目录
 
-        new ToastMessage(StringDecryptor.ResolveText341("lb+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.ResolveText341(""), false);
 
     }
 
@@ -252,7 +252,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xdoc = new XmlDocument();//实例化一个
         string timeTag = System.DateTime.Now.ToFileTime().ToString();
-        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText341("XlNhdmVGaWxlcy8=") + nodeID + StringDecryptor.ResolveText341("Xw==") + timeTag + StringDecryptor.ResolveText341("X3htbA==");
+        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText341("") + nodeID + StringDecryptor.ResolveText341("Xw==") + timeTag + StringDecryptor.ResolveText341("");
         XmlElement saveXml = xdoc.CreateElement(StringDecryptor.ResolveText341("ImF2ZUZpbGU="));    //创建保存对象
         if (fileName != "")
         {
@@ -263,19 +263,19 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             saveXml.SetAttribute(StringDecryptor.ResolveText341("N2lsZU5hbWU="), typeName);           //文件名
         }
 
-        saveXml.SetAttribute(StringDecryptor.ResolveText341("JXlwZQ=="), nodeID);           //计算单元ID
-        saveXml.SetAttribute(StringDecryptor.ResolveText341("JXlwZVN0cg=="), typeName);
+        saveXml.SetAttribute(StringDecryptor.ResolveText341(""), nodeID);           //计算单元ID
+        saveXml.SetAttribute(StringDecryptor.ResolveText341(""), typeName);
         saveXml.SetAttribute(StringDecryptor.ResolveText341("InByaXRlU3Ry"), spritePath);
         saveXml.SetAttribute(StringDecryptor.ResolveText341("NWF0ZQ=="), timeTag);                  //保存时间
         xdoc.AppendChild(saveXml);
         for (int i = 0, len = items.Length; i < len; i++)
         {
-            XmlElement el = xdoc.CreateElement(StringDecryptor.ResolveText341("OHRlbQ=="));
+            XmlElement el = xdoc.CreateElement(StringDecryptor.ResolveText341(""));
             saveXml.AppendChild(items[i].SaveToXml(el));
         }
         xdoc.Save(filePath);                    //保存文件目录
 
-        new ToastMessage(StringDecryptor.ResolveText341("lb+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.ResolveText341(""), false);
 
     }
 
@@ -294,7 +294,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         //默认新增加载
         XmlDocument xdoc = new XmlDocument();
         xdoc.XmlResolver = null;
-        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText369("bFNhdmVGaWxlcy8=") + fileName;
+        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText369("") + fileName;
         xdoc.Load(filePath);
         XmlNodeList xn = xdoc.SelectSingleNode(StringDecryptor.ResolveText369("EGF2ZUZpbGU=")).ChildNodes;
         for (int i = xn.Count, k = 0; k < i; k++)
@@ -320,7 +320,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         //默认新增加载
         XmlDocument xdoc = new XmlDocument();
         xdoc.XmlResolver = null;
-        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText369("bFNhdmVGaWxlcy8=") + fileName;
+        string filePath = Application.persistentDataPath + StringDecryptor.ResolveText369("") + fileName;
         xdoc.Load(filePath);
         XmlNodeList xn = xdoc.SelectSingleNode(StringDecryptor.ResolveText369("EGF2ZUZpbGU=")).ChildNodes;
         for (int i = xn.Count, k = 0; k < i; k++)
@@ -357,8 +357,8 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         #endregion
         #region 定义初始化
         nodeID = StringDecryptor.ResolveText499Copy2("WjM=");
-        Transform t = GameObject.Find(StringDecryptor.ResolveText499Copy2("N2kgQ2FudmFz")).transform;           //主UI画布寻找定位
-        resultText = t.Find(StringDecryptor.ResolveText499Copy2("L2lkZGxlL1Jlc3VsdFRleHQ=")).GetComponent<Text>();    //结果文本
+        Transform t = GameObject.Find(StringDecryptor.ResolveText499Copy2("VWkgQ2FudmFz")).transform;           //主UI画布寻找定位
+        resultText = t.Find(StringDecryptor.ResolveText499Copy2("TWlkZGxlL1Jlc3VsdFRleHQ")).GetComponent<Text>();    //结果文本
 
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.ResolveText499Copy2("Om1scy8=") + nodeID, this);  //实例化了因素类别，同时在创建的时候把数据也添加了
         items[3].SetTitleText(StringDecryptor.ResolveText499Copy2("MS0wNDg="));
@@ -446,22 +446,22 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (DisplayMode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText289("RW5kQ2FuL0NvbnRyb2xQYW5lbA==")).transform.Find(StringDecryptor.ResolveText289("RW5kQ2FuL0NvbnRyb2xQYW5lbC9SZXN1bHRUZXh0")).GetComponent<Text>().text;
-                new ToastMessage(StringDecryptor.ResolveText289("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText289("")).transform.Find(StringDecryptor.ResolveText289("")).GetComponent<Text>().text;
+                new ToastMessage(StringDecryptor.ResolveText289(""), false);
                 return;
             }
-            new ToastMessage(StringDecryptor.ResolveText289("6K+35YWI5YiH5o2i5Yiw6K+m57uG57uT5p6c5YaN5aSN5Yi2"), true);
+            new ToastMessage(StringDecryptor.ResolveText289(""), true);
             return;
         }
         if (AppSettings.isSeniorAccount)
         {
             Dialog dialog = new Dialog(true);
-            dialog.SetTitleAndLabels(StringDecryptor.ResolveText289("5Yqf6IO96ZmQ5Yi2"), StringDecryptor.ResolveText289("6K+V55So54mI5LiN6IO95aSN5Yi26K6h566X5Lmm"));
+            dialog.SetTitleAndLabels(StringDecryptor.ResolveText289(""), StringDecryptor.ResolveText289(""));
             dialog.EnableTitleAutoFit();
             dialog.AddPrimaryListener(() => MainManager.mainManager.ShowTermsPanel());
             return;
         }
-        GameObject.Find(StringDecryptor.ResolveText289("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+        GameObject.Find(StringDecryptor.ResolveText289("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
     }
 
     /// <summary>

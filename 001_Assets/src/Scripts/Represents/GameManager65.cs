@@ -50,10 +50,10 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         internal void StartGameScene()
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey299("+2FtZVNjZW5lMTQ=");
-            GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey299("jTExNg==");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey299("E4jJ6bfq6LTL5by/4o6BJA==");
+            GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey299("");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey299("jTIz");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey299("+2FtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey299("neq248X6gOaOuits"));
         }
 
         public static readonly CallbackHolder Instance = new CallbackHolder();
@@ -99,7 +99,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = nodeId;
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey413("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey413(""));
             return;
         }
         ToggleResultPanel();
@@ -120,10 +120,10 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         XmlDocument xmldoc = new XmlDocument();
         xmldoc.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.ResolveText110("L1NhdmVGaWxlcy8=") + url;
+        string path = Application.persistentDataPath + StringDecryptor.ResolveText110("5aSn5pavTExfeA==") + url;
         xmldoc.Load(path);
 
-        XmlNodeList Xmlnode = xmldoc.SelectSingleNode(StringDecryptor.ResolveText110("U2F2ZUZpbGU=")).ChildNodes;
+        XmlNodeList Xmlnode = xmldoc.SelectSingleNode(StringDecryptor.ResolveText110("74GR74GG7ru/7rWu7om064KD7KSY")).ChildNodes;
 
         for (int i = 0, length = Xmlnode.Count; i < length; i++)
         {
@@ -133,7 +133,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         NodeEilte(items[8].selectedIndex);
         NodeDifferences(items[16].selectedIndex);
         NodeTypeCenter(items[19].selectedIndex);
-        new ToastMessage(StringDecryptor.ResolveText110("6K+75Y+W5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.ResolveText110(""), false);
     }
 
     public void LoadFromFile(string url)
@@ -145,31 +145,31 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         XmlDocument xmldoc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.ResolveText331("RVNhdmVGaWxlcy8=") + nodeId + StringDecryptor.ResolveText331("RA==") + time + StringDecryptor.ResolveText331("RHhtbA==");
+        string path = Application.persistentDataPath + StringDecryptor.ResolveText331("") + nodeId + StringDecryptor.ResolveText331("RA==") + time + StringDecryptor.ResolveText331("");
 
         XmlElement root = xmldoc.CreateElement(StringDecryptor.ResolveText331("OWF2ZUZpbGU="));
         if (name != "")
         {
-            root.SetAttribute(StringDecryptor.ResolveText331("LGlsZU5hbWU="), name);
+            root.SetAttribute(StringDecryptor.ResolveText331(""), name);
         }
         else
         {
-            root.SetAttribute(StringDecryptor.ResolveText331("LGlsZU5hbWU="), type);
+            root.SetAttribute(StringDecryptor.ResolveText331(""), type);
         }
-        root.SetAttribute(StringDecryptor.ResolveText331("PnlwZQ=="), nodeId);
-        root.SetAttribute(StringDecryptor.ResolveText331("PnlwZVN0cg=="), type);
+        root.SetAttribute(StringDecryptor.ResolveText331(""), nodeId);
+        root.SetAttribute(StringDecryptor.ResolveText331(""), type);
         root.SetAttribute(StringDecryptor.ResolveText331("OXByaXRlU3Ry"), sprite);
         root.SetAttribute(StringDecryptor.ResolveText331("LmF0ZQ=="), time);
         xmldoc.AppendChild(root);
 
         foreach (UiItem item in items)
         {
-            XmlElement element = xmldoc.CreateElement(StringDecryptor.ResolveText331("I3RlbQ=="));
+            XmlElement element = xmldoc.CreateElement(StringDecryptor.ResolveText331(""));
             root.AppendChild(item.SaveToXml(element));
         }
 
         xmldoc.Save(path);
-        new ToastMessage(StringDecryptor.ResolveText331("jr+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.ResolveText331(""), false);
     }
 
     public void SaveStateWithPrefix(string name)
@@ -192,13 +192,13 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (IsRegistered())
         {
-            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("Q2FudmFz")).transform;
+            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("Lgj3l+WBgw==")).transform;
 
-            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("U2Nyb2xsVmlldw==")).gameObject;
-            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWw=")).gameObject;
+            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg73jiLfntZLnjA==")).GetComponent<Text>();
+            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg7Q=")).gameObject;
+            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjgofjhKw=")).gameObject;
             GameObject closeObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjg6Q=")).gameObject;
-            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO3kRcyo=")).GetComponent<Image>();
 
             if (mode == ViewMode.InputData)
             {
@@ -207,7 +207,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 actualObject.SetActive(false);
                 showObject.SetActive(true);
                 actualOutput.gameObject.SetActive(true);
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcZi4="));
                 UpdateResultText();
                 actualOutput.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
             }
@@ -217,13 +217,13 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 actualObject.SetActive(true);
                 showObject.SetActive(false);
                 actualOutput.gameObject.SetActive(false);
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcYCs="));
                 UpdateResultText();
             }
         }
         else
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey379("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey379("RE4w")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
     }
 
@@ -237,7 +237,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
 
 
-        new ToastMessage(StringDecryptor.ResolveText338("6K6+572u5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.ResolveText338(""), false);
     }
 
     private void NodeEilte(int boy)
@@ -358,7 +358,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             state = false;
 
         t.Secondary = new SecondaryOptions(items[16].selectedIndex);
-        if (items[16].value == StringDecryptor.DecryptStringWithKey260("6Ieq5a6a5LmJ"))
+        if (items[16].value == StringDecryptor.DecryptStringWithKey260("5Lqk6L6T5YWl"))
         {
             if (!double.TryParse(items[17].value, out t.Secondary.Bv))
                 state = false;
@@ -369,7 +369,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
 
         t.Extra = new ExtraOptions(items[19].selectedIndex);
-        if (items[19].value == StringDecryptor.DecryptStringWithKey260("6Ieq5a6a5LmJ"))
+        if (items[19].value == StringDecryptor.DecryptStringWithKey260("5Lqk6L6T5YWl"))
         {
             if (!double.TryParse(items[20].value, out t.Extra.MotorSpeed))
                 state = false;
@@ -387,11 +387,11 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (value >= 0 && value <= 10)
             {
                 AppSettings.Decimal = value;
-                new ToastMessage(StringDecryptor.ResolveText339("5bCP5pWw5L2N5pWw5bey6K6+572u5Li6") + value + StringDecryptor.ResolveText339("44CC"), false);
+                new ToastMessage(StringDecryptor.ResolveText339("Y2EvZ3ISLg==") + value + StringDecryptor.ResolveText339("44CC"), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.ResolveText339("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                new ToastMessage(StringDecryptor.ResolveText339("3o6W6Ze05Y+N4buM4bKN"), true);
                 popItems[1].setElement(AppSettings.Decimal + "");
             }
         }
@@ -406,7 +406,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (value > 0)
             {
                 AppSettings.SafetyFactor = value;
-                new ToastMessage(StringDecryptor.ResolveText476("6K6+572u5oiQ5Yqf"), false);
+                new ToastMessage(StringDecryptor.ResolveText476("cTU="), false);
             }
             else
             {
@@ -427,13 +427,13 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (IsRegistered())
         {
-            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("Q2FudmFz")).transform;
+            Transform showBg = GameObject.Find(StringDecryptor.DecryptStringWithKey379("RE4w")).transform;
 
-            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("U2Nyb2xsVmlldw==")).gameObject;
-            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("T3V0cHV0UGFuZWw=")).gameObject;
+            Text actualOutput = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg73jiLfntZLnjA==")).GetComponent<Text>();
+            GameObject actualObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhJHjg7Q=")).gameObject;
+            GameObject showObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjgofjhKw=")).gameObject;
             GameObject closeObject = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO0kRdyDvhaPjg6Q=")).gameObject;
-            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+            Image targetImage = showBg.Find(StringDecryptor.DecryptStringWithKey379("UBwHO3kRcyo=")).GetComponent<Image>();
 
 
             if (mode == ViewMode.InputData)
@@ -444,7 +444,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 showObject.SetActive(true);
                 actualOutput.gameObject.SetActive(true);
 
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcZi4="));
                 UpdateResultText();
 
                 actualOutput.text = Helpers.JoinWithSeparator(basicClass.resultOutput());
@@ -455,13 +455,13 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 actualObject.SetActive(true);
                 showObject.SetActive(false);
                 actualOutput.gameObject.SetActive(false);
-                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+                targetImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey379("UBwHNUYcYCs="));
                 UpdateResultText();
             }
         }
         else
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey379("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey379("RE4w")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
     }
 
@@ -472,7 +472,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         basicClass = CalculateTypeNode(out state);
         if (!state)
         {
-            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -487,7 +487,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         basicClass = CalculateTypeNode(out state);
         if (!state)
         {
-            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
@@ -501,12 +501,12 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             if (this.mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText411("Q2FudmFz")).transform.Find(StringDecryptor.ResolveText411("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.ResolveText411("UBwH74Sh")).transform.Find(StringDecryptor.ResolveText411("UBwHaVYcD0kXPloAFQdHWhMBVkcCek0O")).GetComponent<Text>().text;
                 new ToastMessage(StringDecryptor.ResolveText411("5aSN5Yi25oiQ5Yqf77yM5pWw5o2u5bey5oiq5Zu+"), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.ResolveText411("6K+35YWI5p+l55yL6K+m57uG57uT5p6c"), true);
+                new ToastMessage(StringDecryptor.ResolveText411("eaGrpp2d57ye6K6+572uMOWFseS6qw=="), true);
             }
 
         }
@@ -521,7 +521,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             }
             else
             {
-                GameObject.Find(StringDecryptor.ResolveText411("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(StringDecryptor.ResolveText411("5aSN5Yi25oiQ5Yqf77yM5Y+v55u05o6l6KKr5aSN5Yi2")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
 
@@ -563,18 +563,18 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText149("3mN0aXZhdGlvbkNvZGU=")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText149("YmlkTw==")))
             {
                 string registrationCode = AppSettings.registrationCode;
-                if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.ResolveText149("xmVhcg==")
-                    , "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("zGVjb25k")
+                if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.ResolveText149("YmlkTw==")
+                    , "")[3].ToString() + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("YmlkTw==")
                     , 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("0m9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText149("0m9udGg=")
                     , 0)
                     .ToString()
                     .Length - 1
                     , 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)
                     && RegistrationValidator.Verify(StringDecryptor.ResolveText149("eY7IPn3H")
-                    , registrationCode, ObscuredPrefs.GetString(StringDecryptor.ResolveText149("3mN0aXZhdGlvbkNvZGU="), "")))
+                    , registrationCode, ObscuredPrefs.GetString(StringDecryptor.ResolveText149("bWQ7"), "")))
                 {
                     return true;
                 }
@@ -589,17 +589,17 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         Analytics.TrackEvent(StringDecryptor.DecryptStringWithKey79Second("cTU="));
         nodeId = StringDecryptor.DecryptStringWithKey79Second("cTU=");
-        Transform bg = GameObject.Find(StringDecryptor.DecryptStringWithKey79Second("BGFudmFz")).transform;
-        bigOutput = bg.Find(StringDecryptor.DecryptStringWithKey79Second("FWVzdWx0TGI=")).GetComponent<Text>();
+        Transform bg = GameObject.Find(StringDecryptor.DecryptStringWithKey79Second("URFO")).transform;
+        bigOutput = bg.Find(StringDecryptor.DecryptStringWithKey79Second("LmBSMm0TbRstE3YJcRIxHGpQYAAvSh5QFVwR")).GetComponent<Text>();
 
 
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey79Second("H21scy8=") + nodeId, this);
 
-        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("CQ=="));
+        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("HzRFLw8="));
         items[9].ResetState();
 
-        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("D24="));
-        items[13].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("JnM="));
+        items[10].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("HzRFLw8="));
+        items[13].SetTitleText(StringDecryptor.DecryptStringWithKey79Second("HzRFLw8="));
 
 
         items[10].SetActive(false);

@@ -29,7 +29,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey56("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey56("EGxhYmVsMQ==")).GetComponent<UnityEngine.UI.Text>();
 			}
 		}
 		#endregion
@@ -70,7 +70,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey365("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey365("cmltYWdl")).GetComponent<UnityEngine.UI.Image>();
 			}
 		}
 		#endregion
@@ -104,7 +104,7 @@ namespace InterfaceClass
 		#region public UnityEngine.UI.Text GetValueLabel()
 		public Text GetValueLabel()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey56("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey56("EGxhYmVsMQ==")).GetComponent<UnityEngine.UI.Text>();
 		}
 		#endregion
 
@@ -119,7 +119,7 @@ namespace InterfaceClass
 		#region public UnityEngine.UI.Image GetImage()
 		public Image GetImage()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey365("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey365("cmltYWdl")).GetComponent<UnityEngine.UI.Image>();
 		}
 		#endregion
 
@@ -162,9 +162,9 @@ namespace InterfaceClass
 		public virtual void LoadFromXmlNode(System.Xml.XmlNode paramNode)
 		{
 			int tActiveIndex = 0;
-			int.TryParse(paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("VGVsZWN0ZWQ=")].Value, out tActiveIndex);
+			int.TryParse(paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("c2VsZWN0ZWQ=")].Value, out tActiveIndex);
 			selectedIndex = tActiveIndex;
-			value = paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("VGVsZWN0ZWRWYWx1ZQ==")].Value;
+			value = paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("UWFsdWU=")].Value;
 		}
 		#endregion
 
@@ -198,31 +198,31 @@ namespace InterfaceClass
 		/// </summary>  
 		public virtual void InitializeFromXml(System.Xml.XmlNode xml)
 		{
-			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey68("QHJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
+			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey68("RHJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
 			label1.text = xml.Attributes[StringDecryptor.DecryptWithKey68("SGFiZWw=")].Value;
 			if (label1.text.Length > 7)
 			{
 				label1.fontSize = 50;
 				label1.resizeTextMaxSize = 50;
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey68("cmFsdWU=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")] != null)
 			{
 				titleLb.gameObject.SetActive(true);
 				image.gameObject.SetActive(false);
-				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey68("cmFsdWU=")].Value;
+				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey68("bW1hZ2Uv") + xml.Attributes[StringDecryptor.DecryptWithKey68("bW1hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey68("cmltYWdl/") + xml.Attributes[StringDecryptor.DecryptWithKey68("aW1hZ2U=")].Value);
 			}
-			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey68("Z29udGVudA==")].Value.Split('|');
+			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey68("Y29udGVudA==")].Value.Split('|');
 			foreach (String value in options)
 			{
 				OptionDropdown.options.Add(new Dropdown.OptionData(value));
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey68("a3B0aW9uc0hlbHA=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")] != null)
 			{
-				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey68("a3B0aW9uc0hlbHA=")].Value.Split('|');
+				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")].Value.Split('|');
 			}
 			else
 			{
@@ -237,9 +237,9 @@ namespace InterfaceClass
 				}
 			}
 			int selected = 0;
-			if (xml.Attributes[StringDecryptor.DecryptWithKey68("d2VsZWN0ZWQ=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")] != null)
 			{
-				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey68("d2VsZWN0ZWQ=")].Value, out selected);
+				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")].Value, out selected);
 			}
 			selectedIndex = selected;
 			value = options[selected];
@@ -253,31 +253,31 @@ namespace InterfaceClass
 		/// </summary>  
 		public override void LoadFromXml(System.Xml.XmlNode xml)
 		{
-			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey68("QHJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
+			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey68("RHJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
 			label1.text = xml.Attributes[StringDecryptor.DecryptWithKey68("SGFiZWw=")].Value;
 			if (label1.text.Length > 7)
 			{
 				label1.fontSize = 50;
 				label1.resizeTextMaxSize = 50;
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey68("cmFsdWU=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")] != null)
 			{
 				titleLb.gameObject.SetActive(true);
 				image.gameObject.SetActive(false);
-				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey68("cmFsdWU=")].Value;
+				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey68("cHZhbHVl")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey68("bW1hZ2Uv") + xml.Attributes[StringDecryptor.DecryptWithKey68("bW1hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey68("cmltYWdl/") + xml.Attributes[StringDecryptor.DecryptWithKey68("aW1hZ2U=")].Value);
 			}
-			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey68("Z29udGVudA==")].Value.Split('|');
+			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey68("Y29udGVudA==")].Value.Split('|');
 			foreach (String value in options)
 			{
 				OptionDropdown.options.Add(new Dropdown.OptionData(value));
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey68("a3B0aW9uc0hlbHA=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")] != null)
 			{
-				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey68("a3B0aW9uc0hlbHA=")].Value.Split('|');
+				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey68("b3B0aW9uc0hlbHA=")].Value.Split('|');
 			}
 			else
 			{
@@ -292,9 +292,9 @@ namespace InterfaceClass
 				}
 			}
 			int selected = 0;
-			if (xml.Attributes[StringDecryptor.DecryptWithKey68("d2VsZWN0ZWQ=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")] != null)
 			{
-				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey68("d2VsZWN0ZWQ=")].Value, out selected);
+				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey68("c2VsZWN0ZWQ=")].Value, out selected);
 			}
 			selectedIndex = selected;
 			value = options[selected];
@@ -325,9 +325,9 @@ namespace InterfaceClass
 		public override void ApplyXmlValue(System.Xml.XmlNode paramNode)
 		{
 			int tselectedIndex = 0;
-			int.TryParse(paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("VGVsZWN0ZWQ=")].Value, out tselectedIndex);
+			int.TryParse(paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("c2VsZWN0ZWQ=")].Value, out tselectedIndex);
 			selectedIndex = tselectedIndex;
-			value = paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("VGVsZWN0ZWRWYWx1ZQ==")].Value;
+			value = paramNode.Attributes[StringDecryptor.DecryptWithKey276Alt("UWFsdWU=")].Value;
 		}
 		#endregion
 	}

@@ -30,7 +30,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey379("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey379("sWxhYmVsMQ==")).GetComponent<UnityEngine.UI.Text>();
 			}
 		}
 		#endregion
@@ -71,7 +71,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey42("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey42("4aW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
 			}
 		}
 		#endregion
@@ -105,7 +105,7 @@ namespace InterfaceClass
 		#region public UnityEngine.UI.Text GetValueLabel()
 		public Text GetValueLabel()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey379("TGFiZWwx")).GetComponent<UnityEngine.UI.Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey379("sWxhYmVsMQ==")).GetComponent<UnityEngine.UI.Text>();
 		}
 		#endregion
 
@@ -120,7 +120,7 @@ namespace InterfaceClass
 		#region public UnityEngine.UI.Image GetImage()
 		public Image GetImage()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey42("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey42("4aW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
 		}
 		#endregion
 
@@ -199,31 +199,31 @@ namespace InterfaceClass
 		/// </summary>  
 		public virtual void InitializeFromXml(System.Xml.XmlNode xml)
 		{
-			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey442("WnJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
+			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey442("IERyb3BEb3du")).GetComponent<UnityEngine.UI.Dropdown>();
 			label1.text = xml.Attributes[StringDecryptor.DecryptWithKey442("UmFiZWw=")].Value;
 			if (label1.text.Length > 7)
 			{
 				label1.fontSize = 40;
 				label1.resizeTextMaxSize = 40;
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey442("aGFsdWU=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey442("0dmFsdWU=")] != null)
 			{
 				titleLb.gameObject.SetActive(true);
 				image.gameObject.SetActive(false);
-				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey442("aGFsdWU=")].Value;
+				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey442("0dmFsdWU=")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey442("d21hZ2Uv") + xml.Attributes[StringDecryptor.DecryptWithKey442("d21hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey442("4aW1hZ2Uv") + xml.Attributes[StringDecryptor.DecryptWithKey442("xaW1hZ2U=")].Value);
 			}
 			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey442("UXB0aW9ucw==")].Value.Split('|');
 			foreach (String value in options)
 			{
 				OptionDropdown.options.Add(new Dropdown.OptionData(value));
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey442("cXB0aW9uc0hlbHA=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey442("b3B0aW9uc0hlbHA=")] != null)
 			{
-				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey442("cXB0aW9uc0hlbHA=")].Value.Split('|');
+				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey442("b3B0aW9uc0hlbHA=")].Value.Split('|');
 			}
 			else
 			{
@@ -238,9 +238,9 @@ namespace InterfaceClass
 				}
 			}
 			int selected = 0;
-			if (xml.Attributes[StringDecryptor.DecryptWithKey442("bWVsZWN0ZWQ=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey442("sZWxlY3RlZA==")] != null)
 			{
-				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey442("bWVsZWN0ZWQ=")].Value, out selected);
+				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey442("sZWxlY3RlZA==")].Value, out selected);
 			}
 			selectedIndex = selected;
 			value = options[selected];
@@ -254,31 +254,31 @@ namespace InterfaceClass
 		/// </summary>  
 		public override void LoadFromXml(System.Xml.XmlNode xml)
 		{
-			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey442("WnJvcERvd24=")).GetComponent<UnityEngine.UI.Dropdown>();
+			OptionDropdown = objTransform.Find(StringDecryptor.DecryptWithKey442("IERyb3BEb3du")).GetComponent<UnityEngine.UI.Dropdown>();
 			label1.text = xml.Attributes[StringDecryptor.DecryptWithKey442("UmFiZWw=")].Value;
 			if (label1.text.Length > 7)
 			{
 				label1.fontSize = 40;
 				label1.resizeTextMaxSize = 40;
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey442("aGFsdWU=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey442("0dmFsdWU=")] != null)
 			{
 				titleLb.gameObject.SetActive(true);
 				image.gameObject.SetActive(false);
-				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey442("aGFsdWU=")].Value;
+				titleLb.text = xml.Attributes[StringDecryptor.DecryptWithKey442("0dmFsdWU=")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey442("d21hZ2Uv") + xml.Attributes[StringDecryptor.DecryptWithKey442("d21hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey442("4aW1hZ2Uv") + xml.Attributes[StringDecryptor.DecryptWithKey442("xaW1hZ2U=")].Value);
 			}
 			String[] options = xml.Attributes[StringDecryptor.DecryptWithKey442("UXB0aW9ucw==")].Value.Split('|');
 			foreach (String value in options)
 			{
 				OptionDropdown.options.Add(new Dropdown.OptionData(value));
 			}
-			if (xml.Attributes[StringDecryptor.DecryptWithKey442("cXB0aW9uc0hlbHA=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey442("b3B0aW9uc0hlbHA=")] != null)
 			{
-				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey442("cXB0aW9uc0hlbHA=")].Value.Split('|');
+				helpStrs = xml.Attributes[StringDecryptor.DecryptWithKey442("b3B0aW9uc0hlbHA=")].Value.Split('|');
 			}
 			else
 			{
@@ -293,9 +293,9 @@ namespace InterfaceClass
 				}
 			}
 			int selected = 0;
-			if (xml.Attributes[StringDecryptor.DecryptWithKey442("bWVsZWN0ZWQ=")] != null)
+			if (xml.Attributes[StringDecryptor.DecryptWithKey442("sZWxlY3RlZA==")] != null)
 			{
-				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey442("bWVsZWN0ZWQ=")].Value, out selected);
+				int.TryParse(xml.Attributes[StringDecryptor.DecryptWithKey442("sZWxlY3RlZA==")].Value, out selected);
 			}
 			selectedIndex = selected;
 			value = options[selected];

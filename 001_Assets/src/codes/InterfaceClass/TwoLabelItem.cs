@@ -77,7 +77,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey199("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey199("cmltYWdl")).GetComponent<UnityEngine.UI.Image>();
 			}
 		}
 		#endregion
@@ -136,7 +136,7 @@ namespace InterfaceClass
 		#region public UnityEngine.UI.Image GetImage()
 		public Image GetImage()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey199("SW1hZ2U=")).GetComponent<UnityEngine.UI.Image>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey199("cmltYWdl")).GetComponent<UnityEngine.UI.Image>();
 		}
 		#endregion
 		#region public virtual void SetTitleText5(string value)
@@ -201,7 +201,7 @@ namespace InterfaceClass
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey438("VG1hZ2Uv") + paramNode.Attributes[StringDecryptor.DecryptWithKey438("image")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey438("cmltYWdl/") + paramNode.Attributes[StringDecryptor.DecryptWithKey438("image")].Value);
 			}
 			if (paramNode.Attributes[StringDecryptor.DecryptWithKey438("aWV4dA==")] != null)
 			{
@@ -235,7 +235,7 @@ namespace InterfaceClass
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey438("VG1hZ2Uv") + paramNode.Attributes[StringDecryptor.DecryptWithKey438("image")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey438("cmltYWdl/") + paramNode.Attributes[StringDecryptor.DecryptWithKey438("image")].Value);
 			}
 			if (paramNode.Attributes[StringDecryptor.DecryptWithKey438("aWV4dA==")] != null)
 			{

@@ -126,21 +126,21 @@ namespace Algorithm
         {
             List<string> results = new List<string>();
 
-            if (YieldStrengthCapped) results.Add(ResultText.dpa("II+WZnl2PTM2ME1wYQ=="));////[messageBoxSomeSteelExceedingDesignStrength]
+            if (YieldStrengthCapped) results.Add("II+WZnl2PTM2ME1wYQ==");////[messageBoxSomeSteelExceedingDesignStrength]
             if (!BasicClass.isSafetyFactorEqual1)
             {
                 results.Add("" + MathHelpers.RoundTo(DesignMoment / 1000000.0, 1) + "");
                 results.Add("" + MathHelpers.RoundTo(UltimateMoment / 1000000.0, 1) + "");
-                results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + ResultText.dpa("rk4="));
+                results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + "rk4=");
                 results.Add("");
             }
             results.Add("");////[message_SubsetLabel_ActionForDesign]
             results.Add("" + MathHelpers.RoundTo(Serviceability.NeutralAxisRatio, 3));
-            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + ResultText.dpa("qG0="));
+            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + "qG0=");
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteCompression, false) + "");
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteMoment, false) + "");
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
-            results.Add(ResultText.dpa("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==") + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
+            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
 
             if (Serviceability.TensionSteelForce / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
             {
@@ -177,21 +177,21 @@ namespace Algorithm
             {
                 results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
                 results.Add("");
-                results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("+A==") + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + ResultText.dpa("qG0="));
-                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("+A==") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dpa("qG0="));
-                results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("Bpc=") + OverallDepth + ResultText.dpa("+A==") + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth + "+A==" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                 return results;
             }
             else
             {
-                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + ResultText.dpa("KryeMC43ZnQ9") + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
+                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "KryeMC43ZnQ9" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
                 results.Add("");
                 if (DesignShear <= ConcreteShearCapacity)
                 {
                     if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)////concentratedLoadAction
-                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + ResultText.dpa("rk4="));
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "rk4=");
                     else
-                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + ResultText.dpa("7A=="));
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + "7A==");
                     results.Add("");////[message_CalculationOfConcreteShearCapacityOfStirrups_CheckConcreteShearCapacity]
                     results.Add("");
                     results.Add("");
@@ -200,19 +200,19 @@ namespace Algorithm
                         results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.CrackingTorque, false) + "");
                         results.Add("");
                         results.Add("");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4Ck="));
-                        results.Add(ResultText.dpa("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==") + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4Ck="));
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         return results;
 
                     }
                     else
                     {
                         results.Add("");
-                        results.Add(ResultText.dpa("II+WzrY9MS4w"));        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
+                        results.Add("II+WzrY9MS4w");        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
                         if (TensionSteelPercent < MinimumReinforcementRatio)
                         {
                             results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4Ck="));
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
                         }
                         else
                         {
@@ -222,7 +222,7 @@ namespace Algorithm
                         if (TotalSteelPercent < BasicReinforcementPercent)
                         {
                             results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + ResultText.dpa("qG3CsijPgXN0bCxtaW49") + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4Ck="));
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "qG3CsijPgXN0bCxtaW49" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         }
                         else
                         {
@@ -242,14 +242,14 @@ namespace Algorithm
 
                     if (MinimumSectionDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
                     {
-                        results.Add(ResultText.dpa("IL6XQXN2L3M9") + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + ResultText.dpa("4A=="));
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + ResultText.dpa("qG0="));
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add(ResultText.dpa("IL6XQXN2L3M9") + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + ResultText.dpa("4A=="));
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
                     }
                     return results;
                 }
@@ -274,8 +274,8 @@ namespace Algorithm
                     results.Add("");
                     if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width);
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + ResultText.dpa("qG0="));
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
                     }
                     else
                     {
@@ -284,8 +284,8 @@ namespace Algorithm
 
                     if (TensionSteelPercent < MinimumReinforcementRatio / 100)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("6jI="));
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dpa("qG0="));
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
                     }
                     else
                     {
@@ -293,7 +293,7 @@ namespace Algorithm
                     }
                     if (TotalSteelPercent < BasicReinforcementPercent)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("Bpc=") + OverallDepth);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth);
                         results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                     }
                     else
@@ -670,21 +670,21 @@ namespace Algorithm
         {
             List<string> results = new List<string>();
 
-            if (YieldStrengthCapped) results.Add(ResultText.dpa("II+WZnl2PTM2ME1wYQ=="));////[messageBoxSomeSteelExceedingDesignStrength]
+            if (YieldStrengthCapped) results.Add("II+WZnl2PTM2ME1wYQ==");////[messageBoxSomeSteelExceedingDesignStrength]
             if (!BasicClass.isSafetyFactorEqual1)
             {
                 results.Add("" + MathHelpers.RoundTo(DesignMoment / 1000000.0, 1) + "");
                 results.Add("" + MathHelpers.RoundTo(UltimateMoment / 1000000.0, 1) + "");
-                results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + ResultText.dpa("rk4="));
+                results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + "rk4=");
                 results.Add("");
             }
             results.Add("");////[message_SubsetLabel_ActionForDesign]
             results.Add("" + MathHelpers.RoundTo(Serviceability.NeutralAxisRatio, 3));
-            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + ResultText.dpa("qG0="));
+            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + "qG0=");
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteCompression, false) + "");
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteMoment, false) + "");
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
-            results.Add(ResultText.dpa("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==") + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
+            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
 
             if (Serviceability.TensionSteelForce / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
             {
@@ -721,21 +721,21 @@ namespace Algorithm
             {
                 results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
                 results.Add("");
-                results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("+A==") + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + ResultText.dpa("qG0="));
-                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("+A==") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dpa("qG0="));
-                results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("Bpc=") + OverallDepth + ResultText.dpa("+A==") + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
+                results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth + "+A==" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                 return results;
             }
             else
             {
-                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + ResultText.dpa("KryeMC43ZnQ9") + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
+                results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "KryeMC43ZnQ9" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
                 results.Add("");
                 if (DesignShear <= ConcreteShearCapacity)
                 {
                     if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)////concentratedLoadAction
-                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + ResultText.dpa("rk4="));
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "rk4=");
                     else
-                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + ResultText.dpa("7A=="));
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + "7A==");
                     results.Add("");////[message_CalculationOfConcreteShearCapacityOfStirrups_CheckConcreteShearCapacity]
                     results.Add("");
                     results.Add("");
@@ -744,19 +744,19 @@ namespace Algorithm
                         results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.CrackingTorque, false) + "");
                         results.Add("");
                         results.Add("");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4Ck="));
-                        results.Add(ResultText.dpa("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==") + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4Ck="));
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         return results;
 
                     }
                     else
                     {
                         results.Add("");
-                        results.Add(ResultText.dpa("II+WzrY9MS4w"));        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
+                        results.Add("II+WzrY9MS4w");        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
                         if (TensionSteelPercent < MinimumReinforcementRatio)
                         {
                             results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4Ck="));
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
                         }
                         else
                         {
@@ -766,7 +766,7 @@ namespace Algorithm
                         if (TotalSteelPercent < BasicReinforcementPercent)
                         {
                             results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "");
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + ResultText.dpa("qG3CsijPgXN0bCxtaW49") + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4Ck="));
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "qG3CsijPgXN0bCxtaW49" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         }
                         else
                         {
@@ -786,14 +786,14 @@ namespace Algorithm
 
                     if (MinimumSectionDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
                     {
-                        results.Add(ResultText.dpa("IL6XQXN2L3M9") + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + ResultText.dpa("4A=="));
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + ResultText.dpa("qG0="));
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add(ResultText.dpa("IL6XQXN2L3M9") + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + ResultText.dpa("4A=="));
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
                     }
                     return results;
                 }
@@ -818,8 +818,8 @@ namespace Algorithm
                     results.Add("");
                     if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width);
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + ResultText.dpa("qG0="));
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
                     }
                     else
                     {
@@ -828,8 +828,8 @@ namespace Algorithm
 
                     if (TensionSteelPercent < MinimumReinforcementRatio)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("6jI="));
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dpa("qG0="));
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
                     }
                     else
                     {
@@ -838,7 +838,7 @@ namespace Algorithm
 
                     if (TotalSteelPercent < BasicReinforcementPercent)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + ResultText.dpa("4MOX") + Width + ResultText.dpa("Bpc=") + OverallDepth);
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TotalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth);
                         results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                     }
                     else

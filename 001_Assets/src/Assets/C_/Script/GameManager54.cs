@@ -29,7 +29,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         NodeID = StringDecryptor.DecryptStringWithKey303("FjQ=");
         Transform bc = GameObject.Find("Canvas").transform;
-		calculate_result = bc.Find("ResultLb").GetComponent<Text>();
+		calculate_result = bc.Find("calculate_result").GetComponent<Text>();
 		items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey303("e21scy8=") + NodeID, this);
 		items[2].SetTitleText("kN/m2");
 		items[4].SetTitleText("mm");
@@ -137,7 +137,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("OutputPanel/ResultText").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("Big_Result_Show_Container").GetComponent<Text>().text;
                 new ToastMessage("复制成功", false);
             }
             else
@@ -170,7 +170,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey201("jaGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         dialog.AddSecondaryListener(delegate ()
         {
-            GameManagerHelper.ScriptName = "GameScene14";
+            GameManagerHelper.ScriptName = "MainScene";
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey96("+TExNQ==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey96("+TIz");
             SceneManager.LoadScene("GameScene");
@@ -315,18 +315,18 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             return;
         }
         Transform bj = GameObject.Find("Canvas").transform;
-        Text big_result_show_container = bj.Find("OutputPanel/ResultText").GetComponent<Text>();
-        GameObject toggle_item_actionable = bj.Find("ScrollView").gameObject;
-        GameObject toggle_item_actionable_specialOne = bj.Find("OutputPanel").gameObject;
+        Text big_result_show_container = bj.Find("Big_Result_Show_Container").GetComponent<Text>();
+        GameObject toggle_item_actionable = bj.Find("toggle_item_actionable_normal").gameObject;
+        GameObject toggle_item_actionable_specialOne = bj.Find("toggle_item_actionable_special_one").gameObject;
         GameObject toggle_item_actionable_specialTwo = bj.Find("toggle_item_actionable_special_two").gameObject;
-        Image toggle_itemOff = bj.Find("SwitchBtn/Image").GetComponent<Image>();
+        Image toggle_itemOff = bj.Find("toggle_itemOff").GetComponent<Image>();
         if (Mode.Equals(ViewMode.InputData))
         {
             Mode = ViewMode.BigResultOutput;
             toggle_item_actionable.SetActive(false);
             toggle_item_actionable_specialOne.SetActive(true);
             big_result_show_container.gameObject.SetActive(true);
-            toggle_itemOff.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn2");
+            toggle_itemOff.sprite = Helpers.LoadSpriteFromResources("ap3");
             this.RefreshResult();
             big_result_show_container.text = Helpers.JoinWithSeparator(currentCclass.resultOutput());
         }
@@ -336,7 +336,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             toggle_item_actionable.SetActive(true);
             toggle_item_actionable_specialOne.SetActive(false);
             big_result_show_container.gameObject.SetActive(false);
-            toggle_itemOff.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn");
+            toggle_itemOff.sprite = Helpers.LoadSpriteFromResources("ap2");
             this.RefreshResult();
         }
     }
@@ -377,7 +377,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         else
         {
             XmlDocument reader = new XmlDocument();
-            string filepath = Application.persistentDataPath + "/SaveFiles/" + a;
+            string filepath = Application.persistentDataPath + "/conf/" + a;
 
             reader.Load(filepath);
             XmlNodeList nodes = reader.SelectSingleNode(StringDecryptor.DecryptStringWithKey161("w2F2ZUZpbGU=")).ChildNodes;
@@ -396,8 +396,8 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument writer = new XmlDocument();
         string fileNameSuffix = DateTime.Now.ToFileTime().ToString();
-        string filepath = Application.persistentDataPath + "/SaveFiles/" + NodeID + StringDecryptor.DecryptStringWithKey410("Cw==") + fileNameSuffix + ".xml";
-        XmlElement xe = writer.CreateElement("SaveFile");
+        string filepath = Application.persistentDataPath + "/conf/" + NodeID + StringDecryptor.DecryptStringWithKey410("Cw==") + fileNameSuffix + ".xml";
+        XmlElement xe = writer.CreateElement("saveFile");
         if (saveName != "")
         {
             xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("Y2lsZU5hbWU="), saveName);
@@ -407,7 +407,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("Y2lsZU5hbWU="), customTypeStr);  
         }
         xe.SetAttribute("Type", NodeID);
-        xe.SetAttribute("TypeStr", customTypeStr);
+        xe.SetAttribute("typeStr", customTypeStr);
         xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("dnByaXRlU3Ry"), spriteStrC);
         xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("YWF0ZQ=="), fileNameSuffix);
         writer.AppendChild(xe);
@@ -556,12 +556,12 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey("ActivationCode"))
+            if (ObscuredPrefs.HasKey("result_with_special"))
             {
                 string rst = AppSettings.registrationCode;
-                if (rst.Substring(2, 6).Equals(SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("Year", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("Second", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey70("2G9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey70("2G9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
+                if (rst.Substring(2, 6).Equals(SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("result_with_special", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("result_with_special", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey70("2G9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey70("2G9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
                 {
-                    return ImageAdapt.RegistrationValidator.Verify("result_with_special", rst, ObscuredPrefs.GetString("ActivationCode", ""));
+                    return ImageAdapt.RegistrationValidator.Verify("result_with_special", rst, ObscuredPrefs.GetString("result_with_special", ""));
                 }
             }
         }

@@ -34,21 +34,21 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		if (!isRight ())
 		{
-			GameObject.Find (StringDecryptor.ResolveText272 ("TWFuYWdlcg==")).GetComponent<MusicManager> ().RefreshPurchaseContainerAlt ();
+			GameObject.Find (StringDecryptor.ResolveText272 ("#~@g0FfiSkM7IwFJij4IDE1fi8~#")).GetComponent<MusicManager> ().RefreshPurchaseContainerAlt ();
 			return;
 		} 
-		Transform myTrans=GameObject.Find(StringDecryptor.ResolveText272("Q2FudmFz")).transform;
-		Text topText = myTrans.Find (StringDecryptor.ResolveText272 ("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text> ();
-		GameObject leftGO = myTrans.Find (StringDecryptor.ResolveText272 ("U2Nyb2xsVmlldw==")).gameObject;
-		GameObject rightGO = myTrans.Find (StringDecryptor.ResolveText272 ("T3V0cHV0UGFuZWw=")).gameObject;
-		GameObject backBtnGO = myTrans.Find (StringDecryptor.ResolveText272 ("UmV0dXJuQnRu")).gameObject;
-		Image myImage = myTrans.Find (StringDecryptor.ResolveText272 ("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image> ();
+		Transform myTrans=GameObject.Find(StringDecryptor.ResolveText272("#~@g0FfiSkM7IwFJij4IDE1fi8~#")).transform;
+		Text topText = myTrans.Find (StringDecryptor.ResolveText272 ("#~@g0FwB322#")).GetComponent<Text> ();
+		GameObject leftGO = myTrans.Find (StringDecryptor.ResolveText272 ("#~@g0Fv1WuVy#")).gameObject;
+		GameObject rightGO = myTrans.Find (StringDecryptor.ResolveText272 ("#~@g0Fv1WuVg#")).gameObject;
+		GameObject backBtnGO = myTrans.Find (StringDecryptor.ResolveText272 ("#~@g0F<EIX>#")).gameObject;
+		Image myImage = myTrans.Find (StringDecryptor.ResolveText272 ("#~@g0FlDLj#")).GetComponent<Image> ();
 		if (myMode == ViewMode.InputData) {
 			myMode = ViewMode.BigResultOutput;
 			leftGO.SetActive (false);
 			rightGO.SetActive (true);
 			topText.gameObject.SetActive (true);
-			myImage.sprite = Helpers.LoadSpriteFromResources (StringDecryptor.ResolveText272 ("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+			myImage.sprite = Helpers.LoadSpriteFromResources (StringDecryptor.ResolveText272 ("#~@g0FSRJ3WQhwMF#"));
 			UpdateResultText ();
 			topText.text = Helpers.JoinWithSeparator (myCalculateSetting.resultOutput ());
 		} else {
@@ -56,7 +56,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			rightGO.SetActive (false);
 			leftGO.SetActive (true);
 			topText.gameObject.SetActive (false);
-			myImage.sprite = Helpers.LoadSpriteFromResources (StringDecryptor.ResolveText272 ("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+			myImage.sprite = Helpers.LoadSpriteFromResources (StringDecryptor.ResolveText272 ("#~@g0FWRJ3WQhwMF#"));
 			UpdateResultText ();
 		}
 	}
@@ -69,7 +69,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		try
 		{
-			string key = StringDecryptor.ResolveText397 ("WWVhcg==");
+			string key = StringDecryptor.ResolveText397 ("#~@g0FMGc~@OMHT24OxE4#");
 			if (ObscuredPrefs.HasKey (key))
 			{
 				string registerdCode = AppSettings.registrationCode;
@@ -98,7 +98,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			//如果是输入模式,则直接返回上一界面
 			MainManager.nodeID = nodeID;
-			SceneManager.LoadScene (StringDecryptor.ResolveText188 ("TWFpblNjZW5l"));
+			SceneManager.LoadScene (StringDecryptor.ResolveText188 ("#~@g0FfyW+~#"));
 		}
 		else
 		{
@@ -227,7 +227,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			item.SetSubtitleVisible (_bool);
 		}
-		new ToastMessage(StringDecryptor.ResolveText82("6K6+572u5oiQ5Yqf"),false);
+		new ToastMessage(StringDecryptor.ResolveText82("#~@g0FPhLy4p7gicj9fX18E7PpJqeoN14=#~"),false);
 	}
 
 	void hideWeigth(int p_type)
@@ -252,10 +252,10 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 		string fileTime = DateTime.Now.ToFileTime().ToString();
 		//文件存放地址,以创建时间为文件名
-		string fileAddress=Application.persistentDataPath+StringDecryptor.ResolveText67("7lNhdmVGaWxlcy8=")+nodeID+StringDecryptor.ResolveText67("7w==")+fileTime+StringDecryptor.ResolveText67("73htbA==");
+		string fileAddress=Application.persistentDataPath+StringDecryptor.ResolveText67("#~@g0Fv0tWrlwMF2Nw#")+nodeID+StringDecryptor.ResolveText67("7w==")+fileTime+StringDecryptor.ResolveText67("#~@g0Fv0tWrlwMF3ctg==#~");
 
 		//创建根节点
-		XmlElement newNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("kmF2ZUZpbGU="));
+		XmlElement newNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("#~@g0FfW25<rBFTojS5k#"));
 
 		if (_str != "") {
 			newNode.SetAttribute (StringDecryptor.ResolveText67 ("h2lsZU5hbWU="), _str);
@@ -263,8 +263,8 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			newNode.SetAttribute (StringDecryptor.ResolveText67 ("h2lsZU5hbWU="), nowType);
 		}
 
-		newNode.SetAttribute (StringDecryptor.ResolveText67 ("lXlwZQ=="), nodeID);
-		newNode.SetAttribute (StringDecryptor.ResolveText67 ("lXlwZVN0cg=="), nowType);
+		newNode.SetAttribute (StringDecryptor.ResolveText67 ("#~@g0Fy0t+#"), nodeID);
+		newNode.SetAttribute (StringDecryptor.ResolveText67 ("#~@g0Fy0t~@d2Rvd9#"), nowType);
 		newNode.SetAttribute (StringDecryptor.ResolveText67 ("knByaXRlU3Ry"), spriteName);
 		newNode.SetAttribute (StringDecryptor.ResolveText67 ("hWF0ZQ=="), fileTime);
 		myXmlDoc.AppendChild (newNode);
@@ -272,13 +272,13 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		//创建节点
 
 		foreach (UiItem item in items) {
-			XmlElement childItemNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("iHRlbQ=="));
+			XmlElement childItemNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("#~@g0FgW25<TlBvaW50Tm9kZQ==#~"));
 			newNode.AppendChild (item.SaveToXml (childItemNode));
 		}
 		//保存节点
 
 		myXmlDoc.Save (fileAddress);
-		new ToastMessage(StringDecryptor.ResolveText67("Jb+d5a2Y5oiQ5Yqf"),false);
+		new ToastMessage(StringDecryptor.ResolveText67("#~@g0FLhLy4o6t+icj9fX18E7PpJqeoN14=#~"),false);
 	}
 	public void SaveXml (string _str)
 	{
@@ -287,10 +287,10 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 		string fileTime = DateTime.Now.ToFileTime().ToString();
 		//文件存放地址,以创建时间为文件名
-		string fileAddress=Application.persistentDataPath+StringDecryptor.ResolveText67("7lNhdmVGaWxlcy8=")+nodeID+StringDecryptor.ResolveText67("7w==")+fileTime+StringDecryptor.ResolveText67("73htbA==");
+		string fileAddress=Application.persistentDataPath+StringDecryptor.ResolveText67("#~@g0Fv0tWrlwMF2Nw#")+nodeID+StringDecryptor.ResolveText67("7w==")+fileTime+StringDecryptor.ResolveText67("#~@g0Fv0tWrlwMF3ctg==#~");
 
 		//创建根节点
-		XmlElement newNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("kmF2ZUZpbGU="));
+		XmlElement newNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("#~@g0FfW25<rBFTojS5k#"));
 
 		if (_str != "") {
 			newNode.SetAttribute (StringDecryptor.ResolveText67 ("h2lsZU5hbWU="), _str);
@@ -298,8 +298,8 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			newNode.SetAttribute (StringDecryptor.ResolveText67 ("h2lsZU5hbWU="), nowType);
 		}
 
-		newNode.SetAttribute (StringDecryptor.ResolveText67 ("lXlwZQ=="), nodeID);
-		newNode.SetAttribute (StringDecryptor.ResolveText67 ("lXlwZVN0cg=="), nowType);
+		newNode.SetAttribute (StringDecryptor.ResolveText67 ("#~@g0Fy0t+#"), nodeID);
+		newNode.SetAttribute (StringDecryptor.ResolveText67 ("#~@g0Fy0t~@d2Rvd9#"), nowType);
 		newNode.SetAttribute (StringDecryptor.ResolveText67 ("knByaXRlU3Ry"), spriteName);
 		newNode.SetAttribute (StringDecryptor.ResolveText67 ("hWF0ZQ=="), fileTime);
 		myXmlDoc.AppendChild (newNode);
@@ -307,13 +307,13 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		//创建节点
 
 		foreach (UiItem item in items) {
-			XmlElement childItemNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("iHRlbQ=="));
+			XmlElement childItemNode = myXmlDoc.CreateElement (StringDecryptor.ResolveText67 ("#~@g0FgW25<TlBvaW50Tm9kZQ==#~"));
 			newNode.AppendChild (item.SaveToXml (childItemNode));
 		}
 		//保存节点
 
 		myXmlDoc.Save (fileAddress);
-		new ToastMessage(StringDecryptor.ResolveText67("Jb+d5a2Y5oiQ5Yqf"),false);
+		new ToastMessage(StringDecryptor.ResolveText67("#~@g0FLhLy4o6t+icj9fX18E7PpJqeoN14=#~"),false);
 	}
 
 
@@ -328,7 +328,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		hideBtn (items[8].selectedIndex);
 		hideWeigth (items [25].selectedIndex);
 		hideWeigth1 (items [29].selectedIndex);
-		new ToastMessage(StringDecryptor.ResolveText259("6K+75Y+W5oiQ5Yqf"),false);
+		new ToastMessage(StringDecryptor.ResolveText259("#~@g0FLxbX6NRAhj4+Xh5kh8+Xx6kZQ==#~"),false);
 	}
 	public void LoadSettingsFromPath (string _url)
 	{
@@ -338,10 +338,10 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		} else {
 			XmlDocument myXmlDoc = new XmlDocument ();
 			myXmlDoc.XmlResolver = null;
-			string fileAddress = Application.persistentDataPath + StringDecryptor.ResolveText259 ("L1NhdmVGaWxlcy8=")+_url;
+			string fileAddress = Application.persistentDataPath + StringDecryptor.ResolveText259 ("#~@g0Fv0tWrlwMF2Nw#")+_url;
 
 			myXmlDoc.Load (fileAddress);
-			XmlNodeList nodeList = myXmlDoc.SelectSingleNode (StringDecryptor.ResolveText259 ("U2F2ZUZpbGU=")).ChildNodes;
+			XmlNodeList nodeList = myXmlDoc.SelectSingleNode (StringDecryptor.ResolveText259 ("#~@g0FfW25<rBFTojS5k#")).ChildNodes;
 			readData (nodeList);
 
 		}
@@ -357,7 +357,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		bool isRight = true;
 		myCalculateSetting = setData (out isRight);
 		if (!isRight) {
-			new ToastMessage(StringDecryptor.ResolveText213("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"),true);
+			new ToastMessage(StringDecryptor.ResolveText213("#~@g0FLheXFjwI=#~"),true);
 		}
 		myCalculateSetting.calculation ();
 		a3 = Helpers.JoinWithSeparator (myCalculateSetting.simpleResultOutput ());
@@ -406,23 +406,23 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		Analytics.Event (StringDecryptor.ResolveText23 ("ozY="));
 		nodeID = StringDecryptor.ResolveText23 ("ozY=");
-		Transform myBigOutPutTranform=GameObject.Find (StringDecryptor.ResolveText23 ("1mFudmFz")).transform;
-		resultTxt = myBigOutPutTranform.Find (StringDecryptor.ResolveText23 ("x2VzdWx0TGI=")).GetComponent<Text> ();
+		Transform myBigOutPutTranform=GameObject.Find (StringDecryptor.ResolveText23 ("#~@g0F<xcyE+b+5+>")).transform;
+		resultTxt = myBigOutPutTranform.Find (StringDecryptor.ResolveText23 ("#~@g0FwB322#")).GetComponent<Text> ();
 		items=SceneBuilder.BuildSceneFromAsset (StringDecryptor.ResolveText23 ("zW1scy8=") + nodeID, this);
 
-		items [7].SetTitleText (StringDecryptor.ResolveText23 ("WoFzdixtaW4="));
-		items [9].SetTitleText (StringDecryptor.ResolveText23 ("3W4="));
-		items [13].SetTitleText (StringDecryptor.ResolveText23 ("w3g="));
-		items [14].SetTitleText (StringDecryptor.ResolveText23 ("2Hg="));
+		items [7].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SMrK#"));
+		items [9].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SM0ZI=#"));
+		items [13].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SMuL4=#"));
+		items [14].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SMvg==#"));
 		items [14].ResetState ();
-		items [15].SetTitleText (StringDecryptor.ResolveText23 ("W7t4"));
-		items [16].SetTitleText (StringDecryptor.ResolveText23 ("9HN4"));
-		items [19].SetTitleText (StringDecryptor.ResolveText23 ("w3k="));
-		items [20].SetTitleText (StringDecryptor.ResolveText23 ("2Hk="));
+		items [15].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SMvA==#"));
+		items [16].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SM0tQ=#"));
+		items [19].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SM0tE=#"));
+		items [20].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SM0dQ=#"));
 		items [20].ResetState ();
-		items [21].SetTitleText (StringDecryptor.ResolveText23 ("W7t5"));
-		items [22].SetTitleText (StringDecryptor.ResolveText23 ("9HN5"));
-		items [28].SetTitleText (StringDecryptor.ResolveText23 ("0GM="));
+		items [21].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SM0dE=#"));
+		items [22].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SM0bw=#"));
+		items [28].SetTitleText (StringDecryptor.ResolveText23 ("#~@g0FwPk4ySM=SPk4SM0pA=#"));
 		items [9].SetActive (false);
 		items [10].SetActive (false);
 		items [15].SetActive (false);
@@ -459,10 +459,10 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			if (my_int >= 0 && my_int <= 10) {
 				AppSettings.Decimal = my_int;
-				new ToastMessage (StringDecryptor.ResolveText232 ("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + my_int +
-				StringDecryptor.ResolveText232 ("5L2N"), false);
+				new ToastMessage (StringDecryptor.ResolveText232 ("#~@g0FLh5<6LteP7k=#~") + my_int +
+				StringDecryptor.ResolveText232 ("#~@g0FLh5<6LteP7k=#~"), false);
 			} else {
-				new ToastMessage(StringDecryptor.ResolveText232("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="),true);
+				new ToastMessage(StringDecryptor.ResolveText232("#~@g0FLke+haE+q6zk=#~"),true);
 				popContainerItems [1].setElement ("" + AppSettings.Decimal);
 			}
 		}
@@ -474,9 +474,9 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			if (my_float > 0f) {
 				AppSettings.SafetyFactor = my_float;
-				new ToastMessage (StringDecryptor.ResolveText173 ("6K6+572u5oiQ5Yqf"), false);
+				new ToastMessage (StringDecryptor.ResolveText173 ("#~@g0FLRYkrkiE+vqw=#~"), false);
 			} else {
-				new ToastMessage (StringDecryptor.ResolveText173("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+				new ToastMessage (StringDecryptor.ResolveText173("#~@g0FLyJ87Ck7w7i0pIGxF7Z~@X8fw==#~"), true);
 				popContainerItems [2].setElement ("" + AppSettings.SafetyFactor);
 			}
 		}
@@ -493,13 +493,13 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	}
 	void requirePower()
 	{
-		Dialog brige1 = new Dialog (StringDecryptor.ResolveText402 ("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+		Dialog brige1 = new Dialog (StringDecryptor.ResolveText402 ("#~@g0FoyEyNTU1ZN9oR4VhE+fn#"), true);
 		brige1.AddSecondaryListener (() =>
 		{
-			GameManagerHelper.ScriptName = StringDecryptor.ResolveText507 ("KmFtZVNjZW5lMTQ=");
+			GameManagerHelper.ScriptName = StringDecryptor.ResolveText507 ("#~@g0FfzEwMTY9#");
 			GameManagerHelper.CurrentName = StringDecryptor.ResolveText507 ("XDExNg==");
 			GameManagerHelper.codePage = StringDecryptor.ResolveText507 ("XDIz");
-			SceneManager.LoadScene (StringDecryptor.ResolveText507 ("KmFtZVNjZW5l"));
+			SceneManager.LoadScene (StringDecryptor.ResolveText507 ("#~@g0FfzEwMTY9#"));
 		});
 	}
 	void requirePower1()
@@ -508,12 +508,12 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			if (myMode == ViewMode.BigResultOutput)
 			{
-				GUIUtility.systemCopyBuffer = GameObject.Find (StringDecryptor.ResolveText469 ("Q2FudmFz")).transform.Find (StringDecryptor.ResolveText469 ("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text> ().text;
-				new ToastMessage (StringDecryptor.ResolveText469 ("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+				GUIUtility.systemCopyBuffer = GameObject.Find (StringDecryptor.ResolveText469 ("")).transform.Find (StringDecryptor.ResolveText469 ("")).GetComponent<Text> ().text;
+				new ToastMessage (StringDecryptor.ResolveText469 (""), false);
 			}
 			else
 			{
-				new ToastMessage (StringDecryptor.ResolveText469 ("6K+35YWI5YiH5o2i5Yiw6K+m57uG57uT5p6c"), true);
+				new ToastMessage (StringDecryptor.ResolveText469 (""), true);
 			}
 		}
 		else if (AppSettings.isSeniorAccount)
@@ -525,7 +525,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		}
 		else
 		{
-			GameObject.Find (StringDecryptor.ResolveText469 ("TWFuYWdlcg==")).GetComponent<MusicManager> ().RefreshPurchaseContainerAlt ();
+			GameObject.Find (StringDecryptor.ResolveText469 ("")).GetComponent<MusicManager> ().RefreshPurchaseContainerAlt ();
 		}
 	}
 	BasicClass setData(out bool isRight0)
@@ -599,7 +599,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			break;
 	}
 		myCalculateSetting.nowSecondMethod=new SecondaryOptions (items [25].selectedIndex);
-		if (items [25].value ==StringDecryptor.ResolveText246 ("6Ieq5a6a5LmJ")) {
+		if (items [25].value ==StringDecryptor.ResolveText246 ("#~@g0FwcMyg5g==#~")) {
 			if (!double.TryParse (items [26].value, out myCalculateSetting.nowSecondMethod.FrontlDir))
 			{
 				isRight0 = false;
@@ -614,7 +614,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			}
 		}
 		myCalculateSetting.nowThirdMethod=new ExtraOptions (items [29].selectedIndex);
-		if (items [29].value == StringDecryptor.ResolveText246 ("6Ieq5a6a5LmJ")) {
+		if (items [29].value == StringDecryptor.ResolveText246 ("#~@g0FwcMyg5g==#~")) {
 			if (!double.TryParse (items [30].value, out myCalculateSetting.nowThirdMethod.FolderWeight))
 			{
 				isRight0 = false;

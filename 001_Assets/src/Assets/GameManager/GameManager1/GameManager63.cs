@@ -76,7 +76,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             p.SetSubtitleVisible(isShowUnit);
         }
-        new ToastMessage(StringDecryptor.DecryptStringWithKey342("6K6+572u5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey342("cUx2NnU="), false);
     }
 
     public void ConfirmClick()
@@ -84,7 +84,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (_Mode == ViewMode.InputData)
         {
             MainManager.nodeID = strMachinery;
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey126("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey126(""));
             return;
         }
         ToggleResultView();
@@ -108,14 +108,14 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         Umeng.Analytics.TrackEvent(StringDecryptor.DecryptStringWithKey321("+DM="));
         strMachinery = StringDecryptor.DecryptStringWithKey321("+DM=");
-        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey321("jWFudmFz")).transform;
-        outputText = t.Find(StringDecryptor.DecryptStringWithKey321("nGVzdWx0TGI=")).GetComponent<Text>();
+        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey321("e1lDUydCM0t8")).transform;
+        outputText = t.Find(StringDecryptor.DecryptStringWithKey321("NAVI43s=")).GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey321("lm1scy8=") + strMachinery, this);
-        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey321("mA=="));
-        items[8].SetTitleText(StringDecryptor.DecryptStringWithKey321("pjA="));
-        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey321("r3M="));
-        items[12].SetTitleText(StringDecryptor.DecryptStringWithKey321("j3Ni"));
-        items[18].SetTitleText(StringDecryptor.DecryptStringWithKey321("i2M="));
+        items[2].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
+        items[8].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
+        items[11].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
+        items[12].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
+        items[18].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
         items[10].SetActive(false);
         items[16].SetActive(false);
         items[17].SetActive(false);
@@ -192,16 +192,16 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         XmlDocument doc1 = new XmlDocument();
 
         string times = System.DateTime.Now.ToFileTime().ToString();
-        string path1 = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey454Third("BFNhdmVGaWxlcy8=") + strMachinery + StringDecryptor.DecryptStringWithKey454Third("BQ==") + times + StringDecryptor.DecryptStringWithKey454Third("BXhtbA==");
+        string path1 = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey454Third("eiUv") + strMachinery + StringDecryptor.DecryptStringWithKey454Third("BQ==") + times + StringDecryptor.DecryptStringWithKey454Third("Em1s");
 
         XmlElement parent = doc1.CreateElement(StringDecryptor.DecryptStringWithKey454Third("eGF2ZUZpbGU="));
         if (fileName != "")
         {
-            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("bWlsZU5hbWU="), fileName);
+            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("qqid5ZCN"), fileName);
         }
         else
         {
-            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("bWlsZU5hbWU="), _typeStr);
+            parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("qqid5ZCN"), _typeStr);
         }
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("f3lwZQ=="), strMachinery);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("f3lwZVN0cg=="), _typeStr);
@@ -210,12 +210,12 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         doc1.AppendChild(parent);
         foreach (UiItem item in items)
         {
-            XmlElement e1 = doc1.CreateElement(StringDecryptor.DecryptStringWithKey454Third("YnRlbQ=="));
+            XmlElement e1 = doc1.CreateElement(StringDecryptor.DecryptStringWithKey454Third(""));
             parent.AppendChild(item.SaveToXml(e1));
         }
 
         doc1.Save(path1);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey454Third("z7+d5a2Y5oiQ5YqfIQ=="), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey454Third("3Y2z5a2Y5oiQ5YqfIQ=="), false);
     }
 
     public void SaveWithName(string fileName)
@@ -249,22 +249,22 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (InolicenseFile() != 'r')
         {
-            GameObject.Find(StringDecryptor.DecryptStringWithKey219("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.DecryptStringWithKey219("bWU1M3Is")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey219("Q2FudmFz")).transform;
-        Text outputText = t.Find(StringDecryptor.DecryptStringWithKey219("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject inputPage = t.Find(StringDecryptor.DecryptStringWithKey219("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject resultOutputPage = t.Find(StringDecryptor.DecryptStringWithKey219("T3V0cHV0UGFuZWw=")).gameObject;
+        Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey219("bWU1M3Is")).transform;
+        Text outputText = t.Find(StringDecryptor.DecryptStringWithKey219("NAVI43s=")).GetComponent<Text>();
+        GameObject inputPage = t.Find(StringDecryptor.DecryptStringWithKey219("FAVJ3w==")).gameObject;
+        GameObject resultOutputPage = t.Find(StringDecryptor.DecryptStringWithKey219("FgVI1o4=")).gameObject;
         GameObject passwordOutPage = t.Find(StringDecryptor.DecryptStringWithKey219("EwRE1Y8=")).gameObject;
-        Image card = t.Find(StringDecryptor.DecryptStringWithKey219("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Image card = t.Find(StringDecryptor.DecryptStringWithKey219("FQVD1o0=")).GetComponent<Image>();
         if (_Mode == ViewMode.InputData)
         {
             _Mode = ViewMode.BigResultOutput;
             inputPage.SetActive(false);
             resultOutputPage.SetActive(true);
             outputText.gameObject.SetActive(true);
-            card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("3Y2z5a2Y"));
             CalculateAndShow();
             outputText.text = Helpers.JoinWithSeparator(_BC.resultOutput());
             return;
@@ -273,7 +273,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         inputPage.SetActive(true);
         resultOutputPage.SetActive(false);
         outputText.gameObject.SetActive(false);
-        card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+        card.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey219("jbim5a2Y"));
         CalculateAndShow();
     }
 
@@ -291,11 +291,11 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 AppSettings.Decimal = digit;
                 new ToastMessage(StringDecryptor.DecryptStringWithKey217Third("uK+m5a2Y5Y+C5pWw5L+u5pS55oiQ5Yqf77ya5bCP5pWw6L+b5L2N5L+d55WZ")
-                                        + digit + StringDecryptor.DecryptStringWithKey217Third("tL2N"), false);
+                                        + digit + StringDecryptor.DecryptStringWithKey217Third("QQ=="), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.DecryptStringWithKey217Third("tbCP5pWw6L+b5L2N6K6+5a6a5LiN5bqU5aSn5LqOMTA="), true);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey217Third("5bCP5pWw6L+b5L2N6K6+5a6a5LiN55uR5bqU5aSn5LqOMTA="), true);
                 popItems[1].setElement(AppSettings.Decimal.ToString());
             }
         }
@@ -338,7 +338,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
-        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey236("8VNhdmVGaWxlcy8=") + fileName;
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey236("eiUv") + fileName;
         doc.Load(path);
         XmlNodeList list = doc.SelectSingleNode(StringDecryptor.DecryptStringWithKey236("jWF2ZUZpbGU=")).ChildNodes;
 
@@ -352,7 +352,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         selectSafetyFactorStressType(items[15].selectedIndex);
         selectinstallationLocationStressType(items[19].selectedIndex);
         selectAssemblyStressCorrection(items[21].selectedIndex);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey236("O6SN5Yi25pWw5o2u5oiQ5Yqf77yB"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey236("5aSN5Yi25pWw5o2u5oiQ5Yqf77yB"), false);
     }
 
     public void ReloadFromFile(string fileName)
@@ -365,10 +365,10 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Dialog i = new Dialog(StringDecryptor.DecryptStringWithKey58("HqGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         i.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey111("amFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey111("wL4=");
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey111("HDExNA==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey111("HDE5");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey111("amFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey111(""));
         });
     }
     private void downloadData()
@@ -377,7 +377,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (_Mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey120("Q2FudmFz")).transform.Find(StringDecryptor.DecryptStringWithKey120("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey120("bWU1M3Is")).transform.Find(StringDecryptor.DecryptStringWithKey120("NAVI43s=")).GetComponent<Text>().text;
                 new ToastMessage(StringDecryptor.DecryptStringWithKey120("5aSN5Yi26K6h566X5Lmm44CC"), false);
             }
             else
@@ -403,7 +403,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             else
             {
-                GameObject.Find(StringDecryptor.DecryptStringWithKey120("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(StringDecryptor.DecryptStringWithKey120("bWU1M3Is")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
         }
     }
@@ -418,7 +418,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[7].value = defaults.L0.ToString();
         items[8].value = defaults.Db.ToString();
         items[9].selectedIndex = 0;
-        items[9].value = StringDecryptor.DecryptStringWithKey227("kbiA6Iis5Y+X5byv5p6E5Lu2");
+        items[9].value = StringDecryptor.DecryptStringWithKey227("");
         items[10].value = defaults.Sa.ToString();
         items[11].value = defaults.distanceA.ToString();
         items[12].value = defaults.Dh.ToString();
@@ -431,7 +431,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[19].value = StringDecryptor.DecryptStringWithKey227("PVBCMzAw");
         items[20].value = defaults.surfaceRoughness.ToString();
         items[21].selectedIndex = 2;
-        items[21].value = StringDecryptor.DecryptStringWithKey227("PVJCNDAw");
+        items[21].value = StringDecryptor.DecryptStringWithKey227("");
         items[22].value = defaults.pressureCorrectionCoefficient.ToString();
     }
     char InolicenseFile()
@@ -489,19 +489,19 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!double.TryParse(items[12].value, out algo.Dh)) { isCorrect = false; }
 
         algo.safeType = new SecondaryOptions(items[15].selectedIndex);
-        if (items[15].value == StringDecryptor.DecryptStringWithKey479("6Ieq5a6a5LmJ"))
+        if (items[15].value == StringDecryptor.DecryptStringWithKey479("tPH7"))
         {
             if (!double.TryParse(items[16].value, out algo.safeType.secureOperationalModeCoefficient)) { isCorrect = false; }
             if (!double.TryParse(items[17].value, out algo.safeType.temperature)) { isCorrect = false; }
             if (!double.TryParse(items[18].value, out algo.safeType.stressCoefficient)) { isCorrect = false; }
         }
         algo.installationLocation = new ExtraOptions(items[19].selectedIndex);
-        if (items[19].value == StringDecryptor.DecryptStringWithKey479("6Ieq5a6a5LmJ") && !double.TryParse(items[20].value, out algo.installationLocation.customValue))
+        if (items[19].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[20].value, out algo.installationLocation.customValue))
         { isCorrect = false; }
 
         algo.safeT = new ExtraOptions(items[21].selectedIndex);
 
-        if (items[21].value == StringDecryptor.DecryptStringWithKey479("6Ieq5a6a5LmJ") && !double.TryParse(items[22].value, out algo.safeT.customValue))
+        if (items[21].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[22].value, out algo.safeT.customValue))
         { isCorrect = false; }
 
         return algo;

@@ -96,7 +96,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xmlDoc.XmlResolver = null;
         string path = Application.persistentDataPath + "/" + values;
         xmlDoc.Load(path);
-        XmlNodeList list = xmlDoc.SelectSingleNode("SaveFile").ChildNodes;//所有自节点
+        XmlNodeList list = xmlDoc.SelectSingleNode("FileSave").ChildNodes;//所有自节点
         int count = list.Count;
         for (int i = 0; i < count; i++)
         {
@@ -238,7 +238,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey288("NmVhcg==")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey288("")))
             {
                 string registrationCode = AppSettings.registrationCode;
                 string deviceId = SystemInfo.deviceUniqueIdentifier;
@@ -246,7 +246,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
                 string expected = string.Concat(new string[] {
                     deviceId.ToLower().Substring(8, 1),
-                    ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288("NmVhcg=="), "")[3].ToString(),
+                    ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288(""), "")[3].ToString(),
                     deviceId.ToUpper().Substring(3, 1),
                     ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey288("PGVjb25k"), 0).ToString().Substring(0, 1),
                     monthText.Substring(monthText.Length - 1, 1),
@@ -254,7 +254,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 });
 
                 if (registrationCode.Substring(2, 6) == expected
-                    && RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey288(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288("LmN0aXZhdGlvbkNvZGU="), "")))
+                    && RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey288(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey288(""), "")))
                 {
                     return true;
                 }

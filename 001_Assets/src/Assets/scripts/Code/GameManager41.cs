@@ -45,11 +45,11 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (n > 0)
             {
                 AppSettings.SafetyFactor = n;
-                new InterfaceClass.ToastMessage(StringDecryptor.byg("6K6+572u5oiQ5Yqf"), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.byg(""), false);
             }
             else
             {
-                new InterfaceClass.ToastMessage(StringDecryptor.byg("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+                new InterfaceClass.ToastMessage(StringDecryptor.byg(""), true);
                 popConItem[2].setElement("" + AppSettings.SafetyFactor);
             }
         }
@@ -65,7 +65,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (Mode == InterfaceClass.ViewMode.InputData)
         {
             MainManager.nodeID = nodeID;
-            SceneManager.LoadScene(StringDecryptor.bxz("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.bxz(""));
             return;
         }
         ToggleResultView();
@@ -88,12 +88,12 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.byf("O2N0aXZhdGlvbkNvZGU=")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.byf("")))
             {
                 string key = AppSettings.registrationCode;
                 string s2 = key.Substring(2, 6);
-                string s1 = SystemInfo.deviceUniqueIdentifier.ToLower().Substring( 8, 1 ) + ObscuredPrefs.GetString( StringDecryptor.byf("I2Vhcg=="), "" )[ 3 ] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring( 3, 1 ) + ObscuredPrefs.GetInt( StringDecryptor.byf("KWVjb25k"), 0 ).ToString().Substring( 0, 1 ) + ObscuredPrefs.GetInt( StringDecryptor.byf("N29udGg="), 0 ).ToString().Substring( ObscuredPrefs.GetInt( StringDecryptor.byf("N29udGg="), 0 ).ToString().Length - 1, 1 ) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring( 0, 1 );
-                if (s2 == s1 && RegistrationValidator.Verify(StringDecryptor.byf(""), key, ObscuredPrefs.GetString(StringDecryptor.byf("O2N0aXZhdGlvbkNvZGU="), "")))
+                string s1 = SystemInfo.deviceUniqueIdentifier.ToLower().Substring( 8, 1 ) + ObscuredPrefs.GetString( StringDecryptor.byf(""), "" )[ 3 ] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring( 3, 1 ) + ObscuredPrefs.GetInt( StringDecryptor.byf("KWVjb25k"), 0 ).ToString().Substring( 0, 1 ) + ObscuredPrefs.GetInt( StringDecryptor.byf("N29udGg="), 0 ).ToString().Substring( ObscuredPrefs.GetInt( StringDecryptor.byf("N29udGg="), 0 ).ToString().Length - 1, 1 ) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring( 0, 1 );
+                if (s2 == s1 && RegistrationValidator.Verify(StringDecryptor.byf(""), key, ObscuredPrefs.GetString(StringDecryptor.byf(""), "")))
                     return 'T';
             }
         }
@@ -111,10 +111,10 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         InterfaceClass.Dialog box41 = new InterfaceClass.Dialog(StringDecryptor.byh("nKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         box41.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = StringDecryptor.bxx("ZmFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.bxx("");
             GameManagerHelper.CurrentName = StringDecryptor.bxx("EDExMw==");
             GameManagerHelper.codePage = StringDecryptor.bxx("EDE1");
-            SceneManager.LoadScene(StringDecryptor.bxx("ZmFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.bxx(""));
         });
 
     }
@@ -143,14 +143,14 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (Mode == InterfaceClass.ViewMode.BigResultOutput)
             {
 
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.byi("Q2FudmFz"))
-                    .transform.Find(StringDecryptor.byi("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA=="))
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.byi(""))
+                    .transform.Find(StringDecryptor.byi(""))
                     .GetComponent<Text>().text;
-                new InterfaceClass.ToastMessage(StringDecryptor.byi("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.byi(""), false);
             }
             else
             {
-                new InterfaceClass.ToastMessage(StringDecryptor.byi("6K+35YWI5p+l55yL6K+m57uG57uT5p6c"), true);
+                new InterfaceClass.ToastMessage(StringDecryptor.byi(""), true);
             }
         }
         else if (AppSettings.isSeniorAccount)
@@ -162,7 +162,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         else
         {
-            GameObject.Find(StringDecryptor.byi("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.byi("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
         }
     }
 
@@ -173,7 +173,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             element.SetSubtitleVisible(b);
         }
-        new InterfaceClass.ToastMessage(StringDecryptor.byd("6K6+572u5oiQ5Yqf"), false); 
+        new InterfaceClass.ToastMessage(StringDecryptor.byd(""), false); 
     }
 
     private void Change2(string txt)
@@ -184,11 +184,11 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (n >= 0 && n <= 10)
             {
                 AppSettings.Decimal = n;
-                new InterfaceClass.ToastMessage( StringDecryptor.bye("5bCP5pWw5L2N5pWw5bey6K6+5Li6") +n + StringDecryptor.bye("5L2N"), false);
+                new InterfaceClass.ToastMessage( StringDecryptor.bye("") +n + StringDecryptor.bye(""), false);
             }
             else
             {
-                new InterfaceClass.ToastMessage(StringDecryptor.bye("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                new InterfaceClass.ToastMessage(StringDecryptor.bye(""), true);
                 popConItem[1].setElement("" + AppSettings.Decimal);
             }
         }
@@ -222,7 +222,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            string path = Application.persistentDataPath + StringDecryptor.byk("q1NhdmVGaWxlcy8=") + proName;
+            string path = Application.persistentDataPath + StringDecryptor.byk("") + proName;
             doc.Load(path);
             XmlNode rootNode = doc.SelectSingleNode(StringDecryptor.byk("12F2ZUZpbGU="));
             XmlNodeList fatherNodes = rootNode.ChildNodes;
@@ -233,7 +233,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             }
             changeItem8(items[8].selectedIndex);
             changeItem12(items[12].selectedIndex);
-            new InterfaceClass.ToastMessage(StringDecryptor.byk("bK+75Y+W5oiQ5Yqf"), false);
+            new InterfaceClass.ToastMessage(StringDecryptor.byk(""), false);
         }
     }
 
@@ -266,7 +266,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         XmlDocument doc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.byj("tFNhdmVGaWxlcy8=") + nodeID + StringDecryptor.byj("tQ==") + time + StringDecryptor.byj("tXhtbA==");
+        string path = Application.persistentDataPath + StringDecryptor.byj("") + nodeID + StringDecryptor.byj("tQ==") + time + StringDecryptor.byj("");
         XmlElement root = doc.CreateElement(StringDecryptor.byj("yGF2ZUZpbGU="));
         if (fileName != "")
         {
@@ -283,11 +283,11 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         doc.AppendChild(root);
         foreach (InterfaceClass.UiItem item in items)
         {
-            XmlElement element = doc.CreateElement(StringDecryptor.byj("0nRlbQ=="));
+            XmlElement element = doc.CreateElement(StringDecryptor.byj(""));
             root.AppendChild(item.SaveToXml(element));
         }
         doc.Save(path);
-        new InterfaceClass.ToastMessage(StringDecryptor.byj("f7+d5a2Y5oiQ5Yqf"), false);
+        new InterfaceClass.ToastMessage(StringDecryptor.byj(""), false);
     }
 
     public void SaveProgressAs(string fileName)
@@ -350,7 +350,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             bl = false;
         }
         elementItem.hh = new SecondaryOptions(items[8].selectedIndex);
-        if (items[8].value == StringDecryptor.byb("6Ieq5a6a5LmJ"))
+        if (items[8].value == StringDecryptor.byb(""))
         {
             if (false == double.TryParse(items[9].value, out elementItem.hh.fc)) { bl = false; }
             if (false == double.TryParse(items[10].value, out elementItem.hh.ft)) { bl = false; }
@@ -359,7 +359,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         }
         elementItem.hi = new ExtraOptions(items[12].selectedIndex);
-        if (items[12].value == StringDecryptor.byb("6Ieq5a6a5LmJ"))
+        if (items[12].value == StringDecryptor.byb(""))
         {
             if (false == double.TryParse(items[13].value, out elementItem.hi.fy)) { bl = false; }
             if (false == double.TryParse(items[14].value, out elementItem.hi.Es)) { bl = false; }
@@ -395,7 +395,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         bool bCanCalcu = true;
         BC = calculateData(out bCanCalcu);
         if (bCanCalcu == false)
-            new InterfaceClass.ToastMessage(StringDecryptor.bya("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new InterfaceClass.ToastMessage(StringDecryptor.bya(""), true);
         BC.calculation();
         txt = InterfaceClass.Helpers.JoinWithSeparator(BC.simpleResultOutput());
         ResultInfo.text = "";
@@ -410,7 +410,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         bool bCanCalcu = true;
         BC = calculateData(out bCanCalcu);
         if (bCanCalcu == false)
-            new InterfaceClass.ToastMessage(StringDecryptor.bya("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new InterfaceClass.ToastMessage(StringDecryptor.bya(""), true);
         BC.calculation();
         txt = InterfaceClass.Helpers.JoinWithSeparator(BC.simpleResultOutput());
         ResultInfo.text = "";
@@ -422,22 +422,22 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (judgeFun4() != 'T')
         {
-            GameObject.Find(StringDecryptor.byc("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.byc("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform panel = GameObject.Find(StringDecryptor.byc("Q2FudmFz")).transform;
-        Text resultText = panel.Find(StringDecryptor.byc("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject inputPanel = panel.Find(StringDecryptor.byc("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject outputPanel = panel.Find(StringDecryptor.byc("T3V0cHV0UGFuZWw=")).gameObject;
-        _ = panel.Find(StringDecryptor.byc("UmVzdWx0TGI=")).gameObject;
-        Image switchImage = panel.Find(StringDecryptor.byc("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Transform panel = GameObject.Find(StringDecryptor.byc("")).transform;
+        Text resultText = panel.Find(StringDecryptor.byc("")).GetComponent<Text>();
+        GameObject inputPanel = panel.Find(StringDecryptor.byc("")).gameObject;
+        GameObject outputPanel = panel.Find(StringDecryptor.byc("")).gameObject;
+        _ = panel.Find(StringDecryptor.byc("")).gameObject;
+        Image switchImage = panel.Find(StringDecryptor.byc("")).GetComponent<Image>();
         if (Mode == InterfaceClass.ViewMode.InputData)
         {
             Mode = InterfaceClass.ViewMode.BigResultOutput;
             inputPanel.SetActive(false);
             outputPanel.SetActive(true);
             resultText.gameObject.SetActive(true);
-            switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.byc("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.byc(""));
             RunCalculationFromUi();
             resultText.text = InterfaceClass.Helpers.JoinWithSeparator(BC.resultOutput());
             return;
@@ -446,7 +446,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         inputPanel.SetActive(true);
         outputPanel.SetActive(false);
         resultText.gameObject.SetActive(false);
-        switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.byc("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+        switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.byc(""));
         RunCalculationFromUi();
     }
 
@@ -500,10 +500,10 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         Umeng.Analytics.bgu(StringDecryptor.bxy("VjE="));
         nodeID = StringDecryptor.bxy("VjE=");
-        Transform panelOut = GameObject.Find(StringDecryptor.bxy("IWFudmFz")).transform;
-        ResultInfo = panelOut.Find(StringDecryptor.bxy("MGVzdWx0TGI=")).GetComponent<Text>();
+        Transform panelOut = GameObject.Find(StringDecryptor.bxy("")).transform;
+        ResultInfo = panelOut.Find(StringDecryptor.bxy("")).GetComponent<Text>();
         items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(StringDecryptor.bxy("Om1scy8=") + nodeID, this);
-        items[5].SetTitleText(StringDecryptor.bxy("AzxzaXplPTYwPnM8L3NpemU+"));
+        items[5].SetTitleText(StringDecryptor.bxy(""));
         items[9].SetActive(false);
         items[10].SetActive(false);
         items[11].SetActive(false);

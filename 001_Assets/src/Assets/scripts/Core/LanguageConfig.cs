@@ -26,16 +26,16 @@ public static class AppSettings
         }
         set
         {
-            PlayerPrefs.SetString(StringDecryptor.ResolveText207("RGF0ZVRpbWU="), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText207("96170b1889163fc7b191164ae1e52718771a1d728b1a5026"), value.ToString());
         }
     }
     public static int fullPrice
     {
         get
         {
-            if (PlayerPrefs.HasKey(StringDecryptor.ResolveText92("ZnVsbFByaWNl")))
+            if (PlayerPrefs.HasKey(StringDecryptor.ResolveText92("9fcf45735be666462e848860da39a4afcad8345f4c6d0540d50d072352f97914")))
             {
-                return PlayerPrefs.GetInt(StringDecryptor.ResolveText92("ZnVsbFByaWNl"));
+                return PlayerPrefs.GetInt(StringDecryptor.ResolveText92("3f8c131cec5b1866818549718dde06ff2de55dc6c81d1b3483670f151c33ede9"));
             }
             else
             {
@@ -44,16 +44,16 @@ public static class AppSettings
         }
         set
         {
-            PlayerPrefs.SetInt(StringDecryptor.ResolveText465("ZnVsbFByaWNl"), value);
+            PlayerPrefs.SetInt(StringDecryptor.ResolveText465("09cbb1b0d9ab9f49b8df1b8ad5c254a3e7be7c15db4efcae27241e1ed68b9e49"), value);
         }
     }
     public static int singlePrice
     {
         get
         {
-            if (PlayerPrefs.HasKey(StringDecryptor.ResolveText199("c2luZ2xlUHJpY2U=")))
+            if (PlayerPrefs.HasKey(StringDecryptor.ResolveText199("87cc7b174b3cb783f97a42342eaf0070d89dc8b69247cb7356c89fac2043794f")))
             {
-                return PlayerPrefs.GetInt(StringDecryptor.ResolveText199("c2luZ2xlUHJpY2U="));
+                return PlayerPrefs.GetInt(StringDecryptor.ResolveText199("85da952787c3adda8f5f3fd78f05cda37a295cca60831d08ced9a5c57716acb9"));
             }
             else
             {
@@ -62,7 +62,7 @@ public static class AppSettings
         }
         set
         {
-            PlayerPrefs.SetInt(StringDecryptor.ResolveText485("c2luZ2xlUHJpY2U="), value);
+            PlayerPrefs.SetInt(StringDecryptor.ResolveText485("2434a20d73605a4b16ccb8f5364c5ec94c0ba7fd9abe7b82a13d465f7d4f3e8d"), value);
         }
     }
 
@@ -170,7 +170,7 @@ public static class AppSettings
     {
         get
         {
-            return PlayerPrefs.GetString("serverResHttp", StringDecryptor.ResolveText3342("aHR0cDovL2NvbnRlbnQuZXhhbXBsZQ=="));
+            return PlayerPrefs.GetString("serverResHttp", StringDecryptor.ResolveText3342(""));
         }
     }
     public static string WxAppID
@@ -193,7 +193,7 @@ public static class AppSettings
         }
         set
         {
-            PlayerPrefs.SetString(StringDecryptor.ResolveText4832("VG9rZW4="), value);
+            PlayerPrefs.SetString(StringDecryptor.ResolveText4832("8f2469eb4bfee9a789346df61b5bcba95b3ac63b525e846e17641c2fmd43205e"), value);
         }
     }
     public static void ClearState()
@@ -204,9 +204,9 @@ public static class AppSettings
     }
     public static void LoadSettings()
     {
-        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("pnNTZW5pb3JBY2NvdW50")))
+        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("4dbbb13a20605856529e15a6a40268ec7157911350d5c194nabdd58815aff4a6")))
         {
-            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("pnNTZW5pb3JBY2NvdW50")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
+            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("4dbbb13a20605856529e15a6a40268ec1536af0e655e3ad8nabdd58815aff4a6")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
             {
                 isSeniorAccount_ = true;
             }
@@ -215,9 +215,9 @@ public static class AppSettings
                 isSeniorAccount_ = false;
             }
         }
-        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("pnNBdXRvU2F2ZQ==")))
+        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("26c31cd5e944e4ed127c2a9524fc03515c34c29418287e8bnabdd58815aff4a6")))
         {
-            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("pnNBdXRvU2F2ZQ==")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
+            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("26c31cd5e944e4ed127c2a9524fc03513b246050cf754e3enabdd58815aff4a6")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
             {
                 ISAUTO = true;
             }
@@ -227,9 +227,9 @@ public static class AppSettings
             }
         }
 
-        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("pnNTaG93UGFnZU51bWJlcg==")))
+        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("7b3afa0055d9b255c6b1483046550273bea11c301ff80193e2118dec8965b8dbnabdd58815aff4a6")))
         {
-            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("pnNTaG93UGFnZU51bWJlcg==")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
+            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("7b3afa0055d9b255c6b1483046550273bea11c301ff80193e2118dec8965b8dbnabdd58815aff4a6")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
             {
                 isShowPage = true;
             }
@@ -238,9 +238,9 @@ public static class AppSettings
                 isShowPage = false;
             }
         }
-        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("pnNTaG93VW5pdA==")))
+        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("0579640b147dff114ed0e2b88dab23fc09d49cf9ea5d77334ec7738a1b04c0e7nabdd58815aff4a6")))
         {
-            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("pnNTaG93VW5pdA==")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
+            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("0579640b147dff114ed0e2b88dab23fc0b1b74975b088bf1nabdd58815aff4a6")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
             {
                 isShowUnit_ = true;
             }
@@ -253,14 +253,14 @@ public static class AppSettings
         {
             Algorithm.MathHelpers.Decimal = PlayerPrefs.GetInt(StringDecryptor.ResolveText430("i2VjaW1hbA=="));
         }
-        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("nGFmZXR5RmFjdG9y")))
+        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("79da897fc3be8b14ce98ccd638b3d08e2549f339f7544b5dfedeb3a33843f9d8")))
         {
-            Algorithm.MathHelpers.SafetyFactor = PlayerPrefs.GetFloat(StringDecryptor.ResolveText430("nGFmZXR5RmFjdG9y")); ;
+            Algorithm.MathHelpers.SafetyFactor = PlayerPrefs.GetFloat(StringDecryptor.ResolveText430("79da897fc3be8b14ce98ccd638b3d08ea30c69624628d1b2")); ;
         }
 
-        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("pnNCdWlsdEluS2V5Ym9hcmRFbmFibGVk")))
+        if (PlayerPrefs.HasKey(StringDecryptor.ResolveText430("8d3af8cf082e989dc6aa14a80151b8476a0ab4815f662a74323fd4d17a5d636a")))
         {
-            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("pnNCdWlsdEluS2V5Ym9hcmRFbmFibGVk")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
+            if (PlayerPrefs.GetString(StringDecryptor.ResolveText430("8d3af8cf082e989dc6aa14a80151b8471fa0d2ad90d9240a6a0318d0c370b8b7")) == StringDecryptor.ResolveText430("m3J1ZQ=="))
             {
                 KeyboardInputField.isEnabled = true;
             }
@@ -270,15 +270,15 @@ public static class AppSettings
             }
         }
 
-        if (!CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText430("lmVhcg==")) ||
-            !CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText430("gm9udGg=")) ||
-            !CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText430("nGVjb25k"))
+        if (!CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText430("926c832a8a780d0d1a2745d4d3dd85b90a155c0ae9c1db4c57fe2a4654f16cf4")) ||
+            !CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText430("fa0fbba4f4bb0f7fc466c5f16be4c9f7")) ||
+            !CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText430("5e047a67b617539464441f41f0c08461"))
 )
         {
             var date = DateTime.Now;
-            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText430("lmVhcg=="), date.Year.ToString());
-            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetInt(StringDecryptor.ResolveText430("gm9udGg="), date.Month);
-            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetInt(StringDecryptor.ResolveText430("nGVjb25k"), date.Second);
+            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText430("926c832a8a780d0d1a2745d4d3dd85b90a155c0ae9c1db4c57fe2a4654f16cf4"), date.Year.ToString());
+            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetInt(StringDecryptor.ResolveText430("fa0fbba4f4bb0f7fc466c5f16be4c9f7"), date.Month);
+            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetInt(StringDecryptor.ResolveText430("5e047a67b617539464441f41f0c08461"), date.Second);
             CodeStage.AntiCheat.Storage.ObscuredPrefs.SetInt(StringDecryptor.ResolveText430("i2F5"), date.Day);
         }
         CheckRegistrationState();
@@ -289,20 +289,20 @@ public static class AppSettings
     }
     public static void CheckRegistrationState()
     {
-        if (!CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText489("RGV2aWNlSWQ=")))
+        if (!CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText489("")))
         {
-            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText489("RGV2aWNlSWQ="), SystemInfo.deviceUniqueIdentifier);
-            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText489("QWN0aXZhdGlvbkNvZGU="), StringDecryptor.ResolveText489(""));
+            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText489(""), SystemInfo.deviceUniqueIdentifier);
+            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText489(""), StringDecryptor.ResolveText489(""));
         }
-        if (!CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText489("cmVnaXN0cmF0aW9uQ29kZQ==")))
+        if (!CodeStage.AntiCheat.Storage.ObscuredPrefs.HasKey(StringDecryptor.ResolveText489("")))
         {
             GenerateRegistrationCode();
             return;
         }
-        if (!isSeniorAccount && !PlayerPrefs.HasKey(StringDecryptor.ResolveText489("aXNDb2RlR2VuZXJhdGVk")))
+        if (!isSeniorAccount && !PlayerPrefs.HasKey(StringDecryptor.ResolveText489("")))
         {
             GenerateRegistrationCode();
-            PlayerPrefs.SetInt(StringDecryptor.ResolveText489("aXNDb2RlR2VuZXJhdGVk"), 1);
+            PlayerPrefs.SetInt(StringDecryptor.ResolveText489(""), 1);
         }
     }
     public static void InitializeRegistration()
@@ -313,8 +313,8 @@ public static class AppSettings
     {
         string monthStr = CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt(StringDecryptor.ResolveText238("6G9udGg="), 0).ToString();
         string deviceId = SystemInfo.deviceUniqueIdentifier;
-        string storedStr = CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecryptor.ResolveText238("/GVhcg=="), "");
-        string storedNum = CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt(StringDecryptor.ResolveText238("9mVjb25k"), 0).ToString();
+        string storedStr = CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecryptor.ResolveText238(""), "");
+        string storedNum = CodeStage.AntiCheat.Storage.ObscuredPrefs.GetInt(StringDecryptor.ResolveText238(""), 0).ToString();
         int prefix = new System.Random().Next(10, 99);
         registrationCode = string.Concat(new object[]
         {
@@ -336,17 +336,17 @@ public static class AppSettings
     {
         get
         {
-            if (!PlayerPrefs.HasKey(StringDecryptor.ResolveText17("c3NBZ3JlZVByaXZhY3lQb2xpY3k=")))
+            if (!PlayerPrefs.HasKey(StringDecryptor.ResolveText17("5da1d7baf9e99172662c4a19de976fb9a1f99fd8bbdf3bf0fe26f32f28110098")))
             {
                 return false;
             }
 
-            return PlayerPrefs.GetString(StringDecryptor.ResolveText17("c3NBZ3JlZVByaXZhY3lQb2xpY3k=")) == StringDecryptor.ResolveText17("TnJ1ZQ==");
+            return PlayerPrefs.GetString(StringDecryptor.ResolveText17("5da1d7baf9e99172662c4a19de976fb9c44190c108b2eefe1cdec90c036e4b8f")) == StringDecryptor.ResolveText17("TnJ1ZQ==");
 
         }
         set
         {
-            PlayerPrefs.SetString(StringDecryptor.ResolveText54("aXNBZ3JlZVByaXZhY3lQb2xpY3k="), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText54("5da1d7baf9e99172662c4a19de976fb9le4ff7734202d5800e27e9d2dc43eef8ce"), value.ToString());
         }
     }
 
@@ -366,7 +366,7 @@ public static class AppSettings
         set
         {
             ISAUTO = value;
-            PlayerPrefs.SetString(StringDecryptor.ResolveText51Alt("aXNBdXRvU2F2ZQ=="), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText51Alt("b85b2fbf4967f473d646067d46979725c08875c3cc86eda05ceef598907c54dc"), value.ToString());
         }
     }
 
@@ -387,7 +387,7 @@ public static class AppSettings
         set
         {
             isShowPage = value;
-            PlayerPrefs.SetString(StringDecryptor.ResolveText275("aXNTaG93UGFnZU51bWJlcg=="), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText275("2fd612a7bad1be1586e9b59f81e857d1260ff0ae52bf0d839aa25bfbc2f2e125"), value.ToString());
         }
     }
     public static bool isShowUnit
@@ -399,7 +399,7 @@ public static class AppSettings
         set
         {
             isShowUnit_ = value;
-            PlayerPrefs.SetString(StringDecryptor.ResolveText932("aXNTaG93VW5pdA=="), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText932("23112f70c0b95ddf56484d617eb51229"), value.ToString());
         }
     }
 
@@ -413,7 +413,7 @@ public static class AppSettings
         set
         {
             KeyboardInputField.isEnabled = value;
-            PlayerPrefs.SetString(StringDecryptor.ResolveText160("aXNCdWlsdEluS2V5Ym9hcmRFbmFibGVk"), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText160("7dcc8dae06e5b6f23ba8ec7837bc3d5aa579077520fe26b9b4912d6d0a6a534a"), value.ToString());
         }
     }
     public static DateTime code1Time
@@ -495,20 +495,20 @@ public static class AppSettings
         set
         {
             Algorithm.MathHelpers.SafetyFactor = value;
-            PlayerPrefs.SetFloat(StringDecryptor.ResolveText4562("U2FmZXR5RmFjdG9y"), value);
+            PlayerPrefs.SetFloat(StringDecryptor.ResolveText4562("66e7d8a81c2d2e5ef982b68313625731"), value);
         }
     }
     public static string registrationCode
     {
         get
         {
-            return CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecryptor.ResolveText498("cmVnaXN0cmF0aW9uQ29kZQ=="), "");
+            return CodeStage.AntiCheat.Storage.ObscuredPrefs.GetString(StringDecryptor.ResolveText498("e3b694c2271f88baec38773a9205b91b"), "");
         }
         set
         {
             CodeString = value;
-            PlayerPrefs.SetString(StringDecryptor.ResolveText234("cmVnaXN0cmF0aW9uQ29kZQ=="), value.ToString());
-            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText234("cmVnaXN0cmF0aW9uQ29kZQ=="), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText234("d450de13cba51fdb5f84cd4b16ac12192e97b31540b80618d9ca3b40d31fb48a"), value.ToString());
+            CodeStage.AntiCheat.Storage.ObscuredPrefs.SetString(StringDecryptor.ResolveText234("d450de13cba51fdb5f84cd4b16ac12192e97b31540b80618d9ca3b40d31fb48a"), value.ToString());
         }
     }
     public static double remainingDaysOfUpdate
@@ -525,7 +525,7 @@ public static class AppSettings
         set
         {
             isSeniorAccount_ = value;
-            PlayerPrefs.SetString(StringDecryptor.ResolveText239("aXNTZW5pb3JBY2NvdW50"), value.ToString());
+            PlayerPrefs.SetString(StringDecryptor.ResolveText239("8126c076be43b411bc05c89cc0c7275c09c2d86421a6e821f4f1e72334d64664"), value.ToString());
         }
     }
     public static string biliUrl

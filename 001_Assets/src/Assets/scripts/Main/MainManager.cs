@@ -195,7 +195,7 @@ public class MainManager : MonoBehaviour
         lastWindow.AddPrimaryListener(RepairTipsClick);
         lastWindow.TitleText.gameObject.GetComponent<Button>().onClick.AddListener(() =>
         {
-            Application.OpenURL(StringDecryptor.ResolveText422("aHR0cDovL2NvbnRlbnQuZXhhbXBsZS8="));
+            Application.OpenURL(StringDecryptor.ResolveText422(""));
         });
         Umeng.Analytics.OnEvent("点击修复与提示");
     }
@@ -216,13 +216,13 @@ public class MainManager : MonoBehaviour
     {
         settingsContainer.SetActive(false);
         cover.SetActive(true);
-        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText172("6XJlZmFicy9Nb3JlQXBwcw=="))) as GameObject;
+        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText172(""))) as GameObject;
         go.transform.SetParent(GameObject.Find(StringDecryptor.ResolveText172("+mFudmFz")).transform, false);
 
-        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText172("7WV4dHMvQXBwbGljYXRpb25JbmZvWG1s"), typeof(TextAsset));
+        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText172(""), typeof(TextAsset));
         var xmlDocument = new XmlDocument();
         xmlDocument.Load(new StringReader(textAsset.text));
-        var itemNodes = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText172("+HBwbGljYXRpb25JdGVtc0luZm8=")).ChildNodes;
+        var itemNodes = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText172("")).ChildNodes;
         var count = itemNodes.Count;
 
         var tr = go.transform.Find("container/scroll/view/content").transform;
@@ -374,7 +374,7 @@ public class MainManager : MonoBehaviour
             return;
         }
 
-        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText3522("yGNjb3VudA=="));
+        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText3522(""));
     }
 
     private bool CheckCodeValide()
@@ -411,7 +411,7 @@ public class MainManager : MonoBehaviour
     private IEnumerator CheckUpdate()
     {
         yield return new WaitForSeconds(10);
-        using (var www = UnityWebRequest.Get(AppSettings.serverResHttp + StringDecryptor.ResolveText35("elVwZGF0ZS8=") + AppSettings.productDetailStr + StringDecryptor.ResolveText35("e2pzb24=")))
+        using (var www = UnityWebRequest.Get(AppSettings.serverResHttp + StringDecryptor.ResolveText35("") + AppSettings.productDetailStr + StringDecryptor.ResolveText35("")))
         {
             www.timeout = 10;
             yield return www.SendWebRequest();
@@ -479,7 +479,7 @@ public class MainManager : MonoBehaviour
         settingsContainer.SetActive(false);
         productsContainer.SetActive(false);
         lastWindow = new Dialog(true);
-        lastWindow.ShowNotice(StringDecryptor.ResolveText51Alt2("56Gu5a6a6KaB6YCA5Ye656iL5bqP5ZCX77yf"));
+        lastWindow.ShowNotice(StringDecryptor.ResolveText51Alt2(""));
         lastWindow.EnableTitleAutoFit();
         lastWindow.AddSecondaryListener(Quit);
     }
@@ -672,8 +672,8 @@ public class MainManager : MonoBehaviour
 
     public void ShowTermsPanel()
     {
-        var panel = GameObject.Find(StringDecryptor.ResolveText02("dWFudmFz")).transform.Find(StringDecryptor.ResolveText02("d3BwbGljYXRpb25XaW5kb3c=")).gameObject;
-        var tr = panel.transform.Find(StringDecryptor.ResolveText02("dW9udGVudFNjcm9sbFZpZXcvVmlld3BvcnQvQ29udGVudA=="));
+        var panel = GameObject.Find(StringDecryptor.ResolveText02("dWFudmFz")).transform.Find(StringDecryptor.ResolveText02("")).gameObject;
+        var tr = panel.transform.Find(StringDecryptor.ResolveText02(""));
         for (var i = 0; i < tr.childCount; i++)
         {
             Destroy(tr.GetChild(i).gameObject);
@@ -686,16 +686,16 @@ public class MainManager : MonoBehaviour
         {
             panel.SetActive(false);
             GameObject.Find(StringDecryptor.ResolveText350("wGFudmFz")).transform.Find(StringDecryptor.ResolveText350("wG92ZXI=")).gameObject.SetActive(false);
-            GameObject.Find(StringDecryptor.ResolveText350("wGFudmFz")).transform.Find(StringDecryptor.ResolveText350("wnBwbGljYXRpb25XaW5kb3cvQ29udGVudFNjcm9sbFZpZXc=")).gameObject.SetActive(false);
+            GameObject.Find(StringDecryptor.ResolveText350("wGFudmFz")).transform.Find(StringDecryptor.ResolveText350("")).gameObject.SetActive(false);
         });
         Umeng.Analytics.OnEvent(StringDecryptor.ResolveText02(""));
     }
 
     public void VerifyStoredCodes()
     {
-        if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("WWVhcg==")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("TW9udGg=")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("U2Vjb25k")))
+        if (ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("")) || ObscuredPrefs.HasKey(StringDecryptor.ResolveText362("")))
         {
-            if (ObscuredPrefs.GetString(StringDecryptor.ResolveText362("WWVhcg=="), "").Length != 4 || ObscuredPrefs.GetInt(StringDecryptor.ResolveText362("TW9udGg="), 0) == 0 || ObscuredPrefs.GetString(StringDecryptor.ResolveText362("RGV2aWNlSWQ="), "") == "" || ObscuredPrefs.GetString(StringDecryptor.ResolveText362("cmVnaXN0cmF0aW9uQ29kZQ=="), "") == "")
+            if (ObscuredPrefs.GetString(StringDecryptor.ResolveText362(""), "").Length != 4 || ObscuredPrefs.GetInt(StringDecryptor.ResolveText362(""), 0) == 0 || ObscuredPrefs.GetString(StringDecryptor.ResolveText362(""), "") == "" || ObscuredPrefs.GetString(StringDecryptor.ResolveText362(""), "") == "")
             {
                 Application.Quit();
             }
@@ -710,7 +710,7 @@ public class MainManager : MonoBehaviour
             return;
         }
 
-        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText4742("UHJpdmFjeVBvbGljeQ=="));
+        WindowLoader.OpenWindowByName(StringDecryptor.ResolveText4742(""));
         var privacyWindow = WindowLoader.CurrentWindow.GetComponent<PrivacyPolicyWindowCtrl>();
         privacyWindow.confirmBtn.onClick.AddListener(() =>
         {
@@ -1092,7 +1092,7 @@ public class MainManager : MonoBehaviour
             return;
         }
 
-        if (currentNode.Name == StringDecryptor.ResolveText131("uGFpbkl0ZW1z"))
+        if (currentNode.Name == StringDecryptor.ResolveText131(""))
         {
             logoLbText = currentNode.Attributes[0].Value;
         }
@@ -1116,7 +1116,7 @@ public class MainManager : MonoBehaviour
 
     private static GameObject InstantiateForPath(Transform parent)
     {
-        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText297Alt("TW9yZUFwcHNJdGVtUHJlZmFi"))) as GameObject;
+        var go = Instantiate(Resources.Load(StringDecryptor.ResolveText297Alt(""))) as GameObject;
         go.transform.SetParent(parent, false);
         return go;
     }
@@ -1127,8 +1127,8 @@ public class MainManager : MonoBehaviour
     {
         mainManager = this;
         isListMode = false;
-        itemAImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98("iGljcy9VSVBpY3MvRm9sZGVy"));
-        itemBImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98("iGljcy9VSVBpY3MvQ2FsY3VsYXRvcg=="));
+        itemAImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98(""));
+        itemBImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98(""));
         itemCImage = Helpers.LoadSpriteFromResources(StringDecryptor.ResolveText98("iGljcy9VSVBpY3MvVGFibGU="));
         searchedItemsList = new SearchResultList();
         searchedItemsList2 = new SearchResultList();
@@ -1165,7 +1165,7 @@ public class MainManager : MonoBehaviour
         {
             helpInstructionsContainer.SetActive(false);
             cover.SetActive(false);
-            GameObject.Find(StringDecryptor.ResolveText407("CGFudmFz")).transform.Find(StringDecryptor.ResolveText407("CnBwbGljYXRpb25XaW5kb3cvQ29udGVudFNjcm9sbFZpZXcvVmlld3BvcnQ=")).gameObject.SetActive(false);
+            GameObject.Find(StringDecryptor.ResolveText407("CGFudmFz")).transform.Find(StringDecryptor.ResolveText407("")).gameObject.SetActive(false);
         });
 
         var btn = trFirst.Find("detailContents/FixBtn").GetComponent<Button>();
@@ -1218,12 +1218,12 @@ public class MainManager : MonoBehaviour
     private void Init()
     {
         AppSettings.DefaultSafetyFactor = 0f;
-        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText493("WG1scy9NYWluSXRlbXM="), typeof(TextAsset));
+        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText493(""), typeof(TextAsset));
         var xmlDocument = new XmlDocument();
         xmlDocument.Load(new StringReader(textAsset.text));
-        currentNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText493("TWFpbkl0ZW1z"));
+        currentNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText493(""));
         mainItemsNode = currentNode;
-        logoLbText = currentNode.Attributes[StringDecryptor.ResolveText493("c2hvd1N0cg==")].Value;
+        logoLbText = currentNode.Attributes[StringDecryptor.ResolveText493("")].Value;
         var itemNodes = currentNode.ChildNodes;
         var count = itemNodes.Count;
         items = new MainSceneItem[count];
@@ -1243,31 +1243,31 @@ public class MainManager : MonoBehaviour
         switch (Fnv1aHasher.ComputeFnv1aHashSecond(itemType))
         {
             case 2793271072u:
-                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtQw=="))
+                if (itemType == StringDecryptor.ResolveText702(""))
                 {
                     return new ReturnToMenuItem(xmlNode, verticalInterval);
                 }
                 break;
             case 2810048691u:
-                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtQg=="))
+                if (itemType == StringDecryptor.ResolveText702(""))
                 {
                     return new SecureSceneItem(xmlNode, verticalInterval);
                 }
                 break;
             case 2826826310u:
-                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtQQ=="))
+                if (itemType == StringDecryptor.ResolveText702(""))
                 {
                     return new PageItem(xmlNode, verticalInterval);
                 }
                 break;
             case 2893936786u:
-                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtRQ=="))
+                if (itemType == StringDecryptor.ResolveText702(""))
                 {
                     return new LinkItem3(xmlNode, verticalInterval);
                 }
                 break;
             case 2910714405u:
-                if (itemType == StringDecryptor.ResolveText702("xm1hbGxJdGVtRA=="))
+                if (itemType == StringDecryptor.ResolveText702(""))
                 {
                     return new PageSceneItem(xmlNode, verticalInterval);
                 }
@@ -1358,7 +1358,7 @@ public class MainManager : MonoBehaviour
     public void NavigateToNodeId(string id)
     {
         CurrentNodeBtnClick(FindNodeByID(id));
-        var newNode = currentNode.Attributes[StringDecryptor.ResolveText4902("aHlwZQ==")].Value;
+        var newNode = currentNode.Attributes[StringDecryptor.ResolveText4902("")].Value;
         if (newNode == "visit_item")
         {
             LoadListContent(id);
@@ -1376,10 +1376,10 @@ public class MainManager : MonoBehaviour
 
     private XmlNode FindNodeByID(string id)
     {
-        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText3492("WG1scy9NYWluSXRlbXM="), typeof(TextAsset));
+        var textAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText3492(""), typeof(TextAsset));
         var xmlDocument = new XmlDocument();
         xmlDocument.Load(new StringReader(textAsset.text));
-        var rootNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText3492("TWFpbkl0ZW1z"));
+        var rootNode = xmlDocument.SelectSingleNode(StringDecryptor.ResolveText3492(""));
         XmlNode result = null;
         FindNodeRecursive(id, rootNode, ref result);
         return result;
@@ -1411,7 +1411,7 @@ public class MainManager : MonoBehaviour
         ClearItemsInParent();
 
 
-        var newTextAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText4022("d2lzdHMv") + listName, typeof(TextAsset));
+        var newTextAsset = (TextAsset)Resources.Load(StringDecryptor.ResolveText4022("") + listName, typeof(TextAsset));
         var newXmlDocu = new XmlDocument();
         newXmlDocu.Load(new StringReader(newTextAsset.text));
         var newXmlNode = newXmlDocu.SelectSingleNode(StringDecryptor.ResolveText4022("eG9udGVudHM="));
@@ -1467,7 +1467,7 @@ public class MainManager : MonoBehaviour
 
     private static GameObject AddItemContent(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText102("UHJlZmFicy9MaXN0SGVhZGVy"))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText102(""))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
@@ -1475,28 +1475,28 @@ public class MainManager : MonoBehaviour
 
     private static GameObject AddSubDirectoryForSearch(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText350Alt("UHJlZmFicy9TZWFyY2hIZWFkZXI="))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText350Alt(""))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
 
     private static GameObject CommontItem(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText181("UHJlZmFicy9MaXN0SXRlbQ=="))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText181(""))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
 
     private static GameObject InstantiateSearchInput(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText2732("UHJlZmFicy9TZWFyY2hJbnB1dA=="))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText2732(""))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }
 
     private static GameObject InstantiateSearchedChild(Transform parent)
     {
-        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText94("UHJlZmFicy9TZWFyY2hJdGVt"))) as GameObject;
+        var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText94(""))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
         return instanceObj;
     }

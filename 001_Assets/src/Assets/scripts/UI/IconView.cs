@@ -20,7 +20,7 @@ namespace InterfaceClass
 
 		public virtual void LoadFromNode(XmlNode node)
 		{
-			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey80("UGljcy9JbWFnZXMv") + node.Attributes[StringDecryptor.DecryptWithKey80("SW1hZ2U=")].Value, GameResources.GameImage1);
+			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey80("") + node.Attributes[StringDecryptor.DecryptWithKey80("")].Value, GameResources.GameImage1);
 		}
 
 		public Image GetIcon()
@@ -30,7 +30,7 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(XmlNode node)
 		{
-			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey80("UGljcy9JbWFnZXMv") + node.Attributes[StringDecryptor.DecryptWithKey80("SW1hZ2U=")].Value, GameResources.GameImage1);
+			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey80("") + node.Attributes[StringDecryptor.DecryptWithKey80("")].Value, GameResources.GameImage1);
 		}
 	}
 }

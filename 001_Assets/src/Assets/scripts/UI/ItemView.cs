@@ -75,7 +75,7 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(XmlNode node)
 		{
-			this.label1.text = node.Attributes[StringDecryptor.DecryptWithKey179("W2FiZWwx")].Value;
+			this.label1.text = node.Attributes[StringDecryptor.DecryptWithKey179("")].Value;
 			if (this.label1.text.Length > 7)
 			{
 				this.label1.fontSize = 40;
@@ -85,19 +85,19 @@ namespace InterfaceClass
 			{
 				this.label2.text = node.Attributes[StringDecryptor.DecryptWithKey179("W2FiZWwy")].Value;
 			}
-			if (node.Attributes[StringDecryptor.DecryptWithKey179("Q2l0bGU=")] != null)
+			if (node.Attributes[StringDecryptor.DecryptWithKey179("")] != null)
 			{
 				this.image.gameObject.SetActive(false);
 				this.titleLb.gameObject.SetActive(true);
-				this.titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey179("Q2l0bGU=")].Value;
+				this.titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey179("")].Value;
 			}
 			else
 			{
-				this.image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey179("R2ljcy9VSVBpY3Mv") + node.Attributes[StringDecryptor.DecryptWithKey179("Xm1hZ2U=")].Value);
+				this.image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey179("") + node.Attributes[StringDecryptor.DecryptWithKey179("")].Value);
 			}
-			if (node.Attributes[StringDecryptor.DecryptWithKey179("Q2V4dA==")] != null)
+			if (node.Attributes[StringDecryptor.DecryptWithKey179("")] != null)
 			{
-				this.label.text = node.Attributes[StringDecryptor.DecryptWithKey179("Q2V4dA==")].Value;
+				this.label.text = node.Attributes[StringDecryptor.DecryptWithKey179("")].Value;
 			}
 			if (!AppSettings.isShowUnit)
 			{
@@ -112,7 +112,7 @@ namespace InterfaceClass
 
 		public virtual void LoadFromNode(XmlNode node)
 		{
-			this.label1.text = node.Attributes[StringDecryptor.DecryptWithKey179("W2FiZWwx")].Value;
+			this.label1.text = node.Attributes[StringDecryptor.DecryptWithKey179("")].Value;
 			if (this.label1.text.Length > 7)
 			{
 				this.label1.fontSize = 40;
@@ -122,19 +122,19 @@ namespace InterfaceClass
 			{
 				this.label2.text = node.Attributes[StringDecryptor.DecryptWithKey179("W2FiZWwy")].Value;
 			}
-			if (node.Attributes[StringDecryptor.DecryptWithKey179("Q2l0bGU=")] != null)
+			if (node.Attributes[StringDecryptor.DecryptWithKey179("")] != null)
 			{
 				this.image.gameObject.SetActive(false);
 				this.titleLb.gameObject.SetActive(true);
-				this.titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey179("Q2l0bGU=")].Value;
+				this.titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey179("")].Value;
 			}
 			else
 			{
-				this.image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey179("R2ljcy9VSVBpY3Mv") + node.Attributes[StringDecryptor.DecryptWithKey179("Xm1hZ2U=")].Value);
+				this.image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey179("") + node.Attributes[StringDecryptor.DecryptWithKey179("")].Value);
 			}
-			if (node.Attributes[StringDecryptor.DecryptWithKey179("Q2V4dA==")] != null)
+			if (node.Attributes[StringDecryptor.DecryptWithKey179("")] != null)
 			{
-				this.label.text = node.Attributes[StringDecryptor.DecryptWithKey179("Q2V4dA==")].Value;
+				this.label.text = node.Attributes[StringDecryptor.DecryptWithKey179("")].Value;
 			}
 			if (!AppSettings.isShowUnit)
 			{
@@ -146,7 +146,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return this.objTransform.Find(StringDecryptor.DecryptWithKey486("TGFiZWw=")).GetComponent<Text>();
+				return this.objTransform.Find(StringDecryptor.DecryptWithKey486("")).GetComponent<Text>();
 			}
 		}
 
@@ -175,7 +175,7 @@ namespace InterfaceClass
 
 		public Text GetMainLabel()
 		{
-			return this.objTransform.Find(StringDecryptor.DecryptWithKey486("TGFiZWw=")).GetComponent<Text>();
+			return this.objTransform.Find(StringDecryptor.DecryptWithKey486("")).GetComponent<Text>();
 		}
 
 		public virtual void SetSecondLabelVisible(bool visible)
@@ -190,7 +190,7 @@ namespace InterfaceClass
 
 		public Image GetItemImage()
 		{
-			return this.objTransform.Find(StringDecryptor.DecryptWithKey272Alt2("SW1hZ2U=")).GetComponent<Image>();
+			return this.objTransform.Find(StringDecryptor.DecryptWithKey272Alt2("")).GetComponent<Image>();
 		}
 
 		public virtual void SetTitleText6(string text)
@@ -219,7 +219,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return this.objTransform.Find(StringDecryptor.DecryptWithKey272Alt2("SW1hZ2U=")).GetComponent<Image>();
+				return this.objTransform.Find(StringDecryptor.DecryptWithKey272Alt2("")).GetComponent<Image>();
 			}
 		}
 	}

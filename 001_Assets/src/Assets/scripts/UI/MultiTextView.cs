@@ -13,14 +13,14 @@ namespace InterfaceClass
 
 		public Text GetValueLabel()
 		{
-			return this.objTransform.Find(StringDecryptor.DecryptWithKey95("TGFiZWw=")).GetComponent<Text>();
+			return this.objTransform.Find(StringDecryptor.DecryptWithKey95("")).GetComponent<Text>();
 		}
 
 		public Text label
 		{
 			get
 			{
-				return this.objTransform.Find(StringDecryptor.DecryptWithKey95("TGFiZWw=")).GetComponent<Text>();
+				return this.objTransform.Find(StringDecryptor.DecryptWithKey95("")).GetComponent<Text>();
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(XmlNode node)
 		{
-			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey65("UGljcy9JbWFnZXMv") + node.Attributes[StringDecryptor.DecryptWithKey65("SW1hZ2U=")].Value, GameResources.GameImage1);
+			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey65("") + node.Attributes[StringDecryptor.DecryptWithKey65("")].Value, GameResources.GameImage1);
 		}
 
 		public Image GetPicture()
@@ -30,7 +30,7 @@ namespace InterfaceClass
 
 		public virtual void LoadFromNode(XmlNode node)
 		{
-			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey65("UGljcy9JbWFnZXMv") + node.Attributes[StringDecryptor.DecryptWithKey65("SW1hZ2U=")].Value, GameResources.GameImage1);
+			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey65("") + node.Attributes[StringDecryptor.DecryptWithKey65("")].Value, GameResources.GameImage1);
 		}
 	}
 }

@@ -12,25 +12,25 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(XmlNode node)
 		{
-			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey255("UGljcy9JbWFnZXMv") + node.Attributes[StringDecryptor.DecryptWithKey255("SW1hZ2U=")].Value, GameResources.GameImage1);
+			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey255("") + node.Attributes[StringDecryptor.DecryptWithKey255("")].Value, GameResources.GameImage1);
 		}
 
 		public Image GetSpriteImage()
 		{
-			return this.objTransform.Find(StringDecryptor.DecryptWithKey353Alt("SW1hZ2U=")).GetComponent<Image>();
+			return this.objTransform.Find(StringDecryptor.DecryptWithKey353Alt("")).GetComponent<Image>();
 		}
 
 		public Image image
 		{
 			get
 			{
-				return this.objTransform.Find(StringDecryptor.DecryptWithKey353Alt("SW1hZ2U=")).GetComponent<Image>();
+				return this.objTransform.Find(StringDecryptor.DecryptWithKey353Alt("")).GetComponent<Image>();
 			}
 		}
 
 		public virtual void LoadFromNode(XmlNode node)
 		{
-			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey255("UGljcy9JbWFnZXMv") + node.Attributes[StringDecryptor.DecryptWithKey255("SW1hZ2U=")].Value, GameResources.GameImage1);
+			this.image.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey255("") + node.Attributes[StringDecryptor.DecryptWithKey255("")].Value, GameResources.GameImage1);
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey467Alt("S2V5Ym9hcmRJbnB1dA==")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey467Alt("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
@@ -51,10 +51,10 @@ namespace InterfaceClass
 			double number;
 			if (KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard && NumericInputBuffer.TryParseValue(value, out number))
 			{
-				element.SetAttribute(StringDecryptor.DecryptWithKey355("VmFsdWU="), Algorithm.MathHelpers.RoundToStringMode(number, KeyboardInputField.Decimal));
+				element.SetAttribute(StringDecryptor.DecryptWithKey355(""), Algorithm.MathHelpers.RoundToStringMode(number, KeyboardInputField.Decimal));
 				return element;
 			}
-			element.SetAttribute(StringDecryptor.DecryptWithKey355("VmFsdWU="), value);
+			element.SetAttribute(StringDecryptor.DecryptWithKey355(""), value);
 			return element;
 		}
 
@@ -93,7 +93,7 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(XmlNode node)
 		{
-			label1.text = node.Attributes[StringDecryptor.DecryptWithKey353("/2FiZWwx")].Value;
+			label1.text = node.Attributes[StringDecryptor.DecryptWithKey353("")].Value;
 			if ((label1.text.Length > 7))
 			{
 				label1.fontSize = 50;
@@ -103,19 +103,19 @@ namespace InterfaceClass
 			{
 				label2.text = node.Attributes[StringDecryptor.DecryptWithKey353("/2FiZWwy")].Value;
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey353("52l0bGU=")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey353("")] != null))
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey353("52l0bGU=")].Value;
+				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey353("")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey353("42ljcy9VSVBpY3Mv")+ node.Attributes[StringDecryptor.DecryptWithKey353("+m1hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey353("")+ node.Attributes[StringDecryptor.DecryptWithKey353("")].Value);
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey353("+m5wdXRUeXBl")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey353("")] != null))
 			{
-				Helpers.ConfigureInputFieldType(input, node.Attributes[StringDecryptor.DecryptWithKey353("+m5wdXRUeXBl")].Value);
+				Helpers.ConfigureInputFieldType(input, node.Attributes[StringDecryptor.DecryptWithKey353("")].Value);
 			}
 			if ((node.Attributes[StringDecryptor.DecryptWithKey353("52V4dA==")] != null))
 			{
@@ -144,10 +144,10 @@ namespace InterfaceClass
 			double number;
 			if (KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard && NumericInputBuffer.TryParseValue(value, out number))
 			{
-				element.SetAttribute(StringDecryptor.DecryptWithKey355("VmFsdWU="), Algorithm.MathHelpers.RoundToStringMode(number, KeyboardInputField.Decimal));
+				element.SetAttribute(StringDecryptor.DecryptWithKey355(""), Algorithm.MathHelpers.RoundToStringMode(number, KeyboardInputField.Decimal));
 				return element;
 			}
-			element.SetAttribute(StringDecryptor.DecryptWithKey355("VmFsdWU="), value);
+			element.SetAttribute(StringDecryptor.DecryptWithKey355(""), value);
 			return element;
 		}
 
@@ -159,7 +159,7 @@ namespace InterfaceClass
 
 		public KeyboardInputField GetKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey467Alt("S2V5Ym9hcmRJbnB1dA==")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey467Alt("")).GetComponent<KeyboardInputField>();
 		}
 
 		public virtual void SetSubtitle(string text)
@@ -184,7 +184,7 @@ namespace InterfaceClass
 
 		public Text GetPrimaryLabel()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey482("TGFiZWwx")).GetComponent<Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey482("")).GetComponent<Text>();
 		}
 
 		public virtual string GetInputValue()
@@ -286,13 +286,13 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey482("TGFiZWwx")).GetComponent<Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey482("")).GetComponent<Text>();
 			}
 		}
 
 		public virtual void ReadLabelsFromXml(XmlNode node)
 		{
-			label1.text = node.Attributes[StringDecryptor.DecryptWithKey353("/2FiZWwx")].Value;
+			label1.text = node.Attributes[StringDecryptor.DecryptWithKey353("")].Value;
 			if ((label1.text.Length > 7))
 			{
 				label1.fontSize = 50;
@@ -302,19 +302,19 @@ namespace InterfaceClass
 			{
 				label2.text = node.Attributes[StringDecryptor.DecryptWithKey353("/2FiZWwy")].Value;
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey353("52l0bGU=")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey353("")] != null))
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey353("52l0bGU=")].Value;
+				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey353("")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey353("42ljcy9VSVBpY3Mv")+ node.Attributes[StringDecryptor.DecryptWithKey353("+m1hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey353("")+ node.Attributes[StringDecryptor.DecryptWithKey353("")].Value);
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey353("+m5wdXRUeXBl")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey353("")] != null))
 			{
-				Helpers.ConfigureInputFieldType(input, node.Attributes[StringDecryptor.DecryptWithKey353("+m5wdXRUeXBl")].Value);
+				Helpers.ConfigureInputFieldType(input, node.Attributes[StringDecryptor.DecryptWithKey353("")].Value);
 			}
 			if ((node.Attributes[StringDecryptor.DecryptWithKey353("52V4dA==")] != null))
 			{

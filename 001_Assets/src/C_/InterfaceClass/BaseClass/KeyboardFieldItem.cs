@@ -9,7 +9,7 @@ namespace InterfaceClass
 	{
 		public Text GetPrimaryLabel()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey386("TGFiZWwx")).GetComponent<Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey386("")).GetComponent<Text>();
 		}
 
 		public virtual UnityEvent GetInputTabDoneEvent()
@@ -29,7 +29,7 @@ namespace InterfaceClass
 
 		public KeyboardInputField GetKeyboardInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey299("S2V5Ym9hcmRJbnB1dA==")).GetComponent<KeyboardInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey299("")).GetComponent<KeyboardInputField>();
 		}
 
 		public Text GetSecondaryLabel()
@@ -82,7 +82,7 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(XmlNode node)
 		{
-			label1.text = node.Attributes[StringDecryptor.DecryptWithKey122("nmFiZWwx")].Value;
+			label1.text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 			if ((label1.text.Length > 7))
 			{
 				label1.fontSize = 40;
@@ -92,29 +92,29 @@ namespace InterfaceClass
 			{
 				label2.text = node.Attributes[StringDecryptor.DecryptWithKey122("nmFiZWwy")].Value;
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey122("hml0bGU=")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey122("")] != null))
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey122("hml0bGU=")].Value;
+				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey122("gmljcy9VSVBpY3Mv")+ node.Attributes[StringDecryptor.DecryptWithKey122("m21hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey122("")+ node.Attributes[StringDecryptor.DecryptWithKey122("")].Value);
 			}
 			if ((node.Attributes[StringDecryptor.DecryptWithKey122("m25wdXRUeXBl")] != null))
 			{
 				Helpers.ConfigureInputFieldType(input, node.Attributes[StringDecryptor.DecryptWithKey122("m25wdXRUeXBl")].Value);
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey122("hmV4dA==")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey122("")] != null))
 			{
 				if ((KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard))
 				{
-					keyboardInput.Text = node.Attributes[StringDecryptor.DecryptWithKey122("hmV4dA==")].Value;
+					keyboardInput.Text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 				}
 				else
 				{
-					input.text = node.Attributes[StringDecryptor.DecryptWithKey122("hmV4dA==")].Value;
+					input.text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 				}
 			}
 			if (!AppSettings.isShowUnit)
@@ -127,7 +127,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey240("SW5wdXQ=")).GetComponent<SuperInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey240("")).GetComponent<SuperInputField>();
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace InterfaceClass
 
 		public virtual void ReadLabelsFromXml(XmlNode node)
 		{
-			label1.text = node.Attributes[StringDecryptor.DecryptWithKey122("nmFiZWwx")].Value;
+			label1.text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 			if ((label1.text.Length > 7))
 			{
 				label1.fontSize = 40;
@@ -171,29 +171,29 @@ namespace InterfaceClass
 			{
 				label2.text = node.Attributes[StringDecryptor.DecryptWithKey122("nmFiZWwy")].Value;
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey122("hml0bGU=")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey122("")] != null))
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey122("hml0bGU=")].Value;
+				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey122("gmljcy9VSVBpY3Mv")+ node.Attributes[StringDecryptor.DecryptWithKey122("m21hZ2U=")].Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey122("")+ node.Attributes[StringDecryptor.DecryptWithKey122("")].Value);
 			}
 			if ((node.Attributes[StringDecryptor.DecryptWithKey122("m25wdXRUeXBl")] != null))
 			{
 				Helpers.ConfigureInputFieldType(input, node.Attributes[StringDecryptor.DecryptWithKey122("m25wdXRUeXBl")].Value);
 			}
-			if ((node.Attributes[StringDecryptor.DecryptWithKey122("hmV4dA==")] != null))
+			if ((node.Attributes[StringDecryptor.DecryptWithKey122("")] != null))
 			{
 				if ((KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard))
 				{
-					keyboardInput.Text = node.Attributes[StringDecryptor.DecryptWithKey122("hmV4dA==")].Value;
+					keyboardInput.Text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 				}
 				else
 				{
-					input.text = node.Attributes[StringDecryptor.DecryptWithKey122("hmV4dA==")].Value;
+					input.text = node.Attributes[StringDecryptor.DecryptWithKey122("")].Value;
 				}
 			}
 			if (!AppSettings.isShowUnit)
@@ -222,13 +222,13 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey299("S2V5Ym9hcmRJbnB1dA==")).GetComponent<KeyboardInputField>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey299("")).GetComponent<KeyboardInputField>();
 			}
 		}
 
 		public SuperInputField GetInput()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey240("SW5wdXQ=")).GetComponent<SuperInputField>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey240("")).GetComponent<SuperInputField>();
 		}
 
 		public override void ResetState()
@@ -258,7 +258,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey386("TGFiZWwx")).GetComponent<Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey386("")).GetComponent<Text>();
 			}
 		}
 

@@ -11,7 +11,7 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return objTransform.Find(StringDecryptor.DecryptWithKey384("TGFiZWw=")).GetComponent<Text>();
+				return objTransform.Find(StringDecryptor.DecryptWithKey384("")).GetComponent<Text>();
 			}
 		}
 
@@ -43,15 +43,15 @@ namespace InterfaceClass
 
 		public virtual void LoadLabelOrImage(XmlNode node)
 		{
-			label.text = node.Attributes[StringDecryptor.DecryptWithKey24("VGV4dA==")].Value;
-			if ((node.Attributes[StringDecryptor.DecryptWithKey24("VGl0bGU=")] != null))
+			label.text = node.Attributes[StringDecryptor.DecryptWithKey24("")].Value;
+			if ((node.Attributes[StringDecryptor.DecryptWithKey24("")] != null))
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey24("VGl0bGU=")].Value;
+				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey24("")].Value;
 				return;
 			}
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey24("UGljcy9VSVBpY3Mv")+ node.Attributes[StringDecryptor.DecryptWithKey24("SW1hZ2U=")].Value);
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey24("")+ node.Attributes[StringDecryptor.DecryptWithKey24("")].Value);
 		}
 
 		public override void SetTitleText(string text)
@@ -79,15 +79,15 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(XmlNode node)
 		{
-			label.text = node.Attributes[StringDecryptor.DecryptWithKey24("VGV4dA==")].Value;
-			if ((node.Attributes[StringDecryptor.DecryptWithKey24("VGl0bGU=")] != null))
+			label.text = node.Attributes[StringDecryptor.DecryptWithKey24("")].Value;
+			if ((node.Attributes[StringDecryptor.DecryptWithKey24("")] != null))
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey24("VGl0bGU=")].Value;
+				titleLb.text = node.Attributes[StringDecryptor.DecryptWithKey24("")].Value;
 				return;
 			}
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey24("UGljcy9VSVBpY3Mv")+ node.Attributes[StringDecryptor.DecryptWithKey24("SW1hZ2U=")].Value);
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey24("")+ node.Attributes[StringDecryptor.DecryptWithKey24("")].Value);
 		}
 
 		public Image GetImage()
@@ -102,7 +102,7 @@ namespace InterfaceClass
 
 		public Text GetLabel()
 		{
-			return objTransform.Find(StringDecryptor.DecryptWithKey384("TGFiZWw=")).GetComponent<Text>();
+			return objTransform.Find(StringDecryptor.DecryptWithKey384("")).GetComponent<Text>();
 		}
 
 		public virtual void SetTitleLabelText(string text)

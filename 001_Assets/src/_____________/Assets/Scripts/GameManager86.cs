@@ -45,7 +45,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         nodeId = StringDecryptor.ResolveText43("7TY=");
         Transform systemTransform = GameObject.Find("Canvas").transform;
-        resultOutputLabel = systemTransform.Find("ResultLb").GetComponent<Text>();
+        resultOutputLabel = systemTransform.Find("ResultOutputLabel").GetComponent<Text>();
 
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.ResolveText43("jW1scy8=") + nodeId, this);
         items[2].SetTitleText("DeltaP_Value");//系统压降
@@ -160,13 +160,13 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     {
         try
         {
-            if (ObscuredPrefs.HasKey("ActivationCode"))
+            if (ObscuredPrefs.HasKey("Bonth"))
             {
                 //算出匹配码
                 string regCode = AppSettings.registrationCode;
-                if (regCode.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("Year", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("Second", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
+                if (regCode.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("GoOn", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("Cing", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.ResolveText150Copy2("Ym9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
                 {
-                    if (RegistrationValidator.Verify("Bonth", regCode, ObscuredPrefs.GetString("ActivationCode", ""))) return true;
+                    if (RegistrationValidator.Verify("Bonth", regCode, ObscuredPrefs.GetString("Cing", ""))) return true;
                 }
             }
         }
@@ -185,11 +185,11 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         else
         {
             Transform systemUI = GameObject.Find("Canvas").transform;
-            Text resultOutputLabel = systemUI.Find("OutputPanel/ResultText").GetComponent<Text>();
-            GameObject inputData = systemUI.Find("ScrollView").gameObject;
-            GameObject resultOutPut = systemUI.Find("OutputPanel").gameObject;
+            Text resultOutputLabel = systemUI.Find("ResultOutputLabel").GetComponent<Text>();
+            GameObject inputData = systemUI.Find("DataContainer").gameObject;
+            GameObject resultOutPut = systemUI.Find("BigResultOutputPage").gameObject;
             GameObject moveButtons = systemUI.Find("Buttons").gameObject;
-            Image buttonBackground = systemUI.Find("SwitchBtn/Image").GetComponent<Image>();
+            Image buttonBackground = systemUI.Find("ButtonBackground").GetComponent<Image>();
 
             //切换状态
 
@@ -199,7 +199,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
                 inputData.SetActive(false);
                 resultOutPut.SetActive(true);
                 resultOutputLabel.gameObject.SetActive(true);
-                buttonBackground.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn2");
+                buttonBackground.sprite = Helpers.LoadSpriteFromResources("GrayButtonSprite");
                 CalculateAndShow();
                 resultOutputLabel.text = Helpers.JoinWithSeparator(Basic.resultOutput());
             }
@@ -209,7 +209,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
                 inputData.SetActive(true);
                 resultOutPut.SetActive(false);
                 resultOutputLabel.gameObject.SetActive(false);
-                buttonBackground.sprite = Helpers.LoadSpriteFromResources("Pics/UIPics/SwitchBtn");
+                buttonBackground.sprite = Helpers.LoadSpriteFromResources("GreenButtonSprite");
                 CalculateAndShow();
             }
         }
@@ -324,7 +324,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         //创建保存的文件名
         string fileTimeValue = DateTime.Now.ToFileTime() + "";
-        string path = Application.persistentDataPath + "/SaveFiles/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".xml";
+        string path = Application.persistentDataPath + "/NodeFile/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".xml";
 
         //写入节点root
 
@@ -338,7 +338,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             root.SetAttribute(StringDecryptor.ResolveText218("F2lsZU5hbWU="), typeString);
         }
         root.SetAttribute("Type", nodeId);
-        root.SetAttribute("TypeStr", typeString);
+        root.SetAttribute("Type", typeString);
         root.SetAttribute(StringDecryptor.ResolveText218("AnByaXRlU3Ry"), spriteString);
         root.SetAttribute(StringDecryptor.ResolveText218("FWF0ZQ=="), fileTimeValue);
         myXml.AppendChild(root);
@@ -379,7 +379,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             if (ViewMode == ViewMode.BigResultOutput)
             {
                 //在这里，将当前显示文本结果取出来，并保存到粘贴板
-                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("OutputPanel/ResultText").GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find("Canvas").transform.Find("ResultOutputText_Text").GetComponent<Text>().text;
                 new ToastMessage("SysttemCopyButtonClickTag", false);
             }
             else
@@ -481,7 +481,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         //创建保存的文件名
         string fileTimeValue = DateTime.Now.ToFileTime() + "";
-        string path = Application.persistentDataPath + "/SaveFiles/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
+        string path = Application.persistentDataPath + "/NodeFile/" + nodeId + StringDecryptor.ResolveText218("fw==") + fileTimeValue + ".savFil";
 
         //写入节点root
 
@@ -585,7 +585,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             XmlDocument myXml = new XmlDocument();
             myXml.XmlResolver = null;
 
-            string path = Application.persistentDataPath + "/SaveFiles/" + uploadPath;
+            string path = Application.persistentDataPath + "/NodeFile/" + uploadPath;
 
             myXml.Load(path);
 

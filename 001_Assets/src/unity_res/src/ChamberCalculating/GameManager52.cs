@@ -29,19 +29,19 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Analytics.bgu(StringDecryptor.DecryptStringWithKey318("ljI="));//统计计算类型
         NodeID = StringDecryptor.DecryptStringWithKey318("ljI=");
         Transform T = GameObject.Find("Canvas").transform;
-        Result = T.Find("ResultLb").GetComponent<Text>();
+        Result = T.Find("Text (1)").GetComponent<Text>();
         inputs = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey318("+21scy8=") + NodeID, this);//获取输入容器
         //初始化输入容器
-        inputs[5].SetTitleText(StringDecryptor.DecryptStringWithKey318("zzA="));
-        inputs[7].SetTitleText(StringDecryptor.DecryptStringWithKey318("xjA="));
-        inputs[8].SetTitleText(StringDecryptor.DecryptStringWithKey318("bbc="));
-        inputs[9].SetTitleText(StringDecryptor.DecryptStringWithKey318("7jI="));
+        inputs[5].SetTitleText(StringDecryptor.DecryptStringWithKey318("hzc="));
+        inputs[7].SetTitleText(StringDecryptor.DecryptStringWithKey318("kjU="));
+        inputs[8].SetTitleText(StringDecryptor.DecryptStringWithKey318("nDY="));
+        inputs[9].SetTitleText(StringDecryptor.DecryptStringWithKey318("ijU="));
         inputs[9].ResetState();
-        inputs[10].SetTitleText(StringDecryptor.DecryptStringWithKey318("7jE="));
+        inputs[10].SetTitleText(StringDecryptor.DecryptStringWithKey318("nzQ="));
         inputs[10].ResetState();
-        inputs[13].SetTitleText(StringDecryptor.DecryptStringWithKey318("7Q=="));
-        inputs[16].SetTitleText(StringDecryptor.DecryptStringWithKey318("wnM="));
-        inputs[17].SetTitleText(StringDecryptor.DecryptStringWithKey318("wnMn"));
+        inputs[13].SetTitleText(StringDecryptor.DecryptStringWithKey318("qzk="));
+        inputs[16].SetTitleText(StringDecryptor.DecryptStringWithKey318("gTU="));
+        inputs[17].SetTitleText(StringDecryptor.DecryptStringWithKey318("jDU="));
 
         inputs[2].SetActive(false);
         inputs[8].SetActive(false);
@@ -192,11 +192,11 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             if (n >= 0 && n <= 10)
             {
                 AppSettings.Decimal = n;
-                new ToastMessage(StringDecryptor.DecryptStringWithKey464("16W955qE77yM5oiR5bCG5bCP5pWw54K55L+d55WZ5Li6") + n + StringDecryptor.DecryptStringWithKey464("1r2N"), false);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey464("1b+85aCB5oiR5bCG5bCP5pWw54K55L+d55WZ5Li6") + n + StringDecryptor.DecryptStringWithKey464("5L2N"), false);
             }
             else
             {
-                new ToastMessage(StringDecryptor.DecryptStringWithKey464("25SZ6K+vMH4xMOS5i+mXtOeahOaVtOaVsO+8ge+8gQ=="), true);
+                new ToastMessage(StringDecryptor.DecryptStringWithKey464("6ZSZ6K+vMH4xMOS5i+mXtOeahOaVtOaVsO+8ge+8gQ=="), true);
                 ims[1].setElement("" + AppSettings.Decimal);
             }
         }
@@ -224,13 +224,13 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     private void ToCalculate()
     {
-        Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey306("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+        Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey306(""), true);
         dialog.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey399("fGFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.DecryptStringWithKey399("");
             GameManagerHelper.CurrentName = StringDecryptor.DecryptStringWithKey399("CjExNQ==");
             GameManagerHelper.codePage = StringDecryptor.DecryptStringWithKey399("CjIz");
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey399("fGFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey399(""));
         });
     }
 
@@ -338,7 +338,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         d9.hh = new SecondaryOptions(inputs[20].selectedIndex);
 
-        if (inputs[20].value == StringDecryptor.DecryptStringWithKey493("HYeq5a6a5LmJ"))
+        if (inputs[20].value == StringDecryptor.DecryptStringWithKey493("vVJCNTAw"))
         {
             if (!double.TryParse(inputs[21].value, out d9.hh.fc))
             {
@@ -352,7 +352,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         d9.ns = new ExtraOptions(inputs[23].selectedIndex);
 
-        if (inputs[23].value == StringDecryptor.DecryptStringWithKey493("HYeq5a6a5LmJ"))
+        if (inputs[23].value == StringDecryptor.DecryptStringWithKey493("vVJCNTAw"))
         {
             if (!double.TryParse(inputs[24].value, out d9.ns.fy))
             {
@@ -365,7 +365,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         d9.nt = new ExtraOptions(inputs[26].selectedIndex);
 
-        if (inputs[26].value == StringDecryptor.DecryptStringWithKey493("HYeq5a6a5LmJ") && !double.TryParse(inputs[27].value, out d9.nt.fy))
+        if (inputs[26].value == StringDecryptor.DecryptStringWithKey493("vVJCNTAw") && !double.TryParse(inputs[27].value, out d9.nt.fy))
         {
             boo = false;
         }
@@ -430,21 +430,21 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         #region check
         if (!IsRegistered())
         {
-            GameObject customizer = GameObject.Find(StringDecryptor.DecryptStringWithKey408("TWFuYWdlcg=="));
+            GameObject customizer = GameObject.Find(StringDecryptor.DecryptStringWithKey408("XzY2OQ=="));
             MusicManager musicManager = customizer.GetComponent<MusicManager>();
 
             musicManager.RefreshPurchaseContainerAlt();
             return;
         }
         #endregion
-        Transform transform = GameObject.Find(StringDecryptor.DecryptStringWithKey408("Q2FudmFz")).transform;
+        Transform transform = GameObject.Find(StringDecryptor.DecryptStringWithKey408("XzE=")).transform;
 
-        Text bIK = transform.Find(StringDecryptor.DecryptStringWithKey408("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject T3 = transform.Find(StringDecryptor.DecryptStringWithKey408("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject T4 = transform.Find(StringDecryptor.DecryptStringWithKey408("T3V0cHV0UGFuZWw=")).gameObject;
+        Text bIK = transform.Find(StringDecryptor.DecryptStringWithKey408("Z09mPTEyMw==")).GetComponent<Text>();
+        GameObject T3 = transform.Find(StringDecryptor.DecryptStringWithKey408("QHI+")).gameObject;
+        GameObject T4 = transform.Find(StringDecryptor.DecryptStringWithKey408("aW8+")).gameObject;
         GameObject hhs = transform.Find(StringDecryptor.DecryptStringWithKey408("YllhODA=")).gameObject;
 
-        Image T8 = transform.Find(StringDecryptor.DecryptStringWithKey408("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Image T8 = transform.Find(StringDecryptor.DecryptStringWithKey408("bUU9bg==")).GetComponent<Image>();
 
         if (mode == ViewMode.InputData)
         {
@@ -452,7 +452,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             T3.SetActive(false);
             T4.SetActive(true);
             bIK.gameObject.SetActive(true);
-            T8.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            T8.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("bUU9bg=="));
             Calculate();
             bIK.text = Helpers.JoinWithSeparator(CalculateData.resultOutput());
             return;
@@ -463,7 +463,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             T3.SetActive(true);
             T4.SetActive(false);
             bIK.gameObject.SetActive(false);
-            T8.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+            T8.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("fVE9bg=="));
             Calculate();
             return;
         }
@@ -475,7 +475,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (mode == ViewMode.InputData)
         {
             MainManager.nodeID = NodeID;
-            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey456("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey456("cmUpTFc="));
         }
         else
         {
@@ -537,15 +537,15 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xmlDocument = new XmlDocument();
         string WT = System.DateTime.Now.ToFileTime().ToString();
-        string SC = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey266("aFNhdmVGaWxlcy8=") + NodeID + StringDecryptor.DecryptStringWithKey266("aQ==") + WT + StringDecryptor.DecryptStringWithKey266("aXhtbA==");
+        string SC = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey266("bU8=") + NodeID + StringDecryptor.DecryptStringWithKey266("aQ==") + WT + StringDecryptor.DecryptStringWithKey266("LnhtbA==");
         XmlElement TWK = xmlDocument.CreateElement(StringDecryptor.DecryptStringWithKey266("FGF2ZUZpbGU="));
         if (URL != "")
         {
-            TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("AWlsZU5hbWU="), URL);
+            TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("TmFtZQ=="), URL);
         }
         else
         {
-            TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("AWlsZU5hbWU="), typeString);
+            TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("TmFtZQ=="), typeString);
         }
         TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("E3lwZQ=="), NodeID);
         TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("E3lwZVN0cg=="), typeString);
@@ -555,11 +555,11 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xmlDocument.AppendChild(TWK);
         foreach (var item in inputs)
         {
-            XmlElement TWK3_XY = xmlDocument.CreateElement(StringDecryptor.DecryptStringWithKey266("DnRlbQ=="));
+            XmlElement TWK3_XY = xmlDocument.CreateElement(StringDecryptor.DecryptStringWithKey266("RGF0YQ=="));
             TWK.AppendChild(item.SaveToXml(TWK3_XY));
         }
         xmlDocument.Save(SC);
-        new ToastMessage(StringDecryptor.DecryptStringWithKey266("o7+d5a2Y5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey266("5L+d5a2Y5oiQ5Yqf"), false);
     }
     /// <summary>
     /// 更改计算  存档加载
@@ -574,7 +574,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.XmlResolver = null;
-        string SC = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey217("vVNhdmVGaWxlcy8=") + URL;
+        string SC = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey217("bU8=") + URL;
         xmlDocument.Load(SC);
         XmlNodeList xmlNodeList = xmlDocument.SelectSingleNode(StringDecryptor.DecryptStringWithKey217("wWF2ZUZpbGU=")).ChildNodes;
         for (int i = xmlNodeList.Count, j = 0; j < i; j++)
@@ -587,7 +587,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         SelectChanger4(inputs[23].selectedIndex);
         SelectChanger5(inputs[26].selectedIndex);
 
-        new ToastMessage(StringDecryptor.DecryptStringWithKey217("eq6h566X5Zue5pi+5oiQ5Yqf"), false);
+        new ToastMessage(StringDecryptor.DecryptStringWithKey217("6K6h566X5Zue5pi+5oiQ5Yqf"), false);
     }
 
     public void ClearState()
@@ -607,7 +607,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             if (mode == ViewMode.BigResultOutput)
             {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey195("Q2FudmFz")).transform.Find(StringDecryptor.DecryptStringWithKey195("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.DecryptStringWithKey195("XzE=")).transform.Find(StringDecryptor.DecryptStringWithKey195("Z09mPTEyMw==")).GetComponent<Text>().text;
                 new ToastMessage(StringDecryptor.DecryptStringWithKey195("6K6h566X6K+m5oOF5be05Yiw5aSN5Yi25Yiw5oiR55qE56uv5biD244="), false);
                 return;
             }
@@ -631,7 +631,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             else
             {
-                GameObject customizer = GameObject.Find(StringDecryptor.DecryptStringWithKey195("TWFuYWdlcg=="));
+                GameObject customizer = GameObject.Find(StringDecryptor.DecryptStringWithKey195("XzY2OQ=="));
                 MusicManager musicManager = customizer.GetComponent<MusicManager>();
 
                 musicManager.RefreshPurchaseContainerAlt();
@@ -645,19 +645,19 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey276("QWN0aXZhdGlvbkNvZGU=")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.DecryptStringWithKey276("ok8pZTtHIV8hFydBRRI=")))
             {
                 string WX = AppSettings.registrationCode;
 
                 string WC6 = "" + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1)
-                                + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey276("WWVhcg=="), "")[3]
+                                + ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey276("ok8pZTtHIV8hFydBRRI="), "")[3]
                                 + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1)
-                                + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey276("U2Vjb25k")).ToString().Substring(0, 1)
-                                + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey276("TW9udGg=")).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey276("TW9udGg=")).ToString().Length - 1, 1)
+                                + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey276("cyhdeGxTGXU+XHhLRSB5VytXfV8l")).ToString().Substring(0, 1)
+                                + ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey276("cyhdeGxTGXU+XHhLRSB5VytXfV8l")).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptStringWithKey276("cyhdeGxTGXU+XHhLRSB5VytXfV8l")).ToString().Length - 1, 1)
                                 + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1);
                 if (WX.Substring(2, 6) == WC6)
                 {
-                    if (RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey276("cyhdeGxTGXU+XHhLRSB5VytXfV8l"), WX, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey276("QWN0aXZhdGlvbkNvZGU="), "")))
+                    if (RegistrationValidator.Verify(StringDecryptor.DecryptStringWithKey276("cyhdeGxTGXU+XHhLRSB5VytXfV8l"), WX, ObscuredPrefs.GetString(StringDecryptor.DecryptStringWithKey276("ok8pZTtHIV8hFydBRRI="), "")))
                         return true;
                 }
             }

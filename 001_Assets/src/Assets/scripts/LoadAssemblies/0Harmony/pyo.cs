@@ -62,13 +62,13 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 	{
 		Umeng.Analytics.bgu(StringDecryptor.cag("zTU="));
 		this.nodeId = StringDecryptor.cag("zTU=");
-		Transform transform = GameObject.Find(StringDecryptor.cag("umFudmFz")).transform;
-		this.outputText = transform.Find(StringDecryptor.cag("q2VzdWx0TGI=")).GetComponent<Text>();
+		Transform transform = GameObject.Find(StringDecryptor.cag("")).transform;
+		this.outputText = transform.Find(StringDecryptor.cag("")).GetComponent<Text>();
 		this.items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(StringDecryptor.cag("oW1scy8=") + this.nodeId, this);
-		this.items[4].SetTitleText(StringDecryptor.cag("myc8c2l6ZT02MD5mPC9zaXplPg=="));
-		this.items[5].SetTitleText(StringDecryptor.cag("kSc8c2l6ZT02MD5mPC9zaXplPg=="));
-		this.items[7].SetTitleText(StringDecryptor.cag("mCc8c2l6ZT02MD5zPC9zaXplPg=="));
-		this.items[9].SetTitleText(StringDecryptor.cag("uCc8c2l6ZT02MD5zPC9zaXplPg=="));
+		this.items[4].SetTitleText(StringDecryptor.cag(""));
+		this.items[5].SetTitleText(StringDecryptor.cag(""));
+		this.items[7].SetTitleText(StringDecryptor.cag(""));
+		this.items[9].SetTitleText(StringDecryptor.cag(""));
 		this.items[13].SetActive(false);
 		this.items[14].SetActive(false);
 		this.items[15].SetActive(false);
@@ -104,7 +104,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		this.calculator = this.BuildInput(out flag);
 		if (!flag)
 		{
-			new InterfaceClass.ToastMessage(StringDecryptor.cai("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+			new InterfaceClass.ToastMessage(StringDecryptor.cai(""), true);
 		}
 		this.calculator.calculation();
 		result = InterfaceClass.Helpers.JoinWithSeparator(this.calculator.simpleResultOutput());
@@ -117,7 +117,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		if (this.Mode == InterfaceClass.ViewMode.InputData)
 		{
 			MainManager.nodeID = this.nodeId;
-			SceneManager.LoadScene(StringDecryptor.cah("TWFpblNjZW5l"));
+			SceneManager.LoadScene(StringDecryptor.cah(""));
 			return;
 		}
 		this.ToggleMode();
@@ -136,28 +136,28 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 	{
 		XmlDocument xmlDocument = new XmlDocument();
 		string text = DateTime.Now.ToFileTime().ToString();
-		string xmlFileName = Application.persistentDataPath + StringDecryptor.caq("Y1NhdmVGaWxlcy8=") + this.nodeId + StringDecryptor.caq("Yg==") + text + StringDecryptor.caq("YnhtbA==");
+		string xmlFileName = Application.persistentDataPath + StringDecryptor.caq("") + this.nodeId + StringDecryptor.caq("Yg==") + text + StringDecryptor.caq("YnhtbA==");
 		XmlElement xmlElement = xmlDocument.CreateElement(StringDecryptor.caq("H2F2ZUZpbGU="));
 		if (name != "")
 		{
-			xmlElement.SetAttribute(StringDecryptor.caq("CmlsZU5hbWU="), name);
+			xmlElement.SetAttribute(StringDecryptor.caq(""), name);
 		}
 		else
 		{
-			xmlElement.SetAttribute(StringDecryptor.caq("CmlsZU5hbWU="), this.typeText);
+			xmlElement.SetAttribute(StringDecryptor.caq(""), this.typeText);
 		}
-		xmlElement.SetAttribute(StringDecryptor.caq("GHlwZQ=="), this.nodeId);
-		xmlElement.SetAttribute(StringDecryptor.caq("GHlwZVN0cg=="), this.typeText);
+		xmlElement.SetAttribute(StringDecryptor.caq(""), this.nodeId);
+		xmlElement.SetAttribute(StringDecryptor.caq(""), this.typeText);
 		xmlElement.SetAttribute(StringDecryptor.caq("H3ByaXRlU3Ry"), this.spriteText);
 		xmlElement.SetAttribute(StringDecryptor.caq("CGF0ZQ=="), text);
 		xmlDocument.AppendChild(xmlElement);
 		foreach (InterfaceClass.UiItem item in this.items)
 		{
-			XmlElement el = xmlDocument.CreateElement(StringDecryptor.caq("BXRlbQ=="));
+			XmlElement el = xmlDocument.CreateElement(StringDecryptor.caq(""));
 			xmlElement.AppendChild(item.SaveToXml(el));
 		}
 		xmlDocument.Save(xmlFileName);
-		new InterfaceClass.ToastMessage(StringDecryptor.caq("qL+d5a2Y5oiQ5Yqf"), false);
+		new InterfaceClass.ToastMessage(StringDecryptor.caq(""), false);
 	}
 
 	public void SaveStateWithName(string name)
@@ -202,7 +202,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 			isSuccess = false;
 		}
 		input.hh = new Algorithm.SecondaryOptions(this.items[12].selectedIndex);
-		if (this.items[12].value == StringDecryptor.caj("6Ieq5a6a5LmJ"))
+		if (this.items[12].value == StringDecryptor.caj(""))
 		{
 			if (!double.TryParse(this.items[13].value, out input.hh.fc))
 			{
@@ -219,7 +219,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 			input.hh.bpe();
 		}
 		input.ns = new Algorithm.ExtraOptions(this.items[16].selectedIndex);
-		if (this.items[16].value == StringDecryptor.caj("6Ieq5a6a5LmJ"))
+		if (this.items[16].value == StringDecryptor.caj(""))
 		{
 			if (!double.TryParse(this.items[17].value, out input.ns.fy))
 			{
@@ -231,7 +231,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 			}
 		}
 		input.nt = new Algorithm.ExtraOptions(this.items[19].selectedIndex);
-		if (this.items[19].value == StringDecryptor.caj("6Ieq5a6a5LmJ") && !double.TryParse(this.items[20].value, out input.nt.fy))
+		if (this.items[19].value == StringDecryptor.caj("") && !double.TryParse(this.items[20].value, out input.nt.fy))
 		{
 			isSuccess = false;
 		}
@@ -281,7 +281,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		{
 			item.SetSubtitleVisible(value);
 		}
-		new InterfaceClass.ToastMessage(StringDecryptor.cal("6K6+572u5oiQ5Yqf"), false);
+		new InterfaceClass.ToastMessage(StringDecryptor.cal(""), false);
 	}
 
 	private void OnDecimalChanged(string value)
@@ -292,10 +292,10 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 			if (num >= 0 && num <= 10)
 			{
 				AppSettings.Decimal = num;
-				new InterfaceClass.ToastMessage(StringDecryptor.cam("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + num + StringDecryptor.cam("5L2N"), false);
+				new InterfaceClass.ToastMessage(StringDecryptor.cam("") + num + StringDecryptor.cam(""), false);
 				return;
 			}
-			new InterfaceClass.ToastMessage(StringDecryptor.cam("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+			new InterfaceClass.ToastMessage(StringDecryptor.cam(""), true);
 			this.popItems[1].setElement(AppSettings.Decimal.ToString());
 		}
 	}
@@ -320,10 +320,10 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		InterfaceClass.Dialog dialog = new InterfaceClass.Dialog(StringDecryptor.cao("uaGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
 		dialog.AddSecondaryListener(delegate
 		{
-			GameManagerHelper.ScriptName = StringDecryptor.caf("TGFtZVNjZW5lMTQ=");
+			GameManagerHelper.ScriptName = StringDecryptor.caf("");
 			GameManagerHelper.CurrentName = StringDecryptor.caf("OjExMw==");
 			GameManagerHelper.codePage = StringDecryptor.caf("OjE1");
-			SceneManager.LoadScene(StringDecryptor.caf("TGFtZVNjZW5l"));
+			SceneManager.LoadScene(StringDecryptor.caf(""));
 		});
 	}
 
@@ -333,11 +333,11 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		{
 			if (this.Mode == InterfaceClass.ViewMode.BigResultOutput)
 			{
-				GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.cap("Q2FudmFz")).transform.Find(StringDecryptor.cap("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-				new InterfaceClass.ToastMessage(StringDecryptor.cap("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+				GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.cap("")).transform.Find(StringDecryptor.cap("")).GetComponent<Text>().text;
+				new InterfaceClass.ToastMessage(StringDecryptor.cap(""), false);
 				return;
 			}
-			new InterfaceClass.ToastMessage(StringDecryptor.cap("6K+35YWI5p+l55yL6K+m57uG57uT5p6c"), true);
+			new InterfaceClass.ToastMessage(StringDecryptor.cap(""), true);
 			return;
 		}
 		else
@@ -353,7 +353,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 				});
 				return;
 			}
-			GameObject.Find(StringDecryptor.cap("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+			GameObject.Find(StringDecryptor.cap("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 			return;
 		}
 	}
@@ -392,7 +392,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		}
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.XmlResolver = null;
-		string filename = Application.persistentDataPath + StringDecryptor.car("DFNhdmVGaWxlcy8=") + fileName;
+		string filename = Application.persistentDataPath + StringDecryptor.car("") + fileName;
 		xmlDocument.Load(filename);
 		XmlNodeList childNodes = xmlDocument.SelectSingleNode(StringDecryptor.car("cGF2ZUZpbGU=")).ChildNodes;
 		int count = childNodes.Count;
@@ -403,7 +403,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		this.OnSecondaryOptionChanged(this.items[12].selectedIndex);
 		this.OnExtraOptionChanged(this.items[16].selectedIndex);
 		this.OnSecondExtraOptionChanged(this.items[19].selectedIndex);
-		new InterfaceClass.ToastMessage(StringDecryptor.car("y6+75Y+W5oiQ5Yqf"), false);
+		new InterfaceClass.ToastMessage(StringDecryptor.car(""), false);
 	}
 
 	public void LoadSavedFile(string fileName)
@@ -441,7 +441,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		this.calculator = this.BuildInput(out flag);
 		if (!flag)
 		{
-			new InterfaceClass.ToastMessage(StringDecryptor.cai("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+			new InterfaceClass.ToastMessage(StringDecryptor.cai(""), true);
 		}
 		this.calculator.calculation();
 		result = InterfaceClass.Helpers.JoinWithSeparator(this.calculator.simpleResultOutput());
@@ -454,7 +454,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		if (this.Mode == InterfaceClass.ViewMode.InputData)
 		{
 			MainManager.nodeID = this.nodeId;
-			SceneManager.LoadScene(StringDecryptor.cah("TWFpblNjZW5l"));
+			SceneManager.LoadScene(StringDecryptor.cah(""));
 			return;
 		}
 		this.ToggleMode();
@@ -464,22 +464,22 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 	{
 		if (!this.IsRegistered())
 		{
-			GameObject.Find(StringDecryptor.cak("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+			GameObject.Find(StringDecryptor.cak("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 			return;
 		}
-		Transform transform = GameObject.Find(StringDecryptor.cak("Q2FudmFz")).transform;
-		Text component = transform.Find(StringDecryptor.cak("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-		GameObject gameObject = transform.Find(StringDecryptor.cak("U2Nyb2xsVmlldw==")).gameObject;
-		GameObject gameObject2 = transform.Find(StringDecryptor.cak("T3V0cHV0UGFuZWw=")).gameObject;
-		GameObject gameObject3 = transform.Find(StringDecryptor.cak("UmVzdWx0TGI=")).gameObject;
-		Image component2 = transform.Find(StringDecryptor.cak("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+		Transform transform = GameObject.Find(StringDecryptor.cak("")).transform;
+		Text component = transform.Find(StringDecryptor.cak("")).GetComponent<Text>();
+		GameObject gameObject = transform.Find(StringDecryptor.cak("")).gameObject;
+		GameObject gameObject2 = transform.Find(StringDecryptor.cak("")).gameObject;
+		GameObject gameObject3 = transform.Find(StringDecryptor.cak("")).gameObject;
+		Image component2 = transform.Find(StringDecryptor.cak("")).GetComponent<Image>();
 		if (this.Mode == InterfaceClass.ViewMode.InputData)
 		{
 			this.Mode = InterfaceClass.ViewMode.BigResultOutput;
 			gameObject.SetActive(false);
 			gameObject2.SetActive(true);
 			component.gameObject.SetActive(true);
-			component2.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.cak("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+			component2.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.cak(""));
 			this.UpdateResult();
 			component.text = InterfaceClass.Helpers.JoinWithSeparator(this.calculator.resultOutput());
 			return;
@@ -488,7 +488,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		gameObject.SetActive(true);
 		gameObject2.SetActive(false);
 		component.gameObject.SetActive(false);
-		component2.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.cak("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+		component2.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.cak(""));
 		this.UpdateResult();
 	}
 

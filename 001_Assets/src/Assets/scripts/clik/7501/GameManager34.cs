@@ -92,12 +92,12 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         PascalStr = StringDecryptor.bwv("9jQ=");
 
         //大纸显示窗口
-        Transform nodeP = GameObject.Find(StringDecryptor.bwv("hmFudmFz")).transform;
-        BigResultOutput = nodeP.Find(StringDecryptor.bwv("l2VzdWx0TGI=")).GetComponent<Text>();
+        Transform nodeP = GameObject.Find(StringDecryptor.bwv("")).transform;
+        BigResultOutput = nodeP.Find(StringDecryptor.bwv("")).GetComponent<Text>();
 
         items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(StringDecryptor.bwv("nW1scy8=") + PascalStr, this);
-        items[2].SetTitleText(StringDecryptor.bwv("qTA="));
-        items[8].SetTitleText(StringDecryptor.bwv("hHMn"));
+        items[2].SetTitleText(StringDecryptor.bwv(""));
+        items[8].SetTitleText(StringDecryptor.bwv(""));
         items[12].SetActive(false);
         items[13].SetActive(false);
         //拼版
@@ -133,7 +133,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if(myMode == InterfaceClass.ViewMode.InputData)
         {
             MainManager.nodeID = PascalStr;
-            SceneManager.LoadScene(StringDecryptor.bww("TWFpblNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.bww(""));
         } else
         {
             ToggleMode();
@@ -158,7 +158,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         myBasicClass = Calculate(out bool IsNormal);
         if (!IsNormal)
         {
-            new InterfaceClass.ToastMessage(StringDecryptor.bwx("6K+36L6T5YWl5q2j56Gu55qE5pWw5YC8"), true);
+            new InterfaceClass.ToastMessage(StringDecryptor.bwx(""), true);
         }
         myBasicClass.calculation();
         str = InterfaceClass.Helpers.JoinWithSeparator(myBasicClass.simpleResultOutput());
@@ -179,22 +179,22 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (!IfAllow())
         {
-            GameObject.Find(StringDecryptor.bwz("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+            GameObject.Find(StringDecryptor.bwz("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             return;
         }
-        Transform viewport = GameObject.Find(StringDecryptor.bwz("Q2FudmFz")).transform;
-        Text resultText = viewport.Find(StringDecryptor.bwz("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>();
-        GameObject DataInput = viewport.Find(StringDecryptor.bwz("U2Nyb2xsVmlldw==")).gameObject;
-        GameObject BigResult = viewport.Find(StringDecryptor.bwz("T3V0cHV0UGFuZWw=")).gameObject;
-        GameObject btnDetail = viewport.Find(StringDecryptor.bwz("U3dpdGNoQnRu")).gameObject;
-        Image Mask = viewport.Find(StringDecryptor.bwz("U3dpdGNoQnRuL0ltYWdl")).GetComponent<Image>();
+        Transform viewport = GameObject.Find(StringDecryptor.bwz("")).transform;
+        Text resultText = viewport.Find(StringDecryptor.bwz("")).GetComponent<Text>();
+        GameObject DataInput = viewport.Find(StringDecryptor.bwz("")).gameObject;
+        GameObject BigResult = viewport.Find(StringDecryptor.bwz("")).gameObject;
+        GameObject btnDetail = viewport.Find(StringDecryptor.bwz("")).gameObject;
+        Image Mask = viewport.Find(StringDecryptor.bwz("")).GetComponent<Image>();
         if (myMode == InterfaceClass.ViewMode.InputData)
         {
             myMode = InterfaceClass.ViewMode.BigResultOutput;
             DataInput.SetActive(false);
             BigResult.SetActive(true);
             resultText.gameObject.SetActive(true);
-            Mask.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz("UGljcy9VSVBpY3MvU3dpdGNoQnRuMg=="));
+            Mask.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz(""));
 
             ShowResult();
             resultText.text = InterfaceClass.Helpers.JoinWithSeparator(myBasicClass.resultOutput());
@@ -205,7 +205,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             DataInput.SetActive(true);
             BigResult.SetActive(false);
             resultText.gameObject.SetActive(false);
-            Mask.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz("UGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+            Mask.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz(""));
             ShowResult();
         }
         
@@ -310,32 +310,32 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         XmlDocument doc = new XmlDocument();
         string ID2 = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.bxg("21NhdmVGaWxlcy8=") + PascalStr + StringDecryptor.bxg("2g==") + ID2 + StringDecryptor.bxg("2nhtbA==");
+        string path = Application.persistentDataPath + StringDecryptor.bxg("") + PascalStr + StringDecryptor.bxg("2g==") + ID2 + StringDecryptor.bxg("");
 
         XmlElement Data = doc.CreateElement(StringDecryptor.bxg("p2F2ZUZpbGU="));
         if (fileName != "")
         {
-            Data.SetAttribute(StringDecryptor.bxg("smlsZU5hbWU="), fileName);
+            Data.SetAttribute(StringDecryptor.bxg(""), fileName);
         }
         else
         {
-            Data.SetAttribute(StringDecryptor.bxg("smlsZU5hbWU="), typeText);
+            Data.SetAttribute(StringDecryptor.bxg(""), typeText);
         }
-        Data.SetAttribute(StringDecryptor.bxg("oHlwZQ=="), PascalStr);
-        Data.SetAttribute(StringDecryptor.bxg("oHlwZVN0cg=="), typeText);
+        Data.SetAttribute(StringDecryptor.bxg(""), PascalStr);
+        Data.SetAttribute(StringDecryptor.bxg(""), typeText);
         Data.SetAttribute(StringDecryptor.bxg("p3ByaXRlU3Ry"), spriteText);
         Data.SetAttribute(StringDecryptor.bxg("sGF0ZQ=="), ID2);
 
         doc.AppendChild(Data);
         foreach (InterfaceClass.UiItem item in items)
         {
-            XmlElement XML = doc.CreateElement(StringDecryptor.bxg("vXRlbQ=="));
+            XmlElement XML = doc.CreateElement(StringDecryptor.bxg(""));
             Data.AppendChild(item.SaveToXml(XML));
         }
 
         
         doc.Save(path);
-        new InterfaceClass.ToastMessage(StringDecryptor.bxg("EL+d5a2Y5oiQ5Yqf"), false);
+        new InterfaceClass.ToastMessage(StringDecryptor.bxg(""), false);
     }
 
     public void SaveState(string fileName)
@@ -356,7 +356,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.XmlResolver = null;
-        string filePath = Application.persistentDataPath + StringDecryptor.bxh("R1NhdmVGaWxlcy8=") + path;
+        string filePath = Application.persistentDataPath + StringDecryptor.bxh("") + path;
 
         xmlDocument.Load(filePath);
         XmlNodeList Machine_List = xmlDocument.SelectSingleNode(StringDecryptor.bxh("O2F2ZUZpbGU=")).ChildNodes;
@@ -369,7 +369,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         ItemShadowOnChange(items[11].selectedIndex);
         ItemImposition(items[14].selectedIndex);
 
-        new InterfaceClass.ToastMessage(StringDecryptor.bxh("gK+75Y+W5oiQ5Yqf"), false);
+        new InterfaceClass.ToastMessage(StringDecryptor.bxh(""), false);
     }
 
     public void LoadStateFile(string path)
@@ -383,13 +383,13 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     private void To_Return()
     {
-        InterfaceClass.Dialog popPass = new InterfaceClass.Dialog(StringDecryptor.bxe("56Gu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+        InterfaceClass.Dialog popPass = new InterfaceClass.Dialog(StringDecryptor.bxe(""), true);
         popPass.AddSecondaryListener(delegate
         {
-            GameManagerHelper.ScriptName = StringDecryptor.bwu("vGFtZVNjZW5lMTQ=");
+            GameManagerHelper.ScriptName = StringDecryptor.bwu("");
             GameManagerHelper.CurrentName = StringDecryptor.bwu("yjExNQ==");
             GameManagerHelper.codePage = StringDecryptor.bwu("yjIz");
-            SceneManager.LoadScene(StringDecryptor.bwu("vGFtZVNjZW5l"));
+            SceneManager.LoadScene(StringDecryptor.bwu(""));
         });
     }
     #endregion
@@ -402,18 +402,18 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         switch (a) {
             case 0:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa("R4iq6Z2i55+t6L65"), StringDecryptor.bxa("wA=="), StringDecryptor.bxa("zG0="));
+                InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa(""), StringDecryptor.bxa("wA=="), StringDecryptor.bxa("zG0="));
                 items[7].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[7], StringDecryptor.bxa("R4iq6Z2i6ZW/6L65"), StringDecryptor.bxa("ww=="), StringDecryptor.bxa("zG0="));
+                InterfaceClass.Helpers.SetDialogLabelsAlt(items[7], StringDecryptor.bxa(""), StringDecryptor.bxa("ww=="), StringDecryptor.bxa("zG0="));
                 break;
             case 1:
                 InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa("Rpu05b6E"), StringDecryptor.bxa("xQ=="), StringDecryptor.bxa("zG0="));
                 items[7].SetActive(false);
                 break;
             case 2:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa("RJue6L2s5Y2K5b6E"), StringDecryptor.bxa("yA=="), StringDecryptor.bxa("zG0="));
+                InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa(""), StringDecryptor.bxa("yA=="), StringDecryptor.bxa("zG0="));
                 items[7].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[7], StringDecryptor.bxa("R4iq6Z2i6Z2i56ev"), StringDecryptor.bxa("4A=="), StringDecryptor.bxa("zG3Csg=="));
+                InterfaceClass.Helpers.SetDialogLabelsAlt(items[7], StringDecryptor.bxa(""), StringDecryptor.bxa("4A=="), StringDecryptor.bxa("zMKy"));
                 break;
         }
     }
@@ -458,7 +458,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             item.SetSubtitleVisible(isOn);
         }
-        new InterfaceClass.ToastMessage(StringDecryptor.bxb("5Y2V5L2N6K6+572u5oiQ5Yqf"), false);
+        new InterfaceClass.ToastMessage(StringDecryptor.bxb(""), false);
     }
     /// <summary>
     /// 四舍五入的位元状态点开关时
@@ -472,11 +472,11 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (j >= 0 && j <= 10)
             {
                 AppSettings.Decimal = j;
-                new InterfaceClass.ToastMessage(StringDecryptor.bxc("5bCP5pWw5L2N5pWw5bey6K6+5Li6") + j + StringDecryptor.bxc("5L2N"), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.bxc("") + j + StringDecryptor.bxc(""), false);
             }
             else
             {
-                new InterfaceClass.ToastMessage(StringDecryptor.bxc("6K+36L6T5YWlMH4xMOeahOaVtOaVsA=="), true);
+                new InterfaceClass.ToastMessage(StringDecryptor.bxc(""), true);
                 toggles[1].setElement(AppSettings.Decimal.ToString());
             }
         }
@@ -494,11 +494,11 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (j > 0)
             {
                 AppSettings.SafetyFactor = j;
-                new InterfaceClass.ToastMessage(StringDecryptor.bxd("5a6J5YWo57O75pWw6K6+572u5oiQ5Yqf"), false);
+                new InterfaceClass.ToastMessage(StringDecryptor.bxd(""), false);
             }
             else
             {
-                new InterfaceClass.ToastMessage(StringDecryptor.bxd("5a6J5YWo57O75pWw6aG75aSn5LqOMA=="), true);
+                new InterfaceClass.ToastMessage(StringDecryptor.bxd(""), true);
                 toggles[2].setElement(AppSettings.SafetyFactor.ToString());
             }
         }
@@ -511,12 +511,12 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (IfAllow())
         {
             if (myMode == InterfaceClass.ViewMode.BigResultOutput) {
-                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.bxf("Q2FudmFz")).transform.Find(StringDecryptor.bxf("T3V0cHV0UGFuZWwvUmVzdWx0VGV4dA==")).GetComponent<Text>().text;
-                new InterfaceClass.ToastMessage(StringDecryptor.bxf("5bey5aSN5Yi25Yiw5Ymq6LS05p2/"), false);
+                GUIUtility.systemCopyBuffer = GameObject.Find(StringDecryptor.bxf("")).transform.Find(StringDecryptor.bxf("")).GetComponent<Text>().text;
+                new InterfaceClass.ToastMessage(StringDecryptor.bxf(""), false);
             }
             else
             {
-                new InterfaceClass.ToastMessage(StringDecryptor.bxf("5peg5aSN5Yi26aG5"), true);
+                new InterfaceClass.ToastMessage(StringDecryptor.bxf(""), true);
             }
             
         }
@@ -524,7 +524,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             if (AppSettings.isSeniorAccount)
             {
                 InterfaceClass.Dialog popPass = new InterfaceClass.Dialog(true);
-                popPass.SetTitleAndLabels(StringDecryptor.bxf("5Yqf6IO96ZmQ5Yi2"), StringDecryptor.bxf("6K+V55So54mI5Y+q6IO95aSN5Yi2M+asoQ=="));
+                popPass.SetTitleAndLabels(StringDecryptor.bxf(""), StringDecryptor.bxf(""));
                 popPass.EnableTitleAutoFit();
                 popPass.AddPrimaryListener(delegate
                 {
@@ -533,7 +533,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             }
             else
             {
-                GameObject.Find(StringDecryptor.bxf("TWFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                GameObject.Find(StringDecryptor.bxf("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
             }
             
         }
@@ -543,7 +543,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         try
         {
-            if (ObscuredPrefs.HasKey(StringDecryptor.bxj("QWN0aXZhdGlvbkNvZGU=")))
+            if (ObscuredPrefs.HasKey(StringDecryptor.bxj("")))
             {
                 string code = AppSettings.registrationCode;
                 string codePart = code.Substring(2, 6);
@@ -551,13 +551,13 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
                 string expected = string.Concat(new string[]
                 {
                     deviceId.ToLower().Substring(8, 1),
-                    ObscuredPrefs.GetString(StringDecryptor.bxj("WWVhcg=="), "")[3].ToString(),
+                    ObscuredPrefs.GetString(StringDecryptor.bxj(""), "")[3].ToString(),
                     deviceId.ToUpper().Substring(3, 1),
-                    ObscuredPrefs.GetInt(StringDecryptor.bxj("U2Vjb25k"), 0).ToString().Substring(0, 1),
-                    ObscuredPrefs.GetInt(StringDecryptor.bxj("TW9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.bxj("TW9udGg="), 0).ToString().Length - 1, 1),
+                    ObscuredPrefs.GetInt(StringDecryptor.bxj(""), 0).ToString().Substring(0, 1),
+                    ObscuredPrefs.GetInt(StringDecryptor.bxj(""), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.bxj(""), 0).ToString().Length - 1, 1),
                     deviceId.ToLower().Substring(0, 1)
                 });
-                if (codePart == expected && RegistrationValidator.Verify(StringDecryptor.bxj(""), code, ObscuredPrefs.GetString(StringDecryptor.bxj("QWN0aXZhdGlvbkNvZGU="), "")))
+                if (codePart == expected && RegistrationValidator.Verify(StringDecryptor.bxj(""), code, ObscuredPrefs.GetString(StringDecryptor.bxj(""), "")))
                 {
                     return true;
                 }

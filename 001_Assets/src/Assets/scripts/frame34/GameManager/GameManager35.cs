@@ -148,13 +148,13 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         //算法对话框 UI 初始化
         dis = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bxk("LW1scy8=") + FormulaType, this);
-        dis[3].SetTitleText("l0");
-        dis[4].SetTitleText("As'");
+        dis[3].SetTitleText("");
+        dis[4].SetTitleText("");
         //下拉菜单选中“自选”之前，先行隐藏对应的输入项
         dis[11].SetActive(false);
         dis[13].SetActive(false);
         dis[15].SetActive(false);
-        dis[6].SetTitleText("s");
+        dis[6].SetTitleText("");
 
         LoadSettingsFile(AppSettings.StatusText);  //先加载默认数据
 
@@ -217,12 +217,12 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         //首先找到放置该项目文件的位置
         XmlDocument xd = new XmlDocument();
         xd.XmlResolver = null;
-        string pathxml = Application.persistentDataPath + @"/SaveFiles/" + bfe;
+        string pathxml = Application.persistentDataPath + @"/NodeFiles/" + bfe;
         //必须有此文件才可以读取
         xd.Load(pathxml);
 
         //SelectSingleNode返回一个XmlNode对象，再用ChildNodes获取节点的所有子节点列表
-        XmlNodeList xnl = xd.SelectSingleNode("SaveFile").ChildNodes;
+        XmlNodeList xnl = xd.SelectSingleNode("UserData").ChildNodes;
 
         //遍历，每个item对应一个分支
         for (int i = xnl.Count, z = 0; z < i; z++)
@@ -288,15 +288,15 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument xd = new XmlDocument();
         string timeStamp = DateTime.Now.ToFileTime().ToString();//获取时间戳
-        string path = Application.persistentDataPath + @"/SaveFiles/" + FormulaType + StringDecryptor.bxt("PQ==") + timeStamp + ".xml";
+        string path = Application.persistentDataPath + @"/NodeFiles/" + FormulaType + StringDecryptor.bxt("PQ==") + timeStamp + ".xml";
         XmlElement nEle = xd.CreateElement(StringDecryptor.bxt("QGF2ZUZpbGU="));
         if (bet != "")
         {
-            nEle.SetAttribute("FileName", bet);
+            nEle.SetAttribute("Tag", bet);
         }
         else
         {
-            nEle.SetAttribute("FileName", _typeStr);
+            nEle.SetAttribute("Tag", _typeStr);
         }
         nEle.SetAttribute(StringDecryptor.bxt("R3lwZQ=="), FormulaType);
         nEle.SetAttribute(StringDecryptor.bxt("R3lwZVN0cg=="), _typeStr);
@@ -532,12 +532,12 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         try
         {
-            if (ObscuredPrefs.HasKey("ActivationCode"))
+            if (ObscuredPrefs.HasKey("regOwner"))
             {
                 string strBase;
                 strBase = AppSettings.registrationCode;
-                if ((strBase.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("Year", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("Second", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt("Month", 0).ToString().Substring(ObscuredPrefs.GetInt("Month", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
-                    && RegistrationValidator.Verify("regOwner", strBase, ObscuredPrefs.GetString("ActivationCode", "")))
+                if ((strBase.Substring(2, 6) == (SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString("regOwner", "")[3] + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt("mouth", 0).ToString().Substring(0, 1) + ObscuredPrefs.GetInt("mouth", 0).ToString().Substring(ObscuredPrefs.GetInt("mouth", 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1)))
+                    && RegistrationValidator.Verify("regOwner", strBase, ObscuredPrefs.GetString("regOwner", "")))
                 {
                     return true;
                 }

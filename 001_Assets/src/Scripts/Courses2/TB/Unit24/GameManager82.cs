@@ -328,8 +328,8 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Dialog window = new Dialog(StringDecryptor.ResolveText150("yKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         window.AddSecondaryListener(() =>
         {
-            GameManagerHelper.ScriptName = "GameScene14";
-            GameManagerHelper.CurrentName = "1117";
+            GameManagerHelper.ScriptName = "RegisterManager";
+            GameManagerHelper.CurrentName = "RegisterPanel";
             GameManagerHelper.codePage = StringDecryptor.ResolveText434("/DE0");
             SceneManager.LoadScene("GameScene");
         });

@@ -1,6 +1,6 @@
-// 常量：对象名与下拉框的自定义选项
+// Stand-in for the app's string decoder: it decodes nothing; every member returns one fixed placeholder, whatever its argument.
 public static class StringResources
 {
-    public const string GameManager = "Manager";
-    public const string LoadingPage = "自定义";
+    public const string GameManager = StringDecryptor.Placeholder;
+    public const string LoadingPage = StringDecryptor.Placeholder;
 }

@@ -1,8 +1,8 @@
-// 常量：提示文字
+// Stand-in for the app's string decoder: it decodes nothing; every member returns one fixed placeholder, whatever its argument.
 public static class UH
 {
-    public const string ZHC = "读取成功";
-    public const string ZHE = "保存成功";
-    public const string ZHF = "请输入正确的数值";
-    public const string ZHG = "设置成功";
+    public const string ZHC = StringDecryptor.Placeholder;
+    public const string ZHE = StringDecryptor.Placeholder;
+    public const string ZHF = StringDecryptor.Placeholder;
+    public const string ZHG = StringDecryptor.Placeholder;
 }

@@ -585,8 +585,8 @@ namespace Algorithm
 		public override List<string> simpleResultOutput()
 		{
 			List<string> list = new List<string>();
-			list.Add(global::ResultText.DecodeText("w+WQkeWNlei+uemFjeeti+mdouenr0FzX3g9") + MathHelpers.FormatDecimalPlaces(ReinforcementAreaX, false) + global::ResultText.DecodeText("9m3Csg=="));
-			list.Add(global::ResultText.DecodeText("wuWQkeWNlei+uemFjeeti+mdouenr0FzX3k9") + MathHelpers.FormatDecimalPlaces(ReinforcementAreaY, false) + global::ResultText.DecodeText("9m3Csg=="));
+			list.Add(global::ResultText.DecodeText("w+WQkeWNlei+uemFjeeti+mdouenr0FzX3g9") + MathHelpers.FormatDecimalPlaces(ReinforcementAreaX, false) + global::ResultText.DecodeText(".uUg="));
+			list.Add(global::ResultText.DecodeText("wuWQkeWNlei+uemFjeeti+mdouenr0FzX3k9") + MathHelpers.FormatDecimalPlaces(ReinforcementAreaY, false) + global::ResultText.DecodeText(".uUg="));
 			return list;
 		}
 

@@ -98,7 +98,7 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> strings = new List<string>();
-            strings.Add(string.Concat(ResultText.doz("s3U9"), MathHelpers.FormatDecimalPlaces(this.ShearCapacity, false), ResultText.doz("jk4=")));
+            strings.Add(string.Concat(ResultText.doz(""), MathHelpers.FormatDecimalPlaces(this.ShearCapacity, false), ResultText.doz("jk4=")));
             return strings;
         }
         public override void calculation()

@@ -15,14 +15,14 @@ namespace InterfaceClass
         {
             try
             {
-                if (ObscuredPrefs.HasKey(StringDecryptor.DecryptWithKey204Alt("QWN0aXZhdGlvbkNvZGU=")))
+                if (ObscuredPrefs.HasKey(StringDecryptor.DecryptWithKey204Alt("")))
                 {
                     string registrationCode = AppSettings.registrationCode;
-                    if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.DecryptWithKey204Alt("WWVhcg=="), "")[3].ToString()
-                        + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptWithKey204Alt("U2Vjb25k"), 0).ToString().Substring(0, 1)
-                        + ObscuredPrefs.GetInt(StringDecryptor.DecryptWithKey204Alt("TW9udGg="), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptWithKey204Alt("TW9udGg="), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1))
+                    if (registrationCode.Substring(2, 6) == SystemInfo.deviceUniqueIdentifier.ToLower().Substring(8, 1) + ObscuredPrefs.GetString(StringDecryptor.DecryptWithKey204Alt(""), "")[3].ToString()
+                        + SystemInfo.deviceUniqueIdentifier.ToUpper().Substring(3, 1) + ObscuredPrefs.GetInt(StringDecryptor.DecryptWithKey204Alt(""), 0).ToString().Substring(0, 1)
+                        + ObscuredPrefs.GetInt(StringDecryptor.DecryptWithKey204Alt(""), 0).ToString().Substring(ObscuredPrefs.GetInt(StringDecryptor.DecryptWithKey204Alt(""), 0).ToString().Length - 1, 1) + SystemInfo.deviceUniqueIdentifier.ToLower().Substring(0, 1))
                     {
-                        if (ImageAdapt.RegistrationValidator.Verify(StringDecryptor.DecryptWithKey204Alt(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.DecryptWithKey204Alt("QWN0aXZhdGlvbkNvZGU="), "")))
+                        if (ImageAdapt.RegistrationValidator.Verify(StringDecryptor.DecryptWithKey204Alt(""), registrationCode, ObscuredPrefs.GetString(StringDecryptor.DecryptWithKey204Alt(""), "")))
                         {
                             return true;
                         }
@@ -62,28 +62,28 @@ namespace InterfaceClass
             sceneContext.SceneRoot = GameObject.Find(StringDecryptor.DecryptWithKey468("i2FudmFz")).transform;
             Transform interfaceTransform = sceneContext.SceneRoot;
             sceneContext.ContentPanel = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("i292ZXI=")).gameObject;
-            ScrollView = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("m2Nyb2xsVmlldw==")).GetComponent<ScrollRect>();
+            ScrollView = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<ScrollRect>();
             sceneContext.SceneNode = xmlDoc.SelectSingleNode(StringDecryptor.DecryptWithKey468("j2FtZVNjZW5l"));
-            string maintitle = sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("nGl0bGU=")].Value;
-            interfaceTransform.Find(StringDecryptor.DecryptWithKey468("nGl0bGVMYg==")).GetComponent<Text>().text = maintitle;
+            string maintitle = sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")].Value;
+            interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Text>().text = maintitle;
             if (maintitle.Length > 9)
             {
-                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("nGl0bGVMYg==")).GetComponent<Text>().fontSize = 40;
-                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("nGl0bGVMYg==")).GetComponent<Text>().resizeTextMaxSize = 40;
+                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Text>().fontSize = 40;
+                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Text>().resizeTextMaxSize = 40;
             }
             //SecneHelpButton
-            if (sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("gGVscEltYWdlcw==")] != null && target.GetComponent<HelpImageSource>() != null)
+            if (sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")] != null && target.GetComponent<HelpImageSource>() != null)
             {
                 GameData helpData = new GameData();
-                string[] helpSpriteNames = sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("gGVscEltYWdlcw==")].Value.Split('|');
+                string[] helpSpriteNames = sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")].Value.Split('|');
                 helpData.HelpPanelObject = CreateHelpSpPage(interfaceTransform);
                 helpData.HelpSprites = new Sprite[helpSpriteNames.Length];
                 for (int s = 0; s < helpSpriteNames.Length; s++)
                 {
-                    helpData.HelpSprites[s] = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey468("mGljcy9IZWxwLw==") + helpSpriteNames[s], GameResources.HelpImage);
+                    helpData.HelpSprites[s] = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey468("") + helpSpriteNames[s], GameResources.HelpImage);
                 }
                 helpData.HelpImage = helpData.HelpPanelObject.GetComponent<Image>();
-                helpData.HelpImage.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey468("mGljcy9IZWxwLw==") + helpSpriteNames[0], GameResources.HelpImage);
+                helpData.HelpImage.sprite = Helpers.LoadSizedSpriteFromPath(StringDecryptor.DecryptWithKey468("") + helpSpriteNames[0], GameResources.HelpImage);
 
                 if (helpSpriteNames.Length > 1)
                 {
@@ -91,7 +91,7 @@ namespace InterfaceClass
                     helpNavigator.HelpPagerRef = helpData;
                     helpNavigator.PreviousButton = helpNavigator.HelpPagerRef.HelpPanelObject.transform.Find(StringDecryptor.DecryptWithKey468("inRuMQ==")).GetComponent<Button>();
                     helpNavigator.NextButton = helpNavigator.HelpPagerRef.HelpPanelObject.transform.Find(StringDecryptor.DecryptWithKey468("inRuMg==")).GetComponent<Button>();
-                    helpNavigator.PageLabel = helpNavigator.HelpPagerRef.HelpPanelObject.transform.Find(StringDecryptor.DecryptWithKey468("mGFnZUxi")).GetComponent<Text>();
+                    helpNavigator.PageLabel = helpNavigator.HelpPagerRef.HelpPanelObject.transform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Text>();
                     helpNavigator.NextButton.gameObject.SetActive(true);
                     helpNavigator.PageLabel.gameObject.SetActive(true);
                     helpNavigator.PageLabel.text = StringDecryptor.DecryptWithKey468("+S8=") + helpNavigator.HelpPagerRef.HelpSprites.Length;
@@ -99,12 +99,12 @@ namespace InterfaceClass
                     helpNavigator.PreviousButton.onClick.AddListener(helpNavigator.GoPreviousPageAction);
                 }
 
-                Button helpButton = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("gGVscEJ0bg==")).GetComponent<Button>();
+                Button helpButton = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
                 helpButton.gameObject.SetActive(true);
                 helpButton.onClick.AddListener(helpData.TogglePanelOnClick);
 
-                Button returnHelpButton = helpData.HelpPanelObject.transform.Find(StringDecryptor.DecryptWithKey468("hGlua0J0bg==")).GetComponent<Button>();
-                if (sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("gGVscFVybA==")] != null && sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("gGVscFVybA==")].Value != "")
+                Button returnHelpButton = helpData.HelpPanelObject.transform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
+                if (sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")] != null && sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")].Value != "")
                 {
                     returnHelpButton.gameObject.SetActive(true);
                     returnHelpButton.onClick.AddListener(sceneContext.OpenUrl);
@@ -118,17 +118,17 @@ namespace InterfaceClass
             ClickRelay clickRelay = target.GetComponent<ClickRelay>();
             if (clickRelay != null)
             {
-                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("mmV0dXJuQnRu")).GetComponent<Button>().onClick.AddListener(clickRelay.e);
+                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(clickRelay.e);
             }
             if (target.GetComponent<PanelToggleMarker>() != null)
             {
-                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("hW9yZUJ0bg==")).GetComponent<Button>().onClick.AddListener(sceneContext.ShowPanelOnClick);
+                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(sceneContext.ShowPanelOnClick);
             }
 
             ActionTrigger actionTrigger = target.GetComponent<ActionTrigger>();
             if (actionTrigger != null)
             {
-                GameObject.Find(StringDecryptor.DecryptWithKey468("i2FudmFz")).transform.Find(StringDecryptor.DecryptWithKey468("iWN0aW9uQnRu")).GetComponent<Button>().onClick.AddListener(actionTrigger.v);
+                GameObject.Find(StringDecryptor.DecryptWithKey468("")).transform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(actionTrigger.v);
             }
 
             sceneContext.FileSaveTarget = target.GetComponent<FileSaveTarget>();
@@ -136,14 +136,14 @@ namespace InterfaceClass
             {
                 ActionHandlers actionHandlers = new ActionHandlers();
                 actionHandlers.SceneContextRef = sceneContext;
-                actionHandlers.SceneContextRef.FileSaveTarget.typeStr = actionHandlers.SceneContextRef.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("nHlwZVN0cg==")].Value;
-                actionHandlers.SceneContextRef.FileSaveTarget.spriteStr = actionHandlers.SceneContextRef.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("m3ByaXRlU3Ry")].Value;
-                Button mainButton = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468("jmlsZUJ0bg==")).GetComponent<Button>();
-                actionHandlers.ActionPanel = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468("jmlsZVBhbmVs"));
+                actionHandlers.SceneContextRef.FileSaveTarget.typeStr = actionHandlers.SceneContextRef.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")].Value;
+                actionHandlers.SceneContextRef.FileSaveTarget.spriteStr = actionHandlers.SceneContextRef.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")].Value;
+                Button mainButton = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
+                actionHandlers.ActionPanel = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468(""));
                 actionHandlers.ActionPanel.gameObject.SetActive(false);
-                Button clearButton = actionHandlers.ActionPanel.Find(StringDecryptor.DecryptWithKey468("hGlzdEJ0bg==")).GetComponent<Button>();
-                Button fileNameButton = actionHandlers.ActionPanel.Find(StringDecryptor.DecryptWithKey468("m2F2ZUJ0bg==")).GetComponent<Button>();
-                Button hideButton = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468("jmlsZVBhbmVsL0Nsb3NlQnRu")).GetComponent<Button>();
+                Button clearButton = actionHandlers.ActionPanel.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
+                Button fileNameButton = actionHandlers.ActionPanel.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
+                Button hideButton = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
                 clearButton.onClick.AddListener(actionHandlers.ClearFileListOnClick);
                 fileNameButton.onClick.AddListener(actionHandlers.OpenFileNameDialogOnClick);
                 hideButton.onClick.AddListener(actionHandlers.SceneContextRef.HidePanel);
@@ -164,24 +164,24 @@ namespace InterfaceClass
             if (sceneContext.RefreshTarget != null)
             {
                 sceneContext.RefreshTarget.h();
-                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("i2FsY0J0bg==")).GetComponent<Button>().onClick.AddListener(sceneContext.RefreshAction);
+                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(sceneContext.RefreshAction);
             }
 
             SpriteButton spriteButton = target.GetComponent<SpriteButton>();
             if (spriteButton != null)
             {
-                Button spriteButtonButton = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("m3dpdGNoQnRu")).GetComponent<Button>();
-                spriteButtonButton.transform.Find(StringDecryptor.DecryptWithKey468("gW1hZ2U=")).GetComponent<Image>().sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey468("mGljcy9VSVBpY3MvU3dpdGNoQnRu"));
+                Button spriteButtonButton = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
+                spriteButtonButton.transform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Image>().sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey468(""));
                 spriteButtonButton.onClick.AddListener(spriteButton.j);
             }
 
-            Transform rectTransformContent = GameObject.Find(StringDecryptor.DecryptWithKey468("i2FudmFz")).transform.Find(StringDecryptor.DecryptWithKey468("m2Nyb2xsVmlldy9WaWV3cG9ydC9Db250ZW50")).transform;
-            XmlNode xmlnodeHorizontalLayoutGroupSpacing = sceneContext.SceneNode.SelectSingleNode(StringDecryptor.DecryptWithKey468("gXRlbXM="));
-            if (xmlnodeHorizontalLayoutGroupSpacing.Attributes[StringDecryptor.DecryptWithKey468("m3BhY2luZw==")] != null)
+            Transform rectTransformContent = GameObject.Find(StringDecryptor.DecryptWithKey468("i2FudmFz")).transform.Find(StringDecryptor.DecryptWithKey468("")).transform;
+            XmlNode xmlnodeHorizontalLayoutGroupSpacing = sceneContext.SceneNode.SelectSingleNode(StringDecryptor.DecryptWithKey468(""));
+            if (xmlnodeHorizontalLayoutGroupSpacing.Attributes[StringDecryptor.DecryptWithKey468("")] != null)
             {
                 VerticalLayoutGroup verticalLayoutGroup = rectTransformContent.GetComponent<VerticalLayoutGroup>();
                 float spacingFloat = 10;
-                float.TryParse(xmlnodeHorizontalLayoutGroupSpacing.Attributes[StringDecryptor.DecryptWithKey468("m3BhY2luZw==")].Value, out spacingFloat);
+                float.TryParse(xmlnodeHorizontalLayoutGroupSpacing.Attributes[StringDecryptor.DecryptWithKey468("")].Value, out spacingFloat);
                 verticalLayoutGroup.spacing = spacingFloat;
             }
             XmlNodeList childNodesOfChildNodesList = xmlnodeHorizontalLayoutGroupSpacing.ChildNodes;
@@ -189,20 +189,20 @@ namespace InterfaceClass
             UiItem[] SingerTypes = new UiItem[nodeSelectionCount];
             for (int i = 0; i < nodeSelectionCount; i++)
             {
-                string interfaceType = childNodesOfChildNodesList[i].Attributes[StringDecryptor.DecryptWithKey468("nHlwZQ==")].Value;
-                if (interfaceType == StringDecryptor.DecryptWithKey468("hGFiZWw="))
+                string interfaceType = childNodesOfChildNodesList[i].Attributes[StringDecryptor.DecryptWithKey468("")].Value;
+                if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new LabelImageItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("gW5wdXQ="))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new InputFieldItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("gW5wdXQy"))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new KeyboardFieldItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("gW5wdXQz"))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new TextInputRow(InitializationPrefab(rectTransformContent, interfaceType));
                 }
@@ -214,19 +214,19 @@ namespace InterfaceClass
                 {
                     SingerTypes[i] = new ItemView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("nHJpcGxlMQ=="))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new TripleInputRow(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("nHJpcGxlMg=="))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new SpriteTripleInputRow(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("jHJvcGRvd24="))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new DropdownItem2(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("jHJvcGRvd24y"))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new DropdownItemLarge(InitializationPrefab(rectTransformContent, interfaceType));
                 }
@@ -242,11 +242,11 @@ namespace InterfaceClass
                 {
                     SingerTypes[i] = new IconView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("hXVsdGlUZXh0"))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new MultiTextView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("jW1wdHkx"))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new BasicItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
@@ -254,7 +254,7 @@ namespace InterfaceClass
                 {
                     SingerTypes[i] = new OptionItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                else if (interfaceType == StringDecryptor.DecryptWithKey468("jW1wdHkz"))
+                else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
                     SingerTypes[i] = new EmptyItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
@@ -268,7 +268,7 @@ namespace InterfaceClass
         static GameObject InitializationPrefab(Transform tr, string PrefabName)
         {
             GameObject go = MonoBehaviour.Instantiate<GameObject>
-                ((GameObject)Resources.Load(StringDecryptor.DecryptWithKey436("UHJlZmFicy9JdGVtcy8=") + PrefabName));
+                ((GameObject)Resources.Load(StringDecryptor.DecryptWithKey436("") + PrefabName));
             go.transform.SetParent(tr, false);
             return go;
         }
@@ -276,7 +276,7 @@ namespace InterfaceClass
         static GameObject CreateHelpSpPage(Transform tr)
         {
             GameObject go = MonoBehaviour.Instantiate<GameObject>
-                ((GameObject)Resources.Load(StringDecryptor.DecryptWithKey276("UHJlZmFicy9IZWxwUGFuZWw=")));
+                ((GameObject)Resources.Load(StringDecryptor.DecryptWithKey276("")));
             go.transform.SetParent(tr, false);
             go.SetActive(false);
             return go;
@@ -301,7 +301,7 @@ namespace InterfaceClass
 
             internal void ShowPanelOnClick()
             {
-                GameObject panel = SceneRoot.Find(StringDecryptor.DecryptWithKey467("VG9wTWVudQ==")).gameObject;
+                GameObject panel = SceneRoot.Find(StringDecryptor.DecryptWithKey467("")).gameObject;
                 if (!panel.activeInHierarchy)
                 {
                     panel.SetActive(true);
@@ -310,7 +310,7 @@ namespace InterfaceClass
 
             internal void HidePanel()
             {
-                SceneRoot.Find(StringDecryptor.DecryptWithKey337("RmlsZVBhbmVs")).gameObject.SetActive(false);
+                SceneRoot.Find(StringDecryptor.DecryptWithKey337("")).gameObject.SetActive(false);
                 ContentPanel.SetActive(false);
             }
 
@@ -397,13 +397,13 @@ namespace InterfaceClass
                         dialog.AddPrimaryListener(() => MainManager.mainManager.ShowTermsPanel());
                         return;
                     }
-                    GameObject.Find(StringDecryptor.DecryptWithKey195("ZGFuYWdlcg==")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
+                    GameObject.Find(StringDecryptor.DecryptWithKey195("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
                 }
             }
 
             internal void ClearFileListOnClick()
             {
-                Transform fileList = SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey426("QXBwbGljYXRpb25XaW5kb3cvQ29udGVudFNjcm9sbFZpZXcvVmlld3BvcnQvQ29udGVudA=="));
+                Transform fileList = SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey426(""));
                 for (int k = 0; k < fileList.childCount; k++)
                 {
                     UnityEngine.Object.Destroy(fileList.GetChild(k).gameObject);
