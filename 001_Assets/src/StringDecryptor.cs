@@ -79,15 +79,7 @@ public static class StringDecryptor
     public static string byl(string s) { return Placeholder; }
     public static string bzb(string s) { return Placeholder; }
     public static string bzc(string s) { return Placeholder; }
-    public static string bzd(string s) { return Placeholder; }
-    public static string bze(string s) { return Placeholder; }
-    public static string bzf(string s) { return Placeholder; }
-    public static string bzg(string s) { return Placeholder; }
-    public static string bzh(string s) { return Placeholder; }
-    public static string bzi(string s) { return Placeholder; }
-    public static string bzj(string s) { return Placeholder; }
     public static string bzk(string s) { return Placeholder; }
-    public static string bzl(string s) { return Placeholder; }
     public static string bzm(string s) { return Placeholder; }
     public static string bzn(string s) { return Placeholder; }
     public static string bzo(string s) { return Placeholder; }
