@@ -45,7 +45,7 @@ public class ScreensG3aCalcTests
     {
         // Vx=600, Vy=50: θ = atan(50/600) = 4.76°; Vx,max = 0.25·14.3·300·470·cos θ = 502.33 kN < 600 → section too small
         var job = new ColumnSection { DesignLoadX = 600 };
-        string text = Run(job);
+        Run(job);
         Assert.Equal(ColumnSection.DesignResult.OverMax, job.ResultState);
         Assert.Equal(502.33, job.CapacityX, 0.01);
         Assert.Equal(4.76, job.Angle, 0.01);
