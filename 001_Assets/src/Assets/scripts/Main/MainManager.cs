@@ -1149,7 +1149,7 @@ public class MainManager : MonoBehaviour
         searchBtn = trFirst.Find("detailContents/SearchBtn").GetComponent<Button>();
         openBtn = trFirst.Find("detailContents/OpenBtn").GetComponent<Button>();
         moreBtn = trFirst.Find("detailContents/MoreBtn").GetComponent<Button>();
-        settingsContainer = trFirst.Find("TopMenu").gameObject;
+        settingsContainer = trFirst.Find("detailContents/TopMenu").gameObject;
         productsContainer = trFirst.Find("detailContents/OpenFiles").gameObject;
         helpInstructionsContainer = trFirst.Find("detailContents/HelpTips").gameObject;
 
