@@ -55,7 +55,7 @@ namespace InterfaceClass
         }
 
         /// <summary>
-        /// 打开列表（Lists/ + Xml）
+        /// 打开列表（Xml）
         /// </summary>
         public override void OnClick()
         {

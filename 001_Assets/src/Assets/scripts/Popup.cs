@@ -417,7 +417,7 @@ namespace InterfaceClass
             if (NodeIndex != -1)
             {
                 XmlDocument xdoc = new XmlDocument();
-                TextAsset infoText = Resources.Load("Lists/" + ScriptName, typeof(TextAsset)) as TextAsset;
+                TextAsset infoText = Resources.Load("Prefabs/Jiaocheng/" + ScriptName, typeof(TextAsset)) as TextAsset;
                 TextReader reader = new StringReader(infoText.text);
                 xdoc.Load(reader);
                 GameManagerHelper.node = xdoc.SelectSingleNode(StringDecryptor.DecryptWithKey137Alt("4G9udGVudHM=")).ChildNodes[NodeIndex];
