@@ -9,7 +9,7 @@ namespace Algorithm
         public static double GetSpacingLimit(double depth, bool highShear)
         {
             double spacing = 0d;
-            if (depth < 150d && depth <= 300d)
+            if (depth <= 300d)
             {
                 if (highShear)
                 {
@@ -235,7 +235,7 @@ namespace Algorithm
                             ratio = 0.6;
                         }
 
-                        if (tensileStrength > 2.04)
+                        if (tensileStrength >= 2.04f)
                         {
                             ratio += 0.1;
                         }
@@ -1173,7 +1173,7 @@ namespace Algorithm
         public static double GetSpacingLimitByGrade(double depth, bool highShear)
         {
             double spacing = 0d;
-            if (depth < 150d && depth <= 300d)
+            if (depth <= 300d)
             {
                 if (highShear)
                 {
@@ -1777,7 +1777,7 @@ namespace Algorithm
                         {
                             ratio = 0.6;
                         }
-                        if (tensileStrength > 2.04)
+                        if (tensileStrength >= 2.04f)
                         {
                             ratio += 0.1;
                         }
