@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 using System;
 using System.Xml;
-using Animation.Tweening;
+using DG.Tweening;
 
 #pragma warning disable 649
 

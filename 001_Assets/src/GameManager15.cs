@@ -3,7 +3,7 @@ using System.Xml;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Animation.Tweening;
+using DG.Tweening;
 using InterfaceClass;
 using UnityEngine.Events;
 

@@ -8,7 +8,7 @@ using System.Xml;
 using System;
 using UnityEngine.SceneManagement;
 using InterfaceClass;
-using Animation.Tweening;
+using DG.Tweening;
 
 public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, IModeSwitchable, IClickable, IPersistable
 

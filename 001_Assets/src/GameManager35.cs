@@ -2,7 +2,7 @@ using Algorithm;
 using ImageAdapt;
 using InterfaceClass;
 using System.Collections.Generic;
-using Animation.Tweening;
+using DG.Tweening;
 using System;
 using System.Xml;
 using UnityEngine;

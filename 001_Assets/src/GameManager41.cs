@@ -7,7 +7,7 @@ using System;
 using Algorithm;
 using CodeStage.AntiCheat.Storage;
 using ImageAdapt;
-using Animation.Tweening;
+using DG.Tweening;
 public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, InterfaceClass.ISaveable, InterfaceClass.IResettable, InterfaceClass.IModeSwitchable, InterfaceClass.IClickable, InterfaceClass.IPersistable
 {
     private InterfaceClass.UiItem[] items;
@@ -400,7 +400,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         txt = InterfaceClass.Helpers.JoinWithSeparator(BC.simpleResultOutput());
         ResultInfo.text = "";
 
-        ResultInfo.DOText(txt.ToString(), 1, true, Animation.Tweening.ScrambleMode.None);
+        ResultInfo.DOText(txt.ToString(), 1, true, DG.Tweening.ScrambleMode.None);
 
     }
 
@@ -415,7 +415,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         txt = InterfaceClass.Helpers.JoinWithSeparator(BC.simpleResultOutput());
         ResultInfo.text = "";
 
-        ResultInfo.DOText(txt.ToString(), 1, true, Animation.Tweening.ScrambleMode.None);
+        ResultInfo.DOText(txt.ToString(), 1, true, DG.Tweening.ScrambleMode.None);
     }
 
     public void ToggleResultView()

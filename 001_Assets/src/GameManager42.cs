@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Animation.Tweening;
+using DG.Tweening;
 using CodeStage.AntiCheat.Storage;
 using System.Xml;
 using System;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using Animation.Tweening;
+using DG.Tweening;
 using CodeStage.AntiCheat.Storage;
 using UnityEngine;
 using UnityEngine.Events;

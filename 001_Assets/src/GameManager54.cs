@@ -1,5 +1,5 @@
 using Algorithm;
-using Animation.Tweening;
+using DG.Tweening;
 using CodeStage.AntiCheat.Storage;
 using InterfaceClass;
 using System;

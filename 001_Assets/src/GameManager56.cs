@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using UnityEngine.SceneManagement; //场景引用
 using UnityEngine.Events;
 using Algorithm;
-using Animation.Tweening;
+using DG.Tweening;
 using Umeng;
 using CodeStage.AntiCheat.Storage;
 using ImageAdapt;

@@ -6,7 +6,7 @@ using CodeStage.AntiCheat.Storage;
 using ImageAdapt;
 using InterfaceClass;
 using UnityEngine;
-using Animation.Tweening;
+using DG.Tweening;
 using Umeng;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;

@@ -5,7 +5,7 @@ using System.Text;
 using UnityEngine.SceneManagement;
 using ImageAdapt;
 using UnityEngine.UI;
-using Animation.Tweening;
+using DG.Tweening;
 using UnityEngine.Events;
 using System.Xml;
 using Algorithm;

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Xml;
 using CodeStage.AntiCheat.Storage;
-using Animation.Tweening;
+using DG.Tweening;
 
 public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, IModeSwitchable, IClickable, IPersistable
 {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using InterfaceClass;
 using System.Xml;
 using UnityEngine.SceneManagement;
-using Animation.Tweening;
+using DG.Tweening;
 using CodeStage.AntiCheat.Storage;
 
 

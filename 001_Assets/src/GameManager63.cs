@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml;
 using Algorithm;
 using CodeStage.AntiCheat.Storage;
-using Animation.Tweening;
+using DG.Tweening;
 using ImageAdapt;
 using InterfaceClass;
 using UnityEngine;

@@ -4,7 +4,7 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Animation.Tweening;
+using DG.Tweening;
 using CodeStage.AntiCheat.Storage;
 using UnityEngine.SceneManagement;
 using Algorithm;

@@ -5,7 +5,7 @@ using System.Xml;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.Storage;
-using Animation.Tweening;
+using DG.Tweening;
 using InterfaceClass;
 using Algorithm;
 using ImageAdapt;

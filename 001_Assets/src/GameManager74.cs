@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Animation.Tweening;
+using DG.Tweening;
 using System.Xml;
 using ImageAdapt;
 using CodeStage.AntiCheat.Storage;

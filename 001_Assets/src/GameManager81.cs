@@ -4,7 +4,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-using Animation.Tweening;
+using DG.Tweening;
 using Algorithm;
 using InterfaceClass;
 using System.Xml;

@@ -8,7 +8,7 @@ using InterfaceClass;
 using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 using ImageAdapt;
-using Animation.Tweening;
+using DG.Tweening;
 using DefineHash;
 using CodeStage.AntiCheat.Storage;
 using Umeng;

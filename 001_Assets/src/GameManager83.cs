@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Algorithm;
-using Animation.Tweening;
+using DG.Tweening;
 using ImageAdapt;
 using InterfaceClass;
 using UnityEngine;

@@ -9,7 +9,7 @@ using InterfaceClass;
 using Algorithm;
 using ImageAdapt;
 using CodeStage.AntiCheat.Storage;
-using Animation.Tweening;
+using DG.Tweening;
 
 public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, IModeSwitchable, IClickable, IPersistable {
     UiItem[] items;

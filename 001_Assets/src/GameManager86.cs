@@ -9,7 +9,7 @@ using Algorithm;
 using UnityEngine.SceneManagement;
 
 using ImageAdapt;
-using Animation.Tweening;
+using DG.Tweening;
 
 using CodeStage.AntiCheat.Storage;
 

@@ -1,10 +1,10 @@
-// Stand-in for DOTween (Demigiant), as the code calls it under the namespace Animation.Tweening: tweens run over the player's frames.
+// Stand-in for DOTween (Demigiant), as the code calls it under the namespace DG.Tweening: tweens run over the player's frames.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace Animation.Tweening
+namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
@@ -204,13 +204,6 @@ namespace Animation.Tweening
 
     // DOTween Pro's component; the code only looks it up.
     public class DOTweenAnimation : MonoBehaviour
-    {
-    }
-}
-
-namespace DG.Tweening
-{
-    public static class DOTween
     {
     }
 }

@@ -61,7 +61,7 @@ namespace UnityEngine
             invokes.Clear();
             destroyQueue.Clear();
             keys.Clear();
-            Animation.Tweening.Tween.running.Clear();
+            DG.Tweening.Tween.running.Clear();
             Resources.Reset();
             PlayerPrefs.Reset();
             GUIUtility.systemCopyBuffer = "";
@@ -332,7 +332,7 @@ namespace UnityEngine
                     routines.Remove(r);
                 }
             }
-            Animation.Tweening.Tween.UpdateAll(DeltaTime);
+            DG.Tweening.Tween.UpdateAll(DeltaTime);
             keys.Clear();
             foreach (Object o in destroyQueue.ToArray())
             {

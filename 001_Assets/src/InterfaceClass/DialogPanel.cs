@@ -84,7 +84,7 @@ namespace InterfaceClass {
             if (message != null) {
                 this.Message.gameObject.SetActive(true);
             }
-            Animation.Tweening.ShortcutExtensions46.DOText(this.Message, message, 2f, true, Animation.Tweening.ScrambleMode.None, null);
+            DG.Tweening.ShortcutExtensions46.DOText(this.Message, message, 2f, true, DG.Tweening.ScrambleMode.None, null);
             this.SetLabelTextsAlt(firstText, secondText);
             this.ConfirmButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.HideDialog));
             this.CancelButton.onClick.AddListener(new UnityEngine.Events.UnityAction(this.HideDialog));

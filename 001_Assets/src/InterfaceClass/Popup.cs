@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
-using Animation.Tweening;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

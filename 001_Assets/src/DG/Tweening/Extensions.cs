@@ -1,4 +1,4 @@
-namespace Animation.Tweening
+namespace DG.Tweening
 {
     public static class TweenExtensions2
     {
