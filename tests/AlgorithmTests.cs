@@ -44,8 +44,8 @@ public class AlgorithmTests
         // M1 = 14.3·250·240.71·(465−120.35) = 296.58 kN·m; As' = (350−296.58)e6/(360·430) = 345.11; As = 2735.45
         var job = new DoublyReinforcedBeam { Concrete = C30, Steel1 = HRB400, Steel2 = HRB400, b = 250, OverallDepth = 500, DesignMoment = 350 };
         string text = Run(job);
-        Assert.Equal(2735.45, job.CompressionCapacity, 0.01);
-        Assert.Equal(345.11, job.TensionCapacity, 0.01);
+        Assert.Equal(2735.45, job.TensionSteelArea, 0.01);
+        Assert.Equal(345.11, job.CompressionSteelArea, 0.01);
         Assert.Contains("2735.45", text);
     }
 
@@ -54,7 +54,7 @@ public class AlgorithmTests
     {
         // b=300, h=600, as=as'=35, As=2945, As'=628: x = 360·(2945−628)/(14.3·300) = 194.43 in [2as', ξb·h0=292.5]
         // Mu = 360·2317·(565−97.22) + 360·628·530 = 510.01 kN·m
-        var job = new ReinforcedBeamSection { Concrete = C30, MainSteel = HRB400, SecondarySteel = HRB400, TotalSteelArea = 2945, TensionSteelArea = 628 };
+        var job = new ReinforcedBeamSection { Concrete = C30, MainSteel = HRB400, SecondarySteel = HRB400, TotalSteelArea = 2945, CompressionSteelArea = 628 };
         string text = Run(job);
         Assert.Equal(510.01, job.DesignMoment, 0.01);
         Assert.Contains("510.01", text);
@@ -99,7 +99,7 @@ public class AlgorithmTests
         // §6.3.12: Vu = 1.75/(3+1)·1.43·300·470 + 270·314·470/200 + 0.07·100e3 = 294.45 kN
         var job = new CrackWidthCalculator { Material = C30, Steel = HPB300 };
         string text = Run(job);
-        Assert.Equal(294.45, job.CrackWidth, 0.01);
+        Assert.Equal(294.45, job.ShearCapacity, 0.01);
         Assert.Contains("294.45", text);
     }
 
@@ -109,7 +109,7 @@ public class AlgorithmTests
         // §6.3.12, uniform load λ=1.5: Asv/s = (300e3 − 0.7·1.43·300·470 − 0.07·100e3)/(270·470) = 1.20 mm
         var job = new SteelStressCalculator { Material = C30, Steel = HPB300, AppliedForce = 300, LoadKind = SteelStressCalculator.SteelLoadKind.UniformLoad };
         string text = Run(job);
-        Assert.Equal(1.1967, job.NeutralAxisRatio, 0.001);
+        Assert.Equal(1.1967, job.StirrupAreaPerSpacing, 0.001);
         Assert.Contains("1.20", text);
     }
 
@@ -240,7 +240,7 @@ public class AlgorithmTests
     [InlineData(ActionType.DeepBeamLongitudinalBar, 270, 1.43, 0.25)]
     public void MinimumReinforcementRatio(ActionType action, double fy, double ft, double rho)
     {
-        Assert.Equal(rho, ConcreteDesignFormulas.GetStressRatioAlt(action, fy, ft), 1e-4);
+        Assert.Equal(rho, ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(action, fy, ft), 1e-4);
     }
 
     [Theory]

@@ -47,7 +47,7 @@ public class ScreensG2CalcTests
         // As = 14.3·250·65.47/360 = 650.13 (was As1 at x=ξb·h0 = 2364.64); As' = 0.2%·250·500 = 250
         var job = new DoublyReinforcedBeam { Concrete = new ConcreteMaterial(3), Steel1 = new SteelMaterial(2), Steel2 = new SteelMaterial(2), b = 250, OverallDepth = 500, TensionCover = 40, DesignMoment = 100 };
         Run(job);
-        Assert.Equal(650.13, job.CompressionCapacity, 0.01);
-        Assert.Equal(250, job.TensionCapacity, 0.01);
+        Assert.Equal(650.13, job.TensionSteelArea, 0.01);
+        Assert.Equal(250, job.CompressionSteelArea, 0.01);
     }
 }

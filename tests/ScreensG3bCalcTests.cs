@@ -50,7 +50,7 @@ public class ScreensG3bCalcTests
         {
             var job = new SteelStressCalculator { Material = new ConcreteMaterial(3), Steel = new SteelMaterial(0), BendingMoment = 200, AppliedForce = 200 };
             string text = Run(job);
-            Assert.Equal(0.7895, job.NeutralAxisRatio, 0.001);
+            Assert.Equal(0.7895, job.StirrupAreaPerSpacing, 0.001);
             Assert.Contains("157.89", text);
         }
         finally

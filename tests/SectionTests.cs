@@ -16,7 +16,7 @@ public class SectionTests
         // §6.2.15: d=500, l0=2 m (l0/d=4, φ=1): Nu = 0.9·(14.3·196350 + 360·1256) = 2933.96 kN
         // §6.2.16: dcor=450, s=50, Ass1=78.5: Ass0 = π·450·78.5/50 = 2219.5 ≥ 0.25As', Acor = 159043
         // Nu = 0.9·(14.3·159043 + 360·1256 + 2·1.0·270·2219.5) = 3532.52 kN in (2933.96, 1.5×2933.96]
-        var job = new CircularColumnDesign { Concrete = new ConcreteMaterial(3), Rebar = new SteelMaterial(2), Stirrup = new SteelMaterial(0), SectionDiameter = 450, StirrupLegArea = 78.5 };
+        var job = new CircularColumnDesign { Concrete = new ConcreteMaterial(3), Rebar = new SteelMaterial(2), Stirrup = new SteelMaterial(0), CoreDiameter = 450, StirrupLegArea = 78.5 };
         string text = Run(job);
         Assert.Equal(2933.96, job.BaseCapacity, 0.01);
         Assert.Equal(3532.52, job.DesignResistance, 0.01);
@@ -29,7 +29,7 @@ public class SectionTests
     {
         // N=2000, ei=ea=20: small eccentricity, As = 70 < 0.2%A → As = As' = 300; out of plane l0/b = 6000/300 = 20 → φ=0.75
         // Nu = 0.9·0.75·(14.3·150000 + 360·600) = 1593.68 kN < 2000 → axial compression governs
-        var job = new EccentricColumnDesign3 { Concrete = new ConcreteMaterial(3), Steel = new SteelMaterial(2), AxialLoad = 2000, LoadEccentricity = 6, ConsiderSlenderness = false, MomentEccentricity = 0 };
+        var job = new EccentricColumnDesign3 { Concrete = new ConcreteMaterial(3), Steel = new SteelMaterial(2), AxialLoad = 2000, EffectiveLength = 6, ConsiderSlenderness = false, MomentEccentricity = 0 };
         string text = Run(job);
         Assert.Equal(EccentricColumnDesign3.EccentricityCase.AxialCompression, job.Outcome);
         Assert.Equal(300, job.SteelArea, 1e-6);
@@ -38,7 +38,7 @@ public class SectionTests
 
     static ReinforcedBeamDesign Beam(double shear, double torsion)
     {
-        return new ReinforcedBeamDesign { Concrete = new ConcreteMaterial(3), LongitudinalSteel = new SteelMaterial(2), StirrupSteel = new SteelMaterial(0), DesignShear = shear, UltimateMoment = torsion };
+        return new ReinforcedBeamDesign { Concrete = new ConcreteMaterial(3), LongitudinalSteel = new SteelMaterial(2), StirrupSteel = new SteelMaterial(0), DesignShear = shear, DesignTorsion = torsion };
     }
 
     [Fact]
@@ -83,10 +83,10 @@ public class SectionTests
     [InlineData(SectionShape.UserDefine, 6.9, 0.75)]   // l0/i = 69
     public void BondedSection_StabilityFactor(SectionShape shape, double l0, double phi)
     {
-        var s = new BondedSection { Shape = shape, Width = 300, Depth = 500, Diameter = 400, RadiusOfGyration = 100, Area = 150000, ReinforcementFactor = l0, SteelArea = 1256 };
+        var s = new BondedSection { Shape = shape, Width = 300, Depth = 500, Diameter = 400, RadiusOfGyration = 100, Area = 150000, EffectiveLength = l0, SteelArea = 1256 };
         s.calculation();
         double area = shape == SectionShape.Circle ? System.Math.PI * 400 * 400 / 4 : 150000;
-        Assert.Equal(phi, s.NominalStrength, 1e-9);
+        Assert.Equal(phi, s.StabilityFactor, 1e-9);
         Assert.Equal(0.9 * phi * (14.3 * area + 360 * 1256) / 1000, s.DesignCapacity, 0.01);
     }
 
@@ -99,7 +99,7 @@ public class SectionTests
         MathHelpers.SafetyFactor = gamma0;
         try
         {
-            var s = new BondedSection { Steel = new SteelMaterial(steel), ReinforcementFactor = 2.4, SteelArea = area };
+            var s = new BondedSection { Steel = new SteelMaterial(steel), EffectiveLength = 2.4, SteelArea = area };
             string text = Run(s);
             Assert.Equal(capped, s.IsYieldCapped);
             Assert.Equal(nu, s.DesignCapacity, 0.01);
@@ -146,7 +146,7 @@ public class SectionTests
         var t = new TorsionDesign { ConcreteData = new ConcreteMaterial(3), Steel = new SteelMaterial(2), Stirrup = new SteelMaterial(0), AppliedTorsion = torsion, FlangeWidth = flangeWidth, FlangeDepth = flangeDepth };
         string text = Run(t);
         Assert.Equal(ast1, t.RequiredSteelRatio, 1e-4);
-        Assert.Equal(astl, t.ProvidedSteelRatio, 0.01);
+        Assert.Equal(astl, t.LongitudinalSteelArea, 0.01);
         Assert.Contains("Astl=" + MathHelpers.FormatDecimalPlaces(astl) + "mm²", text);
     }
 

@@ -94,8 +94,8 @@ namespace Algorithm
         {
             EffectiveDepth = OverallDepth - TensionCover;
             NeutralAxisRatio = beta1 / (1 + YieldStrength1 / (UltimateStrain * SteelModulus1));
-            AllowableBendingStress = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
-            AllowableCompressionStress = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
+            AllowableBendingStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
+            AllowableCompressionStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
             DesignMoment = DesignMoment * 1000000.0 * SafetyFactor;
         }
 
@@ -103,8 +103,8 @@ namespace Algorithm
         {
             EffectiveDepth = OverallDepth - TensionCover;
             NeutralAxisRatio = beta1 / (1 + YieldStrength1 / (UltimateStrain * SteelModulus1));
-            AllowableBendingStress = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
-            AllowableCompressionStress = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
+            AllowableBendingStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
+            AllowableCompressionStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
             DesignMoment = DesignMoment * 1000000.0 * SafetyFactor;
         }
 
@@ -128,15 +128,15 @@ namespace Algorithm
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(ConcreteMoment, false) + ResultText.dqr("BU7Ct20="));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelMoment, false) + ResultText.dqr("BU7Ct20="));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelForce, false) + ResultText.dqr(""));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TensionSteelForce, false) + ResultText.dqr(""));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TotalCompression, false) + ResultText.dqr(""));
-            if (TensionSteelForce / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqr(""));
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqr(""));
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
             {
-                outputList.Add(ResultText.dqr("jIi1z4En77ycz4FtaW4nCuKItOWPl+WOi+mSoueti+mdouenr0FzJwo9z4FtaW4nYmg9") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqr(""));
+                outputList.Add(ResultText.dqr("jIi1z4En77ycz4FtaW4nCuKItOWPl+WOi+mSoueti+mdouenr0FzJwo9z4FtaW4nYmg9") + MathHelpers.FormatDecimalPlaces(CompressionSteelArea, false) + ResultText.dqr(""));
             }
-            if (TotalCompression / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
             {
-                outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqr(""));
+                outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dqr(""));
             }
             return outputList;
         }
@@ -162,15 +162,15 @@ namespace Algorithm
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(ConcreteMoment, false) + ResultText.dqr("BU7Ct20="));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelMoment, false) + ResultText.dqr("BU7Ct20="));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelForce, false) + ResultText.dqr(""));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TensionSteelForce, false) + ResultText.dqr(""));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TotalCompression, false) + ResultText.dqr(""));
-            if (TensionSteelForce / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqr(""));
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqr(""));
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
             {
-                outputList.Add(ResultText.dqr("jIi1z4En77ycz4FtaW4nCuKItOWPl+WOi+mSoueti+mdouenr0FzJwo9z4FtaW4nYmg9") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqr(""));
+                outputList.Add(ResultText.dqr("jIi1z4En77ycz4FtaW4nCuKItOWPl+WOi+mSoueti+mdouenr0FzJwo9z4FtaW4nYmg9") + MathHelpers.FormatDecimalPlaces(CompressionSteelArea, false) + ResultText.dqr(""));
             }
-            if (TotalCompression / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
             {
-                outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqr(""));
+                outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dqr(""));
             }
             return outputList;
         }
@@ -179,8 +179,8 @@ namespace Algorithm
         {
             List<string> outputList = new List<string>();
 
-            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqq(""));
-            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqq(""));
+            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dqq(""));
+            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(CompressionSteelArea, false) + ResultText.dqq(""));
             return outputList;
         }
 
@@ -188,8 +188,8 @@ namespace Algorithm
         {
             List<string> outputList = new List<string>();
 
-            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(CompressionCapacity, false) + ResultText.dqq(""));
-            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dqq(""));
+            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dqq(""));
+            outputList.Add(ResultText.dqq("") + MathHelpers.FormatDecimalPlaces(CompressionSteelArea, false) + ResultText.dqq(""));
             return outputList;
         }
 
@@ -253,23 +253,23 @@ namespace Algorithm
                 CompressionSteelMoment = 0;
             }
             CompressionSteelForce = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
-            TensionSteelForce = CompressionSteelForce * YieldStrength1 / YieldStrength2;
-            TotalCompression = ConcreteCompression + CompressionSteelForce;
-            if (TensionSteelForce / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            RequiredCompressionSteelArea = CompressionSteelForce * YieldStrength1 / YieldStrength2;
+            RequiredTensionSteelArea = ConcreteCompression + CompressionSteelForce;
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
             {
-                TensionCapacity = AllowableCompressionStress * b * OverallDepth / 100.0;
+                CompressionSteelArea = AllowableCompressionStress * b * OverallDepth / 100.0;
             }
             else
             {
-                TensionCapacity = TensionSteelForce;
+                CompressionSteelArea = RequiredCompressionSteelArea;
             }
-            if (TotalCompression / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
             {
-                CompressionCapacity = AllowableBendingStress * b * OverallDepth / 100.0;
+                TensionSteelArea = AllowableBendingStress * b * OverallDepth / 100.0;
             }
             else
             {
-                CompressionCapacity = TotalCompression;
+                TensionSteelArea = RequiredTensionSteelArea;
             }
             ConcreteMoment = ConcreteMoment / 1000000.0;
             CompressionSteelMoment = CompressionSteelMoment / 1000000.0;
@@ -291,33 +291,33 @@ namespace Algorithm
                 ConcreteMoment = DesignMoment;
             }
             CompressionSteelForce = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
-            TensionSteelForce = CompressionSteelForce * YieldStrength1 / YieldStrength2;
-            TotalCompression = ConcreteCompression + CompressionSteelForce;
-            if (TensionSteelForce / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            RequiredCompressionSteelArea = CompressionSteelForce * YieldStrength1 / YieldStrength2;
+            RequiredTensionSteelArea = ConcreteCompression + CompressionSteelForce;
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
             {
-                TensionCapacity = AllowableCompressionStress * b * OverallDepth / 100.0;
+                CompressionSteelArea = AllowableCompressionStress * b * OverallDepth / 100.0;
             }
             else
             {
-                TensionCapacity = TensionSteelForce;
+                CompressionSteelArea = RequiredCompressionSteelArea;
             }
-            if (TotalCompression / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
             {
-                CompressionCapacity = AllowableBendingStress * b * OverallDepth / 100.0;
+                TensionSteelArea = AllowableBendingStress * b * OverallDepth / 100.0;
             }
             else
             {
-                CompressionCapacity = TotalCompression;
+                TensionSteelArea = RequiredTensionSteelArea;
             }
             ConcreteMoment = ConcreteMoment / 1000000.0;
             CompressionSteelMoment = CompressionSteelMoment / 1000000.0;
             DesignMoment = DesignMoment / 1000000.0;
         }
 
-        public double TotalCompression;
-        public double TensionSteelForce;
-        public double CompressionCapacity;
-        public double TensionCapacity;
+        public double RequiredTensionSteelArea;
+        public double RequiredCompressionSteelArea;
+        public double TensionSteelArea;
+        public double CompressionSteelArea;
         public double CompressionSteelForce;
         public double ConcreteCompression;
         public double x;
@@ -396,7 +396,7 @@ namespace Algorithm
             EffectiveDepth = OverallDepth - Cover;
             NeutralAxisRatio = beta1 / (1 + YieldStrength / (UltimateStrain * SteelModulus));
             BalancedRatio = NeutralAxisRatio * alpha1 * this.ConcreteStrength / YieldStrength * 100;
-            BendingStressLimit = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.Bending, YieldStrength, this.TensileStrength);
+            MinSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength, this.TensileStrength);
             ReinforcementRatio = SteelArea / (b * EffectiveDepth) * 100;
         }
 
@@ -405,14 +405,14 @@ namespace Algorithm
             EffectiveDepth = OverallDepth - Cover;
             NeutralAxisRatio = beta1 / (1 + YieldStrength / (UltimateStrain * SteelModulus));
             BalancedRatio = NeutralAxisRatio * alpha1 * this.ConcreteStrength / YieldStrength * 100;
-            BendingStressLimit = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.Bending, YieldStrength, this.TensileStrength);
+            MinSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength, this.TensileStrength);
             ReinforcementRatio = SteelArea / (b * EffectiveDepth) * 100;
         }
 
         public virtual void ComputeSection()
         {
             parameterCalculate();
-            if (ReinforcementRatio < BendingStressLimit)
+            if (ReinforcementRatio < MinSteelRatio)
             {
                 ReinforcementKind = ReinforcementState.UnderReinforcedBeam;
                 double ep = SteelModulus / ConcreteModulus;
@@ -440,7 +440,7 @@ namespace Algorithm
         public override void calculation()
         {
             parameterCalculate();
-            if (ReinforcementRatio < BendingStressLimit)
+            if (ReinforcementRatio < MinSteelRatio)
             {
                 ReinforcementKind = ReinforcementState.UnderReinforcedBeam;
                 double ep = SteelModulus / ConcreteModulus;
@@ -473,7 +473,7 @@ namespace Algorithm
             outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(NeutralAxisRatio, 3).ToString());  //xb
             outputList.Add("");
             outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(BalancedRatio, 2).ToString() + ResultText.dqt("8g=="));  //rhob
-            outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(BendingStressLimit, 2).ToString() + ResultText.dqt("8g=="));   //rhomin
+            outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(MinSteelRatio, 2).ToString() + ResultText.dqt("8g=="));   //rhomin
             outputList.Add("");
             outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(ReinforcementRatio, 2).ToString() + ResultText.dqt("8g=="));
             if (ReinforcementKind == ReinforcementState.UnderReinforcedBeam)
@@ -522,7 +522,7 @@ namespace Algorithm
             outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(NeutralAxisRatio, 3).ToString());  //xb
             outputList.Add("");
             outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(BalancedRatio, 2).ToString() + ResultText.dqt("8g=="));  //rhob
-            outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(BendingStressLimit, 2).ToString() + ResultText.dqt("8g=="));   //rhomin
+            outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(MinSteelRatio, 2).ToString() + ResultText.dqt("8g=="));   //rhomin
             outputList.Add("");
             outputList.Add(ResultText.dqt("") + MathHelpers.RoundTo(ReinforcementRatio, 2).ToString() + ResultText.dqt("8g=="));
             if (ReinforcementKind == ReinforcementState.UnderReinforcedBeam)
@@ -677,7 +677,7 @@ namespace Algorithm
         //rhob
         public double BalancedRatio;
         //minrhob
-        public double BendingStressLimit;
+        public double MinSteelRatio;
         //检验受拉钢筋配筋率是否满足要求
         public double ReinforcementRatio;
         //type

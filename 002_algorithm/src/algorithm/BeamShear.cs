@@ -13,16 +13,16 @@ namespace Algorithm
 
         public double BendingMoment = 50;
 
-        public double ShearSpan = 20;
+        public double ShearForce = 20;
 
-        public double PointLoad = 1000;
+        public double ShearSpanLength = 1000;
 
         public double SectionWidth = 300;
 
         public double SectionHeight = 500;
 
         public double CoverThickness = 30;
-        public double LoadDistance = 3;
+        public double ClearHeight = 3;
 
         public double StirrupArea = 314;
 
@@ -78,21 +78,21 @@ namespace Algorithm
             switch (LoadCase)
             {
                 case ConcreteShearCalc.ShearLoadCase.FrameColumn:
-                    ShearFactor = BendingMoment / ShearSpan / EffectiveDepth;
+                    ShearFactor = BendingMoment / ShearForce / EffectiveDepth;
                     if (ShearFactor < 1)
                         ShearFactor = 1;
                     else if (ShearFactor > 3)
                         ShearFactor = 3;
                     break;
                 case ConcreteShearCalc.ShearLoadCase.FrameColumnInLayer:
-                    ShearFactor = LoadDistance / (2 * EffectiveDepth);
+                    ShearFactor = ClearHeight / (2 * EffectiveDepth);
                     if (ShearFactor < 1)
                         ShearFactor = 1;
                     else if (ShearFactor > 3)
                         ShearFactor = 3;
                     break;
                 case ConcreteShearCalc.ShearLoadCase.ConcentratedLoad:
-                    ShearFactor = PointLoad / EffectiveDepth;
+                    ShearFactor = ShearSpanLength / EffectiveDepth;
                     if (ShearFactor < 1.5)
                         ShearFactor = 1.5;
                     else if (ShearFactor > 3)
@@ -128,8 +128,8 @@ namespace Algorithm
             EffectiveDepth = SectionHeight - CoverThickness;
             AxialForce = AxialForce * 1000;
             BendingMoment = BendingMoment * 1000000;
-            ShearSpan = ShearSpan * 1000;
-            LoadDistance = LoadDistance * 1000;
+            ShearForce = ShearForce * 1000;
+            ClearHeight = ClearHeight * 1000;
 
             if (StirrupYield > 360)
             {

@@ -13,7 +13,7 @@ namespace Algorithm
         /// <summary>
         /// 构建物系数
         /// </summary>
-        public double MomentScale = 1;    
+        public double EffectiveLength = 1;    
         
         /// <summary>
         /// 矩形b,T型下翼缘宽b'f,I型下翼缘宽bf与上翼缘宽bf
@@ -70,7 +70,7 @@ namespace Algorithm
         /// <summary>
         /// 侧壁边钢筋面积
         /// </summary>
-        public double SectionLength = 2512;
+        public double TotalSteelArea = 2512;
 
         /// <summary>
         /// 长边方向轴向力偏心距
@@ -264,7 +264,7 @@ namespace Algorithm
         public override void parameterCalculate()
         {
             //截面构造要求校核                
-            MomentScale *= 1000d;
+            EffectiveLength *= 1000d;
             TensionDepth = SectionHeight - TensionCover;
             SecondaryTensionDepth = SectionWidth - SecondaryTensionCover;
             SectionArea =SectionWidth * SectionHeight;
@@ -300,14 +300,14 @@ namespace Algorithm
                 bondedSection.Depth = SectionWidth;
                 bondedSection.Width = SectionHeight;
             }
-            bondedSection.ReinforcementFactor = MomentScale / 1000d;
+            bondedSection.EffectiveLength = EffectiveLength / 1000d;
             bondedSection.Concrete = new ConcreteMaterial(Concrete);
             bondedSection.Steel = new SteelMaterial(Steel);
-            bondedSection.SteelArea = SectionLength;
+            bondedSection.SteelArea = TotalSteelArea;
             bondedSection.Steel.fy = SteelYieldStrength;
             bondedSection.calculation();
 
-            NominalCapacity = bondedSection.DesignCapacity / 0.9 / bondedSection.NominalStrength;
+            NominalCapacity = bondedSection.DesignCapacity / 0.9 / bondedSection.StabilityFactor;
 
             //垂直于钢筋混凝土受力面方向侧向稳定验算
             double va = (-0.5) * alpha1 * this.ConcreteStrength * SectionWidth;
@@ -560,14 +560,14 @@ namespace Algorithm
                 bondedSection.Depth = SectionWidth;
                 bondedSection.Width = SectionHeight;
             }
-            bondedSection.ReinforcementFactor = MomentScale / 1000d;
+            bondedSection.EffectiveLength = EffectiveLength / 1000d;
             bondedSection.Concrete = new ConcreteMaterial(Concrete);
             bondedSection.Steel = new SteelMaterial(Steel);
-            bondedSection.SteelArea = SectionLength;
+            bondedSection.SteelArea = TotalSteelArea;
             bondedSection.Steel.fy = SteelYieldStrength;
             bondedSection.calculation();
 
-            NominalCapacity = bondedSection.DesignCapacity / 0.9 / bondedSection.NominalStrength;
+            NominalCapacity = bondedSection.DesignCapacity / 0.9 / bondedSection.StabilityFactor;
 
             //垂直于钢筋混凝土受力面方向侧向稳定验算
             double va = (-0.5) * alpha1 * this.ConcreteStrength * SectionWidth;
@@ -750,7 +750,7 @@ namespace Algorithm
         public virtual void CalculateParameters()
         {
             //截面构造要求校核                
-            MomentScale *= 1000d;
+            EffectiveLength *= 1000d;
             TensionDepth = SectionHeight - TensionCover;
             SecondaryTensionDepth = SectionWidth - SecondaryTensionCover;
             SectionArea =SectionWidth * SectionHeight;

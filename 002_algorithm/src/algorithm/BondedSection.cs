@@ -15,10 +15,10 @@ namespace Algorithm
         public double Diameter = 500.0;    ////d
         public double RadiusOfGyration = 100.0;    ////i，自定义截面
         public double Area = 150000.0;    ////A，自定义截面
-        public double ReinforcementFactor = 3.0;    ////l0(m)
+        public double EffectiveLength = 3.0;    ////l0(m)
         public double SteelArea = 1256.0;    ////As'
         public double SectionRatio;    ////l0/b, l0/d, l0/i
-        public double NominalStrength;    ////φ
+        public double StabilityFactor;    ////φ
         public double GrossArea;
         public double DesignCapacity;    ////Nu(kN)
         public bool IsYieldCapped;
@@ -33,7 +33,7 @@ namespace Algorithm
 
         public override void calculation()
         {
-            double length = ReinforcementFactor * 1000.0;
+            double length = EffectiveLength * 1000.0;
             switch (Shape)
             {
                 case SectionShape.Circle:
@@ -49,10 +49,10 @@ namespace Algorithm
                     GrossArea = Width * Depth;
                     break;
             }
-            NominalStrength = ConcreteDesignFormulas.GetSectionSizeFactor(SectionRatio, Shape);
+            StabilityFactor = ConcreteDesignFormulas.GetStabilityFactorByShape(SectionRatio, Shape);
             IsYieldCapped = Steel.fy > 400.0;
             double area = SteelArea / GrossArea > 0.03 ? GrossArea - SteelArea : GrossArea;
-            DesignCapacity = 0.9 * NominalStrength * (Concrete.fc * area + fy * SteelArea) / 1000.0 / BasicClass.SafetyFactor;
+            DesignCapacity = 0.9 * StabilityFactor * (Concrete.fc * area + fy * SteelArea) / 1000.0 / BasicClass.SafetyFactor;
         }
 
         public override List<string> simpleResultOutput()
@@ -64,7 +64,7 @@ namespace Algorithm
         {
             List<string> list = new List<string>();
             string ratio = Shape == SectionShape.Circle ? "l0/d=" : Shape == SectionShape.UserDefine ? "l0/i=" : "l0/b=";
-            list.Add(ratio + MathHelpers.FormatDecimalPlaces(SectionRatio, false) + "，φ=" + MathHelpers.RoundTo(NominalStrength, 3));
+            list.Add(ratio + MathHelpers.FormatDecimalPlaces(SectionRatio, false) + "，φ=" + MathHelpers.RoundTo(StabilityFactor, 3));
             if (IsYieldCapped)
                 list.Add("取fy'=400N/mm²");
             list.Add("A=" + MathHelpers.FormatDecimalPlaces(GrossArea, false) + "mm²，ρ'=" + MathHelpers.RoundTo(SteelArea / GrossArea * 100.0, 2) + "%");

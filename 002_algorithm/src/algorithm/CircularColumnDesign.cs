@@ -27,7 +27,7 @@ namespace Algorithm
             List<string> list = new List<string>();
 
             list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SectionRatio, false));
-            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.NominalStrength, 3));
+            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.StabilityFactor, 3));
             if (this.Geometry.IsYieldCapped)
             {
                 list.Add("");
@@ -93,10 +93,10 @@ namespace Algorithm
         {
             this.parameterCalculate();
             this.Geometry.calculation();
-            this.StirrupArea = MathHelpers.PI * this.SectionDiameter * this.StirrupLegArea / this.StirrupSpacing;
-            this.GrossArea = MathHelpers.PI * this.SectionDiameter * this.SectionDiameter / 4.0;
-            this.ConfinementCoefficient = ConcreteDesignFormulas.GetLoadDurationFactor(this.fc);
-            this.AxialCapacity = 0.9 * (this.fc * this.GrossArea + this.fy * this.LongitudinalSteelArea + 2.0 * this.ConfinementCoefficient * this.fyv * this.StirrupArea) / 1000.0 / BasicClass.SafetyFactor;
+            this.StirrupArea = MathHelpers.PI * this.CoreDiameter * this.StirrupLegArea / this.StirrupSpacing;
+            this.CoreArea = MathHelpers.PI * this.CoreDiameter * this.CoreDiameter / 4.0;
+            this.ConfinementCoefficient = ConcreteDesignFormulas.GetConfinementCoefficient(this.fc);
+            this.AxialCapacity = 0.9 * (this.fc * this.CoreArea + this.fy * this.LongitudinalSteelArea + 2.0 * this.ConfinementCoefficient * this.fyv * this.StirrupArea) / 1000.0 / BasicClass.SafetyFactor;
             if (this.StirrupArea / this.LongitudinalSteelArea < 0.25)
             {
                 this.HasConfinement = false;
@@ -164,8 +164,8 @@ namespace Algorithm
         {
             this.Geometry = new BondedSection();
             this.Geometry.Shape = SectionShape.Circle;
-            this.Geometry.Diameter = this.SectionDimension;
-            this.Geometry.ReinforcementFactor = this.StirrupLegs;
+            this.Geometry.Diameter = this.Diameter;
+            this.Geometry.EffectiveLength = this.EffectiveLength;
             this.Geometry.Concrete = this.Concrete;
             this.Geometry.Steel = this.Rebar;
             this.Geometry.SteelArea = this.LongitudinalSteelArea;
@@ -200,8 +200,8 @@ namespace Algorithm
         {
             this.Geometry = new BondedSection();
             this.Geometry.Shape = SectionShape.Circle;
-            this.Geometry.Diameter = this.SectionDimension;
-            this.Geometry.ReinforcementFactor = this.StirrupLegs;
+            this.Geometry.Diameter = this.Diameter;
+            this.Geometry.EffectiveLength = this.EffectiveLength;
             this.Geometry.Concrete = this.Concrete;
             this.Geometry.Steel = this.Rebar;
             this.Geometry.SteelArea = this.LongitudinalSteelArea;
@@ -217,7 +217,7 @@ namespace Algorithm
             List<string> list = new List<string>();
 
             list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SectionRatio, false));
-            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.NominalStrength, 3));
+            list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.StabilityFactor, 3));
             if (this.Geometry.IsYieldCapped)
             {
                 list.Add("");
@@ -278,10 +278,10 @@ namespace Algorithm
         {
             this.parameterCalculate();
             this.Geometry.calculation();
-            this.StirrupArea = MathHelpers.PI * this.SectionDiameter * this.StirrupLegArea / this.StirrupSpacing;
-            this.GrossArea = MathHelpers.PI * this.SectionDiameter * this.SectionDiameter / 4.0;
-            this.ConfinementCoefficient = ConcreteDesignFormulas.GetLoadDurationFactor(this.fc);
-            this.AxialCapacity = 0.9 * (this.fc * this.GrossArea + this.fy * this.LongitudinalSteelArea + 2.0 * this.ConfinementCoefficient * this.fyv * this.StirrupArea) / 1000.0 / BasicClass.SafetyFactor;
+            this.StirrupArea = MathHelpers.PI * this.CoreDiameter * this.StirrupLegArea / this.StirrupSpacing;
+            this.CoreArea = MathHelpers.PI * this.CoreDiameter * this.CoreDiameter / 4.0;
+            this.ConfinementCoefficient = ConcreteDesignFormulas.GetConfinementCoefficient(this.fc);
+            this.AxialCapacity = 0.9 * (this.fc * this.CoreArea + this.fy * this.LongitudinalSteelArea + 2.0 * this.ConfinementCoefficient * this.fyv * this.StirrupArea) / 1000.0 / BasicClass.SafetyFactor;
             if (this.StirrupArea / this.LongitudinalSteelArea < 0.25)
             {
                 this.HasConfinement = false;
@@ -388,13 +388,13 @@ namespace Algorithm
 
         public SteelMaterial Stirrup = new SteelMaterial();
 
-        public double SectionDimension = 500.0;
+        public double Diameter = 500.0;
 
-        public double StirrupLegs = 2.0;
+        public double EffectiveLength = 2.0;
 
         public double LongitudinalSteelArea = 1256.0;
 
-        public double SectionDiameter = 360.0;
+        public double CoreDiameter = 360.0;
 
         public double StirrupSpacing = 50.0;
 
@@ -412,7 +412,7 @@ namespace Algorithm
 
         public double AxialCapacity;
 
-        public double GrossArea;
+        public double CoreArea;
 
         public double ConfinementCoefficient;
 
@@ -554,10 +554,10 @@ namespace Algorithm
             this.type = (ConcreteGrade)a;
             this.CubeStrength = 15.0 + 5.0 * a;
             this.fc = ConcreteDesignFormulas.GetAxialCompressiveDesignStrength(this.type);
-            this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileRatioAlt(this.type);
+            this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileDesignStrengthAlt(this.type);
             this.ConcreteModulus = ConcreteDesignFormulas.GetConcreteElasticModulus(this.type);
-            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
-            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(this.CubeStrength);
             this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
         }
 
@@ -566,34 +566,34 @@ namespace Algorithm
             this.type = a;
             this.CubeStrength = 15.0 + 5.0 * (int)a;
             this.fc = ConcreteDesignFormulas.GetAxialCompressiveDesignStrength(a);
-            this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileRatioAlt(a);
+            this.TensileStrength = ConcreteDesignFormulas.GetConcreteTensileDesignStrengthAlt(a);
             this.ConcreteModulus = ConcreteDesignFormulas.GetConcreteElasticModulus(a);
-            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
-            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(this.CubeStrength);
             this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
         }
 
         public void UpdateFromConcreteStrength()
         {
-            this.CubeStrength = ConcreteDesignFormulas.ToDesignValue(this.fc) / 0.6688;    ////由fck=0.88αc1αc2fcu,k反算fcu,k
-            for (int i = 0; i < 10 && this.fc > 0.0; i++) this.CubeStrength *= ConcreteDesignFormulas.ToDesignValue(this.fc) / ConcreteDesignFormulas.GetConcreteTensileCapacity(this.CubeStrength);
-            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
-            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.CubeStrength = ConcreteDesignFormulas.ToCharacteristicStrengthAlt(this.fc) / 0.6688;    ////由fck=0.88αc1αc2fcu,k反算fcu,k
+            for (int i = 0; i < 10 && this.fc > 0.0; i++) this.CubeStrength *= ConcreteDesignFormulas.ToCharacteristicStrengthAlt(this.fc) / ConcreteDesignFormulas.GetCharacteristicCompressiveStrengthFromCube(this.CubeStrength);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(this.CubeStrength);
             this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
         }
 
-        public ConcreteMaterial(double a)
+        public ConcreteMaterial(double cubeStrength)
         {
-            this.CubeStrength = a;
-            this.fc = ConcreteDesignFormulas.GetConcreteTensileDesignValue(a);
-            this.TensileStrength = ConcreteDesignFormulas.GetCrackWidthCharacteristic(a);
-            this.ConcreteModulus = ConcreteDesignFormulas.GetDurabilityFactor(a);
-            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(a);
-            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(a);
-            this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(a);
-            if (MathHelpers.IsIntegral(a))
+            this.CubeStrength = cubeStrength;
+            this.fc = ConcreteDesignFormulas.GetDesignCompressiveStrengthFromCube(cubeStrength);
+            this.TensileStrength = ConcreteDesignFormulas.GetDesignTensileStrengthFromCube(cubeStrength);
+            this.ConcreteModulus = ConcreteDesignFormulas.GetElasticModulusFromCube(cubeStrength);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(cubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(cubeStrength);
+            this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(cubeStrength);
+            if (MathHelpers.IsIntegral(cubeStrength))
             {
-                int num = (int)(a / 5.0 - 3.0);
+                int num = (int)(cubeStrength / 5.0 - 3.0);
                 if (num < 14 && num >= 0)
                 {
                     this.type = (ConcreteGrade)num;
@@ -626,9 +626,9 @@ namespace Algorithm
 
         public void RecalculateFromStrength()
         {
-            this.CubeStrength = ConcreteDesignFormulas.ToDesignValue(this.fc);
-            this.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(this.CubeStrength);
-            this.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(this.CubeStrength);
+            this.CubeStrength = ConcreteDesignFormulas.ToCharacteristicStrengthAlt(this.fc);
+            this.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(this.CubeStrength);
+            this.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(this.CubeStrength);
             this.UltimateStrain = ConcreteDesignFormulas.GetUltimateStrainAlt(this.CubeStrength);
         }
     }

@@ -18,9 +18,9 @@ namespace Algorithm
 
 		public double CoverY = 35.0;
 
-		public double ReinforcementLengthX = 1300.0;
+		public double SteelAreaX = 1300.0;
 
-		public double ReinforcementLengthY = 2000.0;
+		public double SteelAreaY = 2000.0;
 
 		public double CenterOffset = 140.0;
 
@@ -124,7 +124,7 @@ namespace Algorithm
 			return list;
 		}
 
-		public double GetSteelModulusY()
+		public double GetSteelStrengthY()
 		{
 			return SteelY.fy;
 		}
@@ -229,9 +229,9 @@ namespace Algorithm
 		public override void calculation()
 		{
 			parameterCalculate();
-			double totalLimit = fy1 * ReinforcementLengthX + fy2 * ReinforcementLengthY;
-			double limitX = fy2 * ReinforcementLengthY * (CompressionDistanceX - CoverY) / TensionDistanceX;
-			double limitY = fy1 * ReinforcementLengthX * (CompressionDistanceY - CoverX) / TensionDistanceY;
+			double totalLimit = fy1 * SteelAreaX + fy2 * SteelAreaY;
+			double limitX = fy2 * SteelAreaY * (CompressionDistanceX - CoverY) / TensionDistanceX;
+			double limitY = fy1 * SteelAreaX * (CompressionDistanceY - CoverX) / TensionDistanceY;
 			CapacityResult = ((totalLimit < limitX) ? totalLimit : limitX);
 			CapacityResult = ((CapacityResult < limitY) ? CapacityResult : limitY);
 			CapacityResult = CapacityResult / 1000.0 / BasicClass.SafetyFactor;
@@ -248,9 +248,9 @@ namespace Algorithm
 		public virtual void ComputeCapacity()
 		{
 			parameterCalculate();
-			double totalLimit = fy1 * ReinforcementLengthX + fy2 * ReinforcementLengthY;
-			double limitX = fy2 * ReinforcementLengthY * (CompressionDistanceX - CoverY) / TensionDistanceX;
-			double limitY = fy1 * ReinforcementLengthX * (CompressionDistanceY - CoverX) / TensionDistanceY;
+			double totalLimit = fy1 * SteelAreaX + fy2 * SteelAreaY;
+			double limitX = fy2 * SteelAreaY * (CompressionDistanceX - CoverY) / TensionDistanceX;
+			double limitY = fy1 * SteelAreaX * (CompressionDistanceY - CoverX) / TensionDistanceY;
 			CapacityResult = ((totalLimit < limitX) ? totalLimit : limitX);
 			CapacityResult = ((CapacityResult < limitY) ? CapacityResult : limitY);
 			CapacityResult = CapacityResult / 1000.0 / BasicClass.SafetyFactor;

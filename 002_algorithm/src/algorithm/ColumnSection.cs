@@ -15,7 +15,7 @@ namespace Algorithm
 
 		public double Angle;
 
-		public double ShearCoefficient;
+		public double ConcreteStrengthFactor;
 
 		public double CapacityX;
 
@@ -75,7 +75,7 @@ namespace Algorithm
 			}
 		}
 
-		public double ConcreteFactor
+		public double CubeStrength
 		{
 			get
 			{
@@ -101,7 +101,7 @@ namespace Algorithm
 			return this.Material.fc;
 		}
 
-		public double ReadConcreteFactor()
+		public double ReadCubeStrength()
 		{
 			return this.Material.CubeStrength;
 		}
@@ -117,9 +117,9 @@ namespace Algorithm
 			this.GrossArea = this.SectionWidth * this.SectionHeight;
 			this.Angle = Math.Atan(this.DesignLoadY / this.DesignLoadX);
 			this.LayerSpacing *= 1000.0;
-			this.StirrupArea *= 1000.0;
-			this.SpacingBaseX *= 1000000.0;
-			this.SpacingBaseY *= 1000000.0;
+			this.AxialForce *= 1000.0;
+			this.MomentX *= 1000000.0;
+			this.MomentY *= 1000000.0;
 			this.DesignLoadX = this.DesignLoadX * 1000.0 * BasicClass.SafetyFactor;
 			this.DesignLoadY = this.DesignLoadY * 1000.0 * BasicClass.SafetyFactor;
 			if (this.SteelYieldStrength > 360.0)
@@ -158,13 +158,13 @@ namespace Algorithm
 				list.Add(ResultText.dos("u72T5pac5ZCR5Ymq5Yqb6K6+6K6h5YC8VueahOS9nOeUqOaWueWQkeS4jljovbTnmoTlpLnop5LlnKg4MMKwfjkwwrDml7bvvIzlu7rorq7mjInnhafljZXlkJHlj5fliarmnoTku7bov5vooYzorqHnrpc="));
 			}
 			double num = 0.3 * this.ConcreteStrength * this.GrossArea;
-			if (this.StirrupArea > num)
+			if (this.AxialForce > num)
 			{
 				list.Add(ResultText.dos("Hz1iw5doPQ==") + MathHelpers.RoundTo(this.GrossArea, 1) + ResultText.dos(""));
-				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.StirrupArea / 1000.0, false) + ResultText.dos("NU4="));
+				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.AxialForce / 1000.0, false) + ResultText.dos("NU4="));
 			}
 			list.Add("");
-			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ShearCoefficient, 3));
+			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ConcreteStrengthFactor, 3));
 			list.Add(ResultText.dos(""));
 			list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.CapacityX, false) + ResultText.dos("NU4="));
 			if (this.DesignLoadX > this.CapacityX)
@@ -246,7 +246,7 @@ namespace Algorithm
 			return list;
 		}
 
-		public double ReadIoFactor()
+		public double ReadBeta1()
 		{
 			return this.Material.Beta1Factor;
 		}
@@ -262,9 +262,9 @@ namespace Algorithm
 		public override void calculation()
 		{
 			this.parameterCalculate();
-			this.ShearCoefficient = ConcreteDesignFormulas.GetTemperatureCorrection(this.ConcreteFactor);
-			this.CapacityX = 0.25 * this.ShearCoefficient * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepthX * Math.Cos(this.Angle);
-			this.CapacityY = 0.25 * this.ShearCoefficient * this.ConcreteStrength * this.SectionHeight * this.EffectiveDepthY * Math.Sin(this.Angle);
+			this.ConcreteStrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(this.CubeStrength);
+			this.CapacityX = 0.25 * this.ConcreteStrengthFactor * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepthX * Math.Cos(this.Angle);
+			this.CapacityY = 0.25 * this.ConcreteStrengthFactor * this.ConcreteStrength * this.SectionHeight * this.EffectiveDepthY * Math.Sin(this.Angle);
 			if (this.DesignLoadX > this.CapacityX || this.DesignLoadY > this.CapacityY)
 			{
 				this.ResultState = ColumnSection.DesignResult.OverMax;
@@ -286,7 +286,7 @@ namespace Algorithm
 					{
 						if (this.LoadType == ColumnSection.LoadType2.ConcentratedLoad)
 						{
-							this.ShapeFactorX = this.ConcentratedForce / this.EffectiveDepthX;
+							this.ShapeFactorX = this.ShearSpan / this.EffectiveDepthX;
 							if (this.ShapeFactorX < 1.5)
 							{
 								this.ShapeFactorX = 1.5;
@@ -295,7 +295,7 @@ namespace Algorithm
 							{
 								this.ShapeFactorX = 3.0;
 							}
-							this.ShapeFactorY = this.ConcentratedForce / this.EffectiveDepthY;
+							this.ShapeFactorY = this.ShearSpan / this.EffectiveDepthY;
 							if (this.ShapeFactorY < 1.5)
 							{
 								this.ShapeFactorY = 1.5;
@@ -330,7 +330,7 @@ namespace Algorithm
 				}
 				else
 				{
-					this.ShapeFactorX = this.SpacingBaseX / this.DesignLoadX / this.EffectiveDepthX;
+					this.ShapeFactorX = this.MomentX / this.DesignLoadX / this.EffectiveDepthX;
 					if (this.ShapeFactorX < 1.0)
 					{
 						this.ShapeFactorX = 1.0;
@@ -339,7 +339,7 @@ namespace Algorithm
 					{
 						this.ShapeFactorX = 3.0;
 					}
-					this.ShapeFactorY = this.SpacingBaseY / this.DesignLoadY / this.EffectiveDepthY;
+					this.ShapeFactorY = this.MomentY / this.DesignLoadY / this.EffectiveDepthY;
 					if (this.ShapeFactorY < 1.0)
 					{
 						this.ShapeFactorY = 1.0;
@@ -358,10 +358,10 @@ namespace Algorithm
 			this.ConfinementFactorX = 1.75 / (this.ShapeFactorX + 1.0);
 			this.ConfinementFactorY = 1.75 / (this.ShapeFactorY + 1.0);
 			double num = 0.3 * this.ConcreteStrength * this.GrossArea;
-			this.StirrupArea = ((this.StirrupArea < num) ? this.StirrupArea : num);
+			this.AxialForce = ((this.AxialForce < num) ? this.AxialForce : num);
 			double num2 = this.DesignLoadY / this.DesignLoadX;
 			double num3 = num2 * num2;
-			this.RequiredAreaX = (this.DesignLoadX * Math.Sqrt(1.0 + num3) - this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX - 0.07 * this.StirrupArea) / this.SteelYieldStrength / this.EffectiveDepthX;
+			this.RequiredAreaX = (this.DesignLoadX * Math.Sqrt(1.0 + num3) - this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX - 0.07 * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepthX;
 			if (this.RequiredAreaX < this.LimitRatio / 100.0 * this.SectionWidth)
 			{
 				this.ProvidedAreaX = this.LimitRatio / 100.0 * this.SectionWidth;
@@ -370,7 +370,7 @@ namespace Algorithm
 			{
 				this.ProvidedAreaX = this.RequiredAreaX;
 			}
-			this.RequiredAreaY = (this.DesignLoadY * Math.Sqrt(1.0 + 1.0 / num3) - this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY - 0.07 * this.StirrupArea) / this.SteelYieldStrength / this.EffectiveDepthY;
+			this.RequiredAreaY = (this.DesignLoadY * Math.Sqrt(1.0 + 1.0 / num3) - this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY - 0.07 * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepthY;
 			if (this.RequiredAreaY < this.LimitRatio / 100.0 * this.SectionHeight)
 			{
 				this.ProvidedAreaY = this.LimitRatio / 100.0 * this.SectionHeight;
@@ -379,8 +379,8 @@ namespace Algorithm
 			{
 				this.ProvidedAreaY = this.RequiredAreaY;
 			}
-			this.MomentCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.StirrupArea;
-			this.MomentCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.StirrupArea;
+			this.MomentCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.AxialForce;
+			this.MomentCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.AxialForce;
 			this.LimitX = this.MomentCapacityX / Math.Sqrt(1.0 + this.MomentCapacityX * num2 / this.MomentCapacityY * (this.MomentCapacityX * num2 / this.MomentCapacityY));
 			this.LimitY = this.MomentCapacityY / Math.Sqrt(1.0 + this.MomentCapacityY / num2 / this.MomentCapacityX * (this.MomentCapacityY / num2 / this.MomentCapacityX));
 			if (this.DesignLoadX - this.LimitX > MathHelpers.Tolerance || this.DesignLoadY - this.LimitY > MathHelpers.Tolerance)
@@ -402,7 +402,7 @@ namespace Algorithm
 			this.Angle = MathHelpers.RadiansToDegrees(this.Angle);
 		}
 
-		public double ReadImFactor()
+		public double ReadAlpha1()
 		{
 			return this.Material.Alpha1Factor;
 		}
@@ -452,9 +452,9 @@ namespace Algorithm
 		public virtual void PerformDesignCheck()
 		{
 			this.parameterCalculate();
-			this.ShearCoefficient = ConcreteDesignFormulas.GetTemperatureCorrection(this.ConcreteFactor);
-			this.CapacityX = 0.25 * this.ShearCoefficient * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepthX * Math.Cos(this.Angle);
-			this.CapacityY = 0.25 * this.ShearCoefficient * this.ConcreteStrength * this.SectionHeight * this.EffectiveDepthY * Math.Sin(this.Angle);
+			this.ConcreteStrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(this.CubeStrength);
+			this.CapacityX = 0.25 * this.ConcreteStrengthFactor * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepthX * Math.Cos(this.Angle);
+			this.CapacityY = 0.25 * this.ConcreteStrengthFactor * this.ConcreteStrength * this.SectionHeight * this.EffectiveDepthY * Math.Sin(this.Angle);
 			if (this.DesignLoadX > this.CapacityX || this.DesignLoadY > this.CapacityY)
 			{
 				this.ResultState = ColumnSection.DesignResult.OverMax;
@@ -473,7 +473,7 @@ namespace Algorithm
 						{
 							if (this.LoadType == ColumnSection.LoadType2.ConcentratedLoad)
 							{
-								this.ShapeFactorX = this.ConcentratedForce / this.EffectiveDepthX;
+								this.ShapeFactorX = this.ShearSpan / this.EffectiveDepthX;
 								if (this.ShapeFactorX < 1.5)
 								{
 									this.ShapeFactorX = 1.5;
@@ -482,7 +482,7 @@ namespace Algorithm
 								{
 									this.ShapeFactorX = 3.0;
 								}
-								this.ShapeFactorY = this.ConcentratedForce / this.EffectiveDepthY;
+								this.ShapeFactorY = this.ShearSpan / this.EffectiveDepthY;
 								if (this.ShapeFactorY < 1.5)
 								{
 									this.ShapeFactorY = 1.5;
@@ -517,7 +517,7 @@ namespace Algorithm
 					}
 					else
 					{
-						this.ShapeFactorX = this.SpacingBaseX / this.DesignLoadX / this.EffectiveDepthX;
+						this.ShapeFactorX = this.MomentX / this.DesignLoadX / this.EffectiveDepthX;
 						if (this.ShapeFactorX < 1.0)
 						{
 							this.ShapeFactorX = 1.0;
@@ -526,7 +526,7 @@ namespace Algorithm
 						{
 							this.ShapeFactorX = 3.0;
 						}
-						this.ShapeFactorY = this.SpacingBaseY / this.DesignLoadY / this.EffectiveDepthY;
+						this.ShapeFactorY = this.MomentY / this.DesignLoadY / this.EffectiveDepthY;
 						if (this.ShapeFactorY < 1.0)
 						{
 							this.ShapeFactorY = 1.0;
@@ -546,10 +546,10 @@ namespace Algorithm
 				this.ConfinementFactorX = 1.75 / (this.ShapeFactorX + 1.0);
 				this.ConfinementFactorY = 1.75 / (this.ShapeFactorY + 1.0);
 				double num = 0.3 * this.ConcreteStrength * this.GrossArea;
-				this.StirrupArea = ((this.StirrupArea < num) ? this.StirrupArea : num);
+				this.AxialForce = ((this.AxialForce < num) ? this.AxialForce : num);
 				double num2 = this.DesignLoadY / this.DesignLoadX;
 				double num3 = num2 * num2;
-				this.RequiredAreaX = (this.DesignLoadX * Math.Sqrt(1.0 + num3) - this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX - 0.07 * this.StirrupArea) / this.SteelYieldStrength / this.EffectiveDepthX;
+				this.RequiredAreaX = (this.DesignLoadX * Math.Sqrt(1.0 + num3) - this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX - 0.07 * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepthX;
 				if (this.RequiredAreaX < this.LimitRatio / 100.0 * this.SectionWidth)
 				{
 					this.ProvidedAreaX = this.LimitRatio / 100.0 * this.SectionWidth;
@@ -558,7 +558,7 @@ namespace Algorithm
 				{
 					this.ProvidedAreaX = this.RequiredAreaX;
 				}
-				this.RequiredAreaY = (this.DesignLoadY * Math.Sqrt(1.0 + 1.0 / num3) - this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY - 0.07 * this.StirrupArea) / this.SteelYieldStrength / this.EffectiveDepthY;
+				this.RequiredAreaY = (this.DesignLoadY * Math.Sqrt(1.0 + 1.0 / num3) - this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY - 0.07 * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepthY;
 				if (this.RequiredAreaY < this.LimitRatio / 100.0 * this.SectionHeight)
 				{
 					this.ProvidedAreaY = this.LimitRatio / 100.0 * this.SectionHeight;
@@ -567,8 +567,8 @@ namespace Algorithm
 				{
 					this.ProvidedAreaY = this.RequiredAreaY;
 				}
-				this.MomentCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.StirrupArea;
-				this.MomentCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.StirrupArea;
+				this.MomentCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.AxialForce;
+				this.MomentCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.AxialForce;
 				this.LimitX = this.MomentCapacityX / Math.Sqrt(1.0 + this.MomentCapacityX * num2 / this.MomentCapacityY * (this.MomentCapacityX * num2 / this.MomentCapacityY));
 				this.LimitY = this.MomentCapacityY / Math.Sqrt(1.0 + this.MomentCapacityY / num2 / this.MomentCapacityX * (this.MomentCapacityY / num2 / this.MomentCapacityX));
 				if (this.DesignLoadX > this.LimitX || this.DesignLoadY > this.LimitY)
@@ -598,9 +598,9 @@ namespace Algorithm
 			this.GrossArea = this.SectionWidth * this.SectionHeight;
 			this.Angle = Math.Atan(this.DesignLoadY / this.DesignLoadX);
 			this.LayerSpacing *= 1000.0;
-			this.StirrupArea *= 1000.0;
-			this.SpacingBaseX *= 1000000.0;
-			this.SpacingBaseY *= 1000000.0;
+			this.AxialForce *= 1000.0;
+			this.MomentX *= 1000000.0;
+			this.MomentY *= 1000000.0;
 			this.DesignLoadX = this.DesignLoadX * 1000.0 * BasicClass.SafetyFactor;
 			this.DesignLoadY = this.DesignLoadY * 1000.0 * BasicClass.SafetyFactor;
 			if (this.SteelYieldStrength > 360.0)
@@ -644,13 +644,13 @@ namespace Algorithm
 				list.Add(ResultText.dos("u72T5pac5ZCR5Ymq5Yqb6K6+6K6h5YC8VueahOS9nOeUqOaWueWQkeS4jljovbTnmoTlpLnop5LlnKg4MMKwfjkwwrDml7bvvIzlu7rorq7mjInnhafljZXlkJHlj5fliarmnoTku7bov5vooYzorqHnrpc="));
 			}
 			double num = 0.3 * this.ConcreteStrength * this.GrossArea;
-			if (this.StirrupArea > num)
+			if (this.AxialForce > num)
 			{
 				list.Add(ResultText.dos("Hz1iw5doPQ==") + MathHelpers.RoundTo(this.GrossArea, 1) + ResultText.dos(""));
-				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.StirrupArea / 1000.0, false) + ResultText.dos("NU4="));
+				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.AxialForce / 1000.0, false) + ResultText.dos("NU4="));
 			}
 			list.Add("");
-			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ShearCoefficient, 3));
+			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ConcreteStrengthFactor, 3));
 			list.Add(ResultText.dos(""));
 			list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.CapacityX, false) + ResultText.dos("NU4="));
 			if (this.DesignLoadX > this.CapacityX)
@@ -750,7 +750,7 @@ namespace Algorithm
 
 		public ColumnSection.LoadType2 LoadType = ColumnSection.LoadType2.FrameColumn;
 
-		public double ConcentratedForce = 1000.0;
+		public double ShearSpan = 1000.0;
 
 		public double SectionWidth = 300.0;
 
@@ -762,11 +762,11 @@ namespace Algorithm
 
 		public double LayerSpacing = 3.0;
 
-		public double StirrupArea = 100.0;
+		public double AxialForce = 100.0;
 
-		public double SpacingBaseX = 50.0;
+		public double MomentX = 50.0;
 
-		public double SpacingBaseY = 50.0;
+		public double MomentY = 50.0;
 
 		public double DesignLoadX = 20.0;
 

@@ -16,7 +16,7 @@ namespace Algorithm
         public ConcreteMaterial material = new ConcreteMaterial();
         public SteelMaterial steel = new SteelMaterial();
         public double span = 6.0;
-        public double distanceToLoad;
+        public double coverDistance;
         public double leverArmFactor;
         public double leverArm;
         public double neutralAxisDepth;
@@ -80,7 +80,7 @@ namespace Algorithm
             }
         }
 
-        public double ResourceText
+        public double ft
         {
             get
             {
@@ -103,19 +103,19 @@ namespace Algorithm
                     this.beamType = BeamType.DeepBeam;
                     if (this.sectionType == SectionType.CrossSection)
                     {
-                        this.distanceToLoad = 0.1 * this.beamHeight;
+                        this.coverDistance = 0.1 * this.beamHeight;
                     }
                     else
                     {
-                        this.distanceToLoad = 0.2 * this.beamHeight;
+                        this.coverDistance = 0.2 * this.beamHeight;
                     }
                 }
                 else
                 {
                     this.beamType = BeamType.ShortBeam;
-                    this.distanceToLoad = this.shortBeamOffset;
+                    this.coverDistance = this.shortBeamOffset;
                 }
-                this.effectiveDepth = this.beamHeight - this.distanceToLoad;
+                this.effectiveDepth = this.beamHeight - this.coverDistance;
                 this.leverArmFactor = 0.8 + (0.04 * this.spanDepthRatio);
                 this.neutralAxisDepth = (this.fy * this.steelArea) / ((this.alpha1 * this.fc) * this.beamWidth);
                 if (this.spanDepthRatio < 1.0)
@@ -134,7 +134,7 @@ namespace Algorithm
         {
             this.span *= 1000.0;
             this.spanDepthRatio = this.span / this.beamHeight;
-            this.minReinforcementRatio = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.DeepBeamLongitudinalBar, this.fy, this.ResourceText);
+            this.minReinforcementRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.DeepBeamLongitudinalBar, this.fy, this.ft);
         }
 
         public virtual void ComputeBeamDesign()
@@ -152,19 +152,19 @@ namespace Algorithm
                     this.beamType = BeamType.DeepBeam;
                     if (this.sectionType == SectionType.CrossSection)
                     {
-                        this.distanceToLoad = 0.1 * this.beamHeight;
+                        this.coverDistance = 0.1 * this.beamHeight;
                     }
                     else
                     {
-                        this.distanceToLoad = 0.2 * this.beamHeight;
+                        this.coverDistance = 0.2 * this.beamHeight;
                     }
                 }
                 else
                 {
                     this.beamType = BeamType.ShortBeam;
-                    this.distanceToLoad = this.shortBeamOffset;
+                    this.coverDistance = this.shortBeamOffset;
                 }
-                this.effectiveDepth = this.beamHeight - this.distanceToLoad;
+                this.effectiveDepth = this.beamHeight - this.coverDistance;
                 this.leverArmFactor = 0.8 + (0.04 * this.spanDepthRatio);
                 this.neutralAxisDepth = (this.fy * this.steelArea) / ((this.alpha1 * this.fc) * this.beamWidth);
                 if (this.spanDepthRatio < 1.0)
@@ -252,15 +252,15 @@ namespace Algorithm
                     list.Add("此深受弯构件的净跨与截面高度的比值为：");
                     if (this.sectionType == SectionType.CrossSection)
                     {
-                        list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + ResultText.Decode("comkMuaXtu+8jOi3qOS4reaIqumdouWPlmFzPTAuMWg9") + MathHelpers.RoundTo(this.distanceToLoad, 1) + ResultText.Decode("/W0="));
+                        list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + ResultText.Decode("comkMuaXtu+8jOi3qOS4reaIqumdouWPlmFzPTAuMWg9") + MathHelpers.RoundTo(this.coverDistance, 1) + ResultText.Decode("/W0="));
                         break;
                     }
-                    list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + "，从简化计算手册查得中跨截面 a<sub>s</sub>=0.2h = " + MathHelpers.RoundTo(this.distanceToLoad, 1) + ResultText.Decode("/W0="));
+                    list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + "，从简化计算手册查得中跨截面 a<sub>s</sub>=0.2h = " + MathHelpers.RoundTo(this.coverDistance, 1) + ResultText.Decode("/W0="));
                     break;
 
                 case BeamType.ShortBeam:
                     list.Add("此深受弯构件的净跨与截面高度的比值等于 2");
-                    list.Add("由公式 18.12.8-5 求得 a<sub>s</sub>= " + MathHelpers.RoundTo(this.distanceToLoad, 1) + ResultText.Decode("/W0="));
+                    list.Add("由公式 18.12.8-5 求得 a<sub>s</sub>= " + MathHelpers.RoundTo(this.coverDistance, 1) + ResultText.Decode("/W0="));
                     break;
             }
             if (this.spanDepthRatio < 1.0)
@@ -295,15 +295,15 @@ namespace Algorithm
                     list.Add("此深受弯构件的净跨与截面高度的比值为：");
                     if (this.sectionType == SectionType.CrossSection)
                     {
-                        list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + ResultText.Decode("comkMuaXtu+8jOi3qOS4reaIqumdouWPlmFzPTAuMWg9") + MathHelpers.RoundTo(this.distanceToLoad, 1) + ResultText.Decode("/W0="));
+                        list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + ResultText.Decode("comkMuaXtu+8jOi3qOS4reaIqumdouWPlmFzPTAuMWg9") + MathHelpers.RoundTo(this.coverDistance, 1) + ResultText.Decode("/W0="));
                         break;
                     }
-                    list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + "，从简化计算手册查得中跨截面 a<sub>s</sub>=0.2h = " + MathHelpers.RoundTo(this.distanceToLoad, 1) + ResultText.Decode("/W0="));
+                    list.Add("l<sub>n</sub>/h = " + MathHelpers.RoundTo(this.spanDepthRatio, 1) + "，从简化计算手册查得中跨截面 a<sub>s</sub>=0.2h = " + MathHelpers.RoundTo(this.coverDistance, 1) + ResultText.Decode("/W0="));
                     break;
 
                 case BeamType.ShortBeam:
                     list.Add("此深受弯构件的净跨与截面高度的比值等于 2");
-                    list.Add("由公式 18.12.8-5 求得 a<sub>s</sub>= " + MathHelpers.RoundTo(this.distanceToLoad, 1) + ResultText.Decode("/W0="));
+                    list.Add("由公式 18.12.8-5 求得 a<sub>s</sub>= " + MathHelpers.RoundTo(this.coverDistance, 1) + ResultText.Decode("/W0="));
                     break;
             }
             if (this.spanDepthRatio < 1.0)
@@ -341,7 +341,7 @@ namespace Algorithm
         {
             this.span *= 1000.0;
             this.spanDepthRatio = this.span / this.beamHeight;
-            this.minReinforcementRatio = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.DeepBeamLongitudinalBar, this.fy, this.ResourceText);
+            this.minReinforcementRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.DeepBeamLongitudinalBar, this.fy, this.ft);
         }
 
         public enum SectionType

@@ -204,9 +204,9 @@ namespace Algorithm
             return strength;
         }
 
-        public static double GetConcreteTensileDesignValue(double strength)
+        public static double GetDesignCompressiveStrengthFromCube(double strength)
         {
-            return GetConcreteTensileCapacity(strength) / 1.4;
+            return GetCharacteristicCompressiveStrengthFromCube(strength) / 1.4;
         }
 
         public static double ToCharacteristicStrength(double designValue)
@@ -214,7 +214,7 @@ namespace Algorithm
             return designValue * 1.4;
         }
 
-        public static double GetStressRatio(ActionType actionType, double yieldStrength, double tensileStrength)
+        public static double GetMinimumReinforcementRatio(ActionType actionType, double yieldStrength, double tensileStrength)
         {
             double ratio = 0d;
             double limit;
@@ -443,12 +443,12 @@ namespace Algorithm
             return modulus;
         }
 
-        public static double GetDurabilityFactor(double value)
+        public static double GetElasticModulusFromCube(double value)
         {
             return 100000d / (2.2 + 34.7 / value);
         }
 
-        public static double GetSizeEffectFactor(double strength)
+        public static double GetConcreteStrengthFactorAlt(double strength)
         {
 
             InterpolationTable table = new InterpolationTable(2);
@@ -457,7 +457,7 @@ namespace Algorithm
             return table.Interpolate(strength);
         }
 
-        public static double GetLoadDurationFactor(double value)
+        public static double GetConfinementCoefficient(double value)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 23.1, 35.9 });
@@ -465,7 +465,7 @@ namespace Algorithm
             return table.Interpolate(value);
         }
 
-        public static double GetConcreteTensileStrength(ConcreteGrade grade)
+        public static double GetCharacteristicCompressiveStrength(ConcreteGrade grade)
         {
             double strength = 0d;
             switch (grade)
@@ -546,7 +546,7 @@ namespace Algorithm
             return strength;
         }
 
-        public static double GetSectionDepthFactor(double strength)
+        public static double GetAlpha1Factor(double strength)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 50d, 80d });
@@ -615,7 +615,7 @@ namespace Algorithm
             return factor;
         }
 
-        public static double GetCrackWidthEstimate(double strength)
+        public static double GetCharacteristicTensileStrengthFromCubeAlt(double strength)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 40d, 80d });
@@ -645,7 +645,7 @@ namespace Algorithm
             return 1d;
         }
 
-        public static double GetCreepCoefficient(double strength)
+        public static double GetBeta1Factor(double strength)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 50d, 80d });
@@ -658,10 +658,10 @@ namespace Algorithm
             return 1d;
         }
 
-        public static double GetRebarLayerRatio(RebarLayer layer, double yieldStrength, double tensileStrength)
+        public static double GetMinStirrupRatio(RebarLayer seismicGrade, double yieldStrength, double tensileStrength)
         {
             double ratio = 0d;
-            switch (layer)
+            switch (seismicGrade)
             {
                 case RebarLayer.First:
                     {
@@ -696,10 +696,10 @@ namespace Algorithm
             }
         }
 
-        public static double GetLayerRatioByPosition(RebarLayer layer, double yieldStrength, double tensileStrength)
+        public static double GetMinStirrupRatioAlt(RebarLayer seismicGrade, double yieldStrength, double tensileStrength)
         {
             double ratio = 0d;
-            switch (layer)
+            switch (seismicGrade)
             {
                 case RebarLayer.First:
                     {
@@ -726,12 +726,12 @@ namespace Algorithm
             return ratio;
         }
 
-        public static double ToDesignValue(double value)
+        public static double ToCharacteristicStrengthAlt(double value)
         {
             return value * 1.4;
         }
 
-        public static double GetCrackWidth(double strength)
+        public static double GetCharacteristicTensileStrengthFromCube(double strength)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 40d, 80d });
@@ -756,17 +756,17 @@ namespace Algorithm
             }
         }
 
-        public static double GetCrackWidthDesign(double strength)
+        public static double GetDesignTensileStrengthFromCubeAlt(double strength)
         {
-            return GetCrackWidth(strength) / 1.4;
+            return GetCharacteristicTensileStrengthFromCube(strength) / 1.4;
         }
 
-        public static double GetCreepDurabilityFactor(double value)
+        public static double GetElasticModulusFromCubeAlt(double value)
         {
             return 100000 / (2.2 + 34.7 / value);
         }
 
-        public static double GetConcreteTensileStrengthTable(ConcreteGrade grade)
+        public static double GetCharacteristicCompressiveStrengthAlt(ConcreteGrade grade)
         {
             double strength = 0d;
             switch (grade)
@@ -876,7 +876,7 @@ namespace Algorithm
             return strength;
         }
 
-        public static double GetConcreteTensileCapacity(double strength)
+        public static double GetCharacteristicCompressiveStrengthFromCube(double strength)
         {
             InterpolationTable ratioTable = new InterpolationTable(2);
             ratioTable.SetXValues(new double[] { 50d, 80d });
@@ -889,7 +889,7 @@ namespace Algorithm
             return 0.88 * ratio * brittleness * strength;
         }
 
-        public static double GetLoadDurationFactorAlt(double value)
+        public static double GetConfinementCoefficientAlt(double value)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 23.1, 35.9 });
@@ -991,12 +991,12 @@ namespace Algorithm
             return strength;
         }
 
-        public static double GetMinimumCover(MemberType memberType, LayerPosition position, double strength = 100d)
+        public static double GetMinimumCover(MemberType memberType, LayerPosition environmentClass, double strength = 100d)
         {
             double cover = 0d;
             if (memberType == MemberType.Slab || memberType == MemberType.Wall || memberType == MemberType.Shell)
             {
-                switch (position)
+                switch (environmentClass)
                 {
                     case LayerPosition.First:
                         {
@@ -1031,7 +1031,7 @@ namespace Algorithm
             }
             else
             {
-                switch (position)
+                switch (environmentClass)
                 {
                     case LayerPosition.First:
                         {
@@ -1065,12 +1065,12 @@ namespace Algorithm
             return cover;
         }
 
-        public static double GetConcreteTensileCharacteristic(double strength)
+        public static double GetDesignCompressiveStrengthFromCubeAlt(double strength)
         {
-            return GetConcreteTensileCapacity(strength) / 1.4;
+            return GetCharacteristicCompressiveStrengthFromCube(strength) / 1.4;
         }
 
-        public static double GetCrackDistributionFactor(double length, double width)
+        public static double GetStabilityFactor(double length, double width)
         {
             double factor = 0d;
             length = 1000d * length;
@@ -1170,7 +1170,7 @@ namespace Algorithm
             return factor;
         }
 
-        public static double GetSpacingLimitByGrade(double depth, bool highShear)
+        public static double GetSpacingLimitAlt(double depth, bool highShear)
         {
             double spacing = 0d;
             if (depth <= 300d)
@@ -1220,7 +1220,7 @@ namespace Algorithm
             return spacing;
         }
 
-        public static double GetConcreteSecantModulus(ConcreteGrade grade)
+        public static double GetConcreteFatigueModulus(ConcreteGrade grade)
         {
             float modulus = 0f;
             switch (grade)
@@ -1284,12 +1284,12 @@ namespace Algorithm
             return modulus;
         }
 
-        public static double GetMinimumCoverValue(MemberType memberType, LayerPosition position, double strength = 100d)
+        public static double GetMinimumCoverValue(MemberType memberType, LayerPosition environmentClass, double strength = 100d)
         {
             double cover = 0d;
             if (memberType == MemberType.Slab || memberType == MemberType.Wall || memberType == MemberType.Shell)
             {
-                switch (position)
+                switch (environmentClass)
                 {
                     case LayerPosition.First:
                         {
@@ -1324,7 +1324,7 @@ namespace Algorithm
             }
             else
             {
-                switch (position)
+                switch (environmentClass)
                 {
                     case LayerPosition.First:
                         {
@@ -1358,7 +1358,7 @@ namespace Algorithm
             return cover;
         }
 
-        public static double GetConcreteTensileRatio(ConcreteGrade grade)
+        public static double GetConcreteTensileDesignStrength(ConcreteGrade grade)
         {
             float ratio = 0f;
             switch (grade)
@@ -1437,7 +1437,7 @@ namespace Algorithm
             return ratio;
         }
 
-        public static double GetTemperatureCorrection(double strength)
+        public static double GetConcreteStrengthFactor(double strength)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 50d, 80d });
@@ -1445,12 +1445,12 @@ namespace Algorithm
             return table.Interpolate(strength);
         }
 
-        public static double GetCrackWidthCharacteristic(double strength)
+        public static double GetDesignTensileStrengthFromCube(double strength)
         {
-            return GetCrackWidth(strength) / 1.4;
+            return GetCharacteristicTensileStrengthFromCube(strength) / 1.4;
         }
 
-        public static double GetSectionSizeFactor(double ratio, SectionShape shape)
+        public static double GetStabilityFactorByShape(double ratio, SectionShape shape)
         {
             InterpolationTable table = new InterpolationTable(11);
             switch (shape)
@@ -1484,7 +1484,7 @@ namespace Algorithm
             return 1d;
         }
 
-        public static double GetDesignTensileStrength(ConcreteGrade grade)
+        public static double GetCharacteristicTensileStrengthAlt(ConcreteGrade grade)
         {
             float strength = 0f;
             switch (grade)
@@ -1642,7 +1642,7 @@ namespace Algorithm
             return modulus;
         }
 
-        public static double GetCreepCoefficientAlt(double strength)
+        public static double GetBeta1FactorAlt(double strength)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 50d, 80d });
@@ -1660,7 +1660,7 @@ namespace Algorithm
             return strain;
         }
 
-        public static double GetSectionSizeFactorByShape(double ratio,SectionShape shape)
+        public static double GetStabilityFactorByShapeAlt(double ratio,SectionShape shape)
         {
             InterpolationTable table = new InterpolationTable(11);
             switch (shape)
@@ -1685,7 +1685,7 @@ namespace Algorithm
             return table.Interpolate(ratio);
         }
 
-        public static double GetSectionDepthFactorAlt(double strength)
+        public static double GetAlpha1FactorAlt(double strength)
         {
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 50d, 80d });
@@ -1693,7 +1693,7 @@ namespace Algorithm
             return table.Interpolate(strength);
         }
 
-        public static double GetConcreteSecantModulusAlt(ConcreteGrade grade)
+        public static double GetConcreteFatigueModulusAlt(ConcreteGrade grade)
         {
             float modulus = 0f;
             switch (grade)
@@ -1757,7 +1757,7 @@ namespace Algorithm
             return modulus;
         }
 
-        public static double GetStressRatioAlt(ActionType actionType, double yieldStrength, double tensileStrength)
+        public static double GetMinimumReinforcementRatioAlt(ActionType actionType, double yieldStrength, double tensileStrength)
         {
             double ratio = 0d;
             double limit;
@@ -1827,7 +1827,7 @@ namespace Algorithm
             return ratio;
         }
 
-        public static double GetConcreteTensileCapacityAlt(double strength)
+        public static double GetCharacteristicCompressiveStrengthFromCubeAlt(double strength)
         {
             InterpolationTable ratioTable = new InterpolationTable(2);
             ratioTable.SetXValues(new double[] { 50d, 80d });
@@ -1840,7 +1840,7 @@ namespace Algorithm
             return 0.88 * ratio * brittleness * strength;
         }
 
-        public static double GetConcreteTensileRatioAlt(ConcreteGrade grade)
+        public static double GetConcreteTensileDesignStrengthAlt(ConcreteGrade grade)
         {
             float ratio = 0f;
             switch (grade)
@@ -1919,7 +1919,7 @@ namespace Algorithm
             return ratio;
         }
 
-        public static double GetCrackDistributionFactorAlt(double length, double width)
+        public static double GetStabilityFactorAlt(double length, double width)
         {
             double factor = 0d;
             length = 1000d * length;

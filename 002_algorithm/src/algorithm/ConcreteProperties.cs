@@ -13,11 +13,11 @@ namespace Algorithm {
 			Recalculate();
 		}
 		public virtual void Recalculate() {
-			CharacteristicCompressiveStrength = ConcreteDesignFormulas.GetConcreteTensileCapacity(ConcreteGrade);
-			CharacteristicTensileStrength = ConcreteDesignFormulas.GetCrackWidth(ConcreteGrade);
-			this.DesignCompressiveStrength = ConcreteDesignFormulas.GetConcreteTensileDesignValue(ConcreteGrade);
-			this.DesignTensileStrength = ConcreteDesignFormulas.GetCrackWidthCharacteristic(ConcreteGrade);
-			ElasticModulus = ConcreteDesignFormulas.GetDurabilityFactor(ConcreteGrade);
+			CharacteristicCompressiveStrength = ConcreteDesignFormulas.GetCharacteristicCompressiveStrengthFromCube(ConcreteGrade);
+			CharacteristicTensileStrength = ConcreteDesignFormulas.GetCharacteristicTensileStrengthFromCube(ConcreteGrade);
+			this.DesignCompressiveStrength = ConcreteDesignFormulas.GetDesignCompressiveStrengthFromCube(ConcreteGrade);
+			this.DesignTensileStrength = ConcreteDesignFormulas.GetDesignTensileStrengthFromCube(ConcreteGrade);
+			ElasticModulus = ConcreteDesignFormulas.GetElasticModulusFromCube(ConcreteGrade);
 		}
 		public override List<string> simpleResultOutput() {
 			return SimpleResultLines();

@@ -16,22 +16,22 @@ namespace Algorithm {
         public CrackLoadKind LoadKind = CrackLoadKind.FrameColumn;
         public ConcreteMaterial Material = new ConcreteMaterial();
         public SteelMaterial Steel = new SteelMaterial(0);
-        public double TensileForceLimit = 100;
+        public double AxialForce = 100;
         public double BendingMoment = 50;
-        public double AxialLoad = 20;
-        public double ConcentratedForce = 1000;
+        public double ShearForce = 20;
+        public double ShearSpan = 1000;
         public double SectionWidth = 300;
         public double TotalHeight = 500;
         public double CoverDistance = 30;
         public double ClearSpan = 3;
-        public double ReinforcementArea = 3.14 * 100;
-        public double SectionDepth = 200;
+        public double StirrupArea = 3.14 * 100;
+        public double StirrupSpacing = 200;
         public double EffectiveDepth;
         public double SectionArea;
         public bool SteelCapped = false;
         public double CurvatureFactor = 1.5;
-        public double CrackCoefficient;
-        public double CrackWidth;
+        public double ShearCoefficient;
+        public double ShearCapacity;
 
         public double SteelYieldStrength {
             get {
@@ -42,7 +42,7 @@ namespace Algorithm {
         public override void calculation() {
             this.parameterCalculate();
             switch (this.LoadKind) {
-                case CrackLoadKind.FrameColumn: this.CurvatureFactor = this.BendingMoment / this.AxialLoad / this.EffectiveDepth;
+                case CrackLoadKind.FrameColumn: this.CurvatureFactor = this.BendingMoment / this.ShearForce / this.EffectiveDepth;
                     if (this.CurvatureFactor < 1d)
                         this.CurvatureFactor = 1d;
                     else if (this.CurvatureFactor > 3d)
@@ -54,7 +54,7 @@ namespace Algorithm {
                     else if (this.CurvatureFactor > 3d)
                         this.CurvatureFactor = 3d;
                     break;
-                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ConcentratedForce / this.EffectiveDepth;
+                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
                     if (this.CurvatureFactor < 1.5d)
                         this.CurvatureFactor = 1.5d;
                     else if (this.CurvatureFactor > 3d)
@@ -63,12 +63,12 @@ namespace Algorithm {
                 case CrackLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
                     break;
             }
-            this.CrackCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            this.TensileForceLimit = this.TensileForceLimit < v ? this.TensileForceLimit : v;
-            this.CrackWidth = this.CrackCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.ReinforcementArea * this.EffectiveDepth / this.SectionDepth + 0.07d * this.TensileForceLimit;
-            this.CrackWidth /= 1000d;
-            this.CrackWidth /= SafetyFactor;
+            this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
+            this.ShearCapacity = this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.StirrupArea * this.EffectiveDepth / this.StirrupSpacing + 0.07d * this.AxialForce;
+            this.ShearCapacity /= 1000d;
+            this.ShearCapacity /= SafetyFactor;
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Algorithm {
         public override List<string> simpleResultOutput() {
             List<string> list = new List<string>();
 
-            list.Add(ResultText.dot("Vg==") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dot("1U4="));
+            list.Add(ResultText.dot("Vg==") + MathHelpers.FormatDecimalPlaces(this.ShearCapacity, false) + ResultText.dot("1U4="));
             return list;
         }
 
@@ -92,7 +92,7 @@ namespace Algorithm {
         public virtual List<String> BuildShortOutput() {
             List<String> list = new List<string>();
 
-            list.Add(ResultText.dot("HpS5") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dot("1U4="));
+            list.Add(ResultText.dot("HpS5") + MathHelpers.FormatDecimalPlaces(this.ShearCapacity, false) + ResultText.dot("1U4="));
             return list;
         }
 
@@ -100,9 +100,9 @@ namespace Algorithm {
             this.EffectiveDepth = this.TotalHeight - this.CoverDistance;
             this.SectionArea = this.SectionWidth * this.TotalHeight;
             this.ClearSpan = this.ClearSpan * 1000d;
-            this.TensileForceLimit = this.TensileForceLimit * 1000d;
+            this.AxialForce = this.AxialForce * 1000d;
             this.BendingMoment = this.BendingMoment * 1000000d;
-            this.AxialLoad = this.AxialLoad * 1000d;
+            this.ShearForce = this.ShearForce * 1000d;
             if (this.SteelYieldStrength > 360d) {
                 this.SteelCapped = true;
                 this.Steel.fy = 360d;
@@ -140,11 +140,11 @@ namespace Algorithm {
             }
         }
 
-        public virtual void ComputeCrackWidth() {
+        public virtual void ComputeShearCapacity() {
             this.parameterCalculate();
             switch (this.LoadKind) {
                 case CrackLoadKind.FrameColumn:
-                    this.CurvatureFactor = this.BendingMoment / this.AxialLoad / this.EffectiveDepth;
+                    this.CurvatureFactor = this.BendingMoment / this.ShearForce / this.EffectiveDepth;
                     if (this.CurvatureFactor < 1d)
                         this.CurvatureFactor = 1d;
                     else if (this.CurvatureFactor > 3d)
@@ -156,7 +156,7 @@ namespace Algorithm {
                     else if (this.CurvatureFactor > 3d)
                         this.CurvatureFactor = 3d;
                     break;
-                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ConcentratedForce / this.EffectiveDepth;
+                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
                     if (this.CurvatureFactor < 1.5d)
                         this.CurvatureFactor = 1.5d;
                     else if (this.CurvatureFactor > 3d)
@@ -165,12 +165,12 @@ namespace Algorithm {
                 case CrackLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
                     break;
             }
-            this.CrackCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            this.TensileForceLimit = this.TensileForceLimit < v ? this.TensileForceLimit : v;
-            this.CrackWidth = this.CrackCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.ReinforcementArea * this.EffectiveDepth / this.SectionDepth + 0.07d * this.TensileForceLimit;
-            this.CrackWidth /= 1000d;
-            this.CrackWidth /= SafetyFactor;
+            this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
+            this.ShearCapacity = this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.StirrupArea * this.EffectiveDepth / this.StirrupSpacing + 0.07d * this.AxialForce;
+            this.ShearCapacity /= 1000d;
+            this.ShearCapacity /= SafetyFactor;
         }
 
         public virtual List<String> BuildDetailedOutput() {
@@ -190,16 +190,16 @@ namespace Algorithm {
                 case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
             }
 
-            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CrackCoefficient, 3).ToString());
+            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            if (this.TensileForceLimit > v)
-                list.Add(ResultText.dou("") + MathHelpers.FormatDecimalPlaces(this.TensileForceLimit / 1000d, false) + ResultText.dou("AE4="));
+            if (this.AxialForce > v)
+                list.Add(ResultText.dou("") + MathHelpers.FormatDecimalPlaces(this.AxialForce / 1000d, false) + ResultText.dou("AE4="));
             if (BasicClass.isSafetyFactorEqual1)
                 list.Add(ResultText.dou(""));
             else
                 list.Add(ResultText.dou(""));
 
-            list.Add(ResultText.dou("Vg==") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dou("AE4="));
+            list.Add(ResultText.dou("Vg==") + MathHelpers.FormatDecimalPlaces(this.ShearCapacity, false) + ResultText.dou("AE4="));
 
             return list;
         }
@@ -234,16 +234,16 @@ namespace Algorithm {
                 case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
             }
 
-            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CrackCoefficient, 3).ToString());
+            list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            if (this.TensileForceLimit > v)
-                list.Add(ResultText.dou("") + MathHelpers.FormatDecimalPlaces(this.TensileForceLimit / 1000d, false) + ResultText.dou("AE4="));
+            if (this.AxialForce > v)
+                list.Add(ResultText.dou("") + MathHelpers.FormatDecimalPlaces(this.AxialForce / 1000d, false) + ResultText.dou("AE4="));
             if (BasicClass.isSafetyFactorEqual1)
                 list.Add(ResultText.dou(""));
             else
                 list.Add(ResultText.dou(""));
 
-            list.Add(ResultText.dou("Vg==") + MathHelpers.FormatDecimalPlaces(this.CrackWidth, false) + ResultText.dou("AE4="));
+            list.Add(ResultText.dou("Vg==") + MathHelpers.FormatDecimalPlaces(this.ShearCapacity, false) + ResultText.dou("AE4="));
 
             return list;
         }
@@ -252,9 +252,9 @@ namespace Algorithm {
             this.EffectiveDepth = this.TotalHeight - this.CoverDistance;
             this.SectionArea = this.SectionWidth * this.TotalHeight;
             this.ClearSpan = this.ClearSpan * 1000d;
-            this.TensileForceLimit = this.TensileForceLimit * 1000d;
+            this.AxialForce = this.AxialForce * 1000d;
             this.BendingMoment = this.BendingMoment * 1000000d;
-            this.AxialLoad = this.AxialLoad * 1000d;
+            this.ShearForce = this.ShearForce * 1000d;
             if (this.SteelYieldStrength > 360d) {
                 this.SteelCapped = true;
                 this.Steel.fy = 360d;

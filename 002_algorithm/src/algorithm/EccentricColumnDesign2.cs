@@ -96,7 +96,7 @@ namespace Algorithm
 
         public double Area2;
 
-        public double ReferenceForce;
+        public double ReverseFailureArea;
 
         public double AuxValue;
 
@@ -132,7 +132,7 @@ namespace Algorithm
         /// <summary>
         /// 构件计算长度
         /// </summary>
-        public double UnitScale = 1;
+        public double EffectiveLength = 1;
 
         /// <summary>
         /// 构件截面宽度
@@ -162,19 +162,19 @@ namespace Algorithm
         /// <summary>
         /// 构件另一端弯矩
         /// </summary>
-        public double MomentLimit = 100;
+        public double SmallerEndMoment = 100;
 
         /// <summary>
         /// 构件所承受端弯矩
         /// </summary>
-        public double LoadBase = 280;
+        public double LargerEndMoment = 280;
 
-        public bool IsLoadFactored = true;
+        public bool ConsiderSlenderness = true;
 
         /// <summary>
         /// 偏心距
         /// </summary>
-        public double ExcessMoment = 700;
+        public double MomentEccentricity = 700;
 
         /// <summary>
         /// k值
@@ -199,7 +199,7 @@ namespace Algorithm
         /// <summary>
         /// 附加偏心矩
         /// </summary>
-        public double EdgeDistance = 1;
+        public double MinEccentricity = 1;
 
 
         public EccentricColumnDesign2()
@@ -220,7 +220,7 @@ namespace Algorithm
             lines.Add(ResultText.dqj(""));
             lines.Add(ResultText.dqj(""));
             lines.Add(ResultText.dqj(""));
-            lines.Add(ResultText.dqj("I76X5YiwQXPiiaU=") + MathHelpers.FormatDecimalPlaces(ReferenceForce, false) + ResultText.dqj(""));
+            lines.Add(ResultText.dqj("I76X5YiwQXPiiaU=") + MathHelpers.FormatDecimalPlaces(ReverseFailureArea, false) + ResultText.dqj(""));
             lines.Add(ResultText.dqj("JIi05Y+WQXM9") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqj(""));
             lines.Add(ResultText.dqj(""));
             lines.Add(ResultText.dqj(""));
@@ -325,11 +325,11 @@ namespace Algorithm
         private void SolveSmallEccentricity()
         {
             Force1 = PrimaryLimit / 100 * A;
-            double compressionArm = SectionDepth / 2 - (ExcessMoment - EdgeDistance) - SteelCover;
+            double compressionArm = SectionDepth / 2 - (MomentEccentricity - MinEccentricity) - SteelCover;
             double farDepth = SectionDepth - SteelCover;
-            ReferenceForce = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
-            if (Force1 >= ReferenceForce) Area1 = Force1;
-            else Area1 = Force1 = ReferenceForce;
+            ReverseFailureArea = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
+            if (Force1 >= ReverseFailureArea) Area1 = Force1;
+            else Area1 = Force1 = ReverseFailureArea;
             double cubicA = alpha1 * this.fc * SectionWidth / 2 / (EffectiveDepth - SteelCover);
             double cubicB = alpha1 * this.fc * SectionWidth * (1 - EffectiveDepth / (EffectiveDepth - SteelCover));
             double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * Force1 - AxialForce;
@@ -387,7 +387,7 @@ namespace Algorithm
         /// <summary>
         /// 混凝土的极限拉伸力
         /// </summary>
-        public double LocalizedText
+        public double TensileStrength
         {
             get
             {
@@ -410,14 +410,14 @@ namespace Algorithm
        resultOutput()
         {
             List<string> lines = new List<string>();
-            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(EdgeDistance, 1).ToString() + ResultText.dqg("AW0="));
-            if (IsLoadFactored && !(Kind == ColumnKind.UserDefine1))
+            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(MinEccentricity, 1).ToString() + ResultText.dqg("AW0="));
+            if (ConsiderSlenderness && !(Kind == ColumnKind.UserDefine1))
             {
                 switch (Kind)
                 {
                     case ColumnKind.BentStructureColumn:
-                        lines.Add(ResultText.dqg("CTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(LoadBase / AxialForce, 1).ToString() + ResultText.dqg("AW0="));
-                        lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(LoadBase / AxialForce + EdgeDistance, 1).ToString() + ResultText.dqg("AW0="));
+                        lines.Add(ResultText.dqg("CTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(LargerEndMoment / AxialForce, 1).ToString() + ResultText.dqg("AW0="));
+                        lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(LargerEndMoment / AxialForce + MinEccentricity, 1).ToString() + ResultText.dqg("AW0="));
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CompressionRatio, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(LoadAmplifier, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
@@ -432,7 +432,7 @@ namespace Algorithm
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
                         break;
                 }
-                lines.Add(ResultText.dqg("CTA9TS9OY3U9") + MathHelpers.RoundTo(ExcessMoment, 1).ToString() + ResultText.dqg("AW0="));
+                lines.Add(ResultText.dqg("CTA9TS9OY3U9") + MathHelpers.RoundTo(MomentEccentricity, 1).ToString() + ResultText.dqg("AW0="));
                 lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(DesignDistance, 1).ToString() + ResultText.dqg("AW0="));
                 lines.Add(ResultText.dqg("joi0ZT1laStoLzItYXM9") + MathHelpers.RoundTo(ResultantArm, 1).ToString() + ResultText.dqg("AW0="));
             }
@@ -547,7 +547,7 @@ namespace Algorithm
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
-                    lines.Add(ResultText.dqg("ib6X5YiwQXPiiaU=") + MathHelpers.FormatDecimalPlaces(ReferenceForce, false) + ResultText.dqg("AW3Csg=="));
+                    lines.Add(ResultText.dqg("ib6X5YiwQXPiiaU=") + MathHelpers.FormatDecimalPlaces(ReverseFailureArea, false) + ResultText.dqg("AW3Csg=="));
                     lines.Add(ResultText.dqg("joi05Y+WQXM9") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqg("AW3Csg=="));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
@@ -875,11 +875,11 @@ namespace Algorithm
             {
                 EccentricityState = EccentricityCase.SmallEccentricity;
                 Force1 = PrimaryLimit / 100 * A;
-                double compressionArm = SectionDepth / 2 - (ExcessMoment - EdgeDistance) - SteelCover;
+                double compressionArm = SectionDepth / 2 - (MomentEccentricity - MinEccentricity) - SteelCover;
                 double farDepth = SectionDepth - SteelCover;
-                ReferenceForce = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
-                if (Force1 >= ReferenceForce) Area1 = Force1;
-                else Area1 = Force1 = ReferenceForce;
+                ReverseFailureArea = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
+                if (Force1 >= ReverseFailureArea) Area1 = Force1;
+                else Area1 = Force1 = ReverseFailureArea;
                 double cubicA = alpha1 * this.fc * SectionWidth / 2 / (EffectiveDepth - SteelCover);
                 double cubicB = alpha1 * this.fc * SectionWidth * (1 - EffectiveDepth / (EffectiveDepth - SteelCover));
                 double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * Force1 - AxialForce;
@@ -922,7 +922,7 @@ namespace Algorithm
             bondedSection = new BondedSection();
             bondedSection.Depth = SectionDepth;
             bondedSection.Width = SectionWidth;
-            bondedSection.ReinforcementFactor = UnitScale / 1000;
+            bondedSection.EffectiveLength = EffectiveLength / 1000;
             bondedSection.Concrete = new ConcreteMaterial(ConcreteMaterial);
             bondedSection.Steel = new SteelMaterial(PrimarySteel);
             bondedSection.SteelArea = Area1 + Area2;
@@ -941,67 +941,67 @@ namespace Algorithm
 
         public override void parameterCalculate()
         {
-            UnitScale *= 1000;
+            EffectiveLength *= 1000;
             EffectiveDepth = SectionDepth - CoverDistance;
             A = SectionWidth * SectionDepth;
             NeutralAxisRatio = beta1 / (1 + fy1 / (e_cu * Es1));
             if (SectionDepth / 30 >= 20)
             {
-                EdgeDistance = SectionDepth / 30;
+                MinEccentricity = SectionDepth / 30;
             }
             else
             {
-                EdgeDistance = 20;
+                MinEccentricity = 20;
             }
             AxialForce *= 1000;
             if (Kind == ColumnKind.UserDefine1)
             {
-                DesignDistance = ExcessMoment + EdgeDistance;
+                DesignDistance = MomentEccentricity + MinEccentricity;
                 ResultantArm = LoadAmplifier * DesignDistance + SectionDepth / 2 - CoverDistance;
             }
             else
             {
-                if (IsLoadFactored)
+                if (ConsiderSlenderness)
                 {
-                    LoadBase *= 1000000;
-                    MomentLimit *= 1000000;
+                    LargerEndMoment *= 1000000;
+                    SmallerEndMoment *= 1000000;
                     switch (Kind)
                     {
                         case ColumnKind.BentStructureColumn:
-                            DesignDistance = LoadBase / AxialForce + EdgeDistance;
+                            DesignDistance = LargerEndMoment / AxialForce + MinEccentricity;
                             CompressionRatio = 0.5 * this.fc * A / AxialForce;
                             if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (UnitScale / SectionDepth) * (UnitScale / SectionDepth) * CompressionRatio;
-                            M = LoadAmplifier * LoadBase;
+                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            M = LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.Others:
-                            MomentFactor = 0.7 + 0.3 * MomentLimit / LoadBase;
+                            MomentFactor = 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
                             if (MomentFactor < 0.7) MomentFactor = 0.7;
                             CompressionRatio = 0.5 * this.fc * A / AxialForce;
                             if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1300 * (LoadBase / AxialForce + EdgeDistance) / EffectiveDepth) * (UnitScale / SectionDepth) * (UnitScale / SectionDepth) * CompressionRatio;
-                            M = MomentFactor * LoadAmplifier * LoadBase;
+                            LoadAmplifier = 1 + 1 / (1300 * (LargerEndMoment / AxialForce + MinEccentricity) / EffectiveDepth) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            M = MomentFactor * LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.UserDefine2:
-                            M = LoadAmplifier * LoadBase;
+                            M = LoadAmplifier * LargerEndMoment;
                             break;
                     }
-                    if (LoadBase > M) M = LoadBase;
-                    ExcessMoment = M / AxialForce;
+                    if (LargerEndMoment > M) M = LargerEndMoment;
+                    MomentEccentricity = M / AxialForce;
                 }
                 if (SectionDepth / 30 >= 20)
                 {
-                    EdgeDistance = SectionDepth / 30;
+                    MinEccentricity = SectionDepth / 30;
                 }
                 else
                 {
-                    EdgeDistance = 20;
+                    MinEccentricity = 20;
                 }
-                DesignDistance = ExcessMoment + EdgeDistance;
+                DesignDistance = MomentEccentricity + MinEccentricity;
                 ResultantArm = DesignDistance + 0.5 * SectionDepth - CoverDistance;
             }
-            PrimaryLimit = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, fy1, this.LocalizedText);
-            SecondaryLimit = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, fy2, this.LocalizedText);
+            PrimaryLimit = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy1, this.TensileStrength);
+            SecondaryLimit = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy2, this.TensileStrength);
         }
 
         public override void calculation()
@@ -1103,11 +1103,11 @@ namespace Algorithm
             {
                 EccentricityState = EccentricityCase.SmallEccentricity;
                 Force1 = PrimaryLimit / 100 * A;
-                double compressionArm = SectionDepth / 2 - (ExcessMoment - EdgeDistance) - SteelCover;
+                double compressionArm = SectionDepth / 2 - (MomentEccentricity - MinEccentricity) - SteelCover;
                 double farDepth = SectionDepth - SteelCover;
-                ReferenceForce = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
-                if (Force1 >= ReferenceForce) Area1 = Force1;
-                else Area1 = Force1 = ReferenceForce;
+                ReverseFailureArea = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
+                if (Force1 >= ReverseFailureArea) Area1 = Force1;
+                else Area1 = Force1 = ReverseFailureArea;
                 double cubicA = alpha1 * this.fc * SectionWidth / 2 / (EffectiveDepth - SteelCover);
                 double cubicB = alpha1 * this.fc * SectionWidth * (1 - EffectiveDepth / (EffectiveDepth - SteelCover));
                 double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * Force1 - AxialForce;
@@ -1150,7 +1150,7 @@ namespace Algorithm
             bondedSection = new BondedSection();
             bondedSection.Depth = SectionDepth;
             bondedSection.Width = SectionWidth;
-            bondedSection.ReinforcementFactor = UnitScale / 1000;
+            bondedSection.EffectiveLength = EffectiveLength / 1000;
             bondedSection.Concrete = new ConcreteMaterial(ConcreteMaterial);
             bondedSection.Steel = new SteelMaterial(PrimarySteel);
             bondedSection.SteelArea = Area1 + Area2;
@@ -1163,14 +1163,14 @@ namespace Algorithm
 BuildReport()
         {
             List<string> lines = new List<string>();
-            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(EdgeDistance, 1).ToString() + ResultText.dqg("AW0="));
-            if (IsLoadFactored && !(Kind == ColumnKind.UserDefine1))
+            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(MinEccentricity, 1).ToString() + ResultText.dqg("AW0="));
+            if (ConsiderSlenderness && !(Kind == ColumnKind.UserDefine1))
             {
                 switch (Kind)
                 {
                     case ColumnKind.BentStructureColumn:
-                        lines.Add(ResultText.dqg("CTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(LoadBase / AxialForce, 1).ToString() + ResultText.dqg("AW0="));
-                        lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(LoadBase / AxialForce + EdgeDistance, 1).ToString() + ResultText.dqg("AW0="));
+                        lines.Add(ResultText.dqg("CTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(LargerEndMoment / AxialForce, 1).ToString() + ResultText.dqg("AW0="));
+                        lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(LargerEndMoment / AxialForce + MinEccentricity, 1).ToString() + ResultText.dqg("AW0="));
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CompressionRatio, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(LoadAmplifier, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
@@ -1185,7 +1185,7 @@ BuildReport()
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
                         break;
                 }
-                lines.Add(ResultText.dqg("CTA9TS9OY3U9") + MathHelpers.RoundTo(ExcessMoment, 1).ToString() + ResultText.dqg("AW0="));
+                lines.Add(ResultText.dqg("CTA9TS9OY3U9") + MathHelpers.RoundTo(MomentEccentricity, 1).ToString() + ResultText.dqg("AW0="));
                 lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(DesignDistance, 1).ToString() + ResultText.dqg("AW0="));
                 lines.Add(ResultText.dqg("joi0ZT1laStoLzItYXM9") + MathHelpers.RoundTo(ResultantArm, 1).ToString() + ResultText.dqg("AW0="));
             }
@@ -1300,7 +1300,7 @@ BuildReport()
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
-                    lines.Add(ResultText.dqg("ib6X5YiwQXPiiaU=") + MathHelpers.FormatDecimalPlaces(ReferenceForce, false) + ResultText.dqg("AW3Csg=="));
+                    lines.Add(ResultText.dqg("ib6X5YiwQXPiiaU=") + MathHelpers.FormatDecimalPlaces(ReverseFailureArea, false) + ResultText.dqg("AW3Csg=="));
                     lines.Add(ResultText.dqg("joi05Y+WQXM9") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqg("AW3Csg=="));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
@@ -1324,67 +1324,67 @@ BuildReport()
 
         public virtual void RecalculateParameters()
         {
-            UnitScale *= 1000;
+            EffectiveLength *= 1000;
             EffectiveDepth = SectionDepth - CoverDistance;
             A = SectionWidth * SectionDepth;
             NeutralAxisRatio = beta1 / (1 + fy1 / (e_cu * Es1));
             if (SectionDepth / 30 >= 20)
             {
-                EdgeDistance = SectionDepth / 30;
+                MinEccentricity = SectionDepth / 30;
             }
             else
             {
-                EdgeDistance = 20;
+                MinEccentricity = 20;
             }
             AxialForce *= 1000;
             if (Kind == ColumnKind.UserDefine1)
             {
-                DesignDistance = ExcessMoment + EdgeDistance;
+                DesignDistance = MomentEccentricity + MinEccentricity;
                 ResultantArm = LoadAmplifier * DesignDistance + SectionDepth / 2 - CoverDistance;
             }
             else
             {
-                if (IsLoadFactored)
+                if (ConsiderSlenderness)
                 {
-                    LoadBase *= 1000000;
-                    MomentLimit *= 1000000;
+                    LargerEndMoment *= 1000000;
+                    SmallerEndMoment *= 1000000;
                     switch (Kind)
                     {
                         case ColumnKind.BentStructureColumn:
-                            DesignDistance = LoadBase / AxialForce + EdgeDistance;
+                            DesignDistance = LargerEndMoment / AxialForce + MinEccentricity;
                             CompressionRatio = 0.5 * this.fc * A / AxialForce;
                             if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (UnitScale / SectionDepth) * (UnitScale / SectionDepth) * CompressionRatio;
-                            M = LoadAmplifier * LoadBase;
+                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            M = LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.Others:
-                            MomentFactor = 0.7 + 0.3 * MomentLimit / LoadBase;
+                            MomentFactor = 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
                             if (MomentFactor < 0.7) MomentFactor = 0.7;
                             CompressionRatio = 0.5 * this.fc * A / AxialForce;
                             if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1300 * (LoadBase / AxialForce + EdgeDistance) / EffectiveDepth) * (UnitScale / SectionDepth) * (UnitScale / SectionDepth) * CompressionRatio;
-                            M = MomentFactor * LoadAmplifier * LoadBase;
+                            LoadAmplifier = 1 + 1 / (1300 * (LargerEndMoment / AxialForce + MinEccentricity) / EffectiveDepth) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            M = MomentFactor * LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.UserDefine2:
-                            M = LoadAmplifier * LoadBase;
+                            M = LoadAmplifier * LargerEndMoment;
                             break;
                     }
-                    if (LoadBase > M) M = LoadBase;
-                    ExcessMoment = M / AxialForce;
+                    if (LargerEndMoment > M) M = LargerEndMoment;
+                    MomentEccentricity = M / AxialForce;
                 }
                 if (SectionDepth / 30 >= 20)
                 {
-                    EdgeDistance = SectionDepth / 30;
+                    MinEccentricity = SectionDepth / 30;
                 }
                 else
                 {
-                    EdgeDistance = 20;
+                    MinEccentricity = 20;
                 }
-                DesignDistance = ExcessMoment + EdgeDistance;
+                DesignDistance = MomentEccentricity + MinEccentricity;
                 ResultantArm = DesignDistance + 0.5 * SectionDepth - CoverDistance;
             }
-            PrimaryLimit = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, fy1, this.LocalizedText);
-            SecondaryLimit = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, fy2, this.LocalizedText);
+            PrimaryLimit = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy1, this.TensileStrength);
+            SecondaryLimit = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy2, this.TensileStrength);
         }
 
         public virtual List<string>

@@ -26,7 +26,7 @@ namespace Algorithm
 
 		public double SteelArea;
 
-		public double SteelStrain;
+		public double SteelStress;
 
 		public double NeutralAxisDepth;
 
@@ -157,7 +157,7 @@ namespace Algorithm
 				this.NeutralAxisDepth = this.BalancedDepthRatio + (this.AxialLoad - this.BalancedDepthRatio * this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepth) / ((this.AxialLoad * this.ResultantDistance - 0.43 * this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepth * this.EffectiveDepth) / (this.beta1 - this.BalancedDepthRatio) / (this.EffectiveDepth - this.CoverDepth) + this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepth);
 				this.NeutralAxisDepth *= this.EffectiveDepth;
 				this.x = this.NeutralAxisDepth;
-				this.SteelStrain = this.SteelModulus * this.UltimateStrain * (this.beta1 * this.EffectiveDepth / this.x - 1.0);
+				this.SteelStress = this.SteelModulus * this.UltimateStrain * (this.beta1 * this.EffectiveDepth / this.x - 1.0);
 				this.RequiredSteelArea = (this.AxialLoad * this.ResultantDistance - this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.NeutralAxisDepth * (this.EffectiveDepth - 0.5 * this.NeutralAxisDepth)) / this.SteelYield / (this.EffectiveDepth - this.CoverDepth);
 				this.SteelRatioPercent = this.RequiredSteelArea / this.GrossArea * 100.0;
 				if (this.SteelRatioPercent >= this.MinSteelRatio)
@@ -172,7 +172,7 @@ namespace Algorithm
 			this.section = new BondedSection();
 			this.section.Depth = this.SectionDepth;
 			this.section.Width = this.SectionWidth;
-			this.section.ReinforcementFactor = this.LoadEccentricity / 1000.0;
+			this.section.EffectiveLength = this.EffectiveLength / 1000.0;
 			this.section.Concrete = new ConcreteMaterial(this.Concrete);
 			this.section.Steel = new SteelMaterial(this.Steel);
 			this.section.SteelArea = this.SteelArea * 2.0;
@@ -355,7 +355,7 @@ namespace Algorithm
 				this.NeutralAxisDepth = this.BalancedDepthRatio + (this.AxialLoad - this.BalancedDepthRatio * this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepth) / ((this.AxialLoad * this.ResultantDistance - 0.43 * this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepth * this.EffectiveDepth) / (this.beta1 - this.BalancedDepthRatio) / (this.EffectiveDepth - this.CoverDepth) + this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.EffectiveDepth);
 				this.NeutralAxisDepth *= this.EffectiveDepth;
 				this.x = this.NeutralAxisDepth;
-				this.SteelStrain = this.SteelModulus * this.UltimateStrain * (this.beta1 * this.EffectiveDepth / this.x - 1.0);
+				this.SteelStress = this.SteelModulus * this.UltimateStrain * (this.beta1 * this.EffectiveDepth / this.x - 1.0);
 				this.RequiredSteelArea = (this.AxialLoad * this.ResultantDistance - this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.NeutralAxisDepth * (this.EffectiveDepth - 0.5 * this.NeutralAxisDepth)) / this.SteelYield / (this.EffectiveDepth - this.CoverDepth);
 				this.SteelRatioPercent = this.RequiredSteelArea / this.GrossArea * 100.0;
 				if (this.SteelRatioPercent >= this.MinSteelRatio)
@@ -370,7 +370,7 @@ namespace Algorithm
 			this.section = new BondedSection();
 			this.section.Depth = this.SectionDepth;
 			this.section.Width = this.SectionWidth;
-			this.section.ReinforcementFactor = this.LoadEccentricity / 1000.0;
+			this.section.EffectiveLength = this.EffectiveLength / 1000.0;
 			this.section.Concrete = new ConcreteMaterial(this.Concrete);
 			this.section.Steel = new SteelMaterial(this.Steel);
 			this.section.SteelArea = this.SteelArea * 2.0;
@@ -389,7 +389,7 @@ namespace Algorithm
 
 		public override void parameterCalculate()
 		{
-			this.LoadEccentricity *= 1000.0;
+			this.EffectiveLength *= 1000.0;
 			this.EffectiveDepth = this.SectionDepth - this.CoverDepth;
 			this.GrossArea = this.SectionWidth * this.SectionDepth;
 			this.BalancedDepthRatio = this.beta1 / (1.0 + this.SteelYield / (this.UltimateStrain * this.SteelModulus));
@@ -422,7 +422,7 @@ namespace Algorithm
 						{
 							this.CompressionRatio = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.LoadEccentricity / this.SectionDepth) * (this.LoadEccentricity / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
 						this.DesignMoment = this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.Others:
@@ -436,7 +436,7 @@ namespace Algorithm
 						{
 							this.CompressionRatio = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.LoadEccentricity / this.SectionDepth) * (this.LoadEccentricity / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
 						this.DesignMoment = this.EndMomentRatio * this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.UserDefine2:
@@ -460,7 +460,7 @@ namespace Algorithm
 				this.ModifiedDistance = this.MomentEccentricity + this.MinEccentricity;
 				this.ResultantDistance = this.ModifiedDistance + 0.5 * this.SectionDepth - this.CoverDepth;
 			}
-			this.MinSteelRatio = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, this.SteelYield, this.TensileStrength);
+			this.MinSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, this.SteelYield, this.TensileStrength);
 		}
 
 		public EccentricColumnDesign3.ColumnKind Kind = EccentricColumnDesign3.ColumnKind.Others;
@@ -469,7 +469,7 @@ namespace Algorithm
 
 		public SteelMaterial Steel = new SteelMaterial();
 
-		public double LoadEccentricity = 1.0;
+		public double EffectiveLength = 1.0;
 
 		public double SectionWidth = 300.0;
 
@@ -636,7 +636,7 @@ namespace Algorithm
 
 		public virtual void PrepareParameters()
 		{
-			this.LoadEccentricity *= 1000.0;
+			this.EffectiveLength *= 1000.0;
 			this.EffectiveDepth = this.SectionDepth - this.CoverDepth;
 			this.GrossArea = this.SectionWidth * this.SectionDepth;
 			this.BalancedDepthRatio = this.beta1 / (1.0 + this.SteelYield / (this.UltimateStrain * this.SteelModulus));
@@ -669,7 +669,7 @@ namespace Algorithm
 						{
 							this.CompressionRatio = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.LoadEccentricity / this.SectionDepth) * (this.LoadEccentricity / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
 						this.DesignMoment = this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.Others:
@@ -683,7 +683,7 @@ namespace Algorithm
 						{
 							this.CompressionRatio = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.LoadEccentricity / this.SectionDepth) * (this.LoadEccentricity / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
 						this.DesignMoment = this.EndMomentRatio * this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.UserDefine2:
@@ -707,7 +707,7 @@ namespace Algorithm
 				this.ModifiedDistance = this.MomentEccentricity + this.MinEccentricity;
 				this.ResultantDistance = this.ModifiedDistance + 0.5 * this.SectionDepth - this.CoverDepth;
 			}
-			this.MinSteelRatio = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, this.SteelYield, this.TensileStrength);
+			this.MinSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, this.SteelYield, this.TensileStrength);
 		}
 
 		public enum ColumnKind

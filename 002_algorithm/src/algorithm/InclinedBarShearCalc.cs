@@ -12,7 +12,7 @@ namespace Algorithm
 
         public SteelMaterial Stirrup = new SteelMaterial(0);
 
-        public double PointLoad = 1000;
+        public double ShearSpan = 1000;
 
         /// <summary>
         /// 截面宽度
@@ -24,7 +24,7 @@ namespace Algorithm
         /// </summary>
         public double SectionHeight = 500;
 
-        public double DepthLimit = 470;
+        public double WebHeight = 470;
 
         /// <summary>
         /// 受拉钢筋（至远边）合力点至截面远边的距离 = as
@@ -112,7 +112,7 @@ namespace Algorithm
             else
             {
                 //斜截面计算常数从 1.5&3 选择
-                this.ShearFactor = this.PointLoad / this.EffectiveDepth;
+                this.ShearFactor = this.ShearSpan / this.EffectiveDepth;
                 if (this.ShearFactor < 1.5)
                     this.ShearFactor = 1.5;
                 else if (this.ShearFactor > 3)
@@ -125,8 +125,8 @@ namespace Algorithm
                 + 0.8 * this.RebarYield * this.BentBarArea * System.Math.Sin(this.BentBarAngle);
             this.InclinedBarCapacity /= 1000;
 
-            this.ConcreteFactor = ConcreteDesignFormulas.GetTemperatureCorrection(this.CubeCompressiveStrength);
-            double depthRatio = DepthLimit / SectionWidth;
+            this.ConcreteFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(this.CubeCompressiveStrength);
+            double depthRatio = WebHeight / SectionWidth;
             double upperLimit = 0.25 * ConcreteFactor * ConcreteStrength * SectionWidth * EffectiveDepth;
             double lowerLimit = 0.2 * ConcreteFactor * ConcreteStrength * SectionWidth * EffectiveDepth;
             InterpolationTable table = new InterpolationTable(2);
@@ -194,7 +194,7 @@ namespace Algorithm
             strings.Add(ResultText.dpa(""));
             strings.Add(string.Concat(ResultText.dpa("+A=="), MathHelpers.FormatDecimalPlaces(InclinedBarCapacity, false), ResultText.dpa("rk4=")));
             strings.Add("");
-            strings.Add(string.Concat(ResultText.dpa(""), MathHelpers.RoundTo(DepthLimit / SectionWidth, 2)));
+            strings.Add(string.Concat(ResultText.dpa(""), MathHelpers.RoundTo(WebHeight / SectionWidth, 2)));
             strings.Add(string.Concat(ResultText.dpa(""), MathHelpers.RoundTo(ConcreteFactor, 3)));
             strings.Add(ResultText.dpa(""));
             strings.Add(string.Concat(ResultText.dpa("+A=="), MathHelpers.FormatDecimalPlaces(TableCapacity, false), ResultText.dpa("rk4=")));

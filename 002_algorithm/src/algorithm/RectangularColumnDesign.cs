@@ -23,7 +23,7 @@ namespace Algorithm
 
 		public double BalancedRatio;
 
-		public double AxialLoadRatio;
+		public double CurvatureCorrectionFactor;
 
 		public double EffectiveDepthX;
 
@@ -35,7 +35,7 @@ namespace Algorithm
 
 		public double LeverArmY;
 
-		public double CreepFactor;
+		public double EndMomentRatio;
 
 		public double ReinforcementRatio;
 
@@ -65,7 +65,7 @@ namespace Algorithm
 
 		public SteelMaterial Steel = new SteelMaterial();
 
-		public double UnitFactor = 1.0;
+		public double EffectiveLength = 1.0;
 
 		public double Width = 300.0;
 
@@ -77,19 +77,19 @@ namespace Algorithm
 
 		public double AxialLoad = 400.0;
 
-		public double ShortTermLoadX = 100.0;
+		public double SmallerEndMomentX = 100.0;
 
-		public double LongTermLoadX = 400.0;
+		public double LargerEndMomentX = 400.0;
 
-		public double ShortTermLoadY = 100.0;
+		public double SmallerEndMomentY = 100.0;
 
-		public double LongTermLoadY = 400.0;
+		public double LargerEndMomentY = 400.0;
 
 		public bool UseSlenderness = true;
 
-		public double DesignDepthX = 700.0;
+		public double MomentEccentricityX = 700.0;
 
-		public double DesignDepthY = 700.0;
+		public double MomentEccentricityY = 700.0;
 
 		public double MagnifierX = 1.0;
 
@@ -103,9 +103,9 @@ namespace Algorithm
 
 		public double EccentricityYTotal = 1.0;
 
-		public double MinEffectiveDepthX = 1.0;
+		public double MinEccentricityX = 1.0;
 
-		public double MinEffectiveDepthY = 1.0;
+		public double MinEccentricityY = 1.0;
 
 		public double ft
 		{
@@ -117,18 +117,18 @@ namespace Algorithm
 
 		public override void parameterCalculate()
 		{
-			UnitFactor *= 1000.0;
+			EffectiveLength *= 1000.0;
 			EffectiveDepthX = Depth - CoverDepth;
 			EffectiveDepthY = Width - CoverWidth;
 			GrossArea = Width * Depth;
 			BalancedRatio = beta1 / (1.0 + fy / (e_cu * Es));
-			MinEffectiveDepthX = ((Depth / 30.0 >= 20.0) ? (Depth / 30.0) : 20.0);
-			MinEffectiveDepthY = ((Width / 30.0 >= 20.0) ? (Width / 30.0) : 20.0);
+			MinEccentricityX = ((Depth / 30.0 >= 20.0) ? (Depth / 30.0) : 20.0);
+			MinEccentricityY = ((Width / 30.0 >= 20.0) ? (Width / 30.0) : 20.0);
 			AxialLoad *= 1000.0;
 			if (SectionKind == ColumnKind.UserDefine1)
 			{
-				EccentricityXTotal = DesignDepthX + MinEffectiveDepthX;
-				EccentricityYTotal = DesignDepthY + MinEffectiveDepthY;
+				EccentricityXTotal = MomentEccentricityX + MinEccentricityX;
+				EccentricityYTotal = MomentEccentricityY + MinEccentricityY;
 				LeverArmX = MagnifierX * EccentricityXTotal + Depth / 2.0 - CoverDepth;
 				LeverArmY = MagnifierY * EccentricityYTotal + Width / 2.0 - CoverWidth;
 			}
@@ -136,81 +136,81 @@ namespace Algorithm
 			{
 				if (UseSlenderness)
 				{
-					LongTermLoadX *= 1000000.0;
-					ShortTermLoadX *= 1000000.0;
-					LongTermLoadY *= 1000000.0;
-					ShortTermLoadY *= 1000000.0;
+					LargerEndMomentX *= 1000000.0;
+					SmallerEndMomentX *= 1000000.0;
+					LargerEndMomentY *= 1000000.0;
+					SmallerEndMomentY *= 1000000.0;
 					switch (SectionKind)
 					{
 					case ColumnKind.BentStructureColumn:
 					{
-						AxialLoadRatio = 0.5 * fc * GrossArea / AxialLoad;
-						EccentricityXTotal = LongTermLoadX / AxialLoad + MinEffectiveDepthX;
-						if (AxialLoadRatio > 1.0)
+						CurvatureCorrectionFactor = 0.5 * fc * GrossArea / AxialLoad;
+						EccentricityXTotal = LargerEndMomentX / AxialLoad + MinEccentricityX;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierX = 1.0 + 1.0 / (1500.0 * (EccentricityXTotal / EffectiveDepthX)) * (UnitFactor / Depth) * (UnitFactor / Depth) * AxialLoadRatio;
-						MomentX = MagnifierX * LongTermLoadX;
-						EccentricityYTotal = LongTermLoadY / AxialLoad + MinEffectiveDepthY;
-						if (AxialLoadRatio > 1.0)
+						MagnifierX = 1.0 + 1.0 / (1500.0 * (EccentricityXTotal / EffectiveDepthX)) * (EffectiveLength / Depth) * (EffectiveLength / Depth) * CurvatureCorrectionFactor;
+						MomentX = MagnifierX * LargerEndMomentX;
+						EccentricityYTotal = LargerEndMomentY / AxialLoad + MinEccentricityY;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierY = 1.0 + 1.0 / (1500.0 * (EccentricityYTotal / EffectiveDepthY)) * (UnitFactor / Width) * (UnitFactor / Width) * AxialLoadRatio;
-						MomentY = MagnifierY * LongTermLoadY;
+						MagnifierY = 1.0 + 1.0 / (1500.0 * (EccentricityYTotal / EffectiveDepthY)) * (EffectiveLength / Width) * (EffectiveLength / Width) * CurvatureCorrectionFactor;
+						MomentY = MagnifierY * LargerEndMomentY;
 						break;
 					}
 					case ColumnKind.Others:
 					{
-						CreepFactor = 0.7 + 0.3 * ShortTermLoadX / LongTermLoadX;
-						if (CreepFactor < 0.7)
+						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentX / LargerEndMomentX;
+						if (EndMomentRatio < 0.7)
 						{
-							CreepFactor = 0.7;
+							EndMomentRatio = 0.7;
 						}
-						AxialLoadRatio = 0.5 * fc * GrossArea / AxialLoad;
-						if (AxialLoadRatio > 1.0)
+						CurvatureCorrectionFactor = 0.5 * fc * GrossArea / AxialLoad;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierX = 1.0 + 1.0 / (1300.0 * (LongTermLoadX / AxialLoad + MinEffectiveDepthX) / EffectiveDepthX) * (UnitFactor / Depth) * (UnitFactor / Depth) * AxialLoadRatio;
-						MomentX = CreepFactor * MagnifierX * LongTermLoadX;
-						CreepFactor = 0.7 + 0.3 * ShortTermLoadY / LongTermLoadY;
-						if (CreepFactor < 0.7)
+						MagnifierX = 1.0 + 1.0 / (1300.0 * (LargerEndMomentX / AxialLoad + MinEccentricityX) / EffectiveDepthX) * (EffectiveLength / Depth) * (EffectiveLength / Depth) * CurvatureCorrectionFactor;
+						MomentX = EndMomentRatio * MagnifierX * LargerEndMomentX;
+						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentY / LargerEndMomentY;
+						if (EndMomentRatio < 0.7)
 						{
-							CreepFactor = 0.7;
+							EndMomentRatio = 0.7;
 						}
-						AxialLoadRatio = 0.5 * fc * GrossArea / AxialLoad;
-						if (AxialLoadRatio > 1.0)
+						CurvatureCorrectionFactor = 0.5 * fc * GrossArea / AxialLoad;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierY = 1.0 + 1.0 / (1300.0 * (LongTermLoadY / AxialLoad + MinEffectiveDepthY) / EffectiveDepthY) * (UnitFactor / Width) * (UnitFactor / Width) * AxialLoadRatio;
-						MomentY = CreepFactor * MagnifierY * LongTermLoadY;
+						MagnifierY = 1.0 + 1.0 / (1300.0 * (LargerEndMomentY / AxialLoad + MinEccentricityY) / EffectiveDepthY) * (EffectiveLength / Width) * (EffectiveLength / Width) * CurvatureCorrectionFactor;
+						MomentY = EndMomentRatio * MagnifierY * LargerEndMomentY;
 						break;
 					}
 					case ColumnKind.UserDefine2:
-						MomentX = MagnifierX * LongTermLoadX;
-						MomentY = MagnifierY * LongTermLoadY;
+						MomentX = MagnifierX * LargerEndMomentX;
+						MomentY = MagnifierY * LargerEndMomentY;
 						break;
 					}
-					if (LongTermLoadX > MomentX)
+					if (LargerEndMomentX > MomentX)
 					{
-						MomentX = LongTermLoadX;
+						MomentX = LargerEndMomentX;
 					}
-					DesignDepthX = MomentX / AxialLoad;
-					if (LongTermLoadY > MomentY)
+					MomentEccentricityX = MomentX / AxialLoad;
+					if (LargerEndMomentY > MomentY)
 					{
-						MomentY = LongTermLoadY;
+						MomentY = LargerEndMomentY;
 					}
-					DesignDepthY = MomentY / AxialLoad;
+					MomentEccentricityY = MomentY / AxialLoad;
 				}
-				EccentricityXTotal = DesignDepthX + MinEffectiveDepthX;
+				EccentricityXTotal = MomentEccentricityX + MinEccentricityX;
 				LeverArmX = EccentricityXTotal + 0.5 * Depth - CoverDepth;
-				EccentricityYTotal = DesignDepthY + MinEffectiveDepthY;
+				EccentricityYTotal = MomentEccentricityY + MinEccentricityY;
 				LeverArmY = EccentricityYTotal + 0.5 * Width - CoverWidth;
 			}
-			ReinforcementRatio = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, fy, ft);
+			ReinforcementRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy, ft);
 		}
 
 		public double GetSteelStrength()
@@ -286,7 +286,7 @@ namespace Algorithm
 			checkSectionX = new BondedSection();
 			checkSectionX.Depth = Depth;
 			checkSectionX.Width = Width;
-			checkSectionX.ReinforcementFactor = UnitFactor / 1000.0;
+			checkSectionX.EffectiveLength = EffectiveLength / 1000.0;
 			checkSectionX.Concrete = new ConcreteMaterial(Concrete);
 			checkSectionX.Steel = new SteelMaterial(Steel);
 			checkSectionX.SteelArea = 2.0 * ReinforcementAreaX;
@@ -333,7 +333,7 @@ namespace Algorithm
 			checkSectionY = new BondedSection();
 			checkSectionY.Depth = Depth;
 			checkSectionY.Width = Width;
-			checkSectionY.ReinforcementFactor = UnitFactor / 1000.0;
+			checkSectionY.EffectiveLength = EffectiveLength / 1000.0;
 			checkSectionY.Concrete = new ConcreteMaterial(Concrete);
 			checkSectionY.Steel = new SteelMaterial(Steel);
 			checkSectionY.SteelArea = 2.0 * ReinforcementAreaY;
@@ -411,18 +411,18 @@ namespace Algorithm
 
 		public virtual void PrepareParameters()
 		{
-			UnitFactor *= 1000.0;
+			EffectiveLength *= 1000.0;
 			EffectiveDepthX = Depth - CoverDepth;
 			EffectiveDepthY = Width - CoverWidth;
 			GrossArea = Width * Depth;
 			BalancedRatio = beta1 / (1.0 + fy / (e_cu * Es));
-			MinEffectiveDepthX = ((Depth / 30.0 >= 20.0) ? (Depth / 30.0) : 20.0);
-			MinEffectiveDepthY = ((Width / 30.0 >= 20.0) ? (Width / 30.0) : 20.0);
+			MinEccentricityX = ((Depth / 30.0 >= 20.0) ? (Depth / 30.0) : 20.0);
+			MinEccentricityY = ((Width / 30.0 >= 20.0) ? (Width / 30.0) : 20.0);
 			AxialLoad *= 1000.0;
 			if (SectionKind == ColumnKind.UserDefine1)
 			{
-				EccentricityXTotal = DesignDepthX + MinEffectiveDepthX;
-				EccentricityYTotal = DesignDepthY + MinEffectiveDepthY;
+				EccentricityXTotal = MomentEccentricityX + MinEccentricityX;
+				EccentricityYTotal = MomentEccentricityY + MinEccentricityY;
 				LeverArmX = MagnifierX * EccentricityXTotal + Depth / 2.0 - CoverDepth;
 				LeverArmY = MagnifierY * EccentricityYTotal + Width / 2.0 - CoverWidth;
 			}
@@ -430,81 +430,81 @@ namespace Algorithm
 			{
 				if (UseSlenderness)
 				{
-					LongTermLoadX *= 1000000.0;
-					ShortTermLoadX *= 1000000.0;
-					LongTermLoadY *= 1000000.0;
-					ShortTermLoadY *= 1000000.0;
+					LargerEndMomentX *= 1000000.0;
+					SmallerEndMomentX *= 1000000.0;
+					LargerEndMomentY *= 1000000.0;
+					SmallerEndMomentY *= 1000000.0;
 					switch (SectionKind)
 					{
 					case ColumnKind.BentStructureColumn:
 					{
-						AxialLoadRatio = 0.5 * fc * GrossArea / AxialLoad;
-						EccentricityXTotal = LongTermLoadX / AxialLoad + MinEffectiveDepthX;
-						if (AxialLoadRatio > 1.0)
+						CurvatureCorrectionFactor = 0.5 * fc * GrossArea / AxialLoad;
+						EccentricityXTotal = LargerEndMomentX / AxialLoad + MinEccentricityX;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierX = 1.0 + 1.0 / (1500.0 * (EccentricityXTotal / EffectiveDepthX)) * (UnitFactor / Depth) * (UnitFactor / Depth) * AxialLoadRatio;
-						MomentX = MagnifierX * LongTermLoadX;
-						EccentricityYTotal = LongTermLoadY / AxialLoad + MinEffectiveDepthY;
-						if (AxialLoadRatio > 1.0)
+						MagnifierX = 1.0 + 1.0 / (1500.0 * (EccentricityXTotal / EffectiveDepthX)) * (EffectiveLength / Depth) * (EffectiveLength / Depth) * CurvatureCorrectionFactor;
+						MomentX = MagnifierX * LargerEndMomentX;
+						EccentricityYTotal = LargerEndMomentY / AxialLoad + MinEccentricityY;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierY = 1.0 + 1.0 / (1500.0 * (EccentricityYTotal / EffectiveDepthY)) * (UnitFactor / Width) * (UnitFactor / Width) * AxialLoadRatio;
-						MomentY = MagnifierY * LongTermLoadY;
+						MagnifierY = 1.0 + 1.0 / (1500.0 * (EccentricityYTotal / EffectiveDepthY)) * (EffectiveLength / Width) * (EffectiveLength / Width) * CurvatureCorrectionFactor;
+						MomentY = MagnifierY * LargerEndMomentY;
 						break;
 					}
 					case ColumnKind.Others:
 					{
-						CreepFactor = 0.7 + 0.3 * ShortTermLoadX / LongTermLoadX;
-						if (CreepFactor < 0.7)
+						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentX / LargerEndMomentX;
+						if (EndMomentRatio < 0.7)
 						{
-							CreepFactor = 0.7;
+							EndMomentRatio = 0.7;
 						}
-						AxialLoadRatio = 0.5 * fc * GrossArea / AxialLoad;
-						if (AxialLoadRatio > 1.0)
+						CurvatureCorrectionFactor = 0.5 * fc * GrossArea / AxialLoad;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierX = 1.0 + 1.0 / (1300.0 * (LongTermLoadX / AxialLoad + MinEffectiveDepthX) / EffectiveDepthX) * (UnitFactor / Depth) * (UnitFactor / Depth) * AxialLoadRatio;
-						MomentX = CreepFactor * MagnifierX * LongTermLoadX;
-						CreepFactor = 0.7 + 0.3 * ShortTermLoadY / LongTermLoadY;
-						if (CreepFactor < 0.7)
+						MagnifierX = 1.0 + 1.0 / (1300.0 * (LargerEndMomentX / AxialLoad + MinEccentricityX) / EffectiveDepthX) * (EffectiveLength / Depth) * (EffectiveLength / Depth) * CurvatureCorrectionFactor;
+						MomentX = EndMomentRatio * MagnifierX * LargerEndMomentX;
+						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentY / LargerEndMomentY;
+						if (EndMomentRatio < 0.7)
 						{
-							CreepFactor = 0.7;
+							EndMomentRatio = 0.7;
 						}
-						AxialLoadRatio = 0.5 * fc * GrossArea / AxialLoad;
-						if (AxialLoadRatio > 1.0)
+						CurvatureCorrectionFactor = 0.5 * fc * GrossArea / AxialLoad;
+						if (CurvatureCorrectionFactor > 1.0)
 						{
-							AxialLoadRatio = 1.0;
+							CurvatureCorrectionFactor = 1.0;
 						}
-						MagnifierY = 1.0 + 1.0 / (1300.0 * (LongTermLoadY / AxialLoad + MinEffectiveDepthY) / EffectiveDepthY) * (UnitFactor / Width) * (UnitFactor / Width) * AxialLoadRatio;
-						MomentY = CreepFactor * MagnifierY * LongTermLoadY;
+						MagnifierY = 1.0 + 1.0 / (1300.0 * (LargerEndMomentY / AxialLoad + MinEccentricityY) / EffectiveDepthY) * (EffectiveLength / Width) * (EffectiveLength / Width) * CurvatureCorrectionFactor;
+						MomentY = EndMomentRatio * MagnifierY * LargerEndMomentY;
 						break;
 					}
 					case ColumnKind.UserDefine2:
-						MomentX = MagnifierX * LongTermLoadX;
-						MomentY = MagnifierY * LongTermLoadY;
+						MomentX = MagnifierX * LargerEndMomentX;
+						MomentY = MagnifierY * LargerEndMomentY;
 						break;
 					}
-					if (LongTermLoadX > MomentX)
+					if (LargerEndMomentX > MomentX)
 					{
-						MomentX = LongTermLoadX;
+						MomentX = LargerEndMomentX;
 					}
-					DesignDepthX = MomentX / AxialLoad;
-					if (LongTermLoadY > MomentY)
+					MomentEccentricityX = MomentX / AxialLoad;
+					if (LargerEndMomentY > MomentY)
 					{
-						MomentY = LongTermLoadY;
+						MomentY = LargerEndMomentY;
 					}
-					DesignDepthY = MomentY / AxialLoad;
+					MomentEccentricityY = MomentY / AxialLoad;
 				}
-				EccentricityXTotal = DesignDepthX + MinEffectiveDepthX;
+				EccentricityXTotal = MomentEccentricityX + MinEccentricityX;
 				LeverArmX = EccentricityXTotal + 0.5 * Depth - CoverDepth;
-				EccentricityYTotal = DesignDepthY + MinEffectiveDepthY;
+				EccentricityYTotal = MomentEccentricityY + MinEccentricityY;
 				LeverArmY = EccentricityYTotal + 0.5 * Width - CoverWidth;
 			}
-			ReinforcementRatio = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.HalfCompression, fy, ft);
+			ReinforcementRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy, ft);
 		}
 
 		public double Ec
@@ -632,7 +632,7 @@ namespace Algorithm
 			checkSectionX = new BondedSection();
 			checkSectionX.Depth = Depth;
 			checkSectionX.Width = Width;
-			checkSectionX.ReinforcementFactor = UnitFactor / 1000.0;
+			checkSectionX.EffectiveLength = EffectiveLength / 1000.0;
 			checkSectionX.Concrete = new ConcreteMaterial(Concrete);
 			checkSectionX.Steel = new SteelMaterial(Steel);
 			checkSectionX.SteelArea = 2.0 * ReinforcementAreaX;
@@ -679,7 +679,7 @@ namespace Algorithm
 			checkSectionY = new BondedSection();
 			checkSectionY.Depth = Depth;
 			checkSectionY.Width = Width;
-			checkSectionY.ReinforcementFactor = UnitFactor / 1000.0;
+			checkSectionY.EffectiveLength = EffectiveLength / 1000.0;
 			checkSectionY.Concrete = new ConcreteMaterial(Concrete);
 			checkSectionY.Steel = new SteelMaterial(Steel);
 			checkSectionY.SteelArea = 2.0 * ReinforcementAreaY;

@@ -85,14 +85,14 @@ namespace Algorithm
         public double Span = 1000.0;
         public double Width = 300.0;     ////B
         public double OverallDepth = 500.0;
-        public double GrossWidth = 250.0;
-        public double GrossDepth = 450.0;
+        public double CoreWidth = 250.0;
+        public double CoreHeight = 450.0;
         public double Cover = 30.0;
         public double ClearCover = 30.0;
         public double DesignMoment = 60.0;
         public double DesignShear = 100.0;
-        public double UltimateMoment = 20.0;
-        public RebarLayer BarLayout = RebarLayer.Null;
+        public double DesignTorsion = 20.0;
+        public RebarLayer SeismicGrade = RebarLayer.Null;
         public bool YieldStrengthCapped = false;
         public double SectionArea;
         public double SectionPerimeter;
@@ -101,8 +101,8 @@ namespace Algorithm
         public double SpanDepthRatio;
         public SectionDesign MinimumSectionDesign;
         public double SectionModulus;
-        public double LongTermDeflection;
-        public double ShortTermDeflection;
+        public double BendingTensionSteelArea;
+        public double BendingCompressionSteelArea;
         public TorsionDesign ShearDesign;
         public double RequiredStirrupArea;
         public double ShearStirrupArea;
@@ -111,7 +111,7 @@ namespace Algorithm
         public double ShearStressLimit;
         public double CombinedStressDemand;
         public double ConcreteShearCapacity;
-        public double CrackingMoment;
+        public double NegligibleTorsionLimit;
         public double TotalSteelArea;
         public double FinalSteelArea;
         public double RequiredSteelArea;
@@ -130,7 +130,7 @@ namespace Algorithm
             if (!BasicClass.isSafetyFactorEqual1)
             {
                 results.Add("" + MathHelpers.RoundTo(DesignMoment / 1000000.0, 1) + "");
-                results.Add("" + MathHelpers.RoundTo(UltimateMoment / 1000000.0, 1) + "");
+                results.Add("" + MathHelpers.RoundTo(DesignTorsion / 1000000.0, 1) + "");
                 results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + "rk4=");
                 results.Add("");
             }
@@ -142,23 +142,23 @@ namespace Algorithm
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
             results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
 
-            if (Serviceability.TensionSteelForce / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
+            if (Serviceability.RequiredCompressionSteelArea / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionCapacity, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
             }
-            if (Serviceability.TotalCompression / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
+            if (Serviceability.RequiredTensionSteelArea / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionCapacity, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
             }
             results.Add("");
 
@@ -201,7 +201,7 @@ namespace Algorithm
                         results.Add("");
                         results.Add("");
                         results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
-                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.LongitudinalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         return results;
 
                     }
@@ -232,9 +232,9 @@ namespace Algorithm
 
                     }
                 }
-                else if (UltimateMoment <= CrackingMoment)
+                else if (DesignTorsion <= NegligibleTorsionLimit)
                 {
-                    results.Add("" + MathHelpers.RoundToDecimalPlaces(CrackingMoment / 1000000.0) + "");
+                    results.Add("" + MathHelpers.RoundToDecimalPlaces(NegligibleTorsionLimit / 1000000.0) + "");
                     results.Add("");
                     results.Add("");
                     results.Add("");
@@ -309,8 +309,8 @@ namespace Algorithm
         public virtual void UpdateParameters()
         {
             EffectiveDepth = OverallDepth - Cover;
-            SectionArea = GrossWidth * GrossDepth;
-            SectionPerimeter = 2.0 * (GrossWidth + GrossDepth);
+            SectionArea = CoreWidth * CoreHeight;
+            SectionPerimeter = 2.0 * (CoreWidth + CoreHeight);
             SectionModulus = Width * Width / 6.0 * (3.0 * OverallDepth - Width);
             SpanDepthRatio = Span / EffectiveDepth;
             if (SpanDepthRatio < 1.5)
@@ -327,15 +327,15 @@ namespace Algorithm
                 StirrupSteel.fy = 360.0;
             }
             MinimumReinforcementRatio = 28.0 * ConcreteTensileStrength / StirrupYieldStrength;
-            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(UltimateMoment / (DesignShear * Width / 1000.0));
-            MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetLayerRatioByPosition(BarLayout, StirrupYieldStrength, ConcreteTensileStrength);
+            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(DesignTorsion / (DesignShear * Width / 1000.0));
+            MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetMinStirrupRatioAlt(SeismicGrade, StirrupYieldStrength, ConcreteTensileStrength);
         }
 
         public override void parameterCalculate()
         {
             EffectiveDepth = OverallDepth - Cover;
-            SectionArea = GrossWidth * GrossDepth;
-            SectionPerimeter = 2.0 * (GrossWidth + GrossDepth);
+            SectionArea = CoreWidth * CoreHeight;
+            SectionPerimeter = 2.0 * (CoreWidth + CoreHeight);
             SectionModulus = Width * Width / 6.0 * (3.0 * OverallDepth - Width);
             SpanDepthRatio = Span / EffectiveDepth;
             if (SpanDepthRatio < 1.5)
@@ -352,8 +352,8 @@ namespace Algorithm
                 StirrupSteel.fy = 360.0;
             }
             MinimumReinforcementRatio = 28.0 * ConcreteTensileStrength / StirrupYieldStrength;
-            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(UltimateMoment / (DesignShear * Width / 1000.0));
-            MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetLayerRatioByPosition(BarLayout, StirrupYieldStrength, ConcreteTensileStrength);
+            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(DesignTorsion / (DesignShear * Width / 1000.0));
+            MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetMinStirrupRatioAlt(SeismicGrade, StirrupYieldStrength, ConcreteTensileStrength);
         }
 
         public override void calculation()////DetailCalculate
@@ -370,13 +370,13 @@ namespace Algorithm
             Serviceability.CompressionCover = ClearCover;
             Serviceability.DesignMoment = DesignMoment;
             Serviceability.calculation();
-            LongTermDeflection = Serviceability.CompressionCapacity;
-            ShortTermDeflection = Serviceability.TensionCapacity;
+            BendingTensionSteelArea = Serviceability.TensionSteelArea;
+            BendingCompressionSteelArea = Serviceability.CompressionSteelArea;
 
-            UltimateMoment = UltimateMoment * 1000000 * BasicClass.SafetyFactor;
+            DesignTorsion = DesignTorsion * 1000000 * BasicClass.SafetyFactor;
             DesignMoment = DesignMoment * 1000000 * BasicClass.SafetyFactor;
             DesignShear = DesignShear * 1000 * BasicClass.SafetyFactor;
-            ConcreteStrengthFactor = ConcreteDesignFormulas.GetTemperatureCorrection(CharacteristicStrength);
+            ConcreteStrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(CharacteristicStrength);
             double limitAtRatio4 = 0.25 * ConcreteStrengthFactor * fc;
             double limitAtRatio6 = 0.2 * ConcreteStrengthFactor * fc;
             InterpolationTable table = new InterpolationTable(2);
@@ -385,11 +385,11 @@ namespace Algorithm
 
             ShearStressLimit = table.Interpolate(EffectiveDepth / Width);
 
-            ShearStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / 0.8 / SectionModulus;
+            ShearStressDemand = DesignShear / Width / EffectiveDepth + DesignTorsion / 0.8 / SectionModulus;
             if (ShearStressDemand > ShearStressLimit) return;
 
 
-            CombinedStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / SectionModulus;
+            CombinedStressDemand = DesignShear / Width / EffectiveDepth + DesignTorsion / SectionModulus;
             if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
             {
                 FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
@@ -399,7 +399,7 @@ namespace Algorithm
             else
             {
 
-                CrackingMoment = 0.175 * ConcreteTensileStrength * SectionModulus;
+                NegligibleTorsionLimit = 0.175 * ConcreteTensileStrength * SectionModulus;
                 ConcreteShearCapacity = 0.35 * ConcreteTensileStrength * Width * EffectiveDepth;
                 if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)
                     ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (SpanDepthRatio + 1);
@@ -411,18 +411,18 @@ namespace Algorithm
                     ShearDesign.Stirrup = new SteelMaterial(StirrupSteel);
                     ShearDesign.ShortSide = Width;
                     ShearDesign.OverallDepth = OverallDepth;
-                    ShearDesign.SectionWidth = GrossWidth;
-                    ShearDesign.SectionHeight = GrossDepth;
+                    ShearDesign.SectionWidth = CoreWidth;
+                    ShearDesign.SectionHeight = CoreHeight;
                     ShearDesign.Cover = Cover;
-                    ShearDesign.AppliedTorsion = UltimateMoment / 1000000.0 / BasicClass.SafetyFactor;
+                    ShearDesign.AppliedTorsion = DesignTorsion / 1000000.0 / BasicClass.SafetyFactor;
                     ShearDesign.calculation();
                     TensionSteelArea = ShearDesign.RequiredSteelRatio;
-                    FinalSteelArea = ShearDesign.ProvidedSteelRatio;
+                    FinalSteelArea = ShearDesign.LongitudinalSteelArea;
                     ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
                 }
                 else
                 {
-                    if (UltimateMoment <= CrackingMoment)
+                    if (DesignTorsion <= NegligibleTorsionLimit)
                     {
                         MinimumSectionDesign = new SectionDesign();
                         MinimumSectionDesign.hh = new ConcreteMaterial(Concrete);
@@ -436,7 +436,7 @@ namespace Algorithm
                         MinimumSectionDesign.ke = Cover;
                         MinimumSectionDesign.ko = 0;
                         MinimumSectionDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
-                        MinimumSectionDesign.kr = BarLayout;
+                        MinimumSectionDesign.kr = SeismicGrade;
                         MinimumSectionDesign.calculation();
                         ShearStirrupArea = MinimumSectionDesign.kk;
                         FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
@@ -448,12 +448,12 @@ namespace Algorithm
                         double shearCoefficient = 0.7;
                         if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
                         {
-                            MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+                            MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
 
                         }
                         else
                         {
-                            MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+                            MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
                             shearCoefficient = 1.75 / (SpanDepthRatio + 1.0);
                         }
                         if (MomentReductionFactor < 0.5)
@@ -474,7 +474,7 @@ namespace Algorithm
                         {
                             ShearStirrupArea = RequiredStirrupArea;
                         }
-                        RequiredSteelArea = (UltimateMoment - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
+                        RequiredSteelArea = (DesignTorsion - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
                         TensionSteelPercent = 2.0 * RequiredSteelArea / Width * 100.0;
                         if (TensionSteelPercent < MinimumReinforcementRatio)
                         {
@@ -510,13 +510,13 @@ namespace Algorithm
             Serviceability.CompressionCover = ClearCover;
             Serviceability.DesignMoment = DesignMoment;
             Serviceability.calculation();
-            LongTermDeflection = Serviceability.CompressionCapacity;
-            ShortTermDeflection = Serviceability.TensionCapacity;
+            BendingTensionSteelArea = Serviceability.TensionSteelArea;
+            BendingCompressionSteelArea = Serviceability.CompressionSteelArea;
 
-            UltimateMoment = UltimateMoment * 1000000 * BasicClass.SafetyFactor;
+            DesignTorsion = DesignTorsion * 1000000 * BasicClass.SafetyFactor;
             DesignMoment = DesignMoment * 1000000 * BasicClass.SafetyFactor;
             DesignShear = DesignShear * 1000 * BasicClass.SafetyFactor;
-            ConcreteStrengthFactor = ConcreteDesignFormulas.GetTemperatureCorrection(CharacteristicStrength);
+            ConcreteStrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(CharacteristicStrength);
             double limitAtRatio4 = 0.25 * ConcreteStrengthFactor * fc;
             double limitAtRatio6 = 0.2 * ConcreteStrengthFactor * fc;
             InterpolationTable table = new InterpolationTable(2);
@@ -525,10 +525,10 @@ namespace Algorithm
 
             ShearStressLimit = table.Interpolate(EffectiveDepth / Width);
 
-            ShearStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / 0.8 / SectionModulus;
+            ShearStressDemand = DesignShear / Width / EffectiveDepth + DesignTorsion / 0.8 / SectionModulus;
             if (ShearStressDemand > ShearStressLimit) return;
 
-            CombinedStressDemand = DesignShear / Width / EffectiveDepth + UltimateMoment / SectionModulus;
+            CombinedStressDemand = DesignShear / Width / EffectiveDepth + DesignTorsion / SectionModulus;
             if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
             {
                 FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
@@ -537,7 +537,7 @@ namespace Algorithm
             }
             else
             {
-                CrackingMoment = 0.175 * ConcreteTensileStrength * SectionModulus;
+                NegligibleTorsionLimit = 0.175 * ConcreteTensileStrength * SectionModulus;
                 ConcreteShearCapacity = 0.35 * ConcreteTensileStrength * Width * EffectiveDepth;
                 if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)
                     ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (SpanDepthRatio + 1);
@@ -549,16 +549,16 @@ namespace Algorithm
                     ShearDesign.Stirrup = new SteelMaterial(StirrupSteel);
                     ShearDesign.ShortSide = Width;
                     ShearDesign.OverallDepth = OverallDepth;
-                    ShearDesign.SectionWidth = GrossWidth;
-                    ShearDesign.SectionHeight = GrossDepth;
+                    ShearDesign.SectionWidth = CoreWidth;
+                    ShearDesign.SectionHeight = CoreHeight;
                     ShearDesign.Cover = Cover;
-                    ShearDesign.AppliedTorsion = UltimateMoment / 1000000.0 / BasicClass.SafetyFactor;
+                    ShearDesign.AppliedTorsion = DesignTorsion / 1000000.0 / BasicClass.SafetyFactor;
                     ShearDesign.calculation();
                     TensionSteelArea = ShearDesign.RequiredSteelRatio;
-                    FinalSteelArea = ShearDesign.ProvidedSteelRatio;
+                    FinalSteelArea = ShearDesign.LongitudinalSteelArea;
                     ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
                 }
-                else if (UltimateMoment <= CrackingMoment)
+                else if (DesignTorsion <= NegligibleTorsionLimit)
                 {
                     MinimumSectionDesign = new SectionDesign();
                     MinimumSectionDesign.hh = new ConcreteMaterial(Concrete);
@@ -572,7 +572,7 @@ namespace Algorithm
                     MinimumSectionDesign.ke = Cover;
                     MinimumSectionDesign.ko = 0;
                     MinimumSectionDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
-                    MinimumSectionDesign.kr = BarLayout;
+                    MinimumSectionDesign.kr = SeismicGrade;
                     MinimumSectionDesign.calculation();
                     ShearStirrupArea = MinimumSectionDesign.kk;
                     FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
@@ -583,11 +583,11 @@ namespace Algorithm
                     double shearCoefficient = 0.7;
                     if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
                     {
-                        MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+                        MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
                     }
                     else
                     {
-                        MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (UltimateMoment * Width * EffectiveDepth));
+                        MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
                         shearCoefficient = 1.75 / (SpanDepthRatio + 1.0);
                     }
                     if (MomentReductionFactor < 0.5)
@@ -608,7 +608,7 @@ namespace Algorithm
                     {
                         ShearStirrupArea = RequiredStirrupArea;
                     }
-                    RequiredSteelArea = (UltimateMoment - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
+                    RequiredSteelArea = (DesignTorsion - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
                     TensionSteelPercent = 2.0 * RequiredSteelArea / Width * 100.0;
                     if (TensionSteelPercent < MinimumReinforcementRatio / 100.0)
                     {
@@ -631,8 +631,8 @@ namespace Algorithm
         public virtual List<string> CollectSimpleResults()
         {
             List<string> results = new List<string>();
-            results.Add("" + MathHelpers.FormatDecimalPlaces(LongTermDeflection, false) + "");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(ShortTermDeflection, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingTensionSteelArea, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingCompressionSteelArea, false) + "");
             if (ShearStressDemand > ShearStressLimit)
             {
                 results.Add("");
@@ -650,8 +650,8 @@ namespace Algorithm
         public override List<string> simpleResultOutput()
         {
             List<string> results = new List<string>();
-            results.Add("" + MathHelpers.FormatDecimalPlaces(LongTermDeflection, false) + "");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(ShortTermDeflection, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingTensionSteelArea, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingCompressionSteelArea, false) + "");
             if (ShearStressDemand > ShearStressLimit)
             {
                 results.Add("");
@@ -674,7 +674,7 @@ namespace Algorithm
             if (!BasicClass.isSafetyFactorEqual1)
             {
                 results.Add("" + MathHelpers.RoundTo(DesignMoment / 1000000.0, 1) + "");
-                results.Add("" + MathHelpers.RoundTo(UltimateMoment / 1000000.0, 1) + "");
+                results.Add("" + MathHelpers.RoundTo(DesignTorsion / 1000000.0, 1) + "");
                 results.Add("" + MathHelpers.RoundTo(DesignShear / 1000.0, 1) + "rk4=");
                 results.Add("");
             }
@@ -686,23 +686,23 @@ namespace Algorithm
             results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
             results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
 
-            if (Serviceability.TensionSteelForce / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
+            if (Serviceability.RequiredCompressionSteelArea / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionCapacity, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelForce, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
             }
-            if (Serviceability.TotalCompression / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
+            if (Serviceability.RequiredTensionSteelArea / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionCapacity, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TotalCompression, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
             }
             results.Add("");
 
@@ -745,7 +745,7 @@ namespace Algorithm
                         results.Add("");
                         results.Add("");
                         results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
-                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedSteelRatio, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.LongitudinalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         return results;
 
                     }
@@ -776,9 +776,9 @@ namespace Algorithm
 
                     }
                 }
-                else if (UltimateMoment <= CrackingMoment)
+                else if (DesignTorsion <= NegligibleTorsionLimit)
                 {
-                    results.Add("" + MathHelpers.RoundToDecimalPlaces(CrackingMoment / 1000000.0) + "");
+                    results.Add("" + MathHelpers.RoundToDecimalPlaces(NegligibleTorsionLimit / 1000000.0) + "");
                     results.Add("");
                     results.Add("");
                     results.Add("");

@@ -15,7 +15,7 @@ namespace Algorithm
 	public double CompressionCover = 35D;
 
 	public double TotalSteelArea = 1256D;
-	public double TensionSteelArea = 1256D;
+	public double CompressionSteelArea = 1256D;
 
 	private double effectiveDepth = 0D;
 	private double balancedHeightRatio = 0D;
@@ -176,10 +176,10 @@ namespace Algorithm
 	{
 		this.parameterCalculate();
 
-		this.TensionSteelForce = this.TensionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
+		this.TensionSteelForce = this.CompressionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
 		this.CompressionForce = this.TotalSteelArea - this.TensionSteelForce;
 
-		this.SteelMoment = this.SecondarySteelYield * this.TensionSteelArea * (this.effectiveDepth - this.CompressionCover) / 1e+06;
+		this.SteelMoment = this.SecondarySteelYield * this.CompressionSteelArea * (this.effectiveDepth - this.CompressionCover) / 1e+06;
 
 		if (this.ReinforcementPercent < minReinforcementPercent)
 		{
@@ -197,7 +197,7 @@ namespace Algorithm
 			this.SteelStress = this.SteelYieldStrength;
 			this.StressBlockDepth = this.SteelYieldStrength * this.CompressionForce / (this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth);
 			this.NeutralAxisDepth = this.StressBlockDepth;
-			if (this.NeutralAxisDepth < 2.0 * this.CompressionCover && this.TensionSteelArea > 0.0)
+			if (this.NeutralAxisDepth < 2.0 * this.CompressionCover && this.CompressionSteelArea > 0.0)
 			{
 				this.NeutralAxisDepth = 2.0 * this.CompressionCover;
 				this.DesignMoment = this.SteelYieldStrength * this.TotalSteelArea * this.effectiveDepth * (1.0 - this.CompressionCover / this.effectiveDepth) / 1e+06 / BasicClass.SafetyFactor;
@@ -225,10 +225,10 @@ namespace Algorithm
 	{
 		this.parameterCalculate();
 
-		this.TensionSteelForce = this.TensionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
+		this.TensionSteelForce = this.CompressionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
 		this.CompressionForce = this.TotalSteelArea - this.TensionSteelForce;
 
-		this.SteelMoment = this.SecondarySteelYield * this.TensionSteelArea * (this.effectiveDepth - this.CompressionCover) / 1e+06;
+		this.SteelMoment = this.SecondarySteelYield * this.CompressionSteelArea * (this.effectiveDepth - this.CompressionCover) / 1e+06;
 
 		if (this.ReinforcementPercent < minReinforcementPercent)
 		{
@@ -246,7 +246,7 @@ namespace Algorithm
 			this.SteelStress = this.SteelYieldStrength;
 			this.StressBlockDepth = this.SteelYieldStrength * this.CompressionForce / (this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth);
 			this.NeutralAxisDepth = this.StressBlockDepth;
-			if (this.NeutralAxisDepth < 2.0 * this.CompressionCover && this.TensionSteelArea > 0.0)
+			if (this.NeutralAxisDepth < 2.0 * this.CompressionCover && this.CompressionSteelArea > 0.0)
 			{
 				this.NeutralAxisDepth = 2.0 * this.CompressionCover;
 				this.DesignMoment = this.SteelYieldStrength * this.TotalSteelArea * this.effectiveDepth * (1.0 - this.CompressionCover / this.effectiveDepth) / 1e+06 / BasicClass.SafetyFactor;
@@ -274,7 +274,7 @@ namespace Algorithm
 	{
 		this.effectiveDepth = this.SectionDepth - this.CoverDistance;
 		this.balancedHeightRatio = this.beta1 / (1.0 + this.SteelYieldStrength / (this.UltimateConcreteStrain * this.SteelModulus));
-		minReinforcementPercent = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.Bending, this.SteelYieldStrength, this.ConcreteTensileStrength);
+		minReinforcementPercent = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, this.SteelYieldStrength, this.ConcreteTensileStrength);
 		this.ReinforcementPercent = this.TotalSteelArea / (this.SectionWidth * this.effectiveDepth) * 100.0;
 
 		this.SecondaryYieldRecord = this.SecondarySteelYield;
@@ -284,7 +284,7 @@ namespace Algorithm
 	{
 		this.effectiveDepth = this.SectionDepth - this.CoverDistance;
 		this.balancedHeightRatio = this.beta1 / (1.0 + this.SteelYieldStrength / (this.UltimateConcreteStrain * this.SteelModulus));
-		minReinforcementPercent = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.Bending, this.SteelYieldStrength, this.ConcreteTensileStrength);
+		minReinforcementPercent = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, this.SteelYieldStrength, this.ConcreteTensileStrength);
 		this.ReinforcementPercent = this.TotalSteelArea / (this.SectionWidth * this.effectiveDepth) * 100.0;
 
 		this.SecondaryYieldRecord = this.SecondarySteelYield;

@@ -64,7 +64,7 @@ namespace Algorithm
             EffectiveDepth = kn > 0 ? kn : jf - ke;
             YieldCapped = iz.fy > 360.0;
             double shear = kj * 1000.0 * BasicClass.SafetyFactor;
-            StrengthFactor = ConcreteDesignFormulas.GetTemperatureCorrection(hh.CubeStrength);
+            StrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(hh.CubeStrength);
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 4, 6 });
             table.SetYValuesParams(new double[] { 0.25 * StrengthFactor * hh.fc * r * EffectiveDepth, 0.2 * StrengthFactor * hh.fc * r * EffectiveDepth });
@@ -78,7 +78,7 @@ namespace Algorithm
                 ShearCoefficient = 1.75 / (ShearSpanRatio + 1.0);
             }
             ConcreteShear = (kr != RebarLayer.Null ? 0.6 : 1.0) * ShearCoefficient * hh.TensileStrength * r * EffectiveDepth / 1000.0;
-            jd = ConcreteDesignFormulas.GetLayerRatioByPosition(kr, fyv, hh.TensileStrength);
+            jd = ConcreteDesignFormulas.GetMinStirrupRatioAlt(kr, fyv, hh.TensileStrength);
             if (shear > SectionLimit * 1000.0)
             {
                 jl = ReinforcementMode.SectionOverLimit;

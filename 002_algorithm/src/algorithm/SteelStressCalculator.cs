@@ -15,22 +15,22 @@ namespace Algorithm {
 
         public ConcreteMaterial Material = new ConcreteMaterial();
         public SteelMaterial Steel = new SteelMaterial(0);
-        public double TensileForceLimit = 100;
+        public double AxialForce = 100;
         public double BendingMoment = 50;
         public double AppliedForce = 20;
-        public double ConcentratedForce = 1000;
+        public double ShearSpan = 1000;
         public double SectionWidth = 300;
         public double TotalHeight = 500;
         public double CoverDistance = 30;
         public double ClearSpan = 3;
         public bool SteelCapped = false;
         public double CurvatureFactor = 1.5;
-        public double NeutralAxisRatio;
-        public double SteelStress;
+        public double StirrupAreaPerSpacing;
+        public double StirrupArea;
         public double EffectiveDepth;
         public double SectionArea;
-        public double SectionDepth = 200;
-        public double CrackCoefficient;
+        public double StirrupSpacing = 200;
+        public double ShearCoefficient;
 
         public double GetBeta1Factor() {
             return this.Material.Beta1Factor;
@@ -41,12 +41,12 @@ namespace Algorithm {
             if (!BasicClass.isSafetyFactorEqual1)
                 text = ResultText.dov("");
             List<String> list = new List<string>();
-            if (this.NeutralAxisRatio < 0d)
+            if (this.StirrupAreaPerSpacing < 0d)
                 list.Add(ResultText.dov("") + text + ResultText.dov(""));
             else {
-                list.Add(ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false) + ResultText.dov("Pm0="));
-                list.Add(ResultText.dov("") + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dov(""));
+                list.Add(ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.StirrupAreaPerSpacing, false) + ResultText.dov("Pm0="));
+                list.Add(ResultText.dov("") + MathHelpers.RoundTo(this.StirrupSpacing, 0).ToString()
+                    + ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.StirrupArea, false) + ResultText.dov(""));
                 list.Add(ResultText.dov("to+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;
@@ -57,12 +57,12 @@ namespace Algorithm {
             if (!BasicClass.isSafetyFactorEqual1)
                 text = ResultText.dov("");
             List<String> list = new List<string>();
-            if (this.NeutralAxisRatio < 0d)
+            if (this.StirrupAreaPerSpacing < 0d)
                 list.Add(ResultText.dov("") + text + ResultText.dov(""));
             else {
-                list.Add(ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false) + ResultText.dov("Pm0="));
-                list.Add(ResultText.dov("") + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dov(""));
+                list.Add(ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.StirrupAreaPerSpacing, false) + ResultText.dov("Pm0="));
+                list.Add(ResultText.dov("") + MathHelpers.RoundTo(this.StirrupSpacing, 0).ToString()
+                    + ResultText.dov("") + MathHelpers.FormatDecimalPlaces(this.StirrupArea, false) + ResultText.dov(""));
                 list.Add(ResultText.dov("to+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;
@@ -72,7 +72,7 @@ namespace Algorithm {
             this.EffectiveDepth = this.TotalHeight - this.CoverDistance;
             this.SectionArea = this.SectionWidth * this.TotalHeight;
             this.ClearSpan = this.ClearSpan * 1000d;
-            this.TensileForceLimit = this.TensileForceLimit * 1000d;
+            this.AxialForce = this.AxialForce * 1000d;
             this.BendingMoment = this.BendingMoment * 1000000d;
             this.AppliedForce = this.AppliedForce * 1000d * BasicClass.SafetyFactor;
             if (this.SteelYieldStrength > 360d) {
@@ -86,7 +86,7 @@ namespace Algorithm {
             this.EffectiveDepth = this.TotalHeight - this.CoverDistance;
             this.SectionArea = this.SectionWidth * this.TotalHeight;
             this.ClearSpan = this.ClearSpan * 1000d;
-            this.TensileForceLimit = this.TensileForceLimit * 1000d;
+            this.AxialForce = this.AxialForce * 1000d;
             this.BendingMoment = this.BendingMoment * 1000000d;
             this.AppliedForce = this.AppliedForce * 1000d * BasicClass.SafetyFactor;
             if (this.SteelYieldStrength > 360d) {
@@ -147,23 +147,23 @@ namespace Algorithm {
                 case SteelLoadKind.UniformLoad: list.Add(ResultText.dow("")); break;
                 case SteelLoadKind.UserDefine: list.Add(ResultText.dow("N7s9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
             }
-            list.Add(ResultText.dow("") + MathHelpers.RoundTo(this.CrackCoefficient, 3).ToString());
+            list.Add(ResultText.dow("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            if (this.TensileForceLimit > v)
-                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.TensileForceLimit / 1000d, false)
+            if (this.AxialForce > v)
+                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.AxialForce / 1000d, false)
                     + ResultText.dow("kk4="));
             list.Add(ResultText.dow("HpSx") + text + ResultText.dow(""));
-            if (this.NeutralAxisRatio < 0d) {
-                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
+            if (this.StirrupAreaPerSpacing < 0d) {
+                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.StirrupAreaPerSpacing, false)
                     + ResultText.dow("lG3iiaQw"));
                 list.Add(ResultText.dow(""));
             } else {
-                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
+                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.StirrupAreaPerSpacing, false)
                     + ResultText.dow("lG0="));
                 list.Add("");
                 list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dow(""));
+                    + MathHelpers.RoundTo(this.StirrupSpacing, 0).ToString()
+                    + ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.StirrupArea, false) + ResultText.dow(""));
                 list.Add(ResultText.dow("HI+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;
@@ -201,7 +201,7 @@ namespace Algorithm {
             }
         }
 
-        public virtual void ComputeNeutralAxis() {
+        public virtual void ComputeStirrupArea() {
             this.parameterCalculate();
             switch (this.LoadKind) {
                 case SteelLoadKind.FrameColumn:
@@ -217,7 +217,7 @@ namespace Algorithm {
                     else if (this.CurvatureFactor > 3d)
                         this.CurvatureFactor = 3d;
                     break;
-                case SteelLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ConcentratedForce / this.EffectiveDepth;
+                case SteelLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
                     if (this.CurvatureFactor < 1.5d)
                         this.CurvatureFactor = 1.5d;
                     else if (this.CurvatureFactor > 3d)
@@ -226,11 +226,11 @@ namespace Algorithm {
                 case SteelLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
                     break;
             }
-            this.CrackCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            this.TensileForceLimit = this.TensileForceLimit < v ? this.TensileForceLimit : v;
-            this.NeutralAxisRatio = (this.AppliedForce - this.CrackCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth - 0.07d * this.TensileForceLimit) / this.SteelYieldStrength / this.EffectiveDepth;
-            this.SteelStress = this.SectionDepth * this.NeutralAxisRatio;
+            this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
+            this.StirrupAreaPerSpacing = (this.AppliedForce - this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth - 0.07d * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepth;
+            this.StirrupArea = this.StirrupSpacing * this.StirrupAreaPerSpacing;
         }
 
         public double GetUltimateStrain() {
@@ -263,23 +263,23 @@ namespace Algorithm {
                 case SteelLoadKind.UniformLoad: list.Add(ResultText.dow("")); break;
                 case SteelLoadKind.UserDefine: list.Add(ResultText.dow("N7s9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
             }
-            list.Add(ResultText.dow("") + MathHelpers.RoundTo(this.CrackCoefficient, 3).ToString());
+            list.Add(ResultText.dow("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            if (this.TensileForceLimit > v)
-                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.TensileForceLimit / 1000d, false)
+            if (this.AxialForce > v)
+                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.AxialForce / 1000d, false)
                     + ResultText.dow("kk4="));
             list.Add(ResultText.dow("HpSx") + text + ResultText.dow(""));
-            if (this.NeutralAxisRatio < 0d) {
-                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
+            if (this.StirrupAreaPerSpacing < 0d) {
+                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.StirrupAreaPerSpacing, false)
                     + ResultText.dow("lG3iiaQw"));
                 list.Add(ResultText.dow(""));
             } else {
-                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.NeutralAxisRatio, false)
+                list.Add(ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.StirrupAreaPerSpacing, false)
                     + ResultText.dow("lG0="));
                 list.Add("");
                 list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.SectionDepth, 0).ToString()
-                    + ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.SteelStress, false) + ResultText.dow(""));
+                    + MathHelpers.RoundTo(this.StirrupSpacing, 0).ToString()
+                    + ResultText.dow("") + MathHelpers.FormatDecimalPlaces(this.StirrupArea, false) + ResultText.dow(""));
                 list.Add(ResultText.dow("HI+m77yM6K+l6YWN562L5bCa6ZyA5ruh6LazMTEuNC4xN+S9k+enr+mFjeeujeeOh+eahOinhOWumg=="));
             }
             return list;
@@ -301,7 +301,7 @@ namespace Algorithm {
                     else if (this.CurvatureFactor > 3d)
                         this.CurvatureFactor = 3d;
                     break;
-                case SteelLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ConcentratedForce / this.EffectiveDepth;
+                case SteelLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
                     if (this.CurvatureFactor < 1.5d)
                         this.CurvatureFactor = 1.5d;
                     else if (this.CurvatureFactor > 3d)
@@ -310,11 +310,11 @@ namespace Algorithm {
                 case SteelLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
                     break;
             }
-            this.CrackCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
-            this.TensileForceLimit = this.TensileForceLimit < v ? this.TensileForceLimit : v;
-            this.NeutralAxisRatio = (this.AppliedForce - this.CrackCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth - 0.07d * this.TensileForceLimit) / this.SteelYieldStrength / this.EffectiveDepth;
-            this.SteelStress = this.SectionDepth * this.NeutralAxisRatio;
+            this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
+            this.StirrupAreaPerSpacing = (this.AppliedForce - this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth - 0.07d * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepth;
+            this.StirrupArea = this.StirrupSpacing * this.StirrupAreaPerSpacing;
         }
 
         public enum SteelLoadKind {

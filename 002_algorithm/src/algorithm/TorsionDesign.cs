@@ -25,7 +25,7 @@ namespace Algorithm
         public double TorsionLimit;    ////截面限值(kN·m)
         public double CrackingTorque;    ////0.7ftWt(kN·m)
         public double RequiredSteelRatio;    ////Ast1/s
-        public double ProvidedSteelRatio;    ////Astl
+        public double LongitudinalSteelArea;    ////Astl
         public double MinimumStirrupRatio;    ////0.28ft/fyv(%)
         public double MinimumSteelRatio;    ////ρtl,min(%)
         public bool YieldCapped;
@@ -49,7 +49,7 @@ namespace Algorithm
             TorsionModulus = web + (flange ? FlangeDepth * FlangeDepth * (Math.Min(FlangeWidth, b + 6.0 * FlangeDepth) - b) / 2.0 : 0.0);
             double torsion = AppliedTorsion * 1000000.0 * BasicClass.SafetyFactor * web / TorsionModulus;
             WebTorsion = torsion / 1000000.0 / BasicClass.SafetyFactor;
-            double factor = ConcreteDesignFormulas.GetTemperatureCorrection(ConcreteData.CubeStrength);
+            double factor = ConcreteDesignFormulas.GetConcreteStrengthFactor(ConcreteData.CubeStrength);
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 4, 6 });
             table.SetYValuesParams(new double[] { 0.25 * factor * ConcreteData.fc, 0.2 * factor * ConcreteData.fc });
@@ -62,16 +62,16 @@ namespace Algorithm
             RequiredSteelRatio = (torsion - 0.35 * ft * web) / (1.2 * Math.Sqrt(StirrupFactor) * fyv * area);
             if (AppliedTorsion <= CrackingTorque || RequiredSteelRatio < MinimumStirrupRatio / 100.0 * b / 2.0)
                 RequiredSteelRatio = MinimumStirrupRatio / 100.0 * b / 2.0;
-            ProvidedSteelRatio = StirrupFactor * fyv * RequiredSteelRatio * perimeter / Steel.fy;
-            if (ProvidedSteelRatio < MinimumSteelRatio / 100.0 * b * h)
-                ProvidedSteelRatio = MinimumSteelRatio / 100.0 * b * h;
+            LongitudinalSteelArea = StirrupFactor * fyv * RequiredSteelRatio * perimeter / Steel.fy;
+            if (LongitudinalSteelArea < MinimumSteelRatio / 100.0 * b * h)
+                LongitudinalSteelArea = MinimumSteelRatio / 100.0 * b * h;
         }
 
         public override List<string> simpleResultOutput()
         {
             if (AppliedTorsion > TorsionLimit)
                 return new List<string> { "截面尺寸不满足要求，请加大截面" };
-            return new List<string> { "Ast1/s=" + MathHelpers.FormatDecimalPlaces(RequiredSteelRatio, false) + "mm", "Astl=" + MathHelpers.FormatDecimalPlaces(ProvidedSteelRatio, false) + "mm²" };
+            return new List<string> { "Ast1/s=" + MathHelpers.FormatDecimalPlaces(RequiredSteelRatio, false) + "mm", "Astl=" + MathHelpers.FormatDecimalPlaces(LongitudinalSteelArea, false) + "mm²" };
         }
 
         public override List<string> resultOutput()
@@ -94,7 +94,7 @@ namespace Algorithm
             else
                 list.Add("取ζ=" + StirrupFactor.ToString("0.0") + "，Acor=" + MathHelpers.FormatDecimalPlaces(SectionWidth * SectionHeight, false) + "mm²");
             list.Add("Ast1/s=" + MathHelpers.FormatDecimalPlaces(RequiredSteelRatio, false) + "mm(ρsv,min=" + MathHelpers.RoundTo(MinimumStirrupRatio, 2) + "%)");
-            list.Add("Astl=" + MathHelpers.FormatDecimalPlaces(ProvidedSteelRatio, false) + "mm²(ρtl,min=" + MathHelpers.RoundTo(MinimumSteelRatio, 2) + "%)");
+            list.Add("Astl=" + MathHelpers.FormatDecimalPlaces(LongitudinalSteelArea, false) + "mm²(ρtl,min=" + MathHelpers.RoundTo(MinimumSteelRatio, 2) + "%)");
             return list;
         }
     }

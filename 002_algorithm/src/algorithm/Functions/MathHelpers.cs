@@ -195,12 +195,12 @@ namespace Algorithm
         }
         public static double MinOfParams(params double[] paras)
         {
-            double max = paras[0];
+            double min = paras[0];
             for (int i = 1; i < paras.Length; i++)
             {
-                if (paras[i] < max) max = paras[i];
+                if (paras[i] < min) min = paras[i];
             }
-            return max;
+            return min;
         }
 
         /// <summary>

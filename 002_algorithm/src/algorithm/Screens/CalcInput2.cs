@@ -34,7 +34,7 @@ namespace Algorithm
 
         public CalcInput2()
         {
-            LoadValue = LoadEccentricity;
+            LoadValue = EffectiveLength;
             IsNo1Mold = ConsiderSlenderness;
             LoadStarBottom = MomentEccentricity;
             LoadStarTop = MagnificationFactor;
@@ -80,7 +80,7 @@ namespace Algorithm
 
         public override void calculation()
         {
-            LoadEccentricity = LoadValue;
+            EffectiveLength = LoadValue;
             ConsiderSlenderness = IsNo1Mold;
             Kind = (ColumnKind)I_FormSelfDefinition;
             MomentEccentricity = LoadStarBottom;

@@ -29,22 +29,22 @@ namespace Algorithm
             double fy = SteelYieldStrength, fy2 = SecondarySteelYield, fc = ConcreteCompressiveStrength;
             EffectiveDepth = SectionDepth - CoverDistance;
             BalancedRatio = beta1 / (1.0 + fy / (UltimateConcreteStrain * SteelModulus));
-            MinimumRatio = ConcreteDesignFormulas.GetStressRatioAlt(ActionType.Bending, fy, ConcreteTensileStrength);
+            MinimumRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, fy, ConcreteTensileStrength);
             MinimumSteelArea = MinimumRatio / 100.0 * SectionWidth * SectionDepth;
-            FlangeCapacity = alpha1 * fc * og * oh + fy2 * TensionSteelArea;
+            FlangeCapacity = alpha1 * fc * og * oh + fy2 * CompressionSteelArea;
             FirstKind = fy * TotalSteelArea <= FlangeCapacity;
             double width = FirstKind ? og : SectionWidth;
             FlangeForce = FirstKind ? 0.0 : alpha1 * fc * (og - SectionWidth) * oh;
-            StressBlockDepth = (fy * TotalSteelArea - fy2 * TensionSteelArea - FlangeForce) / (alpha1 * fc * width);
+            StressBlockDepth = (fy * TotalSteelArea - fy2 * CompressionSteelArea - FlangeForce) / (alpha1 * fc * width);
             NeutralAxisDepth = StressBlockDepth;
-            SteelMoment = fy2 * TensionSteelArea * (EffectiveDepth - CompressionCover) / 1e+06;
+            SteelMoment = fy2 * CompressionSteelArea * (EffectiveDepth - CompressionCover) / 1e+06;
             if (TotalSteelArea < MinimumSteelArea)
             {
                 FailureMode = FailureMode2.UnderReinforcedBeam;
                 double f = 2.0 * SteelModulus / ConcreteModulus * TotalSteelArea / SectionWidth / SectionDepth;
                 DesignMoment = 0.292 * (1.0 + 2.5 * f) * ConcreteTensileStrength * SectionWidth * SectionDepth * SectionDepth / 1e+06 / SafetyFactor;
             }
-            else if (NeutralAxisDepth < 2.0 * CompressionCover && TensionSteelArea > 0.0)
+            else if (NeutralAxisDepth < 2.0 * CompressionCover && CompressionSteelArea > 0.0)
             {
                 FailureMode = FailureMode2.ProperlyReinforcedBeamUnyielding;
                 DesignMoment = fy * TotalSteelArea * (EffectiveDepth - CompressionCover) / 1e+06 / SafetyFactor;

@@ -52,8 +52,8 @@ namespace Algorithm
             if (hh.type == ConcreteGrade.UserDefine)
             {
                 hh.CubeStrength = hh.@in;
-                hh.Alpha1Factor = ConcreteDesignFormulas.GetSectionDepthFactorAlt(hh.@in);
-                hh.Beta1Factor = ConcreteDesignFormulas.GetCreepCoefficient(hh.@in);
+                hh.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(hh.@in);
+                hh.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(hh.@in);
             }
             ConcreteData = hh;
             Stirrup = iz;

@@ -23,7 +23,7 @@ namespace Algorithm
             d = Diameter;
             i = RadiusOfGyration;
             A = Area;
-            hq = ReinforcementFactor;
+            hq = EffectiveLength;
             hk = SteelArea;
         }
 
@@ -51,7 +51,7 @@ namespace Algorithm
             Diameter = d;
             RadiusOfGyration = i;
             Area = A;
-            ReinforcementFactor = hq;
+            EffectiveLength = hq;
             SteelArea = hk;
             Concrete = hh;
             Steel = hi;

@@ -37,18 +37,18 @@ namespace Algorithm
 
         public CalculateResult()
         {
-            EaWidth = StirrupArea;
+            EaWidth = AxialForce;
             EPHeight = SectionWidth;
             EaLength = SectionHeight;
             PerEaWeight = LimitRatio;
             DispH = LayerSpacing;
-            DispL = ConcentratedForce;
+            DispL = ShearSpan;
             MaxxLayerNum = DesignLoadX;
-            BoxW = SpacingBaseX;
+            BoxW = MomentX;
             BoxL = ShapeFactorX;
             BoxH = CoverX;
             MaxyLayerNum = DesignLoadY;
-            BoxPH = SpacingBaseY;
+            BoxPH = MomentY;
             BoxPL = ShapeFactorY;
             MaxLayerHeight = CoverY;
         }
@@ -63,19 +63,19 @@ namespace Algorithm
 
         public override void calculation()
         {
-            StirrupArea = EaWidth;
+            AxialForce = EaWidth;
             SectionWidth = EPHeight;
             SectionHeight = EaLength;
             LimitRatio = PerEaWeight;
             LoadType = (LoadType2)mySelectMothed;
             LayerSpacing = DispH;
-            ConcentratedForce = DispL;
+            ShearSpan = DispL;
             DesignLoadX = MaxxLayerNum;
-            SpacingBaseX = BoxW;
+            MomentX = BoxW;
             ShapeFactorX = BoxL;
             CoverX = BoxH;
             DesignLoadY = MaxyLayerNum;
-            SpacingBaseY = BoxPH;
+            MomentY = BoxPH;
             ShapeFactorY = BoxPL;
             CoverY = MaxLayerHeight;
             if (nowSecondMethod.type == ConcreteGrade.UserDefine)

@@ -38,15 +38,15 @@ namespace Algorithm
         public CalculationData()
         {
             isCalVoid = UseSlenderness;
-            power = UnitFactor;
-            Pu = DesignDepthX;
+            power = EffectiveLength;
+            Pu = MomentEccentricityX;
             Qu = MagnifierX;
-            Fu = LongTermLoadX;
-            Fru = ShortTermLoadX;
-            P2Cost = DesignDepthY;
+            Fu = LargerEndMomentX;
+            Fru = SmallerEndMomentX;
+            P2Cost = MomentEccentricityY;
             Q1Cost = MagnifierY;
-            LCost = LongTermLoadY;
-            HCost = ShortTermLoadY;
+            LCost = LargerEndMomentY;
+            HCost = SmallerEndMomentY;
             singleCost = AxialLoad;
             Co = Width;
             OtherCost = Depth;
@@ -89,16 +89,16 @@ namespace Algorithm
         public override void calculation()
         {
             UseSlenderness = isCalVoid;
-            UnitFactor = power;
+            EffectiveLength = power;
             SectionKind = (ColumnKind)pcb;
-            DesignDepthX = Pu;
+            MomentEccentricityX = Pu;
             MagnifierX = Qu;
-            LongTermLoadX = Fu;
-            ShortTermLoadX = Fru;
-            DesignDepthY = P2Cost;
+            LargerEndMomentX = Fu;
+            SmallerEndMomentX = Fru;
+            MomentEccentricityY = P2Cost;
             MagnifierY = Q1Cost;
-            LongTermLoadY = LCost;
-            ShortTermLoadY = HCost;
+            LargerEndMomentY = LCost;
+            SmallerEndMomentY = HCost;
             AxialLoad = singleCost;
             Width = Co;
             Depth = OtherCost;

@@ -23,7 +23,7 @@ namespace Algorithm
             RollDimension = Diameter;
             RoundDimensionA = RadiusOfGyration;
             RoundDimensionB = Area;
-            ParameterA = ReinforcementFactor;
+            ParameterA = EffectiveLength;
             ParameterB = SteelArea;
         }
 
@@ -51,7 +51,7 @@ namespace Algorithm
             Diameter = RollDimension;
             RadiusOfGyration = RoundDimensionA;
             Area = RoundDimensionB;
-            ReinforcementFactor = ParameterA;
+            EffectiveLength = ParameterA;
             SteelArea = ParameterB;
             if (!double.IsNaN(Secondary.Value))
                 Secondary.fc = Secondary.Value;

@@ -22,7 +22,7 @@ namespace Algorithm
             db = CoverDistance;
             dbi = CompressionCover;
             dbm = TotalSteelArea;
-            dbw = TensionSteelArea;
+            dbw = CompressionSteelArea;
         }
 
         public double fc { get { return Concrete.fc; } }
@@ -38,7 +38,7 @@ namespace Algorithm
             CoverDistance = db;
             CompressionCover = dbi;
             TotalSteelArea = dbm;
-            TensionSteelArea = dbw;
+            CompressionSteelArea = dbw;
             Concrete = cx ?? Concrete;
             MainSteel = cy ?? MainSteel;
             SecondarySteel = cz ?? SecondarySteel;

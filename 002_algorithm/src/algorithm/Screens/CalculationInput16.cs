@@ -45,13 +45,13 @@ namespace Algorithm
 
         public CalculationInput16()
         {
-            ne = IsLoadFactored;
+            ne = ConsiderSlenderness;
             oe = Force2;
-            hq = UnitScale;
-            oj = LoadBase;
-            nw = ExcessMoment;
+            hq = EffectiveLength;
+            oj = LargerEndMoment;
+            nw = MomentEccentricity;
             ok = LoadAmplifier;
-            oi = MomentLimit;
+            oi = SmallerEndMoment;
             lx = AxialForce;
             b = SectionWidth;
             jf = SectionDepth;
@@ -69,15 +69,15 @@ namespace Algorithm
 
         public override void calculation()
         {
-            IsLoadFactored = ne;
+            ConsiderSlenderness = ne;
             DesignMode = (CalculationMode)os;
             Force2 = oe;
-            UnitScale = hq;
+            EffectiveLength = hq;
             Kind = (ColumnKind)mx;
-            LoadBase = oj;
-            ExcessMoment = nw;
+            LargerEndMoment = oj;
+            MomentEccentricity = nw;
             LoadAmplifier = ok;
-            MomentLimit = oi;
+            SmallerEndMoment = oi;
             AxialForce = lx;
             SectionWidth = b;
             SectionDepth = jf;

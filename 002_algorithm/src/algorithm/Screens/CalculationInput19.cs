@@ -22,7 +22,7 @@ namespace Algorithm
             lc = CoverDistance;
             ke = CompressionCover;
             lf = TotalSteelArea;
-            pe = TensionSteelArea;
+            pe = CompressionSteelArea;
         }
 
         public double fc { get { return Concrete.fc; } }
@@ -39,7 +39,7 @@ namespace Algorithm
             CoverDistance = lc;
             CompressionCover = ke;
             TotalSteelArea = lf;
-            TensionSteelArea = pe;
+            CompressionSteelArea = pe;
             Concrete = hh ?? Concrete;
             MainSteel = ns ?? MainSteel;
             SecondarySteel = nt ?? SecondarySteel;

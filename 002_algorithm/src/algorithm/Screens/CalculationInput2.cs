@@ -32,7 +32,7 @@ namespace Algorithm
 
         public override void calculation()
         {
-            MinimumRatio = ConcreteDesignFormulas.GetStressRatio(ActionType.Bending, hi.fy, hh.ft);
+            MinimumRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatio(ActionType.Bending, hi.fy, hh.ft);
             MinimumArea = MinimumRatio / 100.0 * (A - hv);
         }
 

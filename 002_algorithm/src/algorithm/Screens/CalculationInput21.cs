@@ -37,20 +37,20 @@ namespace Algorithm
 
         public CalculationInput21()
         {
-            Opening = StirrupArea;
+            Opening = AxialForce;
             Debit = SectionWidth;
             Low = SectionHeight;
             Job = LimitRatio;
             OutdoorRoute = LayerSpacing;
-            Salary = ConcentratedForce;
+            Salary = ShearSpan;
             SquareMetersOne = DesignLoadX;
-            StationNumber = SpacingBaseX;
-            StationSpacing = SpacingBaseX;
+            StationNumber = MomentX;
+            StationSpacing = MomentX;
             ExportLeg = ShapeFactorX;
             ExportBase = CoverX;
             SquareMetersTwo = DesignLoadY;
-            CityPipeNumber = SpacingBaseY;
-            CO = SpacingBaseY;
+            CityPipeNumber = MomentY;
+            CO = MomentY;
             CoLeg = ShapeFactorY;
             COBase = CoverY;
         }
@@ -69,19 +69,19 @@ namespace Algorithm
 
         public override void calculation()
         {
-            StirrupArea = Opening;
+            AxialForce = Opening;
             SectionWidth = Debit;
             SectionHeight = Low;
             LimitRatio = Job;
             LoadType = (LoadType2)PipelineBraching;
             LayerSpacing = OutdoorRoute;
-            ConcentratedForce = Salary;
+            ShearSpan = Salary;
             DesignLoadX = SquareMetersOne;
-            SpacingBaseX = Math.Max(Math.Abs(StationNumber), Math.Abs(StationSpacing));
+            MomentX = Math.Max(Math.Abs(StationNumber), Math.Abs(StationSpacing));
             ShapeFactorX = ExportLeg;
             CoverX = ExportBase;
             DesignLoadY = SquareMetersTwo;
-            SpacingBaseY = Math.Max(Math.Abs(CityPipeNumber), Math.Abs(CO));
+            MomentY = Math.Max(Math.Abs(CityPipeNumber), Math.Abs(CO));
             ShapeFactorY = CoLeg;
             CoverY = COBase;
             if (CoOne.type == ConcreteGrade.UserDefine)
@@ -103,27 +103,27 @@ namespace Algorithm
                 return;
             }
             parameterCalculate();
-            ShapeFactorX = SpanRatio(EffectiveDepthX, SpacingBaseX / DesignLoadX, ShapeFactorX);
-            ShapeFactorY = SpanRatio(EffectiveDepthY, SpacingBaseY / DesignLoadY, ShapeFactorY);
-            ShearCoefficient = ConcreteDesignFormulas.GetTemperatureCorrection(ConcreteFactor);
-            CapacityX = LimitFactor(ShapeFactorX) * ShearCoefficient * ConcreteStrength * SectionWidth * EffectiveDepthX * Math.Cos(Angle) / SeismicFactor;
-            CapacityY = LimitFactor(ShapeFactorY) * ShearCoefficient * ConcreteStrength * SectionHeight * EffectiveDepthY * Math.Sin(Angle) / SeismicFactor;
+            ShapeFactorX = SpanRatio(EffectiveDepthX, MomentX / DesignLoadX, ShapeFactorX);
+            ShapeFactorY = SpanRatio(EffectiveDepthY, MomentY / DesignLoadY, ShapeFactorY);
+            ConcreteStrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(CubeStrength);
+            CapacityX = LimitFactor(ShapeFactorX) * ConcreteStrengthFactor * ConcreteStrength * SectionWidth * EffectiveDepthX * Math.Cos(Angle) / SeismicFactor;
+            CapacityY = LimitFactor(ShapeFactorY) * ConcreteStrengthFactor * ConcreteStrength * SectionHeight * EffectiveDepthY * Math.Sin(Angle) / SeismicFactor;
             if (DesignLoadX > CapacityX || DesignLoadY > CapacityY)
             {
                 ResultState = DesignResult.OverMax;
             }
             else
             {
-                StirrupArea = Math.Min(StirrupArea, 0.3 * ConcreteStrength * GrossArea);
+                AxialForce = Math.Min(AxialForce, 0.3 * ConcreteStrength * GrossArea);
                 double tan = DesignLoadY / DesignLoadX;
                 ConfinementFactorX = 1.05 / (ShapeFactorX + 1.0);
                 ConfinementFactorY = 1.05 / (ShapeFactorY + 1.0);
-                RequiredAreaX = (SeismicFactor * DesignLoadX * Math.Sqrt(1.0 + tan * tan) - ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX - 0.056 * StirrupArea) / SteelYieldStrength / EffectiveDepthX;
-                RequiredAreaY = (SeismicFactor * DesignLoadY * Math.Sqrt(1.0 + 1.0 / (tan * tan)) - ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY - 0.056 * StirrupArea) / SteelYieldStrength / EffectiveDepthY;
+                RequiredAreaX = (SeismicFactor * DesignLoadX * Math.Sqrt(1.0 + tan * tan) - ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX - 0.056 * AxialForce) / SteelYieldStrength / EffectiveDepthX;
+                RequiredAreaY = (SeismicFactor * DesignLoadY * Math.Sqrt(1.0 + 1.0 / (tan * tan)) - ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY - 0.056 * AxialForce) / SteelYieldStrength / EffectiveDepthY;
                 ProvidedAreaX = Math.Max(RequiredAreaX, LimitRatio / 100.0 * SectionWidth);
                 ProvidedAreaY = Math.Max(RequiredAreaY, LimitRatio / 100.0 * SectionHeight);
-                MomentCapacityX = (ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX + SteelYieldStrength * ProvidedAreaX * EffectiveDepthX + 0.056 * StirrupArea) / SeismicFactor;
-                MomentCapacityY = (ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY + SteelYieldStrength * ProvidedAreaY * EffectiveDepthY + 0.056 * StirrupArea) / SeismicFactor;
+                MomentCapacityX = (ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX + SteelYieldStrength * ProvidedAreaX * EffectiveDepthX + 0.056 * AxialForce) / SeismicFactor;
+                MomentCapacityY = (ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY + SteelYieldStrength * ProvidedAreaY * EffectiveDepthY + 0.056 * AxialForce) / SeismicFactor;
                 LimitX = MomentCapacityX / Math.Sqrt(1.0 + Math.Pow(MomentCapacityX * tan / MomentCapacityY, 2));
                 LimitY = MomentCapacityY / Math.Sqrt(1.0 + Math.Pow(MomentCapacityY / tan / MomentCapacityX, 2));
                 ResultState = DesignLoadX - LimitX > MathHelpers.Tolerance || DesignLoadY - LimitY > MathHelpers.Tolerance ? DesignResult.OverMin : DesignResult.HaveSolution;
@@ -153,7 +153,7 @@ namespace Algorithm
                 case LoadType2.UniformLoad:
                     return 1.5;
                 case LoadType2.ConcentratedLoad:
-                    return MathHelpers.Clamp(ConcentratedForce / depth, 1.5, 3.0);
+                    return MathHelpers.Clamp(ShearSpan / depth, 1.5, 3.0);
             }
             return given;
         }
@@ -175,7 +175,7 @@ namespace Algorithm
                 list.Add("取fyv=360N/mm²");
             list.Add("一二三四"[(int)FlowProperties] + "级抗震，γRE=" + SeismicFactor);
             list.Add("h0=h-asx=" + MathHelpers.RoundTo(EffectiveDepthX, 1) + "mm，b0=b-asy=" + MathHelpers.RoundTo(EffectiveDepthY, 1) + "mm");
-            list.Add("θ=arctan(Vy/Vx)=" + MathHelpers.FormatDecimalPlaces(Angle, false) + "°，βc=" + MathHelpers.RoundTo(ShearCoefficient, 3));
+            list.Add("θ=arctan(Vy/Vx)=" + MathHelpers.FormatDecimalPlaces(Angle, false) + "°，βc=" + MathHelpers.RoundTo(ConcreteStrengthFactor, 3));
             list.Add("λx=" + MathHelpers.RoundTo(ShapeFactorX, 3) + "，λy=" + MathHelpers.RoundTo(ShapeFactorY, 3));
             list.Add("Vx,max=" + LimitFactor(ShapeFactorX).ToString("0.00") + "βcfcbh0cosθ/γRE=" + MathHelpers.FormatDecimalPlaces(CapacityX, false) + "kN");
             list.Add("Vy,max=" + LimitFactor(ShapeFactorY).ToString("0.00") + "βcfchb0sinθ/γRE=" + MathHelpers.FormatDecimalPlaces(CapacityY, false) + "kN");
@@ -184,7 +184,7 @@ namespace Algorithm
                 list.Add("∵Vx＞Vx,max或Vy＞Vy,max，截面尺寸不满足要求，请加大截面");
                 return list;
             }
-            list.Add("N=" + MathHelpers.FormatDecimalPlaces(StirrupArea / 1000.0, false) + "kN（不大于0.3fcA）");
+            list.Add("N=" + MathHelpers.FormatDecimalPlaces(AxialForce / 1000.0, false) + "kN（不大于0.3fcA）");
             list.Add("Asvx/s=(γREVx√(1+tan²θ)-1.05/(λx+1)ftbh0-0.056N)/(fyvh0)=" + MathHelpers.FormatDecimalPlaces(RequiredAreaX, false) + "mm");
             list.Add("Asvy/s=(γREVy√(1+cot²θ)-1.05/(λy+1)fthb0-0.056N)/(fyvb0)=" + MathHelpers.FormatDecimalPlaces(RequiredAreaY, false) + "mm");
             list.Add("ρsv,min=" + MathHelpers.FormatDecimalPlaces(LimitRatio, false) + "%，取Asvx/s=" + MathHelpers.FormatDecimalPlaces(ProvidedAreaX, false) + "mm，Asvy/s=" + MathHelpers.FormatDecimalPlaces(ProvidedAreaY, false) + "mm");

@@ -34,17 +34,17 @@ namespace Algorithm
         public override void calculation()
         {
             LoadKind = (CrackLoadKind)calcArea;
-            TensileForceLimit = P;
+            AxialForce = P;
             SectionWidth = L;
             TotalHeight = b;
             BendingMoment = calarea_l3;
-            AxialLoad = rate_zp;
+            ShearForce = rate_zp;
             ClearSpan = Calcul_xb;
-            ConcentratedForce = from_yxFP;
+            ShearSpan = from_yxFP;
             CurvatureFactor = optional_h;
             CoverDistance = F_min;
-            ReinforcementArea = Bd;
-            SectionDepth = huoc;
+            StirrupArea = Bd;
+            StirrupSpacing = huoc;
             if (Increase_Data != null)
                 Material = Increase_Data;
             if (TwistData != null)

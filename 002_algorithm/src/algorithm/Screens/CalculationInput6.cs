@@ -32,13 +32,13 @@ namespace Algorithm
         public override void calculation()
         {
             LoadKind = (SteelLoadKind)Method;
-            TensileForceLimit = CenterHeight;
+            AxialForce = CenterHeight;
             AppliedForce = ToothWidth;
             SectionWidth = MotorOutput;
             TotalHeight = WorkFactor;
             BendingMoment = AlThreshold;
             ClearSpan = MaxTorque;
-            ConcentratedForce = JournalSpacing;
+            ShearSpan = JournalSpacing;
             CurvatureFactor = SplitSpacing;
             CoverDistance = InitialSpeed;
             if (Secondary != null)

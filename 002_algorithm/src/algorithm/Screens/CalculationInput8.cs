@@ -23,8 +23,8 @@ namespace Algorithm
         {
             ACDgroup_VOLUME = SectionWidth;
             CDgroup_PROToDEN = SectionHeight;
-            ACgroup_NetCAP = DepthLimit;
-            C_WIDE = PointLoad;
+            ACgroup_NetCAP = WebHeight;
+            C_WIDE = ShearSpan;
             CD_MAX_RISELEVEL = CoverThickness;
             H_MIDDEN = BentBarArea;
             CD_MAX_INFLUTRATE = BentBarAngle;
@@ -46,9 +46,9 @@ namespace Algorithm
         {
             SectionWidth = ACDgroup_VOLUME;
             SectionHeight = CDgroup_PROToDEN;
-            DepthLimit = ACgroup_NetCAP;
+            WebHeight = ACgroup_NetCAP;
             MemberKind = (MemberKind2)Kind;
-            PointLoad = C_WIDE;
+            ShearSpan = C_WIDE;
             CoverThickness = CD_MAX_RISELEVEL;
             BentBarArea = H_MIDDEN;
             BentBarAngle = CD_MAX_INFLUTRATE;

@@ -26,7 +26,7 @@ namespace Algorithm
 
         public override void calculation()
         {
-            StrengthFactor = ConcreteDesignFormulas.GetTemperatureCorrection(serialNum.CubeStrength);
+            StrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(serialNum.CubeStrength);
             AreaFactor = Math.Sqrt(rotateSpeed / synchroSpeed);
             Capacity = 1.35 * StrengthFactor * AreaFactor * serialNum.fc * synchroSpeed / 1000.0 / BasicClass.SafetyFactor;
         }

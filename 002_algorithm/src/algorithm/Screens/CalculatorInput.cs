@@ -17,10 +17,10 @@ namespace Algorithm
 
         public CalculatorInput()
         {
-            VehicleLength = SectionDimension;
-            AxleSpacing = StirrupLegs;
+            VehicleLength = Diameter;
+            AxleSpacing = EffectiveLength;
             FirstCoefficient = LongitudinalSteelArea;
-            SecondCoefficient = SectionDiameter;
+            SecondCoefficient = CoreDiameter;
             RatedAxleLoad = StirrupSpacing;
             NearestAxleLoad = StirrupLegArea;
         }
@@ -51,10 +51,10 @@ namespace Algorithm
 
         public override void calculation()
         {
-            SectionDimension = VehicleLength;
-            StirrupLegs = AxleSpacing;
+            Diameter = VehicleLength;
+            EffectiveLength = AxleSpacing;
             LongitudinalSteelArea = FirstCoefficient;
-            SectionDiameter = SecondCoefficient;
+            CoreDiameter = SecondCoefficient;
             StirrupSpacing = RatedAxleLoad;
             StirrupLegArea = NearestAxleLoad;
             if (!double.IsNaN(FrontOption.CustomValue))

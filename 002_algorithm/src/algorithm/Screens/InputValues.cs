@@ -17,20 +17,20 @@ namespace Algorithm
 
         public InputValues()
         {
-            d = SectionDimension;
-            ib = StirrupLegs;
+            d = Diameter;
+            ib = EffectiveLength;
             hk = LongitudinalSteelArea;
-            hl = SectionDiameter;
+            hl = CoreDiameter;
             ic = StirrupSpacing;
             h = StirrupLegArea;
         }
 
         public override void calculation()
         {
-            SectionDimension = d;
-            StirrupLegs = ib;
+            Diameter = d;
+            EffectiveLength = ib;
             LongitudinalSteelArea = hk;
-            SectionDiameter = hl;
+            CoreDiameter = hl;
             StirrupSpacing = ic;
             StirrupLegArea = h;
             Concrete = hh;

@@ -52,7 +52,7 @@ namespace Algorithm
                 }
                 Material = methodNum;
             }
-            StrengthFactor = ConcreteDesignFormulas.GetTemperatureCorrection(Material.CubeStrength);
+            StrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(Material.CubeStrength);
             SectionLimit = LimitFactor * StrengthFactor * Material.fc * value2 * value3 / 1000.0 / SafetyFactor;
             ConcreteShear = 0.7 * Material.ft * value2 * value3 / 1000.0 / SafetyFactor;
             if (value1 > SectionLimit)

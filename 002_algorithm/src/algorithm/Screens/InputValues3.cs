@@ -35,7 +35,7 @@ namespace Algorithm
             SectionWidth = System_Pa_NotLose;
             SectionHeight = System_Q;
             CoverThickness = System_QVmix;
-            DepthLimit = System_Q - System_QVmix;
+            WebHeight = System_Q - System_QVmix;
             StirrupArea = System_QVvap;
             StirrupSpacing = Gravity_Acceleration;
             BentBarArea = 0;
@@ -59,7 +59,7 @@ namespace Algorithm
             base.calculation();
             ConcreteShear = 0.7 * TensileStrength * SectionWidth * EffectiveDepth / 1000.0 / SafetyFactor;
             StirrupRatio = StirrupArea / (SectionWidth * StirrupSpacing) * 100.0;
-            MinStirrupRatio = ConcreteDesignFormulas.GetLayerRatioByPosition(RebarLayer.Null, StirrupYield, TensileStrength);
+            MinStirrupRatio = ConcreteDesignFormulas.GetMinStirrupRatioAlt(RebarLayer.Null, StirrupYield, TensileStrength);
         }
 
         List<string> Conclusion()
@@ -85,7 +85,7 @@ namespace Algorithm
                 list.Add("取fyv=360Mpa");
             list.Add("h0=" + MathHelpers.RoundTo(EffectiveDepth, 1) + "mm");
             list.Add("Vcs=0.7ftbh0+fyvAsvh0/s=" + MathHelpers.FormatDecimalPlaces(InclinedBarCapacity, false) + "kN");
-            list.Add("hw/b=" + MathHelpers.RoundTo(DepthLimit / SectionWidth, 2) + "，βc=" + MathHelpers.RoundTo(ConcreteFactor, 3));
+            list.Add("hw/b=" + MathHelpers.RoundTo(WebHeight / SectionWidth, 2) + "，βc=" + MathHelpers.RoundTo(ConcreteFactor, 3));
             list.Add("截面限值Vmax=" + MathHelpers.FormatDecimalPlaces(TableCapacity, false) + "kN");
             list.Add("Vu=min(Vcs,Vmax)" + (isSafetyFactorEqual1 ? "" : "/γ0") + "=" + MathHelpers.FormatDecimalPlaces(ShearCapacity, false) + "kN");
             if (DeltaP > ConcreteShear)

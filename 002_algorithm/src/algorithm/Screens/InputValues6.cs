@@ -24,7 +24,7 @@ namespace Algorithm
             RelativeDepth = 1 - Math.Sqrt(Math.Max(0.0, 1 - 2 * MomentCoefficient));
             x = RelativeDepth * EffectiveDepth;
             CalculatedArea = alpha1 * ConcreteStrength * b * x / YieldStrength;
-            MinimumSteelArea = BendingStressLimit / 100.0 * b * OverallDepth;
+            MinimumSteelArea = MinSteelRatio / 100.0 * b * OverallDepth;
             if (RelativeDepth > NeutralAxisRatio)
                 ReinforcementKind = ReinforcementState.OverReinforcedBeam;
             else if (CalculatedArea < MinimumSteelArea)
@@ -56,7 +56,7 @@ namespace Algorithm
             }
             list.Add("x=ξh0=" + MathHelpers.FormatDecimalPlaces(x, false) + "mm");
             list.Add("As=α1fcbx/fy=" + MathHelpers.FormatDecimalPlaces(CalculatedArea, false) + "mm²");
-            list.Add("ρmin=" + MathHelpers.RoundTo(BendingStressLimit, 2) + "%，ρminbh=" + MathHelpers.FormatDecimalPlaces(MinimumSteelArea, false) + "mm²");
+            list.Add("ρmin=" + MathHelpers.RoundTo(MinSteelRatio, 2) + "%，ρminbh=" + MathHelpers.FormatDecimalPlaces(MinimumSteelArea, false) + "mm²");
             if (ReinforcementKind == ReinforcementState.UnderReinforcedBeam)
                 list.Add("∵As＜ρminbh，按最小配筋率配筋");
             list.Add("∴As=" + MathHelpers.FormatDecimalPlaces(SteelArea, false) + "mm²");
