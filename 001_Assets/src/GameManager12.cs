@@ -102,11 +102,11 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xmlDoc.Save(path);
         new ToastMessage("保存成功！", false);
     }
-    void RefreshComponent.h() { AnimateTitleText(); }
-    void RefreshComponent.i() { RefreshLabels(); }
-    void ClickRelay.e() { OpenMainScene(); }
-    void SpriteButton.j() { OnHide(); }
-    void FileSaveTarget.f(string s) { SaveNodeFile(s); }
+    void RefreshComponent.OnSceneBuilt() { AnimateTitleText(); }
+    void RefreshComponent.OnCalculateClicked() { RefreshLabels(); }
+    void ClickRelay.OnBackButtonClicked() { OpenMainScene(); }
+    void SpriteButton.OnToggleViewClicked() { OnHide(); }
+    void FileSaveTarget.SaveFileAs(string s) { SaveNodeFile(s); }
     public void CheckNonEmpty(string s)
     {
         if (s == "")
@@ -196,7 +196,7 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         AppSettings.isShowUnit = a;
         foreach (UiItem each in items)
-            each.SetSubtitleVisible(a);
+            each.SetUnitLabelVisible(a);
         new ToastMessage("设置成功！", false);
     }
 }

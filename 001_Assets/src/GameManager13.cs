@@ -97,11 +97,11 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xmlDoc.Save(path);
         new ToastMessage("保存成功！", false);
     }
-    void RefreshComponent.h() { AnimateTitleText(); }
-    void RefreshComponent.i() { RefreshLabels(); }
-    void ClickRelay.e() { OpenMainScene(); }
-    void SpriteButton.j() { OnHide(); }
-    void FileSaveTarget.f(string s) { SaveNodeFile(s); }
+    void RefreshComponent.OnSceneBuilt() { AnimateTitleText(); }
+    void RefreshComponent.OnCalculateClicked() { RefreshLabels(); }
+    void ClickRelay.OnBackButtonClicked() { OpenMainScene(); }
+    void SpriteButton.OnToggleViewClicked() { OnHide(); }
+    void FileSaveTarget.SaveFileAs(string s) { SaveNodeFile(s); }
     public void CheckNonEmpty(string s)
     {
         if (s == "")
@@ -189,7 +189,7 @@ public class GameManager13 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         AppSettings.isShowUnit = isShown;
         foreach (UiItem each in items)
-            each.SetSubtitleVisible(isShown);
+            each.SetUnitLabelVisible(isShown);
         new ToastMessage("设置成功！", false);
     }
 }

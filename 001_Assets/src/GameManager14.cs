@@ -70,8 +70,8 @@ public class GameManager14 : MonoBehaviour, ISaveable2, IModeSwitchable, ISaveab
         xmlDoc.Save(path);
         new ToastMessage("保存成功！", false);
     }
-    void ClickRelay.e() { OpenMainScene(); }
-    void FileSaveTarget.f(string s) { SaveNodeFile(s); }
+    void ClickRelay.OnBackButtonClicked() { OpenMainScene(); }
+    void FileSaveTarget.SaveFileAs(string s) { SaveNodeFile(s); }
     public void CheckNonEmpty(string s)
     {
         if (s == "")

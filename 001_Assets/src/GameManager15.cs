@@ -217,7 +217,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = a;
         foreach (UiItem boxDropdownDe in items)
         {
-            boxDropdownDe.SetSubtitleVisible(a);
+            boxDropdownDe.SetUnitLabelVisible(a);
         }
         new ToastMessage(StringDecryptor.buv("切换成功"), false);
     }
@@ -258,11 +258,11 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         new ToastMessage(StringDecryptor.bux("保存成功"), false);
     }
 
-    void RefreshComponent.h() { ClearState(); }
-    void RefreshComponent.i() { CalculatePrice(); }
-    void ClickRelay.e() { GoToScene(); }
-    void SpriteButton.j() { OnClose(); }
-    void FileSaveTarget.f(string fileName) { SaveNode(fileName); }
+    void RefreshComponent.OnSceneBuilt() { ClearState(); }
+    void RefreshComponent.OnCalculateClicked() { CalculatePrice(); }
+    void ClickRelay.OnBackButtonClicked() { GoToScene(); }
+    void SpriteButton.OnToggleViewClicked() { OnClose(); }
+    void FileSaveTarget.SaveFileAs(string fileName) { SaveNode(fileName); }
 
     public void ClearState()
     {

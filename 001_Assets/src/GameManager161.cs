@@ -38,8 +38,8 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
         SceneManager.LoadScene(StringDecryptor.bvb("Step-01"));
     }
 
-    void ClickRelay.e() { GoToScene(); }
-    void FileSaveTarget.f(string fileName) { SaveNodeFile(fileName); }
+    void ClickRelay.OnBackButtonClicked() { GoToScene(); }
+    void FileSaveTarget.SaveFileAs(string fileName) { SaveNodeFile(fileName); }
 
     public string GetSpriteStr() => spriteString;
 

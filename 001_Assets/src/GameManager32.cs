@@ -149,7 +149,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = tmp;
         foreach (UiItem tmp1 in items)
         {
-            tmp1.SetSubtitleVisible(tmp);
+            tmp1.SetUnitLabelVisible(tmp);
         }
         new ToastMessage(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("5Z2H5oiQ5Yqf")), false);
     }
@@ -352,9 +352,9 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     public List<GameObject> selectedItems { get { return selectedItem1; } set { selectedItem1 = value; } }
 
-    void FileSaveTarget.f(string n) { SaveState(n); }
-    void ClickRelay.e() { OnBackClicked(); }
-    void RefreshComponent.h() { OnDestroyed(); }
-    void RefreshComponent.i() { Recalculate(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveState(n); }
+    void ClickRelay.OnBackButtonClicked() { OnBackClicked(); }
+    void RefreshComponent.OnSceneBuilt() { OnDestroyed(); }
+    void RefreshComponent.OnCalculateClicked() { Recalculate(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 }

@@ -203,7 +203,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         AppSettings.isShowUnit = arg0;
         foreach (InterfaceClass.UiItem ityybase in this.items)
         {
-            ityybase.SetSubtitleVisible(arg0);
+            ityybase.SetUnitLabelVisible(arg0);
         }
         new InterfaceClass.ToastMessage("单位设置成功", false);
     }
@@ -501,18 +501,18 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         switch (num)
         {
             case 0:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[3], "注：", StringDecryptor.ForShape("JA=="), StringDecryptor.ForShape("KG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(this.items[3], "注：", StringDecryptor.ForShape("JA=="), StringDecryptor.ForShape("KG0="));
                 this.items[4].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("Jw=="), StringDecryptor.ForShape("KG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("Jw=="), StringDecryptor.ForShape("KG0="));
                 return;
             case 1:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[3], StringDecryptor.ForShape("opu05b6E"), StringDecryptor.ForShape("IQ=="), StringDecryptor.ForShape("KG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(this.items[3], StringDecryptor.ForShape("opu05b6E"), StringDecryptor.ForShape("IQ=="), StringDecryptor.ForShape("KG0="));
                 this.items[4].SetActive(false);
                 return;
             case 2:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[3], "注：", StringDecryptor.ForShape("LA=="), StringDecryptor.ForShape("KG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(this.items[3], "注：", StringDecryptor.ForShape("LA=="), StringDecryptor.ForShape("KG0="));
                 this.items[4].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("BA=="), StringDecryptor.ForShape("KMKy"));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(this.items[4], "注：", StringDecryptor.ForShape("BA=="), StringDecryptor.ForShape("KMKy"));
                 return;
             default:
                 return;
@@ -528,9 +528,9 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     private InterfaceClass.ViewMode mode1;
 
-    void InterfaceClass.FileSaveTarget.f(string n) { SaveToFile(n); }
-    void InterfaceClass.ClickRelay.e() { OnNextClicked(); }
-    void InterfaceClass.RefreshComponent.h() { NoOp(); }
-    void InterfaceClass.RefreshComponent.i() { Recalculate(); }
-    void InterfaceClass.SpriteButton.j() { ToggleResultView(); }
+    void InterfaceClass.FileSaveTarget.SaveFileAs(string n) { SaveToFile(n); }
+    void InterfaceClass.ClickRelay.OnBackButtonClicked() { OnNextClicked(); }
+    void InterfaceClass.RefreshComponent.OnSceneBuilt() { NoOp(); }
+    void InterfaceClass.RefreshComponent.OnCalculateClicked() { Recalculate(); }
+    void InterfaceClass.SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 }

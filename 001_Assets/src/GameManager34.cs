@@ -402,18 +402,18 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         switch (a) {
             case 0:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa(""), StringDecryptor.bxa("wA=="), StringDecryptor.bxa("zG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(items[6], StringDecryptor.bxa(""), StringDecryptor.bxa("wA=="), StringDecryptor.bxa("zG0="));
                 items[7].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[7], StringDecryptor.bxa(""), StringDecryptor.bxa("ww=="), StringDecryptor.bxa("zG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(items[7], StringDecryptor.bxa(""), StringDecryptor.bxa("ww=="), StringDecryptor.bxa("zG0="));
                 break;
             case 1:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa("Rpu05b6E"), StringDecryptor.bxa("xQ=="), StringDecryptor.bxa("zG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(items[6], StringDecryptor.bxa("Rpu05b6E"), StringDecryptor.bxa("xQ=="), StringDecryptor.bxa("zG0="));
                 items[7].SetActive(false);
                 break;
             case 2:
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[6], StringDecryptor.bxa(""), StringDecryptor.bxa("yA=="), StringDecryptor.bxa("zG0="));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(items[6], StringDecryptor.bxa(""), StringDecryptor.bxa("yA=="), StringDecryptor.bxa("zG0="));
                 items[7].SetActive(true);
-                InterfaceClass.Helpers.SetDialogLabelsAlt(items[7], StringDecryptor.bxa(""), StringDecryptor.bxa("4A=="), StringDecryptor.bxa("zMKy"));
+                InterfaceClass.Helpers.SetFieldLabelsAlt(items[7], StringDecryptor.bxa(""), StringDecryptor.bxa("4A=="), StringDecryptor.bxa("zMKy"));
                 break;
         }
     }
@@ -456,7 +456,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         AppSettings.isShowUnit = isOn;
         foreach (InterfaceClass.UiItem item in items)
         {
-            item.SetSubtitleVisible(isOn);
+            item.SetUnitLabelVisible(isOn);
         }
         new InterfaceClass.ToastMessage(StringDecryptor.bxb(""), false);
     }
@@ -570,9 +570,9 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     }
     #endregion
 
-    void InterfaceClass.FileSaveTarget.f(string n) { SaveStateAs(n); }
-    void InterfaceClass.ClickRelay.e() { OnBack(); }
-    void InterfaceClass.RefreshComponent.h() { DoNothing(); }
-    void InterfaceClass.RefreshComponent.i() { RunCalculation(); }
-    void InterfaceClass.SpriteButton.j() { ToggleMode(); }
+    void InterfaceClass.FileSaveTarget.SaveFileAs(string n) { SaveStateAs(n); }
+    void InterfaceClass.ClickRelay.OnBackButtonClicked() { OnBack(); }
+    void InterfaceClass.RefreshComponent.OnSceneBuilt() { DoNothing(); }
+    void InterfaceClass.RefreshComponent.OnCalculateClicked() { RunCalculation(); }
+    void InterfaceClass.SpriteButton.OnToggleViewClicked() { ToggleMode(); }
 }

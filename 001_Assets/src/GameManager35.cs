@@ -398,7 +398,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = f1; // 设置全局静态参数，以本次被用户重新设置的值为准
         foreach (var item in dis)
         {
-            item.SetSubtitleVisible(f1);
+            item.SetUnitLabelVisible(f1);
         }
         new ToastMessage("计划显示模式设置成功！", false);
     }
@@ -550,9 +550,9 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
     #endregion
 
-    void FileSaveTarget.f(string n) { SaveGame(n); }
-    void ClickRelay.e() { OnNextClicked(); }
-    void RefreshComponent.h() { ResetState(); }
-    void RefreshComponent.i() { RefreshResult(); }
-    void SpriteButton.j() { ToggleView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveGame(n); }
+    void ClickRelay.OnBackButtonClicked() { OnNextClicked(); }
+    void RefreshComponent.OnSceneBuilt() { ResetState(); }
+    void RefreshComponent.OnCalculateClicked() { RefreshResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleView(); }
 }

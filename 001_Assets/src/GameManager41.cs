@@ -171,7 +171,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         AppSettings.isShowUnit = b;
         foreach (InterfaceClass.UiItem element in items)
         {
-            element.SetSubtitleVisible(b);
+            element.SetUnitLabelVisible(b);
         }
         new InterfaceClass.ToastMessage(StringDecryptor.byd(""), false); 
     }
@@ -485,11 +485,11 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     public void ReservedHook()
     {
     }
-    void InterfaceClass.RefreshComponent.h() { ReservedHook(); }
-    void InterfaceClass.RefreshComponent.i() { RunCalculation(); }
-    void InterfaceClass.ClickRelay.e() { NavigateOrToggle(); }
-    void InterfaceClass.SpriteButton.j() { ToggleResultView(); }
-    void InterfaceClass.FileSaveTarget.f(string n) { SaveProgress(n); }
+    void InterfaceClass.RefreshComponent.OnSceneBuilt() { ReservedHook(); }
+    void InterfaceClass.RefreshComponent.OnCalculateClicked() { RunCalculation(); }
+    void InterfaceClass.ClickRelay.OnBackButtonClicked() { NavigateOrToggle(); }
+    void InterfaceClass.SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
+    void InterfaceClass.FileSaveTarget.SaveFileAs(string n) { SaveProgress(n); }
 
     public void PlaceholderHandler()
     {

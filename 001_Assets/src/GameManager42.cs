@@ -279,11 +279,11 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     public void Idle()
     {
     }
-    void InterfaceClass.RefreshComponent.h() { Idle(); }
-    void InterfaceClass.RefreshComponent.i() { Recalculate(); }
-    void InterfaceClass.ClickRelay.e() { OnStartClicked(); }
-    void InterfaceClass.SpriteButton.j() { ToggleResultView(); }
-    void InterfaceClass.FileSaveTarget.f(string n) { SaveState(n); }
+    void InterfaceClass.RefreshComponent.OnSceneBuilt() { Idle(); }
+    void InterfaceClass.RefreshComponent.OnCalculateClicked() { Recalculate(); }
+    void InterfaceClass.ClickRelay.OnBackButtonClicked() { OnStartClicked(); }
+    void InterfaceClass.SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
+    void InterfaceClass.FileSaveTarget.SaveFileAs(string n) { SaveState(n); }
 
     public void OnDisableHandler()
     {
@@ -294,7 +294,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         AppSettings.isShowUnit = isShowUnit;
         foreach (InterfaceClass.UiItem item in items)
         {
-            item.SetSubtitleVisible(isShowUnit);
+            item.SetUnitLabelVisible(isShowUnit);
         }
         new InterfaceClass.ToastMessage(fs.bys(""), false);
     }

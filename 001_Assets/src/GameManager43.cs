@@ -53,7 +53,7 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			AppSettings.isShowUnit = show;
 			foreach (UiItem item in this.items)
 			{
-				item.SetSubtitleVisible(show);
+				item.SetUnitLabelVisible(show);
 			}
 			new ToastMessage(StringDecryptor.bzh(134225464), false);
 		});
@@ -234,11 +234,11 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	public void Reset()
 	{
 	}
-	void RefreshComponent.h() { this.Reset(); }
-	void RefreshComponent.i() { this.RefreshDisplay(); }
-	void ClickRelay.e() { this.OnExitPressed(); }
-	void SpriteButton.j() { this.ToggleResultView(); }
-	void FileSaveTarget.f(string n) { this.SaveRecord(n); }
+	void RefreshComponent.OnSceneBuilt() { this.Reset(); }
+	void RefreshComponent.OnCalculateClicked() { this.RefreshDisplay(); }
+	void ClickRelay.OnBackButtonClicked() { this.OnExitPressed(); }
+	void SpriteButton.OnToggleViewClicked() { this.ToggleResultView(); }
+	void FileSaveTarget.SaveFileAs(string n) { this.SaveRecord(n); }
 
 	public void Placeholder()
 	{

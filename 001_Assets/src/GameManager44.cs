@@ -77,11 +77,11 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void NoOpHook()
     {
     }
-    void RefreshComponent.h() { NoOpHook(); }
-    void RefreshComponent.i() { AnimateResult(); }
-    void ClickRelay.e() { OnPrimaryButtonClick(); }
-    void SpriteButton.j() { ToggleResultView(); }
-    void FileSaveTarget.f(string n) { SaveRecord(n); }
+    void RefreshComponent.OnSceneBuilt() { NoOpHook(); }
+    void RefreshComponent.OnCalculateClicked() { AnimateResult(); }
+    void ClickRelay.OnBackButtonClicked() { OnPrimaryButtonClick(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveRecord(n); }
 
     public void NoOpHandler()
     {
@@ -365,7 +365,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         AppSettings.isShowUnit = x;
         foreach (UiItem item in items)
-            item.SetSubtitleVisible(x);
+            item.SetUnitLabelVisible(x);
         new ToastMessage(StringDecryptor.DecryptUnitText("A8K5ufHRZDsx3Oj8VPSH"), false);
     }
 

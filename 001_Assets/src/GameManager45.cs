@@ -126,11 +126,11 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 	public void ResetState()
 	{
 	}
-	void InterfaceClass.RefreshComponent.h() { this.ResetState(); }
-	void InterfaceClass.RefreshComponent.i() { this.RecalculateResult(); }
-	void InterfaceClass.ClickRelay.e() { this.OnPrimaryAction(); }
-	void InterfaceClass.SpriteButton.j() { this.ToggleMode(); }
-	void InterfaceClass.FileSaveTarget.f(string n) { this.SaveState(n); }
+	void InterfaceClass.RefreshComponent.OnSceneBuilt() { this.ResetState(); }
+	void InterfaceClass.RefreshComponent.OnCalculateClicked() { this.RecalculateResult(); }
+	void InterfaceClass.ClickRelay.OnBackButtonClicked() { this.OnPrimaryAction(); }
+	void InterfaceClass.SpriteButton.OnToggleViewClicked() { this.ToggleMode(); }
+	void InterfaceClass.FileSaveTarget.SaveFileAs(string n) { this.SaveState(n); }
 
 	public void SaveState(string name)
 	{
@@ -279,7 +279,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		AppSettings.isShowUnit = value;
 		foreach (InterfaceClass.UiItem item in this.items)
 		{
-			item.SetSubtitleVisible(value);
+			item.SetUnitLabelVisible(value);
 		}
 		new InterfaceClass.ToastMessage(StringDecryptor.cal(""), false);
 	}

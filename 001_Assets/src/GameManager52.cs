@@ -177,7 +177,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = show;
         foreach (var item in inputs)
         {
-            item.SetSubtitleVisible(show);
+            item.SetUnitLabelVisible(show);
         }
         new ToastMessage(StringDecryptor.DecryptStringWithKey148("w7em5aCG5Lya5Zyo5LiL5LiA5qyh6K6h566X5pe255Sf5pWI"), false);
     }
@@ -594,11 +594,11 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
     }
 
-    void FileSaveTarget.f(string n) { SaveFile(n); }
-    void ClickRelay.e() { OnPrimaryClick(); }
-    void RefreshComponent.h() { ClearState(); }
-    void RefreshComponent.i() { Calculate(); }
-    void SpriteButton.j() { SwitchView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveFile(n); }
+    void ClickRelay.OnBackButtonClicked() { OnPrimaryClick(); }
+    void RefreshComponent.OnSceneBuilt() { ClearState(); }
+    void RefreshComponent.OnCalculateClicked() { Calculate(); }
+    void SpriteButton.OnToggleViewClicked() { SwitchView(); }
 
     private void CopyResult()
     {

@@ -125,11 +125,11 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
     }
 
-    void FileSaveTarget.f(string n) { SaveWithName(n); }
-    void ClickRelay.e() { OnConfirmClicked(); }
-    void RefreshComponent.h() { Reserved(); }
-    void RefreshComponent.i() { RefreshResult(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveWithName(n); }
+    void ClickRelay.OnBackButtonClicked() { OnConfirmClicked(); }
+    void RefreshComponent.OnSceneBuilt() { Reserved(); }
+    void RefreshComponent.OnCalculateClicked() { RefreshResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     private void enterPrimeNumResult()
 	{
@@ -217,7 +217,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = a;
         foreach (UiItem item in items)
         {
-            item.SetSubtitleVisible(a);
+            item.SetUnitLabelVisible(a);
         }
         new ToastMessage("修改成功", false);
     }

@@ -220,7 +220,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             AppSettings.isShowUnit = value;
             foreach (UiItem item in items)
             {
-                item.SetSubtitleVisible(value);
+                item.SetUnitLabelVisible(value);
             }
             new ToastMessage("已更新设备单位设置", false);
         }));
@@ -510,11 +510,11 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void OnReset()
     {
     }
-    void FileSaveTarget.f(string n) { SaveToFile(n); }
-    void ClickRelay.e() { NavigateOrToggle(); }
-    void RefreshComponent.h() { OnReset(); }
-    void RefreshComponent.i() { RecalculateResult(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveToFile(n); }
+    void ClickRelay.OnBackButtonClicked() { NavigateOrToggle(); }
+    void RefreshComponent.OnSceneBuilt() { OnReset(); }
+    void RefreshComponent.OnCalculateClicked() { RecalculateResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
     //计算
     public void RecalculateResult()
     {

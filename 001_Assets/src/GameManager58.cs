@@ -105,7 +105,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		AppSettings.isShowUnit = isShow;
 		foreach (UiItem i in items)
 		{
-			i.SetSubtitleVisible(isShow);
+			i.SetUnitLabelVisible(isShow);
 		}
 		new ToastMessage(StringDecryptor.DecryptStringWithKey16Second(""), false);
 	}
@@ -427,9 +427,9 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 	string FileSaveTarget.typeStr { get { return ItemType; } set { ItemType = value; } }
 	string FileSaveTarget.spriteStr { get { return SpriteName; } set { SpriteName = value; } }
-	void FileSaveTarget.f(string n) { SaveInputsToFile(n); }
-	void ClickRelay.e() { OnPrimaryAction(); }
-	void RefreshComponent.h() { Placeholder(); }
-	void RefreshComponent.i() { ShowResult(); }
-	void SpriteButton.j() { ToggleResultView(); }
+	void FileSaveTarget.SaveFileAs(string n) { SaveInputsToFile(n); }
+	void ClickRelay.OnBackButtonClicked() { OnPrimaryAction(); }
+	void RefreshComponent.OnSceneBuilt() { Placeholder(); }
+	void RefreshComponent.OnCalculateClicked() { ShowResult(); }
+	void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 }

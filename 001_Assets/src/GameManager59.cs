@@ -61,11 +61,11 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void ClearData()
     {
     }
-    void RefreshComponent.h() { ClearData(); }
-    void RefreshComponent.i() { solve(); }
-    void ClickRelay.e() { operatebutton(); }
-    void SpriteButton.j() { globalTest2(); }
-    void FileSaveTarget.f(string n) { Savedata(n); }
+    void RefreshComponent.OnSceneBuilt() { ClearData(); }
+    void RefreshComponent.OnCalculateClicked() { solve(); }
+    void ClickRelay.OnBackButtonClicked() { operatebutton(); }
+    void SpriteButton.OnToggleViewClicked() { globalTest2(); }
+    void FileSaveTarget.SaveFileAs(string n) { Savedata(n); }
     public ViewMode mode
     {
         get
@@ -240,7 +240,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = isShow;
         foreach (UiItem item in items)
         {
-            item.SetSubtitleVisible(isShow);
+            item.SetUnitLabelVisible(isShow);
         }
         new ToastMessage("単位の表示を変更しました。", false);
     }

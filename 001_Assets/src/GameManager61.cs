@@ -228,7 +228,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         foreach (var item in items)
         {
-            item.SetSubtitleVisible(bol);
+            item.SetUnitLabelVisible(bol);
         }
 
         new ToastMessage("单位设置成功！", false);
@@ -514,11 +514,11 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         ToggleView();
     }
 
-    void FileSaveTarget.f(string n) { SaveState(n); }
-    void ClickRelay.e() { OnNodeButtonClicked(); }
-    void RefreshComponent.h() { ClearState(); }
-    void RefreshComponent.i() { RecalculateResult(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveState(n); }
+    void ClickRelay.OnBackButtonClicked() { OnNodeButtonClicked(); }
+    void RefreshComponent.OnSceneBuilt() { ClearState(); }
+    void RefreshComponent.OnCalculateClicked() { RecalculateResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     #endregion
 }

@@ -58,11 +58,11 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     string FileSaveTarget.typeStr { get { return TypeStr; } set { TypeStr = value; } }
     string FileSaveTarget.spriteStr { get { return SpriteStr; } set { SpriteStr = value; } }
-    void FileSaveTarget.f(string n) { SaveToFile(n); }
-    void ClickRelay.e() { OnMainAction(); }
-    void RefreshComponent.h() { ClearHandler(); }
-    void RefreshComponent.i() { RecalculateAndDisplay(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveToFile(n); }
+    void ClickRelay.OnBackButtonClicked() { OnMainAction(); }
+    void RefreshComponent.OnSceneBuilt() { ClearHandler(); }
+    void RefreshComponent.OnCalculateClicked() { RecalculateAndDisplay(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     public void ClearHandler()
     {
@@ -309,7 +309,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = show;
         foreach (UiItem item in items)
         {
-            item.SetSubtitleVisible(show);
+            item.SetUnitLabelVisible(show);
         }
         new ToastMessage(StringDecryptor.DecryptStringWithKey385Second(""), false);
     }

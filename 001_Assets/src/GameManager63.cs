@@ -63,18 +63,18 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         _selectedItems = value;
     }
 
-    void FileSaveTarget.f(string n) { SaveToXml(n); }
-    void ClickRelay.e() { ConfirmClick(); }
-    void RefreshComponent.h() { EmptyHandler(); }
-    void RefreshComponent.i() { CalculateAndShow(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveToXml(n); }
+    void ClickRelay.OnBackButtonClicked() { ConfirmClick(); }
+    void RefreshComponent.OnSceneBuilt() { EmptyHandler(); }
+    void RefreshComponent.OnCalculateClicked() { CalculateAndShow(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     void isShowUnit(bool isShowUnit)
     {
         AppSettings.isShowUnit = isShowUnit;
         foreach (UiItem p in items)
         {
-            p.SetSubtitleVisible(isShowUnit);
+            p.SetUnitLabelVisible(isShowUnit);
         }
         new ToastMessage(StringDecryptor.DecryptStringWithKey342("cUx2NnU="), false);
     }

@@ -226,11 +226,11 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     }
 
-    void FileSaveTarget.f(string n) { SaveStateWithName(n); }
-    void ClickRelay.e() { ConfirmOrToggleMode(); }
-    void RefreshComponent.h() { NoOp(); }
-    void RefreshComponent.i() { RefreshResult(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveStateWithName(n); }
+    void ClickRelay.OnBackButtonClicked() { ConfirmOrToggleMode(); }
+    void RefreshComponent.OnSceneBuilt() { NoOp(); }
+    void RefreshComponent.OnCalculateClicked() { RefreshResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     /// <summary>
     /// The basic class used for storing the basic data for the calculation
@@ -488,7 +488,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         foreach (UiItem item in items)
         {
-            item.SetSubtitleVisible(a);
+            item.SetUnitLabelVisible(a);
         }
 
         var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey243Second(""), false);

@@ -182,11 +182,11 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     }
 
-    void FileSaveTarget.f(string n) { SaveStateToFile(n); }
-    void ClickRelay.e() { HandleMainButton(); }
-    void RefreshComponent.h() { Idle(); }
-    void RefreshComponent.i() { UpdateResultText(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveStateToFile(n); }
+    void ClickRelay.OnBackButtonClicked() { HandleMainButton(); }
+    void RefreshComponent.OnSceneBuilt() { Idle(); }
+    void RefreshComponent.OnCalculateClicked() { UpdateResultText(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     public void ToggleResultView()
     {
@@ -233,7 +233,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         foreach (UiItem value in items)
         {
-            value.SetSubtitleVisible(state);
+            value.SetUnitLabelVisible(state);
         }
 
 

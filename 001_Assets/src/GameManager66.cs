@@ -166,11 +166,11 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			mySelectedItems = value; 
 		}
 	}
-	void FileSaveTarget.f(string n) { SaveXmlWithName (n); }
-	void ClickRelay.e() { OnBackClicked (); }
-	void RefreshComponent.h() { EmptyAction (); }
-	void RefreshComponent.i() { UpdateResultText (); }
-	void SpriteButton.j() { ToggleResultView (); }
+	void FileSaveTarget.SaveFileAs(string n) { SaveXmlWithName (n); }
+	void ClickRelay.OnBackButtonClicked() { OnBackClicked (); }
+	void RefreshComponent.OnSceneBuilt() { EmptyAction (); }
+	void RefreshComponent.OnCalculateClicked() { UpdateResultText (); }
+	void SpriteButton.OnToggleViewClicked() { ToggleResultView (); }
 
 	//控制输入元素的显示
 	void hideBtn(int  num)
@@ -225,7 +225,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		AppSettings.isShowUnit = _bool;
 		foreach(UiItem item in items)
 		{
-			item.SetSubtitleVisible (_bool);
+			item.SetUnitLabelVisible (_bool);
 		}
 		new ToastMessage(StringDecryptor.ResolveText82("#~@g0FPhLy4p7gicj9fX18E7PpJqeoN14=#~"),false);
 	}

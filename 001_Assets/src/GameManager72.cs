@@ -311,7 +311,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = value;
         foreach (UiItem item in calcItems)
         {
-            item.SetSubtitleVisible(value);
+            item.SetUnitLabelVisible(value);
         }
         new ToastMessage(StringDecryptor.ResolveText53(""), false);
     }
@@ -407,11 +407,11 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         return false;
     }
 
-    void FileSaveTarget.f(string n) { SaveRecord(n); }
-    void ClickRelay.e() { OnConfirm(); }
-    void RefreshComponent.h() { Idle(); }
-    void RefreshComponent.i() { ShowResult(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveRecord(n); }
+    void ClickRelay.OnBackButtonClicked() { OnConfirm(); }
+    void RefreshComponent.OnSceneBuilt() { Idle(); }
+    void RefreshComponent.OnCalculateClicked() { ShowResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     #region 属性
     public string typeStr

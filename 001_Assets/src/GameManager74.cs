@@ -58,11 +58,11 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// 选中的选项集
     /// </summary>
     public List<GameObject> selectedItems { get; set; }
-    void InterfaceClass.FileSaveTarget.f(string n) { SaveDocument(n); }
-    void InterfaceClass.ClickRelay.e() { OnNavigate(); }
-    void InterfaceClass.RefreshComponent.h() { OnClear(); }
-    void InterfaceClass.RefreshComponent.i() { RefreshResult(); }
-    void InterfaceClass.SpriteButton.j() { ToggleResultView(); }
+    void InterfaceClass.FileSaveTarget.SaveFileAs(string n) { SaveDocument(n); }
+    void InterfaceClass.ClickRelay.OnBackButtonClicked() { OnNavigate(); }
+    void InterfaceClass.RefreshComponent.OnSceneBuilt() { OnClear(); }
+    void InterfaceClass.RefreshComponent.OnCalculateClicked() { RefreshResult(); }
+    void InterfaceClass.SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
 
     /// <summary>
@@ -295,7 +295,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         AppSettings.isShowUnit = a;
         foreach (InterfaceClass.UiItem temp in items)
         {
-            temp.SetSubtitleVisible(a);
+            temp.SetUnitLabelVisible(a);
         }
         new InterfaceClass.ToastMessage("切换成功！", false);
     }

@@ -329,7 +329,7 @@ public void LoadStateFromFile(string fileName)
        AppSettings.isShowUnit = isShow;
         foreach (UiItem item in items)
         {
-            item.SetSubtitleVisible(isShow);
+            item.SetUnitLabelVisible(isShow);
         }
         ToastMessage info = new ToastMessage(StringDecryptor.ResolveText358Copy2(""), false);
     }
@@ -524,11 +524,11 @@ public void SetSpriteString(string value)
             spriteName = value;
         }
     }
-    void FileSaveTarget.f(string n) { SaveToFile(n); }
-    void ClickRelay.e() { OnConfirmPressed(); }
-    void RefreshComponent.h() { Refresh(); }
-    void RefreshComponent.i() { RunSimpleCalculation(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveToFile(n); }
+    void ClickRelay.OnBackButtonClicked() { OnConfirmPressed(); }
+    void RefreshComponent.OnSceneBuilt() { Refresh(); }
+    void RefreshComponent.OnCalculateClicked() { RunSimpleCalculation(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
     public void ShowSimpleResult()
     {
         string result = "";

@@ -285,7 +285,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = isShowUnit;
         foreach (var i in items)
         {
-            i.SetSubtitleVisible(isShowUnit);
+            i.SetUnitLabelVisible(isShowUnit);
         }
         new ToastMessage(UH.ZHG, false);
     }
@@ -375,11 +375,11 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public string typeStr { get => title; set => title = value; }
     #endregion
 
-    void FileSaveTarget.f(string n) { SaveFile(n); }
-    void ClickRelay.e() { OnHomePressed(); }
-    void RefreshComponent.h() { NoOp(); }
-    void RefreshComponent.i() { ShowResult(); }
-    void SpriteButton.j() { SwapResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveFile(n); }
+    void ClickRelay.OnBackButtonClicked() { OnHomePressed(); }
+    void RefreshComponent.OnSceneBuilt() { NoOp(); }
+    void RefreshComponent.OnCalculateClicked() { ShowResult(); }
+    void SpriteButton.OnToggleViewClicked() { SwapResultView(); }
 
     #region 内部成员函数
     private bool CheckPasswordIfRight()

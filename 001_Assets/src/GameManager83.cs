@@ -375,7 +375,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             AppSettings.isShowUnit = flag;
             for (int i = 0; i < items.Length; i++)
             {
-                items[i].SetSubtitleVisible(flag);
+                items[i].SetUnitLabelVisible(flag);
             }
             new ToastMessage(StringDecryptor.ResolveText15Copy2("yo5pOi6dnenn"), false);
         });
@@ -566,11 +566,11 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    void FileSaveTarget.f(string n) { SaveProject(n); }
-    void ClickRelay.e() { OnNavigateClicked(); }
-    void RefreshComponent.h() { ResetState(); }
-    void RefreshComponent.i() { ShowResult(); }
-    void SpriteButton.j() { ToggleResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveProject(n); }
+    void ClickRelay.OnBackButtonClicked() { OnNavigateClicked(); }
+    void RefreshComponent.OnSceneBuilt() { ResetState(); }
+    void RefreshComponent.OnCalculateClicked() { ShowResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
     #endregion
 }

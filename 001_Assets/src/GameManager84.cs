@@ -301,7 +301,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         AppSettings.isShowUnit = isTrue;
         foreach (UiItem i in items)
         {
-            i.SetSubtitleVisible(isTrue);
+            i.SetUnitLabelVisible(isTrue);
         }
         new ToastMessage(crel.ResolveText396(""), false);
     }
@@ -461,11 +461,11 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     }
 
-    void FileSaveTarget.f(string n) { SaveRecordAs(n); }
-    void ClickRelay.e() { ConfirmAndLoad(); }
-    void RefreshComponent.h() { OnReserved(); }
-    void RefreshComponent.i() { UpdateResult(); }
-    void SpriteButton.j() { ToggleView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveRecordAs(n); }
+    void ClickRelay.OnBackButtonClicked() { ConfirmAndLoad(); }
+    void RefreshComponent.OnSceneBuilt() { OnReserved(); }
+    void RefreshComponent.OnCalculateClicked() { UpdateResult(); }
+    void SpriteButton.OnToggleViewClicked() { ToggleView(); }
 
     public void SaveRecord(string path)
     {

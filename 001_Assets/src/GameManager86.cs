@@ -137,11 +137,11 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
     }
 
-    void FileSaveTarget.f(string n) { SaveToFile(n); }
-    void ClickRelay.e() { OnPrimaryAction(); }
-    void RefreshComponent.h() { HandleNoAction(); }
-    void RefreshComponent.i() { CalculateAndShow(); }
-    void SpriteButton.j() { SwitchResultView(); }
+    void FileSaveTarget.SaveFileAs(string n) { SaveToFile(n); }
+    void ClickRelay.OnBackButtonClicked() { OnPrimaryAction(); }
+    void RefreshComponent.OnSceneBuilt() { HandleNoAction(); }
+    void RefreshComponent.OnCalculateClicked() { CalculateAndShow(); }
+    void SpriteButton.OnToggleViewClicked() { SwitchResultView(); }
 
     public ViewMode ViewMode
     {
@@ -410,7 +410,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         AppSettings.isShowUnit = ifAdd;
         foreach (UiItem item in items)
         {
-            item.SetSubtitleVisible(ifAdd);
+            item.SetUnitLabelVisible(ifAdd);
         }
 
         //显示警告信息

@@ -13,7 +13,7 @@ public class KeyboardManager : MonoBehaviour
     public KeyboardInputField currentInput;
 
     private readonly NumericInputBuffer buffer = new NumericInputBuffer();
-    private readonly List<KeyboardInputField> selectedTransforms = new List<KeyboardInputField>();
+    private readonly List<KeyboardInputField> keyboardInputs = new List<KeyboardInputField>();
     private GameObject keyboard;
 
     private void Awake()
@@ -26,7 +26,7 @@ public class KeyboardManager : MonoBehaviour
     /// </summary>
     public void createSelectedTransforms()
     {
-        selectedTransforms.Clear();
+        keyboardInputs.Clear();
         AddKeyboardInputs(GameObject.Find("Canvas").transform);
     }
 
@@ -37,7 +37,7 @@ public class KeyboardManager : MonoBehaviour
             Transform child = parent.GetChild(i);
             if (child.name.StartsWith("KeyboardInput"))
             {
-                selectedTransforms.Add(child.GetComponent<KeyboardInputField>());
+                keyboardInputs.Add(child.GetComponent<KeyboardInputField>());
             }
             AddKeyboardInputs(child);
         }
@@ -119,10 +119,10 @@ public class KeyboardManager : MonoBehaviour
         KeyboardInputField field = currentInput;
         field.HideCaret();
         field.onEndEdit.Invoke(field.Text);
-        int next = selectedTransforms.IndexOf(field) + 1;
-        if (KeyboardInputField.isAutoNavigate && next > 0 && next < selectedTransforms.Count && selectedTransforms[next] != null && selectedTransforms[next].gameObject.activeInHierarchy)
+        int next = keyboardInputs.IndexOf(field) + 1;
+        if (KeyboardInputField.isAutoNavigate && next > 0 && next < keyboardInputs.Count && keyboardInputs[next] != null && keyboardInputs[next].gameObject.activeInHierarchy)
         {
-            SetCurrentInput(selectedTransforms[next], true);
+            SetCurrentInput(keyboardInputs[next], true);
             return;
         }
         keyboard.SetActive(false);

@@ -42,7 +42,7 @@ public class MainManager : MonoBehaviour
 
     private GameObject settingsContainer;
     private GameObject helpInstructionsContainer;
-    private GameObject productsContainer;
+    private GameObject openFilesContainer;
 
     private MainSceneItem[] items;
     private PopContainerItem[] popItems;
@@ -142,7 +142,7 @@ public class MainManager : MonoBehaviour
 
     #region 标题栏操作
 
-    private void SearchBtn()
+    private void ToggleSearch()
     {
         Umeng.Analytics.OnEvent("点击首页搜索按钮");
 
@@ -174,7 +174,7 @@ public class MainManager : MonoBehaviour
         });
     }
 
-    private void MoreBtn()
+    private void ShowSettingsMenu()
     {
         if (settingsContainer.activeInHierarchy == false)
         {
@@ -212,7 +212,7 @@ public class MainManager : MonoBehaviour
 
     }
 
-    private void OpenFilesItem()
+    private void MoreAppsItem()
     {
         settingsContainer.SetActive(false);
         cover.SetActive(true);
@@ -230,18 +230,18 @@ public class MainManager : MonoBehaviour
         var list = new List<BannerItem>();
         for (var i = 0; i < count; i++)
         {
-            var itemObj = InstantiateForPath(tr);
+            var itemObj = InstantiateBannerItem(tr);
             list.Add(new BannerItem(itemObj, itemNodes[i]));
         }
 
 
         go.transform.Find(StringDecryptor.ResolveText172("+3Ru")).GetComponent<Button>().onClick.AddListener(() => { cover.SetActive(false); Destroy(go); });
 
-        StartCoroutine(SetTextsForPath(list, tr));
+        StartCoroutine(LoadBannersFromServer(list, tr));
         Umeng.Analytics.OnEvent(StringDecryptor.ResolveText172(""));
     }
 
-    private IEnumerator SetTextsForPath(List<BannerItem> list, Transform tr)
+    private IEnumerator LoadBannersFromServer(List<BannerItem> list, Transform tr)
     {
         var www = UnityWebRequest.Get("http://content.example/api/v1/source?operation_system=android");
         www.timeout = 2;
@@ -326,7 +326,7 @@ public class MainManager : MonoBehaviour
                     if (str != "")
                     {
                         var data = str.Split('*');
-                        var obj = InstantiateForPath(tr);
+                        var obj = InstantiateBannerItem(tr);
                         new BannerItem(obj, data);
                     }
                 }
@@ -477,7 +477,7 @@ public class MainManager : MonoBehaviour
     private void QuitItem()
     {
         settingsContainer.SetActive(false);
-        productsContainer.SetActive(false);
+        openFilesContainer.SetActive(false);
         lastWindow = new Dialog(true);
         lastWindow.ShowNotice(StringDecryptor.ResolveText51Alt2(""));
         lastWindow.EnableTitleAutoFit();
@@ -536,12 +536,12 @@ public class MainManager : MonoBehaviour
         }
     }
 
-    private void UseBuiltInKeyboard(bool isYes)
+    private void UseBuiltInKeyboard(bool isEnabled)
     {
-        AppSettings.isBuiltInKeyboardEnabled = isYes;
+        AppSettings.isBuiltInKeyboardEnabled = isEnabled;
         Umeng.Analytics.OnEvent("softwareKeyboardSwitch");
 
-        if (isYes)
+        if (isEnabled)
         {
             new ToastMessage("已启用内置软键盘。", false);
         }
@@ -562,7 +562,7 @@ public class MainManager : MonoBehaviour
         else
         {
             //首页把子程序下载列表去掉
-            var tr = productsContainer.transform.Find("ctn/view/content");
+            var tr = openFilesContainer.transform.Find("ctn/view/content");
             for (var i = 0; i < tr.childCount; i++)
             {
                 Destroy(tr.GetChild(i).gameObject);
@@ -1025,8 +1025,8 @@ public class MainManager : MonoBehaviour
 
     public void NavigateBack()
     {
-        var tr = GameObject.Find("ScrollView-ForBook").GetComponent<ScrollRect>();
-        tr.verticalNormalizedPosition = 1;
+        var scrollRect = GameObject.Find("ScrollView-ForBook").GetComponent<ScrollRect>();
+        scrollRect.verticalNormalizedPosition = 1;
 
         if (searchInputItem != null)
         {
@@ -1042,7 +1042,7 @@ public class MainManager : MonoBehaviour
         }
         else
         {
-            CurrentNodeBtnClick(currentNode.ParentNode);
+            SetCurrentNode(currentNode.ParentNode);
         }
 
         if (currentNode.Name == "MainItems")
@@ -1069,7 +1069,7 @@ public class MainManager : MonoBehaviour
 
     public void LoadNodeItems(XmlNode node)
     {
-        CurrentNodeBtnClick(node);
+        SetCurrentNode(node);
         logoLbText = node.Attributes[2].Value;
         ClearItemsInParent();
         var itemNodes = node.ChildNodes;
@@ -1114,7 +1114,7 @@ public class MainManager : MonoBehaviour
         ResetContentPosition();
     }
 
-    private static GameObject InstantiateForPath(Transform parent)
+    private static GameObject InstantiateBannerItem(Transform parent)
     {
         var go = Instantiate(Resources.Load(StringDecryptor.ResolveText297Alt(""))) as GameObject;
         go.transform.SetParent(parent, false);
@@ -1150,13 +1150,13 @@ public class MainManager : MonoBehaviour
         openBtn = trFirst.Find("detailContents/OpenBtn").GetComponent<Button>();
         moreBtn = trFirst.Find("detailContents/MoreBtn").GetComponent<Button>();
         settingsContainer = trFirst.Find("detailContents/TopMenu").gameObject;
-        productsContainer = trFirst.Find("detailContents/OpenFiles").gameObject;
+        openFilesContainer = trFirst.Find("detailContents/OpenFiles").gameObject;
         helpInstructionsContainer = trFirst.Find("detailContents/HelpTips").gameObject;
 
-        var closeBtnScript = productsContainer.transform.Find(StringDecryptor.ResolveText6Alt("cHRu")).GetComponent<Button>();
+        var closeBtnScript = openFilesContainer.transform.Find(StringDecryptor.ResolveText6Alt("cHRu")).GetComponent<Button>();
         closeBtnScript.onClick.AddListener(() =>
         {
-            productsContainer.SetActive(false);
+            openFilesContainer.SetActive(false);
             cover.SetActive(false);
         });
 
@@ -1175,7 +1175,7 @@ public class MainManager : MonoBehaviour
         //初始化弹出窗口的Items
         popItems = PopContainerBuilder.LoadItems("Canvas/TopMenu/ctn");
         popItems[0].addListener(RepairTipsItem);
-        popItems[1].addListener(OpenFilesItem);
+        popItems[1].addListener(MoreAppsItem);
         popItems[2].addListener(ContactItem);
         popItems[3].addListener(InputActivationCodeItem);
         popItems[4].addListener(ConfigurationItem);
@@ -1191,8 +1191,8 @@ public class MainManager : MonoBehaviour
         popItems[7].addListener(UseBuiltInKeyboard);
 
         returnBtn.onClick.AddListener(NavigateBack);
-        searchBtn.onClick.AddListener(SearchBtn);
-        moreBtn.onClick.AddListener(MoreBtn);
+        searchBtn.onClick.AddListener(ToggleSearch);
+        moreBtn.onClick.AddListener(ShowSettingsMenu);
         openBtn.onClick.AddListener(OpenSeniorAccount);
         SetSceneItemsVisible(!AppSettings.isSeniorAccount);
 
@@ -1328,7 +1328,7 @@ public class MainManager : MonoBehaviour
         }
     }
 
-    private void CurrentNodeBtnClick(XmlNode node)
+    private void SetCurrentNode(XmlNode node)
     {
         currentNode = node;
         if (currentNode.Name == StringDecryptor.ResolveText112("IGFpbkl0ZW1z"))
@@ -1357,18 +1357,18 @@ public class MainManager : MonoBehaviour
 
     public void NavigateToNodeId(string id)
     {
-        CurrentNodeBtnClick(FindNodeByID(id));
-        var newNode = currentNode.Attributes[StringDecryptor.ResolveText4902("")].Value;
-        if (newNode == "visit_item")
+        SetCurrentNode(FindNodeByID(id));
+        var nodeType = currentNode.Attributes[StringDecryptor.ResolveText4902("")].Value;
+        if (nodeType == "visit_item")
         {
             LoadListContent(id);
-            CurrentNodeBtnClick(currentNode.ParentNode);
+            SetCurrentNode(currentNode.ParentNode);
         }
         else
         {
-            if (newNode == "vip_item" || newNode == "title" || newNode == "contents_item" || newNode == StringDecryptor.ResolveText4902("Xg==") || newNode == StringDecryptor.ResolveText4902("Xw=="))
+            if (nodeType == "vip_item" || nodeType == "title" || nodeType == "contents_item" || nodeType == StringDecryptor.ResolveText4902("Xg==") || nodeType == StringDecryptor.ResolveText4902("Xw=="))
             {
-                CurrentNodeBtnClick(currentNode.ParentNode);
+                SetCurrentNode(currentNode.ParentNode);
                 LoadNodeItems(currentNode);
             }
         }
@@ -1430,7 +1430,7 @@ public class MainManager : MonoBehaviour
         var listItemNodes = newXmlNode.ChildNodes;
         for (int j = listItemNodes.Count, i = 0; i < j; i++)
         {
-            new NodeButtonView(CommontItem(itemParent), listItemNodes[i], i, showAttributesTitles);
+            new NodeButtonView(InstantiateListItem(itemParent), listItemNodes[i], i, showAttributesTitles);
         }
     }
 
@@ -1480,7 +1480,7 @@ public class MainManager : MonoBehaviour
         return instanceObj;
     }
 
-    private static GameObject CommontItem(Transform parent)
+    private static GameObject InstantiateListItem(Transform parent)
     {
         var instanceObj = Instantiate(Resources.Load(StringDecryptor.ResolveText181(""))) as GameObject;
         instanceObj.transform.SetParent(parent, false);
@@ -1505,7 +1505,7 @@ public class MainManager : MonoBehaviour
 
     protected void FixedUpdate()
     {
-        if (queryConstancy())
+        if (IsBackSwipeGesture())
         {
             if (PurchaseContainerCtrl.IsPurchaseOn)
             {
@@ -1526,8 +1526,8 @@ public class MainManager : MonoBehaviour
         {
             if (PurchaseContainerCtrl.IsPurchaseOn)
             {
-                var i = GameObject.Find(StringDecryptor.ResolveText12("C2FudmFz"));
-                i.GetComponentInChildren<PurchaseContainerCtrl>().OnReturnClicked();
+                var canvas = GameObject.Find(StringDecryptor.ResolveText12("C2FudmFz"));
+                canvas.GetComponentInChildren<PurchaseContainerCtrl>().OnReturnClicked();
             }
             else
             {
@@ -1547,7 +1547,7 @@ public class MainManager : MonoBehaviour
     /// 检测从屏幕左侧向右滑动的返回手势
     /// </summary>
     /// <returns></returns>
-    private bool queryConstancy()
+    private bool IsBackSwipeGesture()
     {
         if (UnityEngine.Input.touchCount == 1)//单指事件
         {

@@ -14,9 +14,9 @@ public class NumericInputBuffer {
     public static bool TryParseNumber(string str, out double res) {
         res = 1e-8;
         try {
-            NumericInputBuffer calFunc = new NumericInputBuffer();
-            calFunc.SetTextFromString(str);
-            return calFunc.TryGetNumber(out res);
+            NumericInputBuffer buffer = new NumericInputBuffer();
+            buffer.SetTextFromString(str);
+            return buffer.TryGetNumber(out res);
         } catch (Exception er) {
             return false;
         }
@@ -64,9 +64,9 @@ public class NumericInputBuffer {
     public static bool TryParseValue(string str, out double res) {
         res = 1e-8;
         try {
-            NumericInputBuffer calFunc = new NumericInputBuffer();
-            calFunc.LoadText(str);
-            return calFunc.TryGetValue(out res);
+            NumericInputBuffer buffer = new NumericInputBuffer();
+            buffer.LoadText(str);
+            return buffer.TryGetValue(out res);
         } catch (Exception er) {
             return false;
         }

@@ -12,13 +12,13 @@ public class PopContainerCtrl : MonoBehaviour {
 
         if(Input.GetMouseButtonUp(0)) {//等待用户操作
 
-            bool hiddFlag = IsOverUI();
-            if(!hiddFlag) this.gameObject.SetActive(false);
+            bool isOverPopBlock = IsPointerOverPopBlock();
+            if(!isOverPopBlock) this.gameObject.SetActive(false);
 
         }
     }
 
-    bool IsOverUI() {
+    bool IsPointerOverPopBlock() {
         PointerEventData eventDat = new PointerEventData(EventSystem.current);
         eventDat.position = Input.mousePosition;
 

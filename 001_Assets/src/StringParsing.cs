@@ -5,9 +5,9 @@ public static class StringParsing {
     public static double ParseNumber(string inputString) {
         double result = 0.0;
         try {
-            NumericInputBuffer calFunc = new NumericInputBuffer();
-            calFunc.SetTextFromString(inputString);
-            if (calFunc.TryGetNumber(out result)) {
+            NumericInputBuffer buffer = new NumericInputBuffer();
+            buffer.SetTextFromString(inputString);
+            if (buffer.TryGetNumber(out result)) {
                 return result;
             } else {
                 return 0.0;

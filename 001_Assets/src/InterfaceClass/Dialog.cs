@@ -10,8 +10,8 @@ namespace InterfaceClass
 		public GameObject Root;
 		public GameObject Overlay;
 		public Text TitleText;
-		public Button Localizer;
-		public Button SecondaryButton;
+		public Button FirstButton;
+		public Button SecondButton;
 		public bool SwapButtons;
 
 		public void SetTitleAndLabels(string s0,string s1){
@@ -25,12 +25,12 @@ namespace InterfaceClass
 			Root = InstantiateDialogRoot(canvasTransform);
 			Transform transform = this.Root.transform;
 			this.TitleText = transform.Find(StringDecryptor.DecryptWithKey151("")).GetComponent<Text>();
-			this.Localizer = transform.Find(StringDecryptor.DecryptWithKey151("ZXRuMQ==")).GetComponent<Button>();
-			this.SecondaryButton = transform.Find(StringDecryptor.DecryptWithKey151("ZXRuMg==")).GetComponent<Button>();
+			this.FirstButton = transform.Find(StringDecryptor.DecryptWithKey151("ZXRuMQ==")).GetComponent<Button>();
+			this.SecondButton = transform.Find(StringDecryptor.DecryptWithKey151("ZXRuMg==")).GetComponent<Button>();
 			this.Overlay = canvasTransform.Find(StringDecryptor.DecryptWithKey151("ZG92ZXI=")).gameObject;
 			this.Overlay.SetActive (true);
-			this.Localizer.onClick.AddListener(HideAndDestroy);
-			this.SecondaryButton.onClick.AddListener(HideAndDestroy);
+			this.FirstButton.onClick.AddListener(HideAndDestroy);
+			this.SecondButton.onClick.AddListener(HideAndDestroy);
 			this.SwapButtons = yesOnleft;
 		}
 
@@ -48,14 +48,14 @@ namespace InterfaceClass
 			this.TitleText.resizeTextForBestFit = true;
 		}
 		public void ResetListeners(){
-			this.Localizer.onClick.RemoveAllListeners();  
-			this.SecondaryButton.onClick.RemoveAllListeners();  
+			this.FirstButton.onClick.RemoveAllListeners();  
+			this.SecondButton.onClick.RemoveAllListeners();  
 		}
 		public void AddPrimaryListener(UnityAction callback){
 			if(SwapButtons){
-				this.SecondaryButton.onClick.AddListener(callback);
+				this.SecondButton.onClick.AddListener(callback);
 			}else{
-				this.Localizer.onClick.AddListener(callback);
+				this.FirstButton.onClick.AddListener(callback);
 			}
 		}
 		public void SetLabelsByOrder(string msg, string c1, string c2){
@@ -89,9 +89,9 @@ namespace InterfaceClass
 				inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey456("")).GetComponent<Text> ().text = hint2;
 			}
 			if(defultText != null ){
-				var xxx = inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey456("")).GetComponent<Text> ();
-				xxx.gameObject.SetActive(true);
-				xxx.text = defultText;
+				var defaultTextLabel = inputFieldGo.transform.Find (StringDecryptor.DecryptWithKey456("")).GetComponent<Text> ();
+				defaultTextLabel.gameObject.SetActive(true);
+				defaultTextLabel.text = defultText;
 			}
 
 
@@ -108,7 +108,7 @@ namespace InterfaceClass
 
 		public Text label1{
 			get{
-				return this.Localizer.transform.GetComponent<Text> ();
+				return this.FirstButton.transform.GetComponent<Text> ();
 			}
 		}
 		public InputField AddInputField(string label1, string placeHolder){
@@ -121,13 +121,13 @@ namespace InterfaceClass
 			
 		public Text label2{
 			get{
-				return this.SecondaryButton.transform.GetComponent<Text>();
+				return this.SecondButton.transform.GetComponent<Text>();
 			}
 		}
 			
-		public static GameObject InstantiateInputPanel(Transform parent0002){
+		public static GameObject InstantiateInputPanel(Transform parent){
 			GameObject instance = GameObject.Instantiate( Resources.Load (StringDecryptor.DecryptWithKey385(""))) as GameObject;
-			instance.transform.SetParent (parent0002, false);
+			instance.transform.SetParent (parent, false);
 			return instance;
 		}
 		public void ShowNoticeDialog(string content){
@@ -137,28 +137,28 @@ namespace InterfaceClass
 			label2.text = StringDecryptor.DecryptWithKey498("N4+W5raI");
 		}
 
-		public static GameObject InstantiateNoticePanel(Transform parent0002){
+		public static GameObject InstantiateNoticePanel(Transform parent){
 			GameObject instance = GameObject.Instantiate(Resources.Load(StringDecryptor.DecryptWithKey489(""))) as GameObject;
-			instance.transform.SetParent (parent0002, false);
+			instance.transform.SetParent (parent, false);
 			return instance;
 		}
-		public static GameObject InstantiateTogglePanel(Transform parent0002){
+		public static GameObject InstantiateTogglePanel(Transform parent){
 			GameObject instance = GameObject.Instantiate( Resources.Load (StringDecryptor.DecryptWithKey399(""))) as GameObject;
-			instance.transform.SetParent (parent0002, false);
+			instance.transform.SetParent (parent, false);
 			return instance;
 		}
 
 		public void AddSecondaryListener(UnityAction callback){
 			if(SwapButtons){
-				this.Localizer.onClick.AddListener(callback);
+				this.FirstButton.onClick.AddListener(callback);
 			}else{
-				this.SecondaryButton.onClick.AddListener(callback);
+				this.SecondButton.onClick.AddListener(callback);
 			}
 		}
 
-		public static GameObject InstantiateDialogRoot(Transform parent0003){
+		public static GameObject InstantiateDialogRoot(Transform parent){
 			GameObject instance = GameObject.Instantiate(Resources.Load (StringDecryptor.DecryptWithKey235(""))) as GameObject;
-			instance.transform.SetParent (parent0003, false);
+			instance.transform.SetParent (parent, false);
 			return instance;
 		}
 
@@ -167,12 +167,12 @@ namespace InterfaceClass
 			Root = InstantiateDialogRoot(canvasTransform);
 			Transform transform = this.Root.transform;
 			this.TitleText = transform.Find(StringDecryptor.DecryptWithKey45("")).GetComponent<Text>();
-			this.Localizer = transform.Find(StringDecryptor.DecryptWithKey45("13RuMQ==")).GetComponent<Button>();
-			this.SecondaryButton = transform.Find(StringDecryptor.DecryptWithKey45("13RuMg==")).GetComponent<Button>();
+			this.FirstButton = transform.Find(StringDecryptor.DecryptWithKey45("13RuMQ==")).GetComponent<Button>();
+			this.SecondButton = transform.Find(StringDecryptor.DecryptWithKey45("13RuMg==")).GetComponent<Button>();
 			this.Overlay = canvasTransform.Find(StringDecryptor.DecryptWithKey45("1m92ZXI=")).gameObject;
 			this.Overlay.SetActive (true);
-			this.Localizer.onClick.AddListener(HideAndDestroy);
-			this.SecondaryButton.onClick.AddListener(HideAndDestroy);
+			this.FirstButton.onClick.AddListener(HideAndDestroy);
+			this.SecondButton.onClick.AddListener(HideAndDestroy);
 
 			ShowNotice(s0);
 			EnableTitleAutoFit();

@@ -29,8 +29,8 @@ namespace InterfaceClass {
         public TextItem CreateTextItem(string text) {
             return new TextItem(InterfaceClass.DialogPanel.SpawnTextPrefab(this.Container), text);
         }
-        public DropdownControl CreatePairItem(string caption, string content, string extra = null) {
-            return new DropdownControl(InterfaceClass.DialogPanel.SpawnPairPrefab(this.Container), caption, content, extra);
+        public DropdownControl CreateDropdownItem(string caption, string content, string extra = null) {
+            return new DropdownControl(InterfaceClass.DialogPanel.SpawnDropdownPrefab(this.Container), caption, content, extra);
         }
         public LabelControl CreatePlainLabelItem(string text) {
             return new LabelControl(InterfaceClass.DialogPanel.SpawnLabelPrefab(this.Container), text);
@@ -172,7 +172,7 @@ namespace InterfaceClass {
             instance.transform.SetParent(parent, false);
             return instance;
         }
-        public static UnityEngine.GameObject SpawnPairPrefab(UnityEngine.Transform parent) {
+        public static UnityEngine.GameObject SpawnDropdownPrefab(UnityEngine.Transform parent) {
             UnityEngine.GameObject instance = UnityEngine.Object.Instantiate((UnityEngine.GameObject) UnityEngine.Resources.Load(global::StringDecryptor.DecryptWithKey38("")));
             instance.transform.SetParent(parent, false);
             return instance;

@@ -14,24 +14,24 @@ namespace InterfaceClass
         #region 相同效果二
         public static string[] SplitDigitsAndLetters(string str)
         {
-            string[] zimu = new string[2];
+            string[] parts = new string[2];
             for (int i = 0; i < str.Length; i++)
             {
-                int ss = 0;
-                if (int.TryParse(str[i].ToString(), out ss))
+                int digit = 0;
+                if (int.TryParse(str[i].ToString(), out digit))
                 {
-                    zimu[1] += ss.ToString();
+                    parts[1] += digit.ToString();
                 }
                 else if (LetterCharacters.Contains(str[i]))
                 {
-                    zimu[1] += str[i].ToString();
+                    parts[1] += str[i].ToString();
                 }
                 else
                 {
-                    zimu[0] += str[i].ToString();
+                    parts[0] += str[i].ToString();
                 }
             }
-            return zimu;
+            return parts;
         }
 
         public static string[] SplitDigitsAndLettersAlt(string str)
@@ -302,14 +302,14 @@ namespace InterfaceClass
         #endregion
 
         #region 设置字符串大小
-        public static string FormatLabelWithSeconds(string str, float i = 30)
+        public static string WrapInFontSizeTag(string str, float fontSize = 30)
         {
-            return StringDecryptor.DecryptWithKey195Alt("FXNpemU9") + i + StringDecryptor.DecryptWithKey195Alt("FyA=") + str + StringDecryptor.DecryptWithKey195Alt("");
+            return StringDecryptor.DecryptWithKey195Alt("FXNpemU9") + fontSize + StringDecryptor.DecryptWithKey195Alt("FyA=") + str + StringDecryptor.DecryptWithKey195Alt("");
         }
 
-        public static string FormatLabelWithSecondsAlt(string str, float i = 30)
+        public static string WrapInFontSizeTagAlt(string str, float fontSize = 30)
         {
-            return StringDecryptor.DecryptWithKey195Alt("FXNpemU9") + i + StringDecryptor.DecryptWithKey195Alt("FyA=") + str + StringDecryptor.DecryptWithKey195Alt("");
+            return StringDecryptor.DecryptWithKey195Alt("FXNpemU9") + fontSize + StringDecryptor.DecryptWithKey195Alt("FyA=") + str + StringDecryptor.DecryptWithKey195Alt("");
         }
         #endregion
 
@@ -365,20 +365,20 @@ namespace InterfaceClass
         }
 
         #region 封装UI对话框的文本
-        public static void SetDialogLabels(UiItem tmp, string str1, string str2, string str3 = "")
+        public static void SetFieldLabels(UiItem item, string nameText, string titleText, string unitText = "")
         {
-            KeyboardFieldItem newtmp = tmp as KeyboardFieldItem;
-            newtmp.label1.text = str1;
-            newtmp.titleLb.text = str2;
-            newtmp.label2.text = str3;
+            KeyboardFieldItem fieldItem = item as KeyboardFieldItem;
+            fieldItem.label1.text = nameText;
+            fieldItem.titleLb.text = titleText;
+            fieldItem.label2.text = unitText;
         }
 
-        public static void SetDialogLabelsAlt(UiItem tmp, string str1, string str2, string str3 = "")
+        public static void SetFieldLabelsAlt(UiItem item, string nameText, string titleText, string unitText = "")
         {
-            KeyboardFieldItem dialog = tmp as KeyboardFieldItem;
-            dialog.label1.text = str1;
-            dialog.titleLb.text = str2;
-            dialog.label2.text = str3;
+            KeyboardFieldItem fieldItem = item as KeyboardFieldItem;
+            fieldItem.label1.text = nameText;
+            fieldItem.titleLb.text = titleText;
+            fieldItem.label2.text = unitText;
         }
         #endregion
 
@@ -580,20 +580,20 @@ namespace InterfaceClass
             {
                 return false;
             }
-            bool isContainDigit = false;
-            bool isContainAlphabet = false;
+            bool hasLetter = false;
+            bool hasDigit = false;
             for (int i = 0; i < password.Length; i++)
             {
                 if (MarkupHelpers.IsLetterCharExt(password[i]))
                 {
-                    isContainDigit = true;
+                    hasLetter = true;
                 }
                 else if (MarkupHelpers.IsDigitCharExt(password[i]))
                 {
-                    isContainAlphabet = true;
+                    hasDigit = true;
                 }
             }
-            if (isContainDigit && isContainAlphabet)
+            if (hasLetter && hasDigit)
             {
                 return true;
             }
@@ -610,20 +610,20 @@ namespace InterfaceClass
             {
                 return false;
             }
-            bool isContainDigit = false;
-            bool isContainAlphabet = false;
+            bool hasLetter = false;
+            bool hasDigit = false;
             for (int i = 0; i < password.Length; i++)
             {
                 if (MarkupHelpers.IsLetterCharExt(password[i]))
                 {
-                    isContainDigit = true;
+                    hasLetter = true;
                 }
                 else if (MarkupHelpers.IsDigitCharExt(password[i]))
                 {
-                    isContainAlphabet = true;
+                    hasDigit = true;
                 }
             }
-            if (isContainDigit && isContainAlphabet)
+            if (hasLetter && hasDigit)
             {
                 return true;
             }

@@ -134,7 +134,7 @@ namespace InterfaceClass
 			}
 		}
 
-		public override void SetSubtitleVisible(bool visible)
+		public override void SetUnitLabelVisible(bool visible)
 		{
 			label2.gameObject.SetActive(visible);
 		}
@@ -172,7 +172,7 @@ namespace InterfaceClass
 			return objTransform.Find(StringDecryptor.DecryptWithKey321("mml0bGVMYg==")).GetComponent<Text>();
 		}
 
-		public override void SetSubtitleText(string text)
+		public override void SetUnitLabelText(string text)
 		{
 			label2.text = text;
 		}

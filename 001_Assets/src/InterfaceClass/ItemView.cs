@@ -63,7 +63,7 @@ namespace InterfaceClass
 		{
 		}
 
-		public override void SetSubtitleVisible(bool visible)
+		public override void SetUnitLabelVisible(bool visible)
 		{
 			this.label2.gameObject.SetActive(visible);
 		}
@@ -105,7 +105,7 @@ namespace InterfaceClass
 			}
 		}
 
-		public override void SetSubtitleText(string text)
+		public override void SetUnitLabelText(string text)
 		{
 			this.label2.text = text;
 		}

@@ -22,7 +22,7 @@ namespace InterfaceClass
 			objTransform.GetComponentInChildren<LabelCtrl>().FadeOutThenClearInput();
 		}
 
-		public override void SetSubtitleVisible(bool visible)
+		public override void SetUnitLabelVisible(bool visible)
 		{
 			label2.gameObject.SetActive(visible);
 		}
@@ -333,7 +333,7 @@ namespace InterfaceClass
 			objTransform.GetComponentInChildren<LabelCtrl>().FadeOutThenClearInput();
 		}
 
-		public override void SetSubtitleText(string text)
+		public override void SetUnitLabelText(string text)
 		{
 			label2.text = text;
 		}

@@ -18,22 +18,22 @@ namespace InterfaceClass
         /// <summary>
         /// 图标
         /// </summary>
-        public Image fi;
+        public Image iconImage;
 
         /// <summary>
         /// 目录节点
         /// </summary>
-        public XmlNode ff;
+        public XmlNode itemNode;
 
         public MainSceneItem(XmlNode node, float verticalInterval)
         {
-            ff = node;
+            itemNode = node;
             GameObject go = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/MainItems/" + node.Attributes["type"].Value) as GameObject);
             go.name = node.Attributes["ID"].Value;
             go.transform.SetParent(GameObject.Find("Canvas").transform.Find("ScrollView-ForBook/Viewport/Content"), false);
             go.transform.localPosition = new Vector3(0, -verticalInterval, 0);
             go.transform.Find("TitleLb").GetComponent<Text>().text = node.Attributes["showStr"].Value;
-            fi = go.transform.Find("Image").GetComponent<Image>();
+            iconImage = go.transform.Find("Image").GetComponent<Image>();
             vipLb = go.transform.Find("VIPLb").GetComponent<Text>();
             vipLb.text = "VIP";
             vipLb.gameObject.SetActive(false);
@@ -59,7 +59,7 @@ namespace InterfaceClass
         /// </summary>
         public override void OnClick()
         {
-            MainManager.mainManager.LoadListContent(ff.Attributes["Xml"].Value);
+            MainManager.mainManager.LoadListContent(itemNode.Attributes["Xml"].Value);
         }
     }
 
@@ -74,7 +74,7 @@ namespace InterfaceClass
         /// </summary>
         public override void OnClick()
         {
-            MainManager.mainManager.LoadNodeItems(ff);
+            MainManager.mainManager.LoadNodeItems(itemNode);
         }
     }
 
@@ -97,7 +97,7 @@ namespace InterfaceClass
         public override void OnClick()
         {
             AppSettings.StatusText = "";
-            GameManagerHelper.ScriptName = "GameScene" + ff.Attributes["Script"].Value;
+            GameManagerHelper.ScriptName = "GameScene" + itemNode.Attributes["Script"].Value;
             SceneManager.LoadScene("GameScene");
         }
     }
@@ -113,8 +113,8 @@ namespace InterfaceClass
         /// </summary>
         public override void OnClick()
         {
-            GameManagerHelper.CurrentName = ff.Attributes["Xml"].Value;
-            GameManagerHelper.codePage = ff.Attributes["Page"].Value;
+            GameManagerHelper.CurrentName = itemNode.Attributes["Xml"].Value;
+            GameManagerHelper.codePage = itemNode.Attributes["Page"].Value;
             base.OnClick();
         }
     }

@@ -84,15 +84,15 @@ namespace InterfaceClass {
 			GameObject.Find("MusicManager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 		}
 		
-		public SecureSceneItem(XmlNode a, float b) : base(a, b) {
-			if (a.Attributes[StringDecryptor.ReadText444("i2lj")] == null) {
-				base.fi.sprite = MainManager.mainManager.itemBImage;
+		public SecureSceneItem(XmlNode node, float verticalInterval) : base(node, verticalInterval) {
+			if (node.Attributes[StringDecryptor.ReadText444("i2lj")] == null) {
+				base.iconImage.sprite = MainManager.mainManager.itemBImage;
 			} else {
-				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText444("") + a.Attributes[StringDecryptor.ReadText444("i2lj")].Value);
-				base.fi.sprite = sprite;
+				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText444("") + node.Attributes[StringDecryptor.ReadText444("i2lj")].Value);
+				base.iconImage.sprite = sprite;
 			}
-			this.SceneName = a.Attributes[StringDecryptor.ReadText444("iGNyaXB0")].Value;
-			if (a.Attributes[StringDecryptor.ReadText444("jUlQ")] != null && a.Attributes[StringDecryptor.ReadText444("jUlQ")].Value == StringDecryptor.ReadText444("j3J1ZQ==") && this.GetPaidCode() != 99) {
+			this.SceneName = node.Attributes[StringDecryptor.ReadText444("iGNyaXB0")].Value;
+			if (node.Attributes[StringDecryptor.ReadText444("jUlQ")] != null && node.Attributes[StringDecryptor.ReadText444("jUlQ")].Value == StringDecryptor.ReadText444("j3J1ZQ==") && this.GetPaidCode() != 99) {
 				base.vipLb.gameObject.SetActive(true);
 			}
 		}
@@ -105,7 +105,7 @@ namespace InterfaceClass {
 		/// </summary>
 		public override void OnClick() {
 			if (!base.vipLb.gameObject.activeInHierarchy || this.GetPaidCode() == 102) {
-				MainManager.mainManager.LoadNodeItems(this.ff);
+				MainManager.mainManager.LoadNodeItems(this.itemNode);
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -143,7 +143,7 @@ namespace InterfaceClass {
 		/// </summary>
 		public virtual void HandleReturnAction() {
 			if (!base.vipLb.gameObject.activeInHierarchy || this.GetPaidCode() == 102) {
-				MainManager.mainManager.LoadNodeItems(this.ff);
+				MainManager.mainManager.LoadNodeItems(this.itemNode);
 				return;
 			}
 			if (AppSettings.isSeniorAccount) {
@@ -156,18 +156,18 @@ namespace InterfaceClass {
 			GameObject.Find("MusicManager").GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 		}
 		
-		public ReturnToMenuItem(XmlNode a, float b) : base(a, b) {
-			if (a.Attributes[StringDecryptor.ReadText313B("ZklQ")] != null && a.Attributes[StringDecryptor.ReadText313B("ZklQ")].Value == StringDecryptor.ReadText313B("ZHJ1ZQ==") && this.GetPaidCode() != 102) {
+		public ReturnToMenuItem(XmlNode node, float verticalInterval) : base(node, verticalInterval) {
+			if (node.Attributes[StringDecryptor.ReadText313B("ZklQ")] != null && node.Attributes[StringDecryptor.ReadText313B("ZklQ")].Value == StringDecryptor.ReadText313B("ZHJ1ZQ==") && this.GetPaidCode() != 102) {
 				base.vipLb.gameObject.SetActive(true);
 			}
-			if (a.Attributes[StringDecryptor.ReadText313B("YGlj")] == null) {
-				base.fi.sprite = MainManager.mainManager.itemAImage;
+			if (node.Attributes[StringDecryptor.ReadText313B("YGlj")] == null) {
+				base.iconImage.sprite = MainManager.mainManager.itemAImage;
 				return;
 			}
-			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText313B("") + a.Attributes[StringDecryptor.ReadText313B("YGlj")].Value);
-			base.fi.sprite = sprite;
-			if (a.Attributes["21color"] != null) {
-				base.fi.color = MarkupHelpers.ParseColorHexExt(a.Attributes["21color"].Value);
+			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText313B("") + node.Attributes[StringDecryptor.ReadText313B("YGlj")].Value);
+			base.iconImage.sprite = sprite;
+			if (node.Attributes["21color"] != null) {
+				base.iconImage.color = MarkupHelpers.ParseColorHexExt(node.Attributes["21color"].Value);
 			}
 		}
 	}
@@ -209,21 +209,21 @@ namespace InterfaceClass {
 			return '\u0033';
 		}
 		
-		public PageSceneItem(XmlNode a, float b) : base(a, b) {
-			if (a.Attributes[StringDecryptor.ReadText216B("y2lj")] == null) {
-				base.fi.sprite = MainManager.mainManager.itemBImage;
+		public PageSceneItem(XmlNode node, float verticalInterval) : base(node, verticalInterval) {
+			if (node.Attributes[StringDecryptor.ReadText216B("y2lj")] == null) {
+				base.iconImage.sprite = MainManager.mainManager.itemBImage;
 			} else {
-				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText216B("") + a.Attributes[StringDecryptor.ReadText216B("y2lj")].Value);
-				base.fi.sprite = sprite;
+				Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText216B("") + node.Attributes[StringDecryptor.ReadText216B("y2lj")].Value);
+				base.iconImage.sprite = sprite;
 			}
-			this.SceneName = a.Attributes[StringDecryptor.ReadText216B("yGNyaXB0")].Value;
-			if (a.Attributes[StringDecryptor.ReadText216B("w21s")] != null) {
-				this.DisplayName = a.Attributes[StringDecryptor.ReadText216B("w21s")].Value;
+			this.SceneName = node.Attributes[StringDecryptor.ReadText216B("yGNyaXB0")].Value;
+			if (node.Attributes[StringDecryptor.ReadText216B("w21s")] != null) {
+				this.DisplayName = node.Attributes[StringDecryptor.ReadText216B("w21s")].Value;
 			}
-			if (a.Attributes[StringDecryptor.ReadText216B("y2FnZQ==")] != null) {
-				this.CodePage = a.Attributes[StringDecryptor.ReadText216B("y2FnZQ==")].Value;
+			if (node.Attributes[StringDecryptor.ReadText216B("y2FnZQ==")] != null) {
+				this.CodePage = node.Attributes[StringDecryptor.ReadText216B("y2FnZQ==")].Value;
 			}
-			if (a.Attributes[StringDecryptor.ReadText216B("zUlQ")] != null && a.Attributes[StringDecryptor.ReadText216B("zUlQ")].Value == StringDecryptor.ReadText216B("z3J1ZQ==") && this.GetPaidFlag() != '\u0063') {
+			if (node.Attributes[StringDecryptor.ReadText216B("zUlQ")] != null && node.Attributes[StringDecryptor.ReadText216B("zUlQ")].Value == StringDecryptor.ReadText216B("z3J1ZQ==") && this.GetPaidFlag() != '\u0063') {
 				base.vipLb.gameObject.SetActive(true);
 			}
 		}
@@ -275,16 +275,16 @@ namespace InterfaceClass {
 
 	
 	public class LinkItem3:MainSceneItem {
-		public LinkItem3(XmlNode a, float b) : base(a, b) {
-			if (a.Attributes[StringDecryptor.ReadText183("4UlQ")] != null && a.Attributes[StringDecryptor.ReadText183("4UlQ")].Value == StringDecryptor.ReadText183("43J1ZQ==") && !AppSettings.isSeniorAccount) {
+		public LinkItem3(XmlNode node, float verticalInterval) : base(node, verticalInterval) {
+			if (node.Attributes[StringDecryptor.ReadText183("4UlQ")] != null && node.Attributes[StringDecryptor.ReadText183("4UlQ")].Value == StringDecryptor.ReadText183("43J1ZQ==") && !AppSettings.isSeniorAccount) {
 				base.vipLb.gameObject.SetActive(true);
 			}
-			if (a.Attributes[StringDecryptor.ReadText183("52lj")] == null) {
-				base.fi.sprite = MainManager.mainManager.itemBImage;
+			if (node.Attributes[StringDecryptor.ReadText183("52lj")] == null) {
+				base.iconImage.sprite = MainManager.mainManager.itemBImage;
 				return;
 			}
-			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText183("") + a.Attributes[StringDecryptor.ReadText183("52lj")].Value);
-			base.fi.sprite = sprite;
+			Sprite sprite = Helpers.LoadSpriteFromResources(StringDecryptor.ReadText183("") + node.Attributes[StringDecryptor.ReadText183("52lj")].Value);
+			base.iconImage.sprite = sprite;
 		}
 		
 		/// <summary>

@@ -151,10 +151,10 @@ namespace InterfaceClass
         {
             ScriptName = node.Attributes["Type"].Value;
             SavedTime = node.Attributes[StringDecryptor.DecryptWithKey152("VWF0ZQ==")].Value;
-            string YinOrYang = FormatFileTime(SavedTime);
+            string savedTimeText = FormatFileTime(SavedTime);
 
             titleLb.text = (node.Attributes[StringDecryptor.DecryptWithKey152("V2lsZU5hbWU=")] ?? node.Attributes["name"]).Value;
-            contentLb.text = "沙盘名称：" + node.Attributes["name"].Value+"\n" + YinOrYang;
+            contentLb.text = "沙盘名称：" + node.Attributes["name"].Value+"\n" + savedTimeText;
             image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey152("QWljcy9TYXZlUGljcy8=") + node.Attributes[StringDecryptor.DecryptWithKey152("QnByaXRlU3Ry")].Value);
 
             DeleteButton = go.transform.Find(StringDecryptor.DecryptWithKey152("VWVsZXRlQnRu")).GetComponent<Button>();
@@ -205,17 +205,17 @@ namespace InterfaceClass
 
         public void ShowDeleteDialog()
         {
-            SaveDeleteContext sn = new SaveDeleteContext();
-            sn.Owner = this;
+            SaveDeleteContext deleteContext = new SaveDeleteContext();
+            deleteContext.Owner = this;
 
-            Dialog _four = new Dialog(true);
-            _four.ShowNotice("tipbox");
-            _four.EnableTitleAutoFit();
-            sn.Panel = GameObject.Find("tipbox");
-            sn.Panel.SetActive(false);
-            _four.AddPrimaryListener(sn.ShowPanel);
+            Dialog dialog = new Dialog(true);
+            dialog.ShowNotice("tipbox");
+            dialog.EnableTitleAutoFit();
+            deleteContext.Panel = GameObject.Find("tipbox");
+            deleteContext.Panel.SetActive(false);
+            dialog.AddPrimaryListener(deleteContext.ShowPanel);
 
-            _four.AddSecondaryListener(sn.DeleteSaveFile);
+            dialog.AddSecondaryListener(deleteContext.DeleteSaveFile);
         }
 
         public string fileName
@@ -231,17 +231,17 @@ namespace InterfaceClass
 
         public void ShowDeleteConfirm()
         {
-            SaveDeleteContext sn = new SaveDeleteContext();
-            sn.Owner = this;
+            SaveDeleteContext deleteContext = new SaveDeleteContext();
+            deleteContext.Owner = this;
 
-            Dialog _four = new Dialog(true);
-            _four.ShowNotice("tipbox");
-            _four.EnableTitleAutoFit();
-            sn.Panel = GameObject.Find("tipbox");
-            sn.Panel.SetActive(false);
-            _four.AddPrimaryListener(sn.ShowPanel);
+            Dialog dialog = new Dialog(true);
+            dialog.ShowNotice("tipbox");
+            dialog.EnableTitleAutoFit();
+            deleteContext.Panel = GameObject.Find("tipbox");
+            deleteContext.Panel.SetActive(false);
+            dialog.AddPrimaryListener(deleteContext.ShowPanel);
 
-            _four.AddSecondaryListener(sn.DeleteSaveFile);
+            dialog.AddSecondaryListener(deleteContext.DeleteSaveFile);
         }
 
         public string GetFileName()
@@ -329,11 +329,11 @@ namespace InterfaceClass
 
             ScriptName = _node.Attributes[StringDecryptor.DecryptWithKey204("0HlwZQ==")].Value;
             SavedTime = _node.Attributes[StringDecryptor.DecryptWithKey204("wGF0ZQ==")].Value;
-            string YinOrYang = FormatSaveTime(SavedTime);
+            string savedTimeText = FormatSaveTime(SavedTime);
 
             titleLb.text = _node.Attributes["name"].Value;
             contentLb.text = "教程名称：" + _node.Attributes[StringDecryptor.DecryptWithKey204("0HlwZVN0cg==")].Value
-                             + StringDecryptor.DecryptWithKey204("juaUtuiXj+aXpeacn++8mg==") + YinOrYang;
+                             + StringDecryptor.DecryptWithKey204("juaUtuiXj+aXpeacn++8mg==") + savedTimeText;
 
             image.sprite = Helpers.LoadSpriteFromResources("IconPics/" + _node.Attributes[StringDecryptor.DecryptWithKey204("13ByaXRlU3Ry")].Value);
 
@@ -366,32 +366,32 @@ namespace InterfaceClass
 
         public void ShowChapterDeleteDialog()
         {
-            ChapterDeleteContext _a = new ChapterDeleteContext();
-            _a.Owner = this;
+            ChapterDeleteContext deleteContext = new ChapterDeleteContext();
+            deleteContext.Owner = this;
 
-            Dialog _four = new Dialog(true);
-            _four.ShowNotice("tipbox");
-            _four.EnableTitleAutoFit();
-            _a.Panel = GameObject.Find("tipbox");
-            _a.Panel.SetActive(false);
-            _four.AddPrimaryListener(_a.ShowPanel);
+            Dialog dialog = new Dialog(true);
+            dialog.ShowNotice("tipbox");
+            dialog.EnableTitleAutoFit();
+            deleteContext.Panel = GameObject.Find("tipbox");
+            deleteContext.Panel.SetActive(false);
+            dialog.AddPrimaryListener(deleteContext.ShowPanel);
 
-            _four.AddSecondaryListener(_a.DeleteChapterFile);
+            dialog.AddSecondaryListener(deleteContext.DeleteChapterFile);
         }
 
         public void ShowChapterDeleteConfirm()
         {
-            ChapterDeleteContext _a = new ChapterDeleteContext();
-            _a.Owner = this;
+            ChapterDeleteContext deleteContext = new ChapterDeleteContext();
+            deleteContext.Owner = this;
 
-            Dialog _four = new Dialog(true);
-            _four.ShowNotice("tipbox");
-            _four.EnableTitleAutoFit();
-            _a.Panel = GameObject.Find("tipbox");
-            _a.Panel.SetActive(false);
-            _four.AddPrimaryListener(_a.ShowPanel);
+            Dialog dialog = new Dialog(true);
+            dialog.ShowNotice("tipbox");
+            dialog.EnableTitleAutoFit();
+            deleteContext.Panel = GameObject.Find("tipbox");
+            deleteContext.Panel.SetActive(false);
+            dialog.AddPrimaryListener(deleteContext.ShowPanel);
 
-            _four.AddSecondaryListener(_a.DeleteChapterFile);
+            dialog.AddSecondaryListener(deleteContext.DeleteChapterFile);
         }
 
         public virtual void LoadScriptScene()
@@ -580,15 +580,15 @@ namespace InterfaceClass
 
         public Text MessageText;
 
-        public ToastMessage(string str, bool pause = false)
+        public ToastMessage(string str, bool isError = false)
         {
             var tf = GameObject.Find(StringDecryptor.DecryptWithKey369Alt("AGFudmFz")).transform;
-            ToastObject = NewMethod(tf);
+            ToastObject = InstantiateToast(tf);
             var _tf = ToastObject.transform;
             MessageText = _tf.Find("Text").GetComponent<Text>();
             FadeAnimation = _tf.GetComponent<DOTweenAnimation>();
 
-            if (pause)
+            if (isError)
             {
                 ShowErrorMessage(str);
             }
@@ -632,24 +632,24 @@ namespace InterfaceClass
             MessageText.DOFade(0, flo).SetDelay(flo).SetEase(Ease.InQuart);
         }
 
-        void destoryDailogToFalse()
+        void HideToast()
         {
             ToastObject.SetActive(false);
             ToastObject.GetComponent<Image>().color = Color.white;
         }
 
-        private static GameObject gameObjecol(Transform _parent)
+        private static GameObject InstantiateToastAlt(Transform _parent)
         {
-            GameObject _text = UnityEngine.Object.Instantiate((GameObject) Resources.Load("Prefabs/Prefabss"));
-            _text.transform.SetParent(_parent, false);
-            return _text;
+            GameObject instance = UnityEngine.Object.Instantiate((GameObject) Resources.Load("Prefabs/Prefabss"));
+            instance.transform.SetParent(_parent, false);
+            return instance;
         }
 
-        private static GameObject NewMethod(Transform _parent)
+        private static GameObject InstantiateToast(Transform _parent)
         {
-            GameObject _text = UnityEngine.Object.Instantiate((GameObject) Resources.Load("Prefabs/tipColor"));
-            _text.transform.SetParent(_parent, false);
-            return _text;
+            GameObject instance = UnityEngine.Object.Instantiate((GameObject) Resources.Load("Prefabs/tipColor"));
+            instance.transform.SetParent(_parent, false);
+            return instance;
         }
 
 
@@ -668,7 +668,7 @@ namespace InterfaceClass
             MessageText.DOFade(0, flo).SetDelay(flo).SetEase(Ease.InQuart);
         }
 
-        void OnComplete1()
+        void HideToastAlt()
         {
             ToastObject.SetActive(false);
             ToastObject.GetComponent<Image>().color = Color.white;
@@ -697,7 +697,7 @@ namespace InterfaceClass
             MessageText.DOFade(0, flo).SetDelay(flo).SetEase(Ease.InQuart);
         }
 
-        void OnComplete2()
+        void DestroyToastAlt()
         {
             UnityEngine.Object.Destroy(ToastObject);
         }

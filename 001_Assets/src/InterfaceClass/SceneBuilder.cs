@@ -61,7 +61,7 @@ namespace InterfaceClass
             //Main element
             sceneContext.SceneRoot = GameObject.Find(StringDecryptor.DecryptWithKey468("i2FudmFz")).transform;
             Transform interfaceTransform = sceneContext.SceneRoot;
-            sceneContext.ContentPanel = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("i292ZXI=")).gameObject;
+            sceneContext.Cover = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("i292ZXI=")).gameObject;
             ScrollView = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<ScrollRect>();
             sceneContext.SceneNode = xmlDoc.SelectSingleNode(StringDecryptor.DecryptWithKey468("j2FtZVNjZW5l"));
             string maintitle = sceneContext.SceneNode.Attributes[StringDecryptor.DecryptWithKey468("")].Value;
@@ -118,7 +118,7 @@ namespace InterfaceClass
             ClickRelay clickRelay = target.GetComponent<ClickRelay>();
             if (clickRelay != null)
             {
-                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(clickRelay.e);
+                interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(clickRelay.OnBackButtonClicked);
             }
             if (target.GetComponent<PanelToggleMarker>() != null)
             {
@@ -128,7 +128,7 @@ namespace InterfaceClass
             ActionTrigger actionTrigger = target.GetComponent<ActionTrigger>();
             if (actionTrigger != null)
             {
-                GameObject.Find(StringDecryptor.DecryptWithKey468("")).transform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(actionTrigger.v);
+                GameObject.Find(StringDecryptor.DecryptWithKey468("")).transform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(actionTrigger.OnActionButtonClicked);
             }
 
             sceneContext.FileSaveTarget = target.GetComponent<FileSaveTarget>();
@@ -141,10 +141,10 @@ namespace InterfaceClass
                 Button mainButton = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
                 actionHandlers.ActionPanel = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468(""));
                 actionHandlers.ActionPanel.gameObject.SetActive(false);
-                Button clearButton = actionHandlers.ActionPanel.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
+                Button savedFilesButton = actionHandlers.ActionPanel.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
                 Button fileNameButton = actionHandlers.ActionPanel.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
                 Button hideButton = actionHandlers.SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
-                clearButton.onClick.AddListener(actionHandlers.ClearFileListOnClick);
+                savedFilesButton.onClick.AddListener(actionHandlers.ShowSavedFilesOnClick);
                 fileNameButton.onClick.AddListener(actionHandlers.OpenFileNameDialogOnClick);
                 hideButton.onClick.AddListener(actionHandlers.SceneContextRef.HidePanel);
                 mainButton.onClick.AddListener(actionHandlers.OnMainButtonClick);
@@ -156,14 +156,14 @@ namespace InterfaceClass
                 Dialog autoSaveDialog = new Dialog(true);
                 autoSaveDialog.ShowNotice(StringDecryptor.DecryptWithKey468(""));
                 autoSaveDialog.EnableTitleAutoFit();
-                autoSaveDialog.AddSecondaryListener(sceneContext.AutoSaveOnClick);
-                autoSaveDialog.AddPrimaryListener(sceneContext.SaveAutoFile);
+                autoSaveDialog.AddSecondaryListener(sceneContext.ConfirmAutoFile);
+                autoSaveDialog.AddPrimaryListener(sceneContext.CancelAutoFile);
             }
 
             sceneContext.RefreshTarget = target.GetComponent<RefreshComponent>();
             if (sceneContext.RefreshTarget != null)
             {
-                sceneContext.RefreshTarget.h();
+                sceneContext.RefreshTarget.OnSceneBuilt();
                 interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>().onClick.AddListener(sceneContext.RefreshAction);
             }
 
@@ -172,96 +172,96 @@ namespace InterfaceClass
             {
                 Button spriteButtonButton = interfaceTransform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Button>();
                 spriteButtonButton.transform.Find(StringDecryptor.DecryptWithKey468("")).GetComponent<Image>().sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey468(""));
-                spriteButtonButton.onClick.AddListener(spriteButton.j);
+                spriteButtonButton.onClick.AddListener(spriteButton.OnToggleViewClicked);
             }
 
             Transform rectTransformContent = GameObject.Find(StringDecryptor.DecryptWithKey468("i2FudmFz")).transform.Find(StringDecryptor.DecryptWithKey468("")).transform;
-            XmlNode xmlnodeHorizontalLayoutGroupSpacing = sceneContext.SceneNode.SelectSingleNode(StringDecryptor.DecryptWithKey468(""));
-            if (xmlnodeHorizontalLayoutGroupSpacing.Attributes[StringDecryptor.DecryptWithKey468("")] != null)
+            XmlNode itemsNode = sceneContext.SceneNode.SelectSingleNode(StringDecryptor.DecryptWithKey468(""));
+            if (itemsNode.Attributes[StringDecryptor.DecryptWithKey468("")] != null)
             {
                 VerticalLayoutGroup verticalLayoutGroup = rectTransformContent.GetComponent<VerticalLayoutGroup>();
                 float spacingFloat = 10;
-                float.TryParse(xmlnodeHorizontalLayoutGroupSpacing.Attributes[StringDecryptor.DecryptWithKey468("")].Value, out spacingFloat);
+                float.TryParse(itemsNode.Attributes[StringDecryptor.DecryptWithKey468("")].Value, out spacingFloat);
                 verticalLayoutGroup.spacing = spacingFloat;
             }
-            XmlNodeList childNodesOfChildNodesList = xmlnodeHorizontalLayoutGroupSpacing.ChildNodes;
-            int nodeSelectionCount = childNodesOfChildNodesList.Count;
-            UiItem[] SingerTypes = new UiItem[nodeSelectionCount];
-            for (int i = 0; i < nodeSelectionCount; i++)
+            XmlNodeList childNodesOfChildNodesList = itemsNode.ChildNodes;
+            int itemCount = childNodesOfChildNodesList.Count;
+            UiItem[] items = new UiItem[itemCount];
+            for (int i = 0; i < itemCount; i++)
             {
                 string interfaceType = childNodesOfChildNodesList[i].Attributes[StringDecryptor.DecryptWithKey468("")].Value;
                 if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new LabelImageItem(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new LabelImageItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new InputFieldItem(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new InputFieldItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new KeyboardFieldItem(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new KeyboardFieldItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new TextInputRow(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new TextInputRow(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468("gW5wdXRMYjE="))
                 {
-                    SingerTypes[i] = new TwoLabelItem(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new TwoLabelItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468("gW5wdXRMYjI="))
                 {
-                    SingerTypes[i] = new ItemView(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new ItemView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new TripleInputRow(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new TripleInputRow(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new SpriteTripleInputRow(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new SpriteTripleInputRow(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new DropdownItem2(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new DropdownItem2(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new DropdownItemLarge(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new DropdownItemLarge(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468("gW1hZ2Ux"))
                 {
-                    SingerTypes[i] = new SpriteView(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new SpriteView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468("gW1hZ2Uy"))
                 {
-                    SingerTypes[i] = new PictureView(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new PictureView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468("gW1hZ2Uz"))
                 {
-                    SingerTypes[i] = new IconView(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new IconView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new MultiTextView(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new MultiTextView(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new BasicItem(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new BasicItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468("jW1wdHky"))
                 {
-                    SingerTypes[i] = new OptionItem(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new OptionItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
                 else if (interfaceType == StringDecryptor.DecryptWithKey468(""))
                 {
-                    SingerTypes[i] = new EmptyItem(InitializationPrefab(rectTransformContent, interfaceType));
+                    items[i] = new EmptyItem(InitializationPrefab(rectTransformContent, interfaceType));
                 }
-                SingerTypes[i].LoadFromXml(childNodesOfChildNodesList[i]);
+                items[i].LoadFromXml(childNodesOfChildNodesList[i]);
             }
             KeyboardManager.keyboardManager.createSelectedTransforms();
-            return SingerTypes;
+            return items;
         }
 
         #region private region
@@ -288,7 +288,7 @@ namespace InterfaceClass
         {
             public XmlNode SceneNode;
             public Transform SceneRoot;
-            public GameObject ContentPanel;
+            public GameObject Cover;
             public FileSaveTarget FileSaveTarget;
             public AutoSaveHandler AutoSaveHandler;
             public RefreshComponent RefreshTarget;
@@ -311,22 +311,22 @@ namespace InterfaceClass
             internal void HidePanel()
             {
                 SceneRoot.Find(StringDecryptor.DecryptWithKey337("")).gameObject.SetActive(false);
-                ContentPanel.SetActive(false);
+                Cover.SetActive(false);
             }
 
-            internal void AutoSaveOnClick()
+            internal void ConfirmAutoFile()
             {
-                AutoSaveHandler.bmm();
+                AutoSaveHandler.OnAutoFileConfirmed();
             }
 
-            internal void SaveAutoFile()
+            internal void CancelAutoFile()
             {
-                AutoSaveHandler.bmn();
+                AutoSaveHandler.OnAutoFileCancelled();
             }
 
             internal void RefreshAction()
             {
-                RefreshTarget.i();
+                RefreshTarget.OnCalculateClicked();
             }
         }
 
@@ -401,7 +401,7 @@ namespace InterfaceClass
                 }
             }
 
-            internal void ClearFileListOnClick()
+            internal void ShowSavedFilesOnClick()
             {
                 Transform fileList = SceneContextRef.SceneRoot.Find(StringDecryptor.DecryptWithKey426(""));
                 for (int k = 0; k < fileList.childCount; k++)
@@ -409,7 +409,7 @@ namespace InterfaceClass
                     UnityEngine.Object.Destroy(fileList.GetChild(k).gameObject);
                 }
                 ActionPanel.gameObject.SetActive(false);
-                SceneContextRef.ContentPanel.SetActive(true);
+                SceneContextRef.Cover.SetActive(true);
                 MenuBuilder.BuildMenuEntries(MenuBuilder.MenuItemKind.OpenFilesItem);
             }
 
@@ -433,7 +433,7 @@ namespace InterfaceClass
             internal void ConfirmFileName()
             {
                 Analytics.bgu(StringDecryptor.DecryptWithKey451("C2F2ZUZpbGU="));
-                ActionHandlersRef.SceneContextRef.FileSaveTarget.f(FileNameInput.text);
+                ActionHandlersRef.SceneContextRef.FileSaveTarget.SaveFileAs(FileNameInput.text);
             }
         }
     }

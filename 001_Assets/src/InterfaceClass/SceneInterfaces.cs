@@ -8,7 +8,7 @@ namespace InterfaceClass
     {
         string typeStr { get; set; }
         string spriteStr { get; set; }
-        void f(string fileName);
+        void SaveFileAs(string fileName);
     }
 
     /// <summary>
@@ -16,7 +16,7 @@ namespace InterfaceClass
     /// </summary>
     public interface ClickRelay
     {
-        void e();
+        void OnBackButtonClicked();
     }
 
     /// <summary>
@@ -24,8 +24,8 @@ namespace InterfaceClass
     /// </summary>
     public interface RefreshComponent
     {
-        void h();
-        void i();
+        void OnSceneBuilt();
+        void OnCalculateClicked();
     }
 
     /// <summary>
@@ -33,19 +33,19 @@ namespace InterfaceClass
     /// </summary>
     public interface SpriteButton
     {
-        void j();
+        void OnToggleViewClicked();
     }
 
     public interface ActionTrigger
     {
-        void v();
+        void OnActionButtonClicked();
     }
 
     public interface AutoSaveHandler
     {
         bool isAutoFileExist { get; }
-        void bmm();
-        void bmn();
+        void OnAutoFileConfirmed();
+        void OnAutoFileCancelled();
     }
 
     /// <summary>

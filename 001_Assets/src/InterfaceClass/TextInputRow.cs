@@ -20,7 +20,7 @@ namespace InterfaceClass
 			label2.text = _value;
 		}
 
-		public override void SetSubtitleVisible(bool _value){ 
+		public override void SetUnitLabelVisible(bool _value){ 
 			label2.gameObject.SetActive(_value);
 		}
 
@@ -73,7 +73,7 @@ namespace InterfaceClass
 			return input.text;
 		}
 
-		public override void SetSubtitleText(string _value){ 
+		public override void SetUnitLabelText(string _value){ 
 			label2.text = _value;
 		}
 

@@ -248,12 +248,12 @@ namespace InterfaceClass
 		}
 		#endregion
 
-		public override void SetSubtitleVisible(bool active)
+		public override void SetUnitLabelVisible(bool active)
 		{
 			label2.gameObject.SetActive(active);
 		}
 
-		public override void SetSubtitleText(string value)
+		public override void SetUnitLabelText(string value)
 		{
 			label2.text = value;
 		}

@@ -145,7 +145,7 @@ namespace InterfaceClass
             return this.valueText;
         }
 
-        public virtual void SetSubtitleText(string text)
+        public virtual void SetUnitLabelText(string text)
         {
         }
 
@@ -170,7 +170,7 @@ namespace InterfaceClass
         {
         }
 
-        public virtual void SetSubtitleVisible(bool visible)
+        public virtual void SetUnitLabelVisible(bool visible)
         {
         }
 

@@ -26,8 +26,8 @@ namespace InterfaceClass
         /// </summary>
         /// <param name="shell">宏命令按钮预制实例</param>
         /// <param name="element">XML宏命令节点</param>
-        /// <param name="i">宏命令节点索引</param>
-        public NodeButtonView(GameObject shell, XmlNode element, int i, string[] textLabels)
+        /// <param name="nodeIndex">宏命令节点索引</param>
+        public NodeButtonView(GameObject shell, XmlNode element, int nodeIndex, string[] textLabels)
         {
             this.ActionButton = shell.GetComponent<Button>();
             this.LabelTexts = new Text[6];
@@ -46,7 +46,7 @@ namespace InterfaceClass
                 {
                     GameManagerHelper.ScriptName = "GameScene" + ScriptPrefix;
                     GameManagerHelper.node = element;
-                    GameManagerHelper.NodeIndex = i;
+                    GameManagerHelper.NodeIndex = nodeIndex;
                     SceneManager.LoadScene(StringDecryptor.DecryptWithKey90("ZGFtZVNjZW5l"));
                 }
                 else
@@ -105,12 +105,12 @@ namespace InterfaceClass
         /// 箭头按钮按下事件方法
         /// </summary>
         /// <param name="inputfield">输入控件</param>
-        public static void ScaleValue(UiItem inputfield,LengthUnit angleUnit)
+        public static void ScaleValue(UiItem inputfield,LengthUnit sizeUnit)
         {
             double value = 0;
             if (double.TryParse(inputfield.value, out value))
             {
-                value = SectionUnitConverter.ConvertToSizeUnit(value, angleUnit);
+                value = SectionUnitConverter.ConvertToSizeUnit(value, sizeUnit);
                 inputfield.value = MathHelpers.FormatDecimalPlaces(value, true);
             }
         }
@@ -181,7 +181,7 @@ namespace InterfaceClass
         /// <param name="label"></param>
         /// <param name="editPath"></param>
         /// <returns></returns>
-        public static string WrapInSpanTagExt(this string label, string editPath)
+        public static string WrapInAnchorTagExt(this string label, string editPath)
         {
             return "<a href=\"" + editPath + StringDecryptor.DecryptWithKey373Alt("Qz4=") + label + "</a>";
         }
@@ -198,7 +198,7 @@ namespace InterfaceClass
             return "<sup><size=60%>" + scriptName + StringDecryptor.DecryptWithKey33("HjxsaW5rPSI=") + editPath + StringDecryptor.DecryptWithKey33("Aj4=") + label + "</a>";
         }
 
-        public static string WrapInStyleTagA(this string itemContent)
+        public static string WrapInBoldTag(this string itemContent)
         {
             return StringDecryptor.DecryptWithKey437("rmI+") + itemContent + StringDecryptor.DecryptWithKey437("ri9iPg==");
         }
@@ -233,7 +233,7 @@ namespace InterfaceClass
             return string.Format("{0:D3}", i);
         }
 
-        public static string WrapInEmptyTag(this string a)
+        public static string WrapInSmallItalicSupTag(this string a)
         {
             return "<sup><size=60%><i>" + a + "</i></size></sup>";
         }
@@ -311,30 +311,30 @@ namespace InterfaceClass
         public static string FormatTable(this string[,] lines, string space = "  ")
         {
             StringBuilder stringBuilder = new StringBuilder();
-            int length = lines.GetLength(0);
-            int length2 = lines.GetLength(1);
-            int[] array = new int[length2];
-            for (int i = 0; i < length2; i++)
+            int rowCount = lines.GetLength(0);
+            int columnCount = lines.GetLength(1);
+            int[] columnWidths = new int[columnCount];
+            for (int i = 0; i < columnCount; i++)
             {
-                for (int j = 0; j < length; j++)
+                for (int j = 0; j < rowCount; j++)
                 {
-                    if (lines[j, i].Length > array[i])
+                    if (lines[j, i].Length > columnWidths[i])
                     {
-                        array[i] = lines[j, i].Length;
+                        columnWidths[i] = lines[j, i].Length;
                     }
                 }
             }
-            for (int k = 0; k < length; k++)
+            for (int k = 0; k < rowCount; k++)
             {
-                for (int l = 0; l < length2; l++)
+                for (int l = 0; l < columnCount; l++)
                 {
-                    if (l == length2 - 1)
+                    if (l == columnCount - 1)
                     {
-                        stringBuilder.Append(PadRight(lines[k, l], array[l]));
+                        stringBuilder.Append(PadRight(lines[k, l], columnWidths[l]));
                     }
                     else
                     {
-                        stringBuilder.Append(PadRight(lines[k, l], array[l]) + space);
+                        stringBuilder.Append(PadRight(lines[k, l], columnWidths[l]) + space);
                     }
                 }
                 stringBuilder.AppendLine();
@@ -342,9 +342,9 @@ namespace InterfaceClass
             return stringBuilder.ToString();
         }
 
-        public static string PadRight(this string Str, int DecPalces)
+        public static string PadRight(this string Str, int totalWidth)
         {
-            int num = DecPalces - Str.Length;
+            int num = totalWidth - Str.Length;
             string text = "";
             for (int i = 0; i < num; i++)
             {
@@ -358,7 +358,7 @@ namespace InterfaceClass
             return StringDecryptor.DecryptWithUrlKey("JXR0cDovLw==") + a + StringDecryptor.DecryptWithUrlKey("Yg==");
         }
 
-        public static string WrapInTagFExt(this string a)
+        public static string WrapInBlackColorTagExt(this string a)
         {
             return "<color=black>" + a + StringDecryptor.DecryptWithTagKey("TQ==");
         }
@@ -394,11 +394,11 @@ namespace InterfaceClass
         /// <returns>8位16进制带透明度的字符串集</returns>
         public static string ColorToRgbaHex(this Color color)
         {
-            int i = Mathf.RoundToInt(color.r * 255f);
-            int i2 = Mathf.RoundToInt(color.g * 255f);
-            int i3 = Mathf.RoundToInt(color.b * 255f);
-            int i4 = Mathf.RoundToInt(color.a * 255f);
-            return string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", i, i2, i3, i4);
+            int red = Mathf.RoundToInt(color.r * 255f);
+            int green = Mathf.RoundToInt(color.g * 255f);
+            int blue = Mathf.RoundToInt(color.b * 255f);
+            int alpha = Mathf.RoundToInt(color.a * 255f);
+            return string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", red, green, blue, alpha);
         }
 
         /// <summary>
