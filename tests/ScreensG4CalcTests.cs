@@ -15,7 +15,7 @@ public class ScreensG4CalcTests
     [InlineData(5, 0, 150000, 0, 427.5)]       // C40/HPB300: 45·1.71/270 = 0.285% → 0.285%·150000
     public void MinimumReinforcement(int concrete, int steel, double area, double flange, double expected)
     {
-        var job = new CalculationInput2 { hh = new SecondaryOptions(concrete), hi = new ExtraOptions(steel), A = area, hv = flange };
+        var job = new CalculationInput2 { hh = new SecondaryOptions(concrete), hi = new ExtraOptions(steel), A = area, FlangeOverhangArea = flange };
         string text = Run(job);
         Assert.Equal(expected, job.MinimumArea, 1e-3);
         Assert.Contains("As,min=" + expected.ToString("F2") + "mm²", text);

@@ -54,7 +54,7 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         this.popItems[0].setElement(AppSettings.isShowUnit);
         this.popItems[0].addListener(new UnityAction<bool>(OnShowUnitChanged));
         this.popItems[1].setElement("" + AppSettings.Decimal);
-        this.popItems[1].addListener(new UnityAction<string>(GetInputSpeedValue));
+        this.popItems[1].addListener(new UnityAction<string>(OnDecimalChanged));
     }
     public void AnimateTitleText()
     {
@@ -148,11 +148,11 @@ public class GameManager12 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// 文本框输入整数限制数值区间
     /// </summary>
-    /// <param name="inputSpeed">输入的字符串</param>
-    void GetInputSpeedValue(string inputSpeed)
+    /// <param name="text">输入的字符串</param>
+    void OnDecimalChanged(string text)
     {
         int number = 0;
-        if (int.TryParse(inputSpeed, out number))
+        if (int.TryParse(text, out number))
         {
             if (number >= 0 && number <= 10)
             {

@@ -12,7 +12,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     private UiItem[] items;
     private PopContainerItem[] popItems;
-    private Text scoreText;
+    private Text coverText;
     private string nodeName;
     private string typeString;
     private string spriteString;
@@ -49,7 +49,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             value = value2;
             item = value2.ToString();
-            double.TryParse(items[2].value, out double num2);
+            double.TryParse(items[2].value, out double minimumCover);
             if (items[4].selectedIndex <= 2)
             {
                 item += StringDecryptor.buu("TjU=");
@@ -65,15 +65,15 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 item = StringDecryptor.buu("特级难度设置无意义");
             }
-            if (value < num2)
+            if (value < minimumCover)
             {
-                value = num2;
+                value = minimumCover;
                 item += StringDecryptor.buu("限制修正");
                 item = item + StringDecryptor.buu("b+KItGM9ZD0=") + Algorithm.MathHelpers.FormatDecimalPlaces(value, false) + StringDecryptor.buu("CG0=");
             }
         }
-        scoreText.text = "";
-        scoreText.DOText(item, 1.0f);
+        coverText.text = "";
+        coverText.DOText(item, 1.0f);
     }
     public void ShowWarning(string message)
     {
@@ -127,7 +127,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Umeng.Analytics.bgu(StringDecryptor.bus("WTU="));
         nodeName = StringDecryptor.bus("WTU=");
         Transform transform = GameObject.Find(StringDecryptor.bus("主内容")).transform;
-        scoreText = transform.Find(StringDecryptor.bus("得点显示区")).GetComponent<Text>();
+        coverText = transform.Find(StringDecryptor.bus("得点显示区")).GetComponent<Text>();
         this.ShowWarning(AppSettings.StatusText);
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bus("MG1scy8=") + nodeName, this);
         LoadFromNode(node);
@@ -150,7 +150,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             boxDropdownDe.RefreshLabel();
         }
-        scoreText.GetComponent<LabelCtrl>().FadeOutThenResetLabel();
+        coverText.GetComponent<LabelCtrl>().FadeOutThenResetLabel();
     }
 
     public void UpdatePrice()
@@ -185,7 +185,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             value = value2;
             item = value2.ToString();
-            double.TryParse(items[2].value, out double num2);
+            double.TryParse(items[2].value, out double minimumCover);
             if (items[4].selectedIndex <= 2)
             {
                 item += StringDecryptor.buu("TjU=");
@@ -201,15 +201,15 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 item = StringDecryptor.buu("特级难度设置无意义");
             }
-            if (value < num2)
+            if (value < minimumCover)
             {
-                value = num2;
+                value = minimumCover;
                 item += StringDecryptor.buu("限制修正");
                 item = item + StringDecryptor.buu("b+KItGM9ZD0=") + Algorithm.MathHelpers.FormatDecimalPlaces(value, false) + StringDecryptor.buu("CG0=");
             }
         }
-        scoreText.text = "";
-        scoreText.DOText(item, 1.0f);
+        coverText.text = "";
+        coverText.DOText(item, 1.0f);
     }
 
     void OnShowUnitChanged(bool a)
@@ -306,7 +306,7 @@ public class GameManager15 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             boxDropdownDe.RefreshLabel();
         }
-        scoreText.GetComponent<LabelCtrl>().FadeOutThenResetLabel();
+        coverText.GetComponent<LabelCtrl>().FadeOutThenResetLabel();
     }
 
     void LoadFromNode(XmlNode a)

@@ -53,15 +53,15 @@ public class GameManager161 : MonoBehaviour, ISaveable2, IModeSwitchable, ISavea
         Umeng.Analytics.bgu(StringDecryptor.bva("jTYx"));
         this.ShowWarning(AppSettings.StatusText);
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bva("内容/") + nodeName, this);
-        Text j = GameObject.Find(StringDecryptor.bva("页码")).GetComponent<Text>();
+        Text pageText = GameObject.Find(StringDecryptor.bva("页码")).GetComponent<Text>();
         if (AppSettings.isShowPageNumber)
         {
-            j.text = StringDecryptor.bva("P");
+            pageText.text = StringDecryptor.bva("P");
             if (GameManagerHelper.codePage != "")
             {
-                j.text = j.text + StringDecryptor.bva("nFA=") + GameManagerHelper.codePage;
+                pageText.text = pageText.text + StringDecryptor.bva("nFA=") + GameManagerHelper.codePage;
             }
-            j.text += StringDecryptor.bva("U7ya");
+            pageText.text += StringDecryptor.bva("U7ya");
         }
     }
 

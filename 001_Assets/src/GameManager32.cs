@@ -19,7 +19,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     Text text;
 
-    string id1;
+    string nodeId;
 
     string type1;
 
@@ -29,7 +29,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     ViewMode mode1;
 
-    BasicClass bc;
+    BasicClass calculator;
 
     List<GameObject> selectedItem1;
 
@@ -65,18 +65,18 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     void Start()
     {
         Umeng.Analytics.bgu(StringDecryptor.bvr("OjI="));
-        id1 = StringDecryptor.bvr("OjI=");
+        nodeId = StringDecryptor.bvr("OjI=");
         text = GameObject.Find(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("RGlhbG9n"))).transform.
             Find(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("dGV4dA=="))).GetComponent<Text>();
-        items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bvr("UW1scy8=") + id1, this);
+        items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bvr("UW1scy8=") + nodeId, this);
         items[2].SetTitleText(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String("")));
         items[9].SetActive(false); items[11].SetActive(false);
         LoadState(AppSettings.StatusText);
-        items[8].AddIndexChangedListener(onUnitAreaValueChanged);
-        items[10].AddIndexChangedListener(onUnitStressValueChanged);
-        sets = PopContainerBuilder.LoadItems(StringDecryptor.bvr("UW1scy8=") + id1);
+        items[8].AddIndexChangedListener(onConcreteGradeChanged);
+        items[10].AddIndexChangedListener(onSteelGradeChanged);
+        sets = PopContainerBuilder.LoadItems(StringDecryptor.bvr("UW1scy8=") + nodeId);
         sets[0].setElement(AppSettings.isShowUnit);
-        sets[0].addListener(isSHowUnitChange);
+        sets[0].addListener(onShowUnitChanged);
         sets[1].setElement(AppSettings.Decimal + "");
         sets[1].addListener(decimalPlacesChanged);
         if (AppSettings.SafetyFactor == 1f)
@@ -87,13 +87,13 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             sets[2].setElement(AppSettings.SafetyFactor + "");
         }
-        sets[2].addListener(safeFactorChanged);
+        sets[2].addListener(onSafetyFactorChanged);
         sets[3].addListener(sceneChange);
     }
     void generateDefaultItems()
     {
         CalculationInput2 defaultBC = new CalculationInput2();
-        items[2].value = defaultBC.hv.ToString();
+        items[2].value = defaultBC.FlangeOverhangArea.ToString();
         items[5].value = defaultBC.A.ToString();
 
         items[8].selectedIndex = 3;
@@ -105,7 +105,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         items[11].value = defaultBC.fy.ToString();
     }
-    void onUnitAreaValueChanged(int tmp)
+    void onConcreteGradeChanged(int tmp)
     {
         if (tmp == 14)
         {
@@ -116,7 +116,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[9].SetActive(false);
         }
     }
-    void safeFactorChanged(string tmp)
+    void onSafetyFactorChanged(string tmp)
     {
         float tmp1 = 0;
         if (float.TryParse(tmp, out tmp1))
@@ -133,7 +133,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
         }
     }
-    void onUnitStressValueChanged(int tmp)
+    void onSteelGradeChanged(int tmp)
     {
         if (tmp == 4)
         {
@@ -144,7 +144,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[11].SetActive(false);
         }
     }
-    void isSHowUnitChange(bool tmp)
+    void onShowUnitChanged(bool tmp)
     {
         AppSettings.isShowUnit = tmp;
         foreach (UiItem tmp1 in items)
@@ -199,7 +199,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         isValid = true;
         CalculationInput2 input = new CalculationInput2();
-        if (!double.TryParse(items[2].value, out input.hv))
+        if (!double.TryParse(items[2].value, out input.FlangeOverhangArea))
         {
             isValid = false;
         }
@@ -224,7 +224,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (mode == ViewMode.InputData)
         {
-            MainManager.nodeID = id1;
+            MainManager.nodeID = nodeId;
             SceneManager.LoadScene(StringDecryptor.bvs(""));
             return;
         }
@@ -235,7 +235,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         XmlDocument doc = new XmlDocument();
         string time = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.bwb("") + id1 + StringDecryptor.bwb("Xw==") + time + StringDecryptor.bwb("");
+        string path = Application.persistentDataPath + StringDecryptor.bwb("") + nodeId + StringDecryptor.bwb("Xw==") + time + StringDecryptor.bwb("");
         XmlElement root = doc.CreateElement(StringDecryptor.bwb("ImF2ZUZpbGU="));
         if (saveFileName1 != "")
         {
@@ -245,7 +245,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             root.SetAttribute(StringDecryptor.bwb("N2lsZU5hbWU="), type1);
         }
-        root.SetAttribute(StringDecryptor.bwb(""), id1);
+        root.SetAttribute(StringDecryptor.bwb(""), nodeId);
         root.SetAttribute(StringDecryptor.bwb(""), type1);
         root.SetAttribute(StringDecryptor.bwb("InByaXRlU3Ry"), spriteStr1);
         root.SetAttribute(StringDecryptor.bwb("NWF0ZQ=="), time);
@@ -276,8 +276,8 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             items[i].ApplyXmlValue(nodes[i]);
         }
-        onUnitAreaValueChanged(items[8].selectedIndex);
-        onUnitStressValueChanged(items[10].selectedIndex);
+        onConcreteGradeChanged(items[8].selectedIndex);
+        onSteelGradeChanged(items[10].selectedIndex);
         new ToastMessage(StringDecryptor.bwc(""), false);
     }
 
@@ -289,13 +289,13 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         string result = "";
         bool isValid = true;
-        bc = generateBasicClass(out isValid);
+        calculator = generateBasicClass(out isValid);
         if (!isValid)
         {
             new ToastMessage(StringDecryptor.bvt(""), true);
         }
-        bc.calculation();
-        result = Helpers.JoinWithSeparator(bc.simpleResultOutput());
+        calculator.calculation();
+        result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         text.text = "";
         text.DOText(result, 1f, true, ScrambleMode.None, null);
     }
@@ -321,7 +321,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             resultText.gameObject.SetActive(true);
             icon.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.bvv(""));
             Recalculate();
-            resultText.text = Helpers.JoinWithSeparator(bc.resultOutput());
+            resultText.text = Helpers.JoinWithSeparator(calculator.resultOutput());
             return;
         }
         mode = ViewMode.InputData;

@@ -186,7 +186,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.LoadFromPath(dataName);
     }
 
-    private void OnClickBtn()
+    private void ShowNavigationDialog()
     {
         InterfaceClass.Dialog confirmationBox = new InterfaceClass.Dialog(StringDecryptor.ForExit("ZqGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         confirmationBox.AddSecondaryListener(delegate
@@ -198,7 +198,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         });
     }
 
-    private void OnChanged5(bool arg0)
+    private void OnShowUnitChanged(bool arg0)
     {
         AppSettings.isShowUnit = arg0;
         foreach (InterfaceClass.UiItem ityybase in this.items)
@@ -208,7 +208,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         new InterfaceClass.ToastMessage("单位设置成功", false);
     }
 
-    private void OnChanged6(string arg0)
+    private void OnDecimalChanged(string arg0)
     {
         if (int.TryParse(arg0, out int decimal2))
         {
@@ -224,7 +224,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void OnChanged7(string arg0)
+    private void OnSafetyFactorChanged(string arg0)
     {
         if (float.TryParse(arg0, out var num))
         {
@@ -250,14 +250,14 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.items[10].SetActive(false);
         this.items[12].SetActive(false);
         this.LoadFromPath(AppSettings.StatusText);
-        this.items[2].AddIndexChangedListener(new UnityEngine.Events.UnityAction<int>(this.OnChanged3));
-        this.items[9].AddIndexChangedListener(new UnityEngine.Events.UnityAction<int>(this.OnChanged1));
-        this.items[11].AddIndexChangedListener(new UnityEngine.Events.UnityAction<int>(this.OnChanged2));
+        this.items[2].AddIndexChangedListener(new UnityEngine.Events.UnityAction<int>(this.OnShapeChanged));
+        this.items[9].AddIndexChangedListener(new UnityEngine.Events.UnityAction<int>(this.OnConcreteGradeChanged));
+        this.items[11].AddIndexChangedListener(new UnityEngine.Events.UnityAction<int>(this.OnSteelGradeChanged));
         this.popContainerItem = InterfaceClass.PopContainerBuilder.LoadItems(StringDecryptor.ForStartup("gW1scy8=") + this.nodeId);
         this.popContainerItem[0].setElement(AppSettings.isShowUnit);
-        this.popContainerItem[0].addListener(new UnityEngine.Events.UnityAction<bool>(this.OnChanged5));
+        this.popContainerItem[0].addListener(new UnityEngine.Events.UnityAction<bool>(this.OnShowUnitChanged));
         this.popContainerItem[1].setElement(AppSettings.Decimal + "");
-        this.popContainerItem[1].addListener(new UnityEngine.Events.UnityAction<string>(this.OnChanged6));
+        this.popContainerItem[1].addListener(new UnityEngine.Events.UnityAction<string>(this.OnDecimalChanged));
         if (AppSettings.SafetyFactor == 1f)
         {
             this.popContainerItem[2].setElement(StringDecryptor.ForStartup("6C4w"));
@@ -266,8 +266,8 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             this.popContainerItem[2].setElement(AppSettings.SafetyFactor + "");
         }
-        this.popContainerItem[2].addListener(new UnityEngine.Events.UnityAction<string>(this.OnChanged7));
-        this.popContainerItem[3].addListener(new UnityEngine.Events.UnityAction(this.OnClickBtn));
+        this.popContainerItem[2].addListener(new UnityEngine.Events.UnityAction<string>(this.OnSafetyFactorChanged));
+        this.popContainerItem[3].addListener(new UnityEngine.Events.UnityAction(this.ShowNavigationDialog));
         this.popContainerItem[4].addListener(new UnityEngine.Events.UnityAction(this.OnCopyGraph));
     }
 
@@ -287,9 +287,9 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             this.items[i].ApplyXmlValue(childNodes[i]);
         }
-        this.OnChanged3(this.items[2].selectedIndex);
-        this.OnChanged1(this.items[9].selectedIndex);
-        this.OnChanged2(this.items[11].selectedIndex);
+        this.OnShapeChanged(this.items[2].selectedIndex);
+        this.OnConcreteGradeChanged(this.items[9].selectedIndex);
+        this.OnSteelGradeChanged(this.items[11].selectedIndex);
         new InterfaceClass.ToastMessage("读取记录成功", false);
     }
 
@@ -304,16 +304,16 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private void OnReset()
     {
         Algorithm.CalculationInput basicClass1 = new Algorithm.CalculationInput();
-        this.items[3].value = basicClass1.DimensionA.ToString();
-        this.items[4].value = basicClass1.DimensionB.ToString();
-        this.items[5].value = basicClass1.ParameterA.ToString();
-        this.items[6].value = basicClass1.ParameterB.ToString();
+        this.items[3].value = basicClass1.SectionWidth.ToString();
+        this.items[4].value = basicClass1.SectionDepth.ToString();
+        this.items[5].value = basicClass1.l0.ToString();
+        this.items[6].value = basicClass1.AsPrime.ToString();
         this.items[9].selectedIndex = 3;
         this.items[9].value = StringDecryptor.ForReset("ejMw");
-        this.items[10].value = basicClass1.SecondaryValue.ToString();
+        this.items[10].value = basicClass1.fc.ToString();
         this.items[11].selectedIndex = 2;
         this.items[11].value = StringDecryptor.ForReset("cVJCNDAw");
-        this.items[12].value = basicClass1.ExtraValue.ToString();
+        this.items[12].value = basicClass1.SteelYieldStrength.ToString();
     }
 
     public string GetTypeText()
@@ -356,63 +356,63 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.mode1 = Mode;
     }
 
-    private Algorithm.BasicClass getBasic(out bool bool_1)
+    private Algorithm.BasicClass ReadInputs(out bool isValid)
     {
-        bool_1 = true;
-        Algorithm.CalculationInput material = new Algorithm.CalculationInput();
+        isValid = true;
+        Algorithm.CalculationInput input = new Algorithm.CalculationInput();
         switch (this.items[2].selectedIndex)
         {
             case 0:
-                material.Kind = Algorithm.CalcKind.TierConversionSketchPlate;
-                if (!double.TryParse(this.items[3].value, out material.DimensionA))
+                input.Kind = Algorithm.CalcKind.TierConversionSketchPlate;
+                if (!double.TryParse(this.items[3].value, out input.SectionWidth))
                 {
-                    bool_1 = false;
+                    isValid = false;
                 }
-                if (!double.TryParse(this.items[4].value, out material.DimensionB))
+                if (!double.TryParse(this.items[4].value, out input.SectionDepth))
                 {
-                    bool_1 = false;
+                    isValid = false;
                 }
                 break;
             case 1:
-                material.Kind = Algorithm.CalcKind.RollPlate;
-                if (!double.TryParse(this.items[3].value, out material.RollDimension))
+                input.Kind = Algorithm.CalcKind.RollPlate;
+                if (!double.TryParse(this.items[3].value, out input.d))
                 {
-                    bool_1 = false;
+                    isValid = false;
                 }
                 break;
             case 2:
-                material.Kind = Algorithm.CalcKind.Round;
-                if (!double.TryParse(this.items[3].value, out material.RoundDimensionA))
+                input.Kind = Algorithm.CalcKind.Round;
+                if (!double.TryParse(this.items[3].value, out input.i))
                 {
-                    bool_1 = false;
+                    isValid = false;
                 }
-                if (!double.TryParse(this.items[4].value, out material.RoundDimensionB))
+                if (!double.TryParse(this.items[4].value, out input.A))
                 {
-                    bool_1 = false;
+                    isValid = false;
                 }
                 break;
         }
-        if (!double.TryParse(this.items[5].value, out material.ParameterA))
+        if (!double.TryParse(this.items[5].value, out input.l0))
         {
-            bool_1 = false;
+            isValid = false;
         }
-        if (!double.TryParse(this.items[6].value, out material.ParameterB))
+        if (!double.TryParse(this.items[6].value, out input.AsPrime))
         {
-            bool_1 = false;
+            isValid = false;
         }
-        material.Secondary = new Algorithm.SecondaryOptions(this.items[9].selectedIndex);
+        input.Secondary = new Algorithm.SecondaryOptions(this.items[9].selectedIndex);
         if ("自定义" == this.items[9].value &&
-            !double.TryParse(this.items[10].value, out material.Secondary.Value))
+            !double.TryParse(this.items[10].value, out input.Secondary.Value))
         {
-            bool_1 = false;
+            isValid = false;
         }
-        material.Extra = new Algorithm.ExtraOptions(this.items[11].selectedIndex);
-        if ("自定义" == this.items[11].value && !double.TryParse(this.items[12].value, out material.Extra.Value))
+        input.Extra = new Algorithm.ExtraOptions(this.items[11].selectedIndex);
+        if ("自定义" == this.items[11].value && !double.TryParse(this.items[12].value, out input.Extra.Value))
         {
-            bool_1 = false;
+            isValid = false;
         }
 
-        return material;
+        return input;
     }
 
     private bool AuthenticationMethod2()
@@ -457,7 +457,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     public void Recalculate()
     {
-        this.basicClass = this.getBasic(out bool flag);
+        this.basicClass = this.ReadInputs(out bool flag);
         if (!flag)
         {
             new InterfaceClass.ToastMessage("缺少必要信息！", true);
@@ -474,7 +474,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.Recalculate();
     }
 
-    private void OnChanged1(int num)
+    private void OnConcreteGradeChanged(int num)
     {
         if (14 == num)
         {
@@ -485,7 +485,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.items[10].SetActive(false);
     }
 
-    private void OnChanged2(int num)
+    private void OnSteelGradeChanged(int num)
     {
         if (4 == num)
         {
@@ -496,7 +496,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.items[12].SetActive(false);
     }
 
-    private void OnChanged3(int num)
+    private void OnShapeChanged(int num)
     {
         switch (num)
         {

@@ -12,9 +12,9 @@ using UnityEngine.UI;
 public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, InterfaceClass.ISaveable, InterfaceClass.IResettable, InterfaceClass.IModeSwitchable, InterfaceClass.IClickable, InterfaceClass.IPersistable
 {
     private InterfaceClass.UiItem[] items;
-    private InterfaceClass.PopContainerItem[] toggles;
-    private Text BigResultOutput;
-    private string PascalStr;
+    private InterfaceClass.PopContainerItem[] popItems;
+    private Text simpleResultText;
+    private string nodeId;
     private string typeText;
     private string spriteText;
     private InterfaceClass.ViewMode myMode;
@@ -89,13 +89,13 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     void Start()
     {
         global::Umeng.Analytics.bgu(StringDecryptor.bwv("9jQ="));
-        PascalStr = StringDecryptor.bwv("9jQ=");
+        nodeId = StringDecryptor.bwv("9jQ=");
 
         //大纸显示窗口
         Transform nodeP = GameObject.Find(StringDecryptor.bwv("")).transform;
-        BigResultOutput = nodeP.Find(StringDecryptor.bwv("")).GetComponent<Text>();
+        simpleResultText = nodeP.Find(StringDecryptor.bwv("")).GetComponent<Text>();
 
-        items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(StringDecryptor.bwv("nW1scy8=") + PascalStr, this);
+        items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(StringDecryptor.bwv("nW1scy8=") + nodeId, this);
         items[2].SetTitleText(StringDecryptor.bwv(""));
         items[8].SetTitleText(StringDecryptor.bwv(""));
         items[12].SetActive(false);
@@ -104,24 +104,24 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[15].SetActive(false);
         //读入记录文件
         LoadState(AppSettings.StatusText);
-        items[5].AddIndexChangedListener(ItemStandardOnChange);
-        items[11].AddIndexChangedListener(ItemShadowOnChange);
-        items[14].AddIndexChangedListener(ItemImposition);
+        items[5].AddIndexChangedListener(OnShapeChanged);
+        items[11].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[14].AddIndexChangedListener(OnSteelGradeChanged);
 
-        toggles = InterfaceClass.PopContainerBuilder.LoadItems(StringDecryptor.bwv("nW1scy8=") + PascalStr);
-        toggles[0].setElement(AppSettings.isShowUnit);
-        toggles[0].addListener(ToggleShowOnValueChanged);
-        toggles[1].setElement($"{AppSettings.Decimal}");
-        toggles[1].addListener(ToggleDecimalOnValueChanged);
+        popItems = InterfaceClass.PopContainerBuilder.LoadItems(StringDecryptor.bwv("nW1scy8=") + nodeId);
+        popItems[0].setElement(AppSettings.isShowUnit);
+        popItems[0].addListener(OnShowUnitChanged);
+        popItems[1].setElement($"{AppSettings.Decimal}");
+        popItems[1].addListener(OnDecimalChanged);
         if (AppSettings.SafetyFactor == 1f) {
-            toggles[2].setElement(StringDecryptor.bwv("9C4w"));
+            popItems[2].setElement(StringDecryptor.bwv("9C4w"));
         } else {
-            toggles[2].setElement($"{AppSettings.SafetyFactor}");
+            popItems[2].setElement($"{AppSettings.SafetyFactor}");
         }
         
-        toggles[2].addListener(ToggleRagfactorOnValueChanged);
-        toggles[3].addListener(To_Return);
-        toggles[4].addListener(myOutProtected);
+        popItems[2].addListener(OnSafetyFactorChanged);
+        popItems[3].addListener(ShowNavigationDialog);
+        popItems[4].addListener(myOutProtected);
     }
 
     #region 主函數
@@ -132,7 +132,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if(myMode == InterfaceClass.ViewMode.InputData)
         {
-            MainManager.nodeID = PascalStr;
+            MainManager.nodeID = nodeId;
             SceneManager.LoadScene(StringDecryptor.bww(""));
         } else
         {
@@ -155,16 +155,16 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     public void ShowResult()
     {
         string str = "";
-        myBasicClass = Calculate(out bool IsNormal);
-        if (!IsNormal)
+        myBasicClass = ReadInputs(out bool isValid);
+        if (!isValid)
         {
             new InterfaceClass.ToastMessage(StringDecryptor.bwx(""), true);
         }
         myBasicClass.calculation();
         str = InterfaceClass.Helpers.JoinWithSeparator(myBasicClass.simpleResultOutput());
 
-        BigResultOutput.text = "";
-        BigResultOutput.DOText(str, 1f);
+        simpleResultText.text = "";
+        simpleResultText.DOText(str, 1f);
     }
 
     public void RunCalculation()
@@ -187,14 +187,14 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         GameObject DataInput = viewport.Find(StringDecryptor.bwz("")).gameObject;
         GameObject BigResult = viewport.Find(StringDecryptor.bwz("")).gameObject;
         GameObject btnDetail = viewport.Find(StringDecryptor.bwz("")).gameObject;
-        Image Mask = viewport.Find(StringDecryptor.bwz("")).GetComponent<Image>();
+        Image switchImage = viewport.Find(StringDecryptor.bwz("")).GetComponent<Image>();
         if (myMode == InterfaceClass.ViewMode.InputData)
         {
             myMode = InterfaceClass.ViewMode.BigResultOutput;
             DataInput.SetActive(false);
             BigResult.SetActive(true);
             resultText.gameObject.SetActive(true);
-            Mask.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz(""));
+            switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz(""));
 
             ShowResult();
             resultText.text = InterfaceClass.Helpers.JoinWithSeparator(myBasicClass.resultOutput());
@@ -205,7 +205,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             DataInput.SetActive(true);
             BigResult.SetActive(false);
             resultText.gameObject.SetActive(false);
-            Mask.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz(""));
+            switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.bwz(""));
             ShowResult();
         }
         
@@ -216,58 +216,58 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         ToggleMode();
     }
 
-    private BasicClass Calculate(out bool IsNormal) {
-        IsNormal = true;
+    private BasicClass ReadInputs(out bool isValid) {
+        isValid = true;
         CalcParameters dGH = new CalcParameters();
-        if(!double.TryParse(items[2].value, out dGH.hq)) 
+        if(!double.TryParse(items[2].value, out dGH.l0)) 
         {
-            IsNormal = false;
+            isValid = false;
         }
         switch (items[5].selectedIndex) {
             case 0:
-                dGH.hj = CalcKind._1;
-                if (!double.TryParse(items[6].value, out dGH.a)) 
+                dGH.Kind = CalcKind._1;
+                if (!double.TryParse(items[6].value, out dGH.SectionWidth)) 
                 {
-                    IsNormal = false;
+                    isValid = false;
                 }
-                if (!double.TryParse(items[7].value, out dGH.b)) 
+                if (!double.TryParse(items[7].value, out dGH.SectionDepth)) 
                 {
-                    IsNormal = false;
+                    isValid = false;
                 }
                 break;
             case 1:
-                dGH.hj = CalcKind._2;
+                dGH.Kind = CalcKind._2;
                 if (!double.TryParse(items[6].value, out dGH.d)) 
                 {
-                    IsNormal = false;
+                    isValid = false;
                 }
                 break;
             case 2:
-                dGH.hj = CalcKind._3;
+                dGH.Kind = CalcKind._3;
                 if (!double.TryParse(items[6].value, out dGH.i)) 
                 {
-                    IsNormal = false;
+                    isValid = false;
                 }
                 if (!double.TryParse(items[7].value, out dGH.A)) 
                 {
-                    IsNormal = false;
+                    isValid = false;
                 }
                 break;
         }
-        if (!double.TryParse(items[8].value, out dGH.hk)) 
+        if (!double.TryParse(items[8].value, out dGH.AsPrime)) 
         {
-            IsNormal = false;
+            isValid = false;
         }
         dGH.hh = new SecondaryOptions(items[11].selectedIndex);
         if(items[11].value == "自定义") 
         {
             if (!double.TryParse(items[12].value, out dGH.hh.fc)) 
             {
-                IsNormal = false;
+                isValid = false;
             }
             if (!double.TryParse(items[13].value, out dGH.hh.ft)) 
             {
-                IsNormal = false;
+                isValid = false;
             }
         }
         dGH.hi = new ExtraOptions(items[14].selectedIndex);
@@ -275,7 +275,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             if (!double.TryParse(items[15].value, out dGH.hi.fy)) 
             {
-                IsNormal = false;
+                isValid = false;
             }
         }
         return dGH;
@@ -289,10 +289,10 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private void ResetToOriginalDefaults()
     {
         CalcParameters dGH = new CalcParameters();
-        items[2].value = dGH.hq.ToString();
-        items[6].value = dGH.a.ToString();
-        items[7].value = dGH.b.ToString();
-        items[8].value = dGH.hk.ToString();
+        items[2].value = dGH.l0.ToString();
+        items[6].value = dGH.SectionWidth.ToString();
+        items[7].value = dGH.SectionDepth.ToString();
+        items[8].value = dGH.AsPrime.ToString();
         items[11].selectedIndex = 3;
         items[11].value = StringDecryptor.bxi("KTMw");
         items[12].value = dGH.fc.ToString();
@@ -309,8 +309,8 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     public void SaveStateAs(string fileName)
     {
         XmlDocument doc = new XmlDocument();
-        string ID2 = DateTime.Now.ToFileTime().ToString();
-        string path = Application.persistentDataPath + StringDecryptor.bxg("") + PascalStr + StringDecryptor.bxg("2g==") + ID2 + StringDecryptor.bxg("");
+        string fileTime = DateTime.Now.ToFileTime().ToString();
+        string path = Application.persistentDataPath + StringDecryptor.bxg("") + nodeId + StringDecryptor.bxg("2g==") + fileTime + StringDecryptor.bxg("");
 
         XmlElement Data = doc.CreateElement(StringDecryptor.bxg("p2F2ZUZpbGU="));
         if (fileName != "")
@@ -321,10 +321,10 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             Data.SetAttribute(StringDecryptor.bxg(""), typeText);
         }
-        Data.SetAttribute(StringDecryptor.bxg(""), PascalStr);
+        Data.SetAttribute(StringDecryptor.bxg(""), nodeId);
         Data.SetAttribute(StringDecryptor.bxg(""), typeText);
         Data.SetAttribute(StringDecryptor.bxg("p3ByaXRlU3Ry"), spriteText);
-        Data.SetAttribute(StringDecryptor.bxg("sGF0ZQ=="), ID2);
+        Data.SetAttribute(StringDecryptor.bxg("sGF0ZQ=="), fileTime);
 
         doc.AppendChild(Data);
         foreach (InterfaceClass.UiItem item in items)
@@ -359,15 +359,15 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         string filePath = Application.persistentDataPath + StringDecryptor.bxh("") + path;
 
         xmlDocument.Load(filePath);
-        XmlNodeList Machine_List = xmlDocument.SelectSingleNode(StringDecryptor.bxh("O2F2ZUZpbGU=")).ChildNodes;
-        int Machine_List_Count = Machine_List.Count;
-        for (int i = 0; i < Machine_List_Count; i++)
+        XmlNodeList childNodes = xmlDocument.SelectSingleNode(StringDecryptor.bxh("O2F2ZUZpbGU=")).ChildNodes;
+        int count = childNodes.Count;
+        for (int i = 0; i < count; i++)
         {
-            items[i].ApplyXmlValue(Machine_List[i]);
+            items[i].ApplyXmlValue(childNodes[i]);
         }
-        ItemStandardOnChange(items[5].selectedIndex);
-        ItemShadowOnChange(items[11].selectedIndex);
-        ItemImposition(items[14].selectedIndex);
+        OnShapeChanged(items[5].selectedIndex);
+        OnConcreteGradeChanged(items[11].selectedIndex);
+        OnSteelGradeChanged(items[14].selectedIndex);
 
         new InterfaceClass.ToastMessage(StringDecryptor.bxh(""), false);
     }
@@ -381,10 +381,10 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
     }
 
-    private void To_Return()
+    private void ShowNavigationDialog()
     {
-        InterfaceClass.Dialog popPass = new InterfaceClass.Dialog(StringDecryptor.bxe(""), true);
-        popPass.AddSecondaryListener(delegate
+        InterfaceClass.Dialog dialog = new InterfaceClass.Dialog(StringDecryptor.bxe(""), true);
+        dialog.AddSecondaryListener(delegate
         {
             GameManagerHelper.ScriptName = StringDecryptor.bwu("");
             GameManagerHelper.CurrentName = StringDecryptor.bwu("yjExNQ==");
@@ -398,7 +398,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// <summary>
     /// 按标准变动时
     /// </summary>
-    private void ItemStandardOnChange(int a)
+    private void OnShapeChanged(int a)
     {
         switch (a) {
             case 0:
@@ -420,7 +420,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// <summary>
     /// 按阴影状态变动时
     /// </summary>
-    private void ItemShadowOnChange(int a)
+    private void OnConcreteGradeChanged(int a)
     {
         if(a == 14)
         {
@@ -436,7 +436,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// <summary>
     /// 按拼版状态变动时
     /// </summary>
-    private void ItemImposition(int a)
+    private void OnSteelGradeChanged(int a)
     {
         if (a == 4)
         {
@@ -451,7 +451,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// 简略代号状态开关时
     /// </summary>
     /// <param name="isOn"></param>
-    private void ToggleShowOnValueChanged(bool isOn)
+    private void OnShowUnitChanged(bool isOn)
     {
         AppSettings.isShowUnit = isOn;
         foreach (InterfaceClass.UiItem item in items)
@@ -464,7 +464,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// 四舍五入的位元状态点开关时
     /// </summary>
     /// <param name="i"></param>
-    private void ToggleDecimalOnValueChanged(string i)
+    private void OnDecimalChanged(string i)
     {
         int j = 0;
         if (int.TryParse(i, out j))
@@ -477,7 +477,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             else
             {
                 new InterfaceClass.ToastMessage(StringDecryptor.bxc(""), true);
-                toggles[1].setElement(AppSettings.Decimal.ToString());
+                popItems[1].setElement(AppSettings.Decimal.ToString());
             }
         }
 
@@ -486,7 +486,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// 调整安全系数状态打开时
     /// </summary>
     /// <param name="i"></param>
-    private void ToggleRagfactorOnValueChanged(string i)
+    private void OnSafetyFactorChanged(string i)
     {
         float j = 0f;
         if (float.TryParse(i, out j))
@@ -499,7 +499,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             else
             {
                 new InterfaceClass.ToastMessage(StringDecryptor.bxd(""), true);
-                toggles[2].setElement(AppSettings.SafetyFactor.ToString());
+                popItems[2].setElement(AppSettings.SafetyFactor.ToString());
             }
         }
     }

@@ -15,11 +15,11 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     //算法对话框 UI变量
     private UiItem[] dis;
     //算法对话框参数容器UI变量
-    private PopContainerItem[] edis;
+    private PopContainerItem[] popItems;
     //计算结果UI变量
     private Text ResultTex;
     //在节点编码中的公式类型（表头）
-    private string FormulaType;//20200227改，因通用化要求，实现让该脚本能通过图片按钮随便调用
+    private string nodeId;//20200227改，因通用化要求，实现让该脚本能通过图片按钮随便调用
     private string _typeStr;
     private string _spriteStr;
     //用于控制显示计算结果输出模式
@@ -141,13 +141,13 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         //友盟统计
         Umeng.Analytics.bgu(StringDecryptor.bxk("RjU="));
         //获取当前窗口对应的计算类型
-        FormulaType = StringDecryptor.bxk("RjU=");
+        nodeId = StringDecryptor.bxk("RjU=");
 
         Transform tr = GameObject.Find("ProgramTitle").transform;
         ResultTex = tr.Find("Text").GetComponent<Text>();
 
         //算法对话框 UI 初始化
-        dis = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bxk("LW1scy8=") + FormulaType, this);
+        dis = SceneBuilder.BuildSceneFromAsset(StringDecryptor.bxk("LW1scy8=") + nodeId, this);
         dis[3].SetTitleText("");
         dis[4].SetTitleText("");
         //下拉菜单选中“自选”之前，先行隐藏对应的输入项
@@ -159,26 +159,26 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         LoadSettingsFile(AppSettings.StatusText);  //先加载默认数据
 
         //当有下拉列表显示时，获取下拉列表所选中的index
-        dis[10].AddIndexChangedListener(setZtemp);
-        dis[12].AddIndexChangedListener(setZMos);
-        dis[14].AddIndexChangedListener(setZMCa);
+        dis[10].AddIndexChangedListener(OnConcreteGradeChanged);
+        dis[12].AddIndexChangedListener(OnRebarGradeChanged);
+        dis[14].AddIndexChangedListener(OnStirrupGradeChanged);
 
         //呼叫显示通用算法参数的对话框
-        edis = PopContainerBuilder.LoadItems(StringDecryptor.bxk("LW1scy8=") + FormulaType);
-        edis[0].setElement(AppSettings.isShowUnit);
-        edis[0].addListener(SetIfMultAddListenerF);
-        edis[1].setElement("" + AppSettings.Decimal);
-        edis[1].addListener(SetDecimal);
+        popItems = PopContainerBuilder.LoadItems(StringDecryptor.bxk("LW1scy8=") + nodeId);
+        popItems[0].setElement(AppSettings.isShowUnit);
+        popItems[0].addListener(SetShowUnit);
+        popItems[1].setElement("" + AppSettings.Decimal);
+        popItems[1].addListener(SetDecimal);
         if (AppSettings.SafetyFactor == 1f)
         {
-            edis[2].setElement(StringDecryptor.bxk("RC4w"));
+            popItems[2].setElement(StringDecryptor.bxk("RC4w"));
         }
         else
         {
-            edis[2].setElement("" + AppSettings.SafetyFactor);
+            popItems[2].setElement("" + AppSettings.SafetyFactor);
         }
-        edis[2].addListener(SetSafetyFactor);
-        edis[3].addListener(AllResultAddListener);
+        popItems[2].addListener(SetSafetyFactor);
+        popItems[3].addListener(AllResultAddListener);
     }
 
     //让文本框的输入框显示程序内部的默认值
@@ -186,11 +186,11 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         InputValues defaults = new InputValues();
         dis[2].value = defaults.d.ToString();
-        dis[3].value = defaults.ib.ToString();
-        dis[4].value = defaults.hk.ToString();
-        dis[5].value = defaults.hl.ToString();
-        dis[6].value = defaults.ic.ToString();
-        dis[7].value = defaults.h.ToString();
+        dis[3].value = defaults.l0.ToString();
+        dis[4].value = defaults.AsPrime.ToString();
+        dis[5].value = defaults.dcor.ToString();
+        dis[6].value = defaults.s.ToString();
+        dis[7].value = defaults.Ass1.ToString();
         dis[10].selectedIndex = 3;
         dis[10].value = StringDecryptor.bxv("izMw");
         dis[11].value = defaults.fc.ToString();
@@ -206,9 +206,9 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// 根据目录文件，让获得的值赋予文本框里面做显示用
     /// </summary>
-    public void LoadSettingsFile(string bfe)
+    public void LoadSettingsFile(string fileName)
     {
-        if (bfe == "")
+        if (fileName == "")
         {
             SetDefaultData();
             return;
@@ -217,7 +217,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         //首先找到放置该项目文件的位置
         XmlDocument xd = new XmlDocument();
         xd.XmlResolver = null;
-        string pathxml = Application.persistentDataPath + @"/NodeFiles/" + bfe;
+        string pathxml = Application.persistentDataPath + @"/NodeFiles/" + fileName;
         //必须有此文件才可以读取
         xd.Load(pathxml);
 
@@ -231,20 +231,20 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         //让下拉菜单响应一次，以纠正“自选”输入项的显示状态
-        setZtemp(dis[10].selectedIndex);
-        setZMos(dis[12].selectedIndex);
-        setZMCa(dis[14].selectedIndex);
+        OnConcreteGradeChanged(dis[10].selectedIndex);
+        OnRebarGradeChanged(dis[12].selectedIndex);
+        OnStirrupGradeChanged(dis[14].selectedIndex);
         new ToastMessage("已载入本计划！", false);
     }
 
-    public void LoadSaveSlot(string bfe)
+    public void LoadSaveSlot(string fileName)
     {
-        LoadSettingsFile(bfe);
+        LoadSettingsFile(fileName);
     }
     #endregion
 
     //其中可能有一个或多个的下拉菜单里有“自选”选项，需要有相应响应，该方法为各个下拉菜单响应体
-    void setZtemp(int zres)
+    void OnConcreteGradeChanged(int zres)
     {
         if (zres == 14)//指定“自选”选项index号
         {
@@ -256,7 +256,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    void setZMos(int zres)
+    void OnRebarGradeChanged(int zres)
     {
         if (zres == 4)//指定“自选”选项index号
         {
@@ -268,7 +268,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    void setZMCa(int zres)
+    void OnStirrupGradeChanged(int zres)
     {
         if (zres == 4)//指定“自选”选项index号
         {
@@ -284,21 +284,21 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// 保存当前的计算数据
     /// </summary>
-    public void SaveGame(string bet)
+    public void SaveGame(string fileName)
     {
         XmlDocument xd = new XmlDocument();
         string timeStamp = DateTime.Now.ToFileTime().ToString();//获取时间戳
-        string path = Application.persistentDataPath + @"/NodeFiles/" + FormulaType + StringDecryptor.bxt("PQ==") + timeStamp + ".xml";
+        string path = Application.persistentDataPath + @"/NodeFiles/" + nodeId + StringDecryptor.bxt("PQ==") + timeStamp + ".xml";
         XmlElement nEle = xd.CreateElement(StringDecryptor.bxt("QGF2ZUZpbGU="));
-        if (bet != "")
+        if (fileName != "")
         {
-            nEle.SetAttribute("Tag", bet);
+            nEle.SetAttribute("Tag", fileName);
         }
         else
         {
             nEle.SetAttribute("Tag", _typeStr);
         }
-        nEle.SetAttribute(StringDecryptor.bxt("R3lwZQ=="), FormulaType);
+        nEle.SetAttribute(StringDecryptor.bxt("R3lwZQ=="), nodeId);
         nEle.SetAttribute(StringDecryptor.bxt("R3lwZVN0cg=="), _typeStr);
         nEle.SetAttribute(StringDecryptor.bxt("QHByaXRlU3Ry"), _spriteStr);
         nEle.SetAttribute(StringDecryptor.bxt("V2F0ZQ=="), timeStamp);
@@ -315,9 +315,9 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         new ToastMessage("已保存本计划！", false);
     }
 
-    public void WriteSaveFile(string bfd)
+    public void WriteSaveFile(string fileName)
     {
-        SaveGame(bfd);
+        SaveGame(fileName);
     }
     #endregion
 
@@ -325,9 +325,9 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void RefreshResult()
     {
         string result = "";
-        bool fall = true;
-        basicClass = GetAlgorithmCxLength(out fall);
-        if (!fall)
+        bool isValid = true;
+        basicClass = ReadInputs(out isValid);
+        if (!isValid)
         {
             new ToastMessage("真抱歉！用于计算时,从UI中获取的参数有误，将无法运行，请检查后重新运行", true);
         }
@@ -343,48 +343,48 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
 
     //从UI中获取算法参数
-    private BasicClass GetAlgorithmCxLength(out bool fall)
+    private BasicClass ReadInputs(out bool isValid)
     {
-        fall = true;
+        isValid = true;
         InputValues data = new InputValues();
         if (!double.TryParse(dis[2].value, out data.d))
         {
-            fall = false;
+            isValid = false;
         }
-        if (!double.TryParse(dis[3].value, out data.ib))
+        if (!double.TryParse(dis[3].value, out data.l0))
         {
-            fall = false;
+            isValid = false;
         }
-        if (!double.TryParse(dis[4].value, out data.hk))
+        if (!double.TryParse(dis[4].value, out data.AsPrime))
         {
-            fall = false;
+            isValid = false;
         }
-        if (!double.TryParse(dis[5].value, out data.hl))
+        if (!double.TryParse(dis[5].value, out data.dcor))
         {
-            fall = false;
+            isValid = false;
         }
-        if (!double.TryParse(dis[6].value, out data.ic))
+        if (!double.TryParse(dis[6].value, out data.s))
         {
-            fall = false;
+            isValid = false;
         }
-        if (!double.TryParse(dis[7].value, out data.h))
+        if (!double.TryParse(dis[7].value, out data.Ass1))
         {
-            fall = false;
+            isValid = false;
         }
-        data.hh = new SecondaryOptions(dis[10].selectedIndex);
-        if (dis[10].value == "自选" && !double.TryParse(dis[11].value, out data.hh.fc))
+        data.ConcreteOptions = new SecondaryOptions(dis[10].selectedIndex);
+        if (dis[10].value == "自选" && !double.TryParse(dis[11].value, out data.ConcreteOptions.fc))
         {
-            fall = false;
+            isValid = false;
         }
-        data.hi = new ExtraOptions(dis[12].selectedIndex);
-        if (dis[12].value == "自选" && !double.TryParse(dis[13].value, out data.hi.fy))
+        data.RebarOptions = new ExtraOptions(dis[12].selectedIndex);
+        if (dis[12].value == "自选" && !double.TryParse(dis[13].value, out data.RebarOptions.fy))
         {
-            fall = false;
+            isValid = false;
         }
-        data.ia = new ExtraOptions(dis[14].selectedIndex);
-        if (dis[14].value == "自选" && !double.TryParse(dis[15].value, out data.ia.fy))
+        data.StirrupOptions = new ExtraOptions(dis[14].selectedIndex);
+        if (dis[14].value == "自选" && !double.TryParse(dis[15].value, out data.StirrupOptions.fy))
         {
-            fall = false;
+            isValid = false;
         }
         return data;
     }
@@ -393,12 +393,12 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// 该程序块是用于对话框UI参数是否要显示单位，目前只有参数有单位的才需显示
     /// </summary>
-    void SetIfMultAddListenerF(bool f1)
+    void SetShowUnit(bool isShown)
     {
-        AppSettings.isShowUnit = f1; // 设置全局静态参数，以本次被用户重新设置的值为准
+        AppSettings.isShowUnit = isShown; // 设置全局静态参数，以本次被用户重新设置的值为准
         foreach (var item in dis)
         {
-            item.SetUnitLabelVisible(f1);
+            item.SetUnitLabelVisible(isShown);
         }
         new ToastMessage("计划显示模式设置成功！", false);
     }
@@ -420,7 +420,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 return;
             }
             new ToastMessage("您设定的小数点后保留位数超出0~10的范围！<b>强调：从工程意义上看，这里没有丢失精度要求，也没有进位要求，只有是否要跳过某位数字而将其往后推</b>，这里参数不改变！！！", true);
-            edis[1].setElement("" + AppSettings.Decimal);//调用此方法为防有些值已经经过计算，发生变化，需要更正
+            popItems[1].setElement("" + AppSettings.Decimal);//调用此方法为防有些值已经经过计算，发生变化，需要更正
         }
     }
     #endregion
@@ -441,7 +441,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 return;
             }
             new ToastMessage("您设定的安全系数 k 必须大于0！您好，这本质上是一个钢筋混凝土工程的问题（软件是在为这类问题服务的，所以要用工程——工作的生产性和实用性的思维方式来考虑），我们设置这个安全系数的存在意义是用来进行参数检验和现场准备，因为工程的复杂性和不可预知性，方案的参数计算和检验不可能是单纯和直接单一的，事实安全系数也是使得在一定范围内对大量重要的参数，它们的有效使用、限制范围而预控的一种相容性手段；正如材料构件工程中所用的那样，安全系数不能太小或为负值，它必定是大于1的一个数值才有相应的意义，你懂的，所以这里无法找到大于0的数值都无法被接受。用这个前提来讲，你可以灵活地自定义k值（使用默认程序为k=1.8），以实现改变系统模型的进一步约束实用化是可行性。虽如此，希望你也理解相关的具体意义：目前的成功经验数据库应该不是一般的玩法，精益求精的态度当然是有用的，比如水泥生料化学成分并不是那么“特立独行”的，你可能需要对供应商做更严格的要求哦，你说对不~（通过在软件中的_自定义模型和配料约束_进行条件制定，开发过程之一），不~", true);
-            edis[2].setElement("" + AppSettings.SafetyFactor);//调用此方法为防有些值已经经过计算，发生变化，需要更正
+            popItems[2].setElement("" + AppSettings.SafetyFactor);//调用此方法为防有些值已经经过计算，发生变化，需要更正
         }
     }
     #endregion
@@ -477,7 +477,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (Mode == ViewMode.InputData)
         {
-            MainManager.nodeID = FormulaType;
+            MainManager.nodeID = nodeId;
             SceneManager.LoadScene("MainScene");
             return;
         }

@@ -17,12 +17,12 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private string typeString;
     private string spriteString;
     private InterfaceClass.ViewMode sceneMode;
-    private BasicClass BC;
+    private BasicClass calculator;
     private List<GameObject> selectedObjects;
 
 
 
-    private void changeItem8(int n)
+    private void OnConcreteGradeChanged(int n)
     {
         if (n == 14)
         {
@@ -37,7 +37,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             items[11].SetActive(false);
         }
     }
-    private void Change4(string txt)
+    private void OnSafetyFactorChanged(string txt)
     {
         float n;
         if (float.TryParse(txt, out n) == true)
@@ -108,8 +108,8 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     void confirmLeave()
     {
 
-        InterfaceClass.Dialog box41 = new InterfaceClass.Dialog(StringDecryptor.byh("nKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
-        box41.AddSecondaryListener(() =>
+        InterfaceClass.Dialog dialog = new InterfaceClass.Dialog(StringDecryptor.byh("nKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+        dialog.AddSecondaryListener(() =>
         {
             GameManagerHelper.ScriptName = StringDecryptor.bxx("");
             GameManagerHelper.CurrentName = StringDecryptor.bxx("EDExMw==");
@@ -118,7 +118,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         });
 
     }
-    void changeItem12(int n)
+    void OnSteelGradeChanged(int n)
     {
         if (n == 4)
         {
@@ -166,7 +166,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    void Change1(bool b)
+    void OnShowUnitChanged(bool b)
     {
         AppSettings.isShowUnit = b;
         foreach (InterfaceClass.UiItem element in items)
@@ -176,7 +176,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         new InterfaceClass.ToastMessage(StringDecryptor.byd(""), false); 
     }
 
-    private void Change2(string txt)
+    private void OnDecimalChanged(string txt)
     {
         int n;
         if (Int32.TryParse(txt, out n) == true)
@@ -211,53 +211,53 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         get { return spriteString; }
     }
 
-    public void LoadSettings(string proName)
+    public void LoadSettings(string fileName)
     {
-        if (proName == "")
+        if (fileName == "")
         {
-            DefaultFunction();
+            SetDefaultValues();
         }
         else
         {
             
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            string path = Application.persistentDataPath + StringDecryptor.byk("") + proName;
+            string path = Application.persistentDataPath + StringDecryptor.byk("") + fileName;
             doc.Load(path);
             XmlNode rootNode = doc.SelectSingleNode(StringDecryptor.byk("12F2ZUZpbGU="));
-            XmlNodeList fatherNodes = rootNode.ChildNodes;
-            int nn = fatherNodes.Count;
+            XmlNodeList childNodes = rootNode.ChildNodes;
+            int nn = childNodes.Count;
             for (int i = 0; i < nn; i++)
             {
-                items[i].ApplyXmlValue(fatherNodes[i]);
+                items[i].ApplyXmlValue(childNodes[i]);
             }
-            changeItem8(items[8].selectedIndex);
-            changeItem12(items[12].selectedIndex);
+            OnConcreteGradeChanged(items[8].selectedIndex);
+            OnSteelGradeChanged(items[12].selectedIndex);
             new InterfaceClass.ToastMessage(StringDecryptor.byk(""), false);
         }
     }
 
-    public void LoadSettingsFromPath(string proName)
+    public void LoadSettingsFromPath(string fileName)
     {
-        if (proName == "")
+        if (fileName == "")
         {
-            DefaultFunction();
+            SetDefaultValues();
         }
         else
         {
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            string path = Application.persistentDataPath + StringDecryptor.byk("") + proName;
+            string path = Application.persistentDataPath + StringDecryptor.byk("") + fileName;
             doc.Load(path);
             XmlNode rootNode = doc.SelectSingleNode(StringDecryptor.byk("12F2ZUZpbGU="));
-            XmlNodeList fatherNodes = rootNode.ChildNodes;
-            int nn = fatherNodes.Count;
+            XmlNodeList childNodes = rootNode.ChildNodes;
+            int nn = childNodes.Count;
             for (int i = 0; i < nn; i++)
             {
-                items[i].ApplyXmlValue(fatherNodes[i]);
+                items[i].ApplyXmlValue(childNodes[i]);
             }
-            changeItem8(items[8].selectedIndex);
-            changeItem12(items[12].selectedIndex);
+            OnConcreteGradeChanged(items[8].selectedIndex);
+            OnSteelGradeChanged(items[12].selectedIndex);
             new InterfaceClass.ToastMessage(StringDecryptor.byk(""), false);
         }
     }
@@ -329,52 +329,52 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         get { return typeString; }
     }
 
-    BasicClass calculateData(out bool bl)
+    BasicClass ReadInputs(out bool isValid)
     {
-        bl = true;
+        isValid = true;
         CalculationInput20 elementItem = new CalculationInput20();
         if (false == double.TryParse(items[2].value, out elementItem.b))
         {
-            bl = false;
+            isValid = false;
         }
-        if (false == double.TryParse(items[3].value, out elementItem.jf))
+        if (false == double.TryParse(items[3].value, out elementItem.h))
         {
-            bl = false;
+            isValid = false;
         }
-        if (false == double.TryParse(items[4].value, out elementItem.hl))
+        if (false == double.TryParse(items[4].value, out elementItem.As))
         {
-            bl = false;
+            isValid = false;
         }
-        if (false == double.TryParse(items[5].value, out elementItem.a))
+        if (false == double.TryParse(items[5].value, out elementItem.a_s))
         {
-            bl = false;
+            isValid = false;
         }
         elementItem.hh = new SecondaryOptions(items[8].selectedIndex);
         if (items[8].value == StringDecryptor.byb(""))
         {
-            if (false == double.TryParse(items[9].value, out elementItem.hh.fc)) { bl = false; }
-            if (false == double.TryParse(items[10].value, out elementItem.hh.ft)) { bl = false; }
-            if (false == double.TryParse(items[11].value, out elementItem.hh.Ec)) { bl = false; }
+            if (false == double.TryParse(items[9].value, out elementItem.hh.fc)) { isValid = false; }
+            if (false == double.TryParse(items[10].value, out elementItem.hh.ft)) { isValid = false; }
+            if (false == double.TryParse(items[11].value, out elementItem.hh.Ec)) { isValid = false; }
             elementItem.hh.bpe();
 
         }
         elementItem.hi = new ExtraOptions(items[12].selectedIndex);
         if (items[12].value == StringDecryptor.byb(""))
         {
-            if (false == double.TryParse(items[13].value, out elementItem.hi.fy)) { bl = false; }
-            if (false == double.TryParse(items[14].value, out elementItem.hi.Es)) { bl = false; }
+            if (false == double.TryParse(items[13].value, out elementItem.hi.fy)) { isValid = false; }
+            if (false == double.TryParse(items[14].value, out elementItem.hi.Es)) { isValid = false; }
         }
      
         return elementItem;
     }
 
-    void DefaultFunction()
+    void SetDefaultValues()
     {
         CalculationInput20 elementData = new CalculationInput20();
         items[2].value = elementData.b.ToString();
-        items[3].value = elementData.jf.ToString();
-        items[4].value = elementData.hl.ToString();
-        items[5].value = elementData.a.ToString();
+        items[3].value = elementData.h.ToString();
+        items[4].value = elementData.As.ToString();
+        items[5].value = elementData.a_s.ToString();
         items[8].selectedIndex = 3;
         items[8].value = StringDecryptor.byl("gjMw");
         items[9].value = elementData.fc.ToString();
@@ -392,12 +392,12 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     public void RunCalculationFromUi()
     {
         string txt = "";
-        bool bCanCalcu = true;
-        BC = calculateData(out bCanCalcu);
-        if (bCanCalcu == false)
+        bool isValid = true;
+        calculator = ReadInputs(out isValid);
+        if (isValid == false)
             new InterfaceClass.ToastMessage(StringDecryptor.bya(""), true);
-        BC.calculation();
-        txt = InterfaceClass.Helpers.JoinWithSeparator(BC.simpleResultOutput());
+        calculator.calculation();
+        txt = InterfaceClass.Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         ResultInfo.text = "";
 
         ResultInfo.DOText(txt.ToString(), 1, true, DG.Tweening.ScrambleMode.None);
@@ -407,12 +407,12 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     public void RunCalculation()
     {
         string txt = "";
-        bool bCanCalcu = true;
-        BC = calculateData(out bCanCalcu);
-        if (bCanCalcu == false)
+        bool isValid = true;
+        calculator = ReadInputs(out isValid);
+        if (isValid == false)
             new InterfaceClass.ToastMessage(StringDecryptor.bya(""), true);
-        BC.calculation();
-        txt = InterfaceClass.Helpers.JoinWithSeparator(BC.simpleResultOutput());
+        calculator.calculation();
+        txt = InterfaceClass.Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         ResultInfo.text = "";
 
         ResultInfo.DOText(txt.ToString(), 1, true, DG.Tweening.ScrambleMode.None);
@@ -439,7 +439,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             resultText.gameObject.SetActive(true);
             switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.byc(""));
             RunCalculationFromUi();
-            resultText.text = InterfaceClass.Helpers.JoinWithSeparator(BC.resultOutput());
+            resultText.text = InterfaceClass.Helpers.JoinWithSeparator(calculator.resultOutput());
             return;
         }
         Mode = InterfaceClass.ViewMode.InputData;
@@ -471,7 +471,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             resultText.gameObject.SetActive(true);
             switchImage.sprite = InterfaceClass.Helpers.LoadSpriteFromResources(StringDecryptor.byc(""));
             RunCalculationFromUi();
-            resultText.text = InterfaceClass.Helpers.JoinWithSeparator(BC.resultOutput());
+            resultText.text = InterfaceClass.Helpers.JoinWithSeparator(calculator.resultOutput());
             return;
         }
         Mode = InterfaceClass.ViewMode.InputData;
@@ -510,20 +510,20 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[13].SetActive(false);
         items[14].SetActive(false);
         LoadSettings(AppSettings.StatusText);
-        items[8].AddIndexChangedListener(changeItem8);
-        items[12].AddIndexChangedListener(changeItem12);
+        items[8].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[12].AddIndexChangedListener(OnSteelGradeChanged);
         popConItem = InterfaceClass.PopContainerBuilder.LoadItems(StringDecryptor.bxy("Om1scy8=") + nodeID);
         popConItem[0].setElement(AppSettings.isShowUnit);
-        popConItem[0].addListener((Change1));
+        popConItem[0].addListener((OnShowUnitChanged));
         popConItem[1].setElement("" + AppSettings.Decimal);
-        popConItem[1].addListener((Change2));
+        popConItem[1].addListener((OnDecimalChanged));
         if (AppSettings.SafetyFactor == 1.0f)
             popConItem[2].setElement(StringDecryptor.bxy("Uy4w"));
         else
         {
             popConItem[2].setElement("" + AppSettings.SafetyFactor);
         }
-        popConItem[2].addListener((Change4));
+        popConItem[2].addListener((OnSafetyFactorChanged));
         popConItem[3].addListener((confirmLeave));
         popConItem[4].addListener((copyResult));
        

@@ -13,7 +13,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     private InterfaceClass.UiItem[] items;
     private InterfaceClass.PopContainerItem[] popItems;
-    private Text t1;
+    private Text resultText;
     private string nodeID;
     private Algorithm.BasicClass basicClass;
 
@@ -26,7 +26,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         nodeID = fs.byn("cjI=");
         GameObject go = GameObject.Find(fs.byn(""));
         Transform t = go.transform;
-        t1 = (t.Find(fs.byn(""))).GetComponent<Text>();
+        resultText = (t.Find(fs.byn(""))).GetComponent<Text>();
         items = InterfaceClass.SceneBuilder.BuildSceneFromAsset(fs.byn("Hm1scy8=") + nodeID, this);
         items[2].ResetState();
         items[2].SetTitleText(fs.byn(""));
@@ -37,8 +37,8 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[15].SetActive(false);
         items[16].SetActive(false);
         LoadState(AppSettings.StatusText);
-        items[10].AddIndexChangedListener(ImageTypeChangeAction);
-        items[14].AddIndexChangedListener(SpriteTypeChangeAction);
+        items[10].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[14].AddIndexChangedListener(OnSteelGradeChanged);
 
 
         popItems = InterfaceClass.PopContainerBuilder.LoadItems(fs.byn("Hm1scy8=") + nodeID);
@@ -55,7 +55,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             popItems[2].setElement("" + AppSettings.SafetyFactor);
         }
         popItems[2].addListener(SafetyFactorChangeCallBack);
-        popItems[3].addListener(showCommon);
+        popItems[3].addListener(ShowNavigationDialog);
         popItems[4].addListener(ExportPictureCallBack);
     }
 
@@ -98,15 +98,15 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         string s = "";
 
         bool flag = true;
-        basicClass = GetBasicClass(out flag);
+        basicClass = ReadInputs(out flag);
         if (!flag)
         {
             new InterfaceClass.ToastMessage(fs.byp(""), true);
         }
         basicClass.calculation();
         s = InterfaceClass.Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
-        t1.text = "";
-        t1.DOText(("" + s), 1, true);
+        resultText.text = "";
+        resultText.DOText(("" + s), 1, true);
 
     }
 
@@ -170,10 +170,10 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private void ResetData()
     {
         Algorithm.InputValues6 t = new Algorithm.InputValues6();
-        items[2].value = t.ou + "";
+        items[2].value = t.M + "";
         items[5].value = t.b + "";
-        items[6].value = t.jf + "";
-        items[7].value = t.a + "";
+        items[6].value = t.h + "";
+        items[7].value = t.a_s + "";
         items[10].selectedIndex = 3;
         items[10].value = fs.bza("ajMw");
         items[11].value = t.fc + "";
@@ -185,11 +185,11 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[16].value = t.Es + "";
 
     }
-    private void showCommon()
+    private void ShowNavigationDialog()
     {
 
-        InterfaceClass.Dialog bd = new InterfaceClass.Dialog(fs.byv("RKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
-        bd.AddSecondaryListener(() =>
+        InterfaceClass.Dialog dialog = new InterfaceClass.Dialog(fs.byv("RKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
+        dialog.AddSecondaryListener(() =>
         {
             GameManagerHelper.ScriptName = fs.bym("");
             GameManagerHelper.CurrentName = fs.bym("FDExMw==");
@@ -260,8 +260,8 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             {
                 items[i].ApplyXmlValue(xmlNodeList[i]);
             }
-            ImageTypeChangeAction(items[10].selectedIndex);
-            SpriteTypeChangeAction(items[14].selectedIndex);
+            OnConcreteGradeChanged(items[10].selectedIndex);
+            OnSteelGradeChanged(items[14].selectedIndex);
             new InterfaceClass.ToastMessage(fs.byz(""), false);
         }
     }
@@ -358,9 +358,9 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     }
 
 
-    private void ImageTypeChangeAction(int picSelectedIndex)
+    private void OnConcreteGradeChanged(int index)
     {
-        if (picSelectedIndex == 14)
+        if (index == 14)
         {
             items[11].SetActive(true);
             items[12].SetActive(true);
@@ -375,9 +375,9 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     }
 
 
-    private void SpriteTypeChangeAction(int picSelectedIndex)
+    private void OnSteelGradeChanged(int index)
     {
-        if (picSelectedIndex == 4)
+        if (index == 4)
         {
             items[15].SetActive(true);
             items[16].SetActive(true);
@@ -389,12 +389,12 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private Algorithm.BasicClass GetBasicClass(out bool flag)
+    private Algorithm.BasicClass ReadInputs(out bool flag)
     {
         flag = true;
         Algorithm.InputValues6 t = new Algorithm.InputValues6();
 
-        if (!double.TryParse(items[2].value, out t.ou))
+        if (!double.TryParse(items[2].value, out t.M))
         {
             flag = false;
         }
@@ -402,11 +402,11 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             flag = false;
         }
-        if (!double.TryParse(items[6].value, out t.jf))
+        if (!double.TryParse(items[6].value, out t.h))
         {
             flag = false;
         }
-        if (!double.TryParse(items[7].value, out t.a))
+        if (!double.TryParse(items[7].value, out t.a_s))
         {
             flag = false;
         }

@@ -367,23 +367,23 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			flag = false;
 		}
-		if (!double.TryParse(this.items[3].value, out input.jf))
+		if (!double.TryParse(this.items[3].value, out input.h))
 		{
 			flag = false;
 		}
-		if (!double.TryParse(this.items[4].value, out input.lc))
+		if (!double.TryParse(this.items[4].value, out input.a_s))
 		{
 			flag = false;
 		}
-		if (!double.TryParse(this.items[5].value, out input.ke))
+		if (!double.TryParse(this.items[5].value, out input.a_sPrime))
 		{
 			flag = false;
 		}
-		if (!double.TryParse(this.items[6].value, out input.lf))
+		if (!double.TryParse(this.items[6].value, out input.As))
 		{
 			flag = false;
 		}
-		if (!double.TryParse(this.items[7].value, out input.pe))
+		if (!double.TryParse(this.items[7].value, out input.AsPrime))
 		{
 			flag = false;
 		}
@@ -428,11 +428,11 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		CalculationInput19 defaults = new CalculationInput19();
 		this.items[2].value = defaults.b.ToString();
-		this.items[3].value = defaults.jf.ToString();
-		this.items[4].value = defaults.lc.ToString();
-		this.items[5].value = defaults.ke.ToString();
-		this.items[6].value = defaults.lf.ToString();
-		this.items[7].value = defaults.pe.ToString();
+		this.items[3].value = defaults.h.ToString();
+		this.items[4].value = defaults.a_s.ToString();
+		this.items[5].value = defaults.a_sPrime.ToString();
+		this.items[6].value = defaults.As.ToString();
+		this.items[7].value = defaults.AsPrime.ToString();
 		this.items[10].selectedIndex = 3;
 		this.items[10].value = StringDecryptor.bzo("wTMw");
 		this.items[11].value = defaults.fc.ToString();

@@ -15,7 +15,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private UiItem[] items;
     private PopContainerItem[] popItems;
     private Text resultText;
-    private string typeName;
+    private string nodeId;
     private string typeString;
     private string spriteString;
     private ViewMode currentMode;
@@ -87,10 +87,10 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
     }
 
-    private void ShowResetDialog()
+    private void ShowNavigationDialog()
     {
-        Dialog item = new Dialog(StringDecryptor.DecryptDialogText(""), true);
-        item.AddSecondaryListener(() =>
+        Dialog dialog = new Dialog(StringDecryptor.DecryptDialogText(""), true);
+        dialog.AddSecondaryListener(() =>
        {
            GameManagerHelper.ScriptName = StringDecryptor.DecryptCallbackText("tPuamdiCafOTALbNUjA1");
            GameManagerHelper.CurrentName = StringDecryptor.DecryptCallbackText("8rZkwHkYAkrafLCJFIPC");
@@ -107,28 +107,28 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         else
         {
-            Transform Items = GameObject.Find(StringDecryptor.DecryptViewText("L0WvWv7WJko8lDftK8XX")).transform;
-            Text ResultCanvasText = Items.Find(StringDecryptor.DecryptViewText("LnWPXUUKKpRUkNe2wDPw")).GetComponent<Text>();
-            GameObject DataType = Items.Find(StringDecryptor.DecryptViewText("8xnvUDJGk2c15SdKJWiN")).gameObject;
-            GameObject DataInput = Items.Find(StringDecryptor.DecryptViewText("fMq8AqiuiGhRyGlrvDnF")).gameObject;
-            Image ChangeButton = Items.Find(StringDecryptor.DecryptViewText("qDKbSVqzEPZssfEhSPOb")).GetComponent<Image>();
+            Transform panel = GameObject.Find(StringDecryptor.DecryptViewText("L0WvWv7WJko8lDftK8XX")).transform;
+            Text ResultCanvasText = panel.Find(StringDecryptor.DecryptViewText("LnWPXUUKKpRUkNe2wDPw")).GetComponent<Text>();
+            GameObject inputPanel = panel.Find(StringDecryptor.DecryptViewText("8xnvUDJGk2c15SdKJWiN")).gameObject;
+            GameObject resultPanel = panel.Find(StringDecryptor.DecryptViewText("fMq8AqiuiGhRyGlrvDnF")).gameObject;
+            Image switchImage = panel.Find(StringDecryptor.DecryptViewText("qDKbSVqzEPZssfEhSPOb")).GetComponent<Image>();
             if (mode == ViewMode.InputData)
             {
                 mode = ViewMode.BigResultOutput;
-                DataType.SetActive(false);
-                DataInput.SetActive(true);
+                inputPanel.SetActive(false);
+                resultPanel.SetActive(true);
                 ResultCanvasText.gameObject.SetActive(true);
-                ChangeButton.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptViewText("C03pCbvdeFCOuggVSk29"));
+                switchImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptViewText("C03pCbvdeFCOuggVSk29"));
                 AnimateResult();
                 ResultCanvasText.text = Helpers.JoinWithSeparator(calculator.resultOutput());
             }
             else
             {
                 mode = ViewMode.InputData;
-                DataType.SetActive(true);
-                DataInput.SetActive(false);
+                inputPanel.SetActive(true);
+                resultPanel.SetActive(false);
                 ResultCanvasText.gameObject.SetActive(false);
-                ChangeButton.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptViewText("9dbI95GCIyQL5yv2TJ5n"));
+                switchImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptViewText("9dbI95GCIyQL5yv2TJ5n"));
                 AnimateResult();
             }
         }
@@ -139,14 +139,14 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         ToggleResultView();
     }
 
-    private void AdjustSafetyFactor(string output)
+    private void AdjustSafetyFactor(string text)
     {
-        float tempY = 0f;
-        if (float.TryParse(output, out tempY))
+        float factor = 0f;
+        if (float.TryParse(text, out factor))
         {
-            if (tempY > 0)
+            if (factor > 0)
             {
-                AppSettings.SafetyFactor = tempY;
+                AppSettings.SafetyFactor = factor;
                 new ToastMessage(StringDecryptor.DecryptSafetyText("sWlehqmpUEauLanhdVAq"), false);
             }
             else
@@ -157,10 +157,10 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void AdjustDecimal(string output)
+    private void AdjustDecimal(string text)
     {
         int tempDecimal = 0;
-        if (int.TryParse(output, out tempDecimal))
+        if (int.TryParse(text, out tempDecimal))
         {
             if (tempDecimal >= 0 && tempDecimal <= 10)
             {
@@ -175,48 +175,48 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private BasicClass GetEffectSegParam(out bool RightData)
+    private BasicClass ReadInputs(out bool isValid)
     {
-        RightData = true;
+        isValid = true;
         InputValues5 EffecSeg = new InputValues5();
-        if (!double.TryParse(items[2].value, out EffecSeg.dDot))
-            RightData = false;
-        if (!double.TryParse(items[5].value, out EffecSeg.dWid))
-            RightData = false;
-        if (!double.TryParse(items[6].value, out EffecSeg.dHgh))
-            RightData = false;
-        if (!double.TryParse(items[7].value, out EffecSeg.dElev))
-            RightData = false;
-        if (!double.TryParse(items[8].value, out EffecSeg.dNhbH))
-            RightData = false;
+        if (!double.TryParse(items[2].value, out EffecSeg.M))
+            isValid = false;
+        if (!double.TryParse(items[5].value, out EffecSeg.SectionWidth))
+            isValid = false;
+        if (!double.TryParse(items[6].value, out EffecSeg.SectionDepth))
+            isValid = false;
+        if (!double.TryParse(items[7].value, out EffecSeg.a_s))
+            isValid = false;
+        if (!double.TryParse(items[8].value, out EffecSeg.a_sPrime))
+            isValid = false;
 
-        EffecSeg.uAdvHTbHAsm = new SecondaryOptions(items[11].selectedIndex);
+        EffecSeg.ConcreteOptions = new SecondaryOptions(items[11].selectedIndex);
         if (items[11].value == "自定义")
         {
-            if (!double.TryParse(items[12].value, out EffecSeg.uAdvHTbHAsm.dPara1))
-                RightData = false;
-            if (!double.TryParse(items[13].value, out EffecSeg.uAdvHTbHAsm.dPara2))
-                RightData = false;
-            if (!double.TryParse(items[14].value, out EffecSeg.uAdvHTbHAsm.dPara3))
-                RightData = false;
-            EffecSeg.uAdvHTbHAsm.UpdatePara();
+            if (!double.TryParse(items[12].value, out EffecSeg.ConcreteOptions.dPara1))
+                isValid = false;
+            if (!double.TryParse(items[13].value, out EffecSeg.ConcreteOptions.dPara2))
+                isValid = false;
+            if (!double.TryParse(items[14].value, out EffecSeg.ConcreteOptions.dPara3))
+                isValid = false;
+            EffecSeg.ConcreteOptions.UpdatePara();
         }
 
 
-        EffecSeg.uRunHTbHAsm = new ExtraOptions(items[15].selectedIndex);
+        EffecSeg.TensionSteelOptions = new ExtraOptions(items[15].selectedIndex);
         if (items[15].value == "自定义")
         {
-            if (!double.TryParse(items[16].value, out EffecSeg.uRunHTbHAsm.dPara1))
-                RightData = false;
-            if (!double.TryParse(items[17].value, out EffecSeg.uRunHTbHAsm.dPara2))
-                RightData = false;
+            if (!double.TryParse(items[16].value, out EffecSeg.TensionSteelOptions.dPara1))
+                isValid = false;
+            if (!double.TryParse(items[17].value, out EffecSeg.TensionSteelOptions.dPara2))
+                isValid = false;
         }
 
-        EffecSeg.uFltHTbHAsm = new ExtraOptions(items[18].selectedIndex);
+        EffecSeg.CompressionSteelOptions = new ExtraOptions(items[18].selectedIndex);
         if (items[18].value == "自定义")
         {
-            if (!double.TryParse(items[19].value, out EffecSeg.uFltHTbHAsm.dPara1))
-                RightData = false;
+            if (!double.TryParse(items[19].value, out EffecSeg.CompressionSteelOptions.dPara1))
+                isValid = false;
         }
         return EffecSeg;
     }
@@ -225,19 +225,19 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (FileName == "")
         {
-            GetDeafaultValue();
+            SetDefaultValues();
             return;
         }
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
         string filePath = Application.persistentDataPath + StringDecryptor.DecryptLoadText("Ml4wk3fIxgr04beInTxq1rGirhNaWKPMy7fYV2Yxg502lYSB") + FileName;
         doc.Load(filePath);
-        XmlNodeList futureData = doc.SelectSingleNode(StringDecryptor.DecryptLoadText("iGF2ZUZpbGU=")).ChildNodes;
-        for (int i = 0, iCount = futureData.Count; i < iCount; i++)
-            items[i].ApplyXmlValue(futureData[i]);
-        ToggleAdvancedItems(items[11].selectedIndex);
-        ToggleRunItems(items[15].selectedIndex);
-        ToggleFloatItems(items[18].selectedIndex);
+        XmlNodeList childNodes = doc.SelectSingleNode(StringDecryptor.DecryptLoadText("iGF2ZUZpbGU=")).ChildNodes;
+        for (int i = 0, iCount = childNodes.Count; i < iCount; i++)
+            items[i].ApplyXmlValue(childNodes[i]);
+        OnConcreteGradeChanged(items[11].selectedIndex);
+        OnTensionSteelGradeChanged(items[15].selectedIndex);
+        OnCompressionSteelGradeChanged(items[18].selectedIndex);
         new ToastMessage(StringDecryptor.DecryptLoadText("j5rWgAhIWOqUN45dO6br"), false);
     }
 
@@ -250,7 +250,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (mode == ViewMode.InputData)
         {
-            MainManager.nodeID = typeName;
+            MainManager.nodeID = nodeId;
             SceneManager.LoadScene(StringDecryptor.DecryptSceneName("ZpquZaXVwfBnOibNZgx0"));
         }
         else
@@ -289,22 +289,22 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void SaveRecord(string FileName)
     {
         XmlDocument doc = new XmlDocument();
-        string nodeID = DateTime.Now.ToFileTime().ToString();
-        string filePath = Application.persistentDataPath + StringDecryptor.DecryptSaveText("Ml4wk3fIxgr04beInTxq1rGirhNaWKPMy7fYV2Yxg502lYSB") + typeName + StringDecryptor.DecryptSaveText("AQ==") + nodeID + StringDecryptor.DecryptSaveText("Ml4wk3fIxgr04beInTxq/v1ePExHteH5hfOdR1KQ4505");
+        string fileTime = DateTime.Now.ToFileTime().ToString();
+        string filePath = Application.persistentDataPath + StringDecryptor.DecryptSaveText("Ml4wk3fIxgr04beInTxq1rGirhNaWKPMy7fYV2Yxg502lYSB") + nodeId + StringDecryptor.DecryptSaveText("AQ==") + fileTime + StringDecryptor.DecryptSaveText("Ml4wk3fIxgr04beInTxq/v1ePExHteH5hfOdR1KQ4505");
         XmlElement FileNode = doc.CreateElement(StringDecryptor.DecryptSaveText("fGF2ZUZpbGU="));
         if (FileName != "")
             FileNode.SetAttribute(StringDecryptor.DecryptSaveText("sxMRot5vryX+/WZBQQna"), FileName);
         else
             FileNode.SetAttribute(StringDecryptor.DecryptSaveText("sxMRot5vryX+/WZBQQna"), typeString);
-        FileNode.SetAttribute(StringDecryptor.DecryptSaveText("e3lwZQ=="), typeName);
+        FileNode.SetAttribute(StringDecryptor.DecryptSaveText("e3lwZQ=="), nodeId);
         FileNode.SetAttribute(StringDecryptor.DecryptSaveText("e3lwZVN0cg=="), typeString);
         FileNode.SetAttribute(StringDecryptor.DecryptSaveText("fHByaXRlU3Ry"), spriteString);
-        FileNode.SetAttribute(StringDecryptor.DecryptSaveText("a2F0ZQ=="), nodeID);
+        FileNode.SetAttribute(StringDecryptor.DecryptSaveText("a2F0ZQ=="), fileTime);
         doc.AppendChild(FileNode);
         foreach (UiItem item in items)
         {
-            XmlElement item_sub = doc.CreateElement(StringDecryptor.DecryptSaveText("LM6VGCZIeZmx5Ut41qBO"));
-            FileNode.AppendChild(item.SaveToXml(item_sub));
+            XmlElement element = doc.CreateElement(StringDecryptor.DecryptSaveText("LM6VGCZIeZmx5Ut41qBO"));
+            FileNode.AppendChild(item.SaveToXml(element));
         }
         doc.Save(filePath);
         new ToastMessage(StringDecryptor.DecryptSaveText("s14qx9ASo4LCd5jIFvxD"), false);
@@ -346,9 +346,9 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void AnimateResult()
     {
         string result = "";
-        bool RightData = true;
-        calculator = GetEffectSegParam(out RightData);
-        if (!RightData)
+        bool isValid = true;
+        calculator = ReadInputs(out isValid);
+        if (!isValid)
             new ToastMessage(StringDecryptor.DecryptCalcText("YCKNh7kn0fxeFCszTBio"), true);
         calculator.calculation();
         result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
@@ -369,32 +369,32 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         new ToastMessage(StringDecryptor.DecryptUnitText("A8K5ufHRZDsx3Oj8VPSH"), false);
     }
 
-    private void GetDeafaultValue()
+    private void SetDefaultValues()
     {
         InputValues5 DefaultValue = new InputValues5();
-        items[2].value = DefaultValue.dDot.ToString();
-        items[5].value = DefaultValue.dWid.ToString();
-        items[6].value = DefaultValue.dHgh.ToString();
-        items[7].value = DefaultValue.dElev.ToString();
-        items[8].value = DefaultValue.dNhbH.ToString();
+        items[2].value = DefaultValue.M.ToString();
+        items[5].value = DefaultValue.SectionWidth.ToString();
+        items[6].value = DefaultValue.SectionDepth.ToString();
+        items[7].value = DefaultValue.a_s.ToString();
+        items[8].value = DefaultValue.a_sPrime.ToString();
 
         items[11].selectedIndex = 3;
         items[11].value = StringDecryptor.DecryptDefaultText("uDMw");
-        items[12].value = DefaultValue.dAdvPara1.ToString();
-        items[13].value = DefaultValue.dAdvPara2.ToString();
-        items[14].value = DefaultValue.dAdvPara3.ToString();
+        items[12].value = DefaultValue.fc.ToString();
+        items[13].value = DefaultValue.ft.ToString();
+        items[14].value = DefaultValue.Ec.ToString();
 
         items[15].selectedIndex = 2;
         items[15].value = StringDecryptor.DecryptDefaultText("s1JCNDAw");
-        items[16].value = DefaultValue.dRunPara1.ToString();
-        items[17].value = DefaultValue.dRunPara2.ToString();
+        items[16].value = DefaultValue.fy1.ToString();
+        items[17].value = DefaultValue.Es1.ToString();
 
         items[18].selectedIndex = 2;
         items[18].value = StringDecryptor.DecryptDefaultText("s1JCNDAw");
-        items[19].value = DefaultValue.dFltPara1.ToString();
+        items[19].value = DefaultValue.fy2.ToString();
     }
 
-    private void ToggleAdvancedItems(int x)
+    private void OnConcreteGradeChanged(int x)
     {
         if (x == 14)
         {
@@ -410,7 +410,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void ToggleRunItems(int x)
+    private void OnTensionSteelGradeChanged(int x)
     {
         if (x == 4)
         {
@@ -424,7 +424,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void ToggleFloatItems(int x)
+    private void OnCompressionSteelGradeChanged(int x)
     {
         if (x == 4)
         {
@@ -439,10 +439,10 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private void Start()
     {
         Umeng.Analytics.LogEvent(StringDecryptor.DecryptStartText("WDQ="));
-        typeName = StringDecryptor.DecryptStartText("WDQ=");
-        Transform Items = GameObject.Find(StringDecryptor.DecryptStartText("z1f9XncIJLMEtzDPpTvH")).transform;
-        resultText = Items.Find(StringDecryptor.DecryptStartText("bElVdQl5EMTP8ECIhSMz")).GetComponent<Text>();
-        items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStartText("NG1scy8=") + typeName, this);
+        nodeId = StringDecryptor.DecryptStartText("WDQ=");
+        Transform panel = GameObject.Find(StringDecryptor.DecryptStartText("z1f9XncIJLMEtzDPpTvH")).transform;
+        resultText = panel.Find(StringDecryptor.DecryptStartText("bElVdQl5EMTP8ECIhSMz")).GetComponent<Text>();
+        items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStartText("NG1scy8=") + nodeId, this);
         items[2].ResetState();
         items[2].SetTitleText(StringDecryptor.DecryptStartText(""));
         items[7].SetTitleText(StringDecryptor.DecryptStartText(""));
@@ -457,12 +457,12 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         LoadRecordFile(AppSettings.StatusText);
 
-        items[11].AddIndexChangedListener(ToggleAdvancedItems);
-        items[15].AddIndexChangedListener(ToggleRunItems);
-        items[18].AddIndexChangedListener(ToggleFloatItems);
+        items[11].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[15].AddIndexChangedListener(OnTensionSteelGradeChanged);
+        items[18].AddIndexChangedListener(OnCompressionSteelGradeChanged);
 
 
-        popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStartText("NG1scy8=") + typeName);
+        popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStartText("NG1scy8=") + nodeId);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListener(ToggleUnitDisplay);
 
@@ -475,7 +475,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             popItems[2].setElement("" + AppSettings.SafetyFactor);
         popItems[2].addListener(AdjustSafetyFactor);
 
-        popItems[3].addListener(ShowResetDialog);
+        popItems[3].addListener(ShowNavigationDialog);
         popItems[4].addListener(CopyResult);
 
     }

@@ -173,31 +173,31 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		{
 			isSuccess = false;
 		}
-		if (!double.TryParse(this.items[3].value, out input.jf))
+		if (!double.TryParse(this.items[3].value, out input.h))
 		{
 			isSuccess = false;
 		}
-		if (!double.TryParse(this.items[4].value, out input.og))
+		if (!double.TryParse(this.items[4].value, out input.FlangeWidth))
 		{
 			isSuccess = false;
 		}
-		if (!double.TryParse(this.items[5].value, out input.oh))
+		if (!double.TryParse(this.items[5].value, out input.FlangeThickness))
 		{
 			isSuccess = false;
 		}
-		if (!double.TryParse(this.items[6].value, out input.lc))
+		if (!double.TryParse(this.items[6].value, out input.a_s))
 		{
 			isSuccess = false;
 		}
-		if (!double.TryParse(this.items[7].value, out input.ke))
+		if (!double.TryParse(this.items[7].value, out input.a_sPrime))
 		{
 			isSuccess = false;
 		}
-		if (!double.TryParse(this.items[8].value, out input.lf))
+		if (!double.TryParse(this.items[8].value, out input.As))
 		{
 			isSuccess = false;
 		}
-		if (!double.TryParse(this.items[9].value, out input.pe))
+		if (!double.TryParse(this.items[9].value, out input.AsPrime))
 		{
 			isSuccess = false;
 		}
@@ -362,13 +362,13 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 	{
 		Algorithm.CalcInput3 input = new Algorithm.CalcInput3();
 		this.items[2].value = input.b.ToString();
-		this.items[3].value = input.jf.ToString();
-		this.items[4].value = input.og.ToString();
-		this.items[5].value = input.oh.ToString();
-		this.items[6].value = input.lc.ToString();
-		this.items[7].value = input.ke.ToString();
-		this.items[8].value = input.lf.ToString();
-		this.items[9].value = input.pe.ToString();
+		this.items[3].value = input.h.ToString();
+		this.items[4].value = input.FlangeWidth.ToString();
+		this.items[5].value = input.FlangeThickness.ToString();
+		this.items[6].value = input.a_s.ToString();
+		this.items[7].value = input.a_sPrime.ToString();
+		this.items[8].value = input.As.ToString();
+		this.items[9].value = input.AsPrime.ToString();
 		this.items[12].selectedIndex = 3;
 		this.items[12].value = StringDecryptor.cas("eDMw");
 		this.items[13].value = input.fc.ToString();

@@ -13,13 +13,13 @@ using UnityEngine.UI;
 public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, IModeSwitchable, IClickable, IPersistable
 {
     private UiItem[] inputs;
-    private PopContainerItem[] ims;
-    private Text Result;
+    private PopContainerItem[] popItems;
+    private Text resultText;
     private string NodeID;
     private string typeString;
     private string spriteString;
     private ViewMode viewMode;
-    private BasicClass CalculateData;
+    private BasicClass calculator;
     private List<GameObject> selectedItemsList;
 
     // Start is called before the first frame update
@@ -28,8 +28,8 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         #region 初始化参数
         Analytics.bgu(StringDecryptor.DecryptStringWithKey318("ljI="));//统计计算类型
         NodeID = StringDecryptor.DecryptStringWithKey318("ljI=");
-        Transform T = GameObject.Find("Canvas").transform;
-        Result = T.Find("Text (1)").GetComponent<Text>();
+        Transform canvas = GameObject.Find("Canvas").transform;
+        resultText = canvas.Find("Text (1)").GetComponent<Text>();
         inputs = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey318("+21scy8=") + NodeID, this);//获取输入容器
         //初始化输入容器
         inputs[5].SetTitleText(StringDecryptor.DecryptStringWithKey318("hzc="));
@@ -55,32 +55,32 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         LoadSavedState(AppSettings.StatusText);
 
-        inputs[1].AddIndexChangedListener(SelectChanger1);
-        inputs[6].AddIndexChangedListener(SelectChanger2);
-        inputs[20].AddIndexChangedListener(SelectChanger3);
-        inputs[23].AddIndexChangedListener(SelectChanger4);
-        inputs[26].AddIndexChangedListener(SelectChanger5);
+        inputs[1].AddIndexChangedListener(OnReinforcementModeChanged);
+        inputs[6].AddIndexChangedListener(OnColumnTypeChanged);
+        inputs[20].AddIndexChangedListener(OnConcreteGradeChanged);
+        inputs[23].AddIndexChangedListener(OnTensionSteelGradeChanged);
+        inputs[26].AddIndexChangedListener(OnCompressionSteelGradeChanged);
 
-        ims = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey318("+21scy8=") + NodeID);
-        ims[0].setElement(AppSettings.isShowUnit);
-        ims[0].addListener(ShowUnit);
-        ims[1].setElement("" + AppSettings.Decimal);
-        ims[1].addListener(Decimals);
+        popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey318("+21scy8=") + NodeID);
+        popItems[0].setElement(AppSettings.isShowUnit);
+        popItems[0].addListener(ShowUnit);
+        popItems[1].setElement("" + AppSettings.Decimal);
+        popItems[1].addListener(Decimals);
         if (AppSettings.SafetyFactor == 1f)
         {
-            ims[2].setElement(StringDecryptor.DecryptStringWithKey318("ki4w"));
+            popItems[2].setElement(StringDecryptor.DecryptStringWithKey318("ki4w"));
         }
         else
         {
-            ims[2].setElement("" + AppSettings.SafetyFactor);
+            popItems[2].setElement("" + AppSettings.SafetyFactor);
         }
-        ims[2].addListener(SafetyFactor);
-        ims[3].addListener(ToCalculate);
-        ims[4].addListener(CopyResult);
+        popItems[2].addListener(SafetyFactor);
+        popItems[3].addListener(ShowNavigationDialog);
+        popItems[4].addListener(CopyResult);
         #endregion
     }
 
-    private void SelectChanger1(int i)
+    private void OnReinforcementModeChanged(int i)
     {
         if (i == 0)
             inputs[2].SetActive(false);
@@ -88,7 +88,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             inputs[2].SetActive(true);
     }
 
-    private void SelectChanger2(int i)
+    private void OnColumnTypeChanged(int i)
     {
         switch (i)
         {
@@ -129,7 +129,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void SelectChanger3(int i)
+    private void OnConcreteGradeChanged(int i)
     {
         if (i == 14)
         {
@@ -143,7 +143,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void SelectChanger4(int i)
+    private void OnTensionSteelGradeChanged(int i)
     {
         if (i == 4)
         {
@@ -157,7 +157,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void SelectChanger5(int i)
+    private void OnCompressionSteelGradeChanged(int i)
     {
         if (i == 4)
         {
@@ -197,7 +197,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             else
             {
                 new ToastMessage(StringDecryptor.DecryptStringWithKey464("6ZSZ6K+vMH4xMOS5i+mXtOeahOaVtOaVsO+8ge+8gQ=="), true);
-                ims[1].setElement("" + AppSettings.Decimal);
+                popItems[1].setElement("" + AppSettings.Decimal);
             }
         }
     }
@@ -217,12 +217,12 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             else
             {
                 new ToastMessage(StringDecryptor.DecryptStringWithKey387("6ZSZ6K+v77yB5a6J5YWo57O75pWw5Lqi5Lia5Y+C5pWw6KGo6L6+6YeP5LiN5ZCI54Ot5Y+C5pWw5pyJ6K+v"), true);
-                ims[2].setElement("" + AppSettings.SafetyFactor);
+                popItems[2].setElement("" + AppSettings.SafetyFactor);
             }
         }
     }
 
-    private void ToCalculate()
+    private void ShowNavigationDialog()
     {
         Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey306(""), true);
         dialog.AddSecondaryListener(() =>
@@ -234,35 +234,35 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         });
     }
 
-    private BasicClass GetParms(out bool boo)
+    private BasicClass ReadInputs(out bool boo)
     {
         boo = true;
         CalculationInput16 d9 = new CalculationInput16();
-        d9.ne = true;
+        d9.ConsiderSecondOrder = true;
         switch (inputs[1].selectedIndex)
         {
             case 0:
-                d9.os = CalculationInput16.OperationType.Standard;
+                d9.ReinforcementMode = CalculationInput16.OperationType.Standard;
                 break;
 
             case 1:
-                d9.os = CalculationInput16.OperationType.Custom;
-                if (!double.TryParse(inputs[2].value, out d9.oe))
+                d9.ReinforcementMode = CalculationInput16.OperationType.Custom;
+                if (!double.TryParse(inputs[2].value, out d9.AsPrime))
                 {
                     boo = false;
                 }
                 break;
         }
         //物料重量
-        if (!double.TryParse(inputs[5].value, out d9.hq))
+        if (!double.TryParse(inputs[5].value, out d9.l0))
         {
             boo = false;
         }
         switch (inputs[6].selectedIndex)
         {
             case 0:
-                d9.mx = CalculationInput16.RateType.ByRate;
-                if (!double.TryParse(inputs[9].value, out d9.oj))
+                d9.ColumnType = CalculationInput16.RateType.ByRate;
+                if (!double.TryParse(inputs[9].value, out d9.M2))
                 {
                     boo = false;
                 }
@@ -270,52 +270,52 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
             case 1:
 
-                d9.mx = CalculationInput16.RateType.ByArea;
+                d9.ColumnType = CalculationInput16.RateType.ByArea;
                 //物料与空气的换热面积
-                if (!double.TryParse(inputs[7].value, out d9.nw))
+                if (!double.TryParse(inputs[7].value, out d9.e0))
                 {
                     boo = false;
                 }
-                if (!double.TryParse(inputs[8].value, out d9.ok))
+                if (!double.TryParse(inputs[8].value, out d9.eta))
                 {
                     boo = false;
                 }
                 break;
 
             case 2:
-                d9.mx = CalculationInput16.RateType.ByCoefficient;
-                if (!double.TryParse(inputs[8].value, out d9.ok))
+                d9.ColumnType = CalculationInput16.RateType.ByCoefficient;
+                if (!double.TryParse(inputs[8].value, out d9.eta))
                 {
                     boo = false;
                 }
-                if (!double.TryParse(inputs[9].value, out d9.oj))
+                if (!double.TryParse(inputs[9].value, out d9.M2))
                 {
                     boo = false;
                 }
                 break;
 
             case 3:
-                d9.mx = CalculationInput16.RateType.ByTime;
-                if (!double.TryParse(inputs[9].value, out d9.oj))
+                d9.ColumnType = CalculationInput16.RateType.ByTime;
+                if (!double.TryParse(inputs[9].value, out d9.M2))
                 {
                     boo = false;
                 }
-                if (!double.TryParse(inputs[10].value, out d9.oi))
+                if (!double.TryParse(inputs[10].value, out d9.M1))
                 {
                     boo = false;
                 }
                 break;
 
             case 4:
-                d9.ne = false;
-                if (!double.TryParse(inputs[7].value, out d9.nw))
+                d9.ConsiderSecondOrder = false;
+                if (!double.TryParse(inputs[7].value, out d9.e0))
                 {
                     boo = false;
                 }
                 break;
         }
 
-        if (!double.TryParse(inputs[13].value, out d9.lx))
+        if (!double.TryParse(inputs[13].value, out d9.N))
         {
             boo = false;
         }
@@ -323,15 +323,15 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             boo = false;
         }
-        if (!double.TryParse(inputs[15].value, out d9.jf))
+        if (!double.TryParse(inputs[15].value, out d9.h))
         {
             boo = false;
         }
-        if (!double.TryParse(inputs[16].value, out d9.nu))
+        if (!double.TryParse(inputs[16].value, out d9.a_s))
         {
             boo = false;
         }
-        if (!double.TryParse(inputs[17].value, out d9.nv))
+        if (!double.TryParse(inputs[17].value, out d9.a_sPrime))
         {
             boo = false;
         }
@@ -378,18 +378,18 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         inputs[1].selectedIndex = 0;
         inputs[1].value = StringDecryptor.DecryptStringWithKey24("tji3");
-        inputs[2].value = d9.oe.ToString();
-        inputs[5].value = d9.hq.ToString();
+        inputs[2].value = d9.AsPrime.ToString();
+        inputs[5].value = d9.l0.ToString();
         inputs[6].value = StringDecryptor.DecryptStringWithKey24("tji3");
-        inputs[7].value = d9.nw.ToString();
-        inputs[8].value = d9.ok.ToString();
-        inputs[9].value = d9.oj.ToString();
-        inputs[10].value = d9.oi.ToString();
-        inputs[13].value = d9.lx.ToString();
+        inputs[7].value = d9.e0.ToString();
+        inputs[8].value = d9.eta.ToString();
+        inputs[9].value = d9.M2.ToString();
+        inputs[10].value = d9.M1.ToString();
+        inputs[13].value = d9.N.ToString();
         inputs[14].value = d9.b.ToString();
-        inputs[15].value = d9.jf.ToString();
-        inputs[16].value = d9.nu.ToString();
-        inputs[17].value = d9.nv.ToString();
+        inputs[15].value = d9.h.ToString();
+        inputs[16].value = d9.a_s.ToString();
+        inputs[17].value = d9.a_sPrime.ToString();
 
         inputs[20].selectedIndex = 3;
         inputs[20].value = StringDecryptor.DecryptStringWithKey24("tjMw");
@@ -410,17 +410,17 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void Calculate()
     {
         string s = "";
-        bool Boo = true;
-        CalculateData = GetParms(out Boo);
+        bool isValid = true;
+        calculator = ReadInputs(out isValid);
 
-        if (!Boo)
+        if (!isValid)
         {
             new ToastMessage("输入框不能为空", true);
         }
-        CalculateData.calculation();
-        s = Helpers.JoinWithSeparator(CalculateData.simpleResultOutput());
-        Result.text = "";
-        Result.DOText(s.ToString(), 1);
+        calculator.calculation();
+        s = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
+        resultText.text = "";
+        resultText.DOText(s.ToString(), 1);
     }
     /// <summary>
     /// 模式切换
@@ -439,31 +439,31 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         #endregion
         Transform transform = GameObject.Find(StringDecryptor.DecryptStringWithKey408("XzE=")).transform;
 
-        Text bIK = transform.Find(StringDecryptor.DecryptStringWithKey408("Z09mPTEyMw==")).GetComponent<Text>();
-        GameObject T3 = transform.Find(StringDecryptor.DecryptStringWithKey408("QHI+")).gameObject;
-        GameObject T4 = transform.Find(StringDecryptor.DecryptStringWithKey408("aW8+")).gameObject;
+        Text detailText = transform.Find(StringDecryptor.DecryptStringWithKey408("Z09mPTEyMw==")).GetComponent<Text>();
+        GameObject inputPanel = transform.Find(StringDecryptor.DecryptStringWithKey408("QHI+")).gameObject;
+        GameObject resultPanel = transform.Find(StringDecryptor.DecryptStringWithKey408("aW8+")).gameObject;
         GameObject hhs = transform.Find(StringDecryptor.DecryptStringWithKey408("YllhODA=")).gameObject;
 
-        Image T8 = transform.Find(StringDecryptor.DecryptStringWithKey408("bUU9bg==")).GetComponent<Image>();
+        Image switchImage = transform.Find(StringDecryptor.DecryptStringWithKey408("bUU9bg==")).GetComponent<Image>();
 
         if (mode == ViewMode.InputData)
         {
             mode = ViewMode.BigResultOutput;
-            T3.SetActive(false);
-            T4.SetActive(true);
-            bIK.gameObject.SetActive(true);
-            T8.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("bUU9bg=="));
+            inputPanel.SetActive(false);
+            resultPanel.SetActive(true);
+            detailText.gameObject.SetActive(true);
+            switchImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("bUU9bg=="));
             Calculate();
-            bIK.text = Helpers.JoinWithSeparator(CalculateData.resultOutput());
+            detailText.text = Helpers.JoinWithSeparator(calculator.resultOutput());
             return;
         }
         else
         {
             mode = ViewMode.InputData;
-            T3.SetActive(true);
-            T4.SetActive(false);
-            bIK.gameObject.SetActive(false);
-            T8.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("fVE9bg=="));
+            inputPanel.SetActive(true);
+            resultPanel.SetActive(false);
+            detailText.gameObject.SetActive(false);
+            switchImage.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptStringWithKey408("fVE9bg=="));
             Calculate();
             return;
         }
@@ -533,59 +533,59 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// 计算保存
     /// </summary>
-    public void SaveFile(string URL)
+    public void SaveFile(string fileName)
     {
         XmlDocument xmlDocument = new XmlDocument();
-        string WT = System.DateTime.Now.ToFileTime().ToString();
-        string SC = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey266("bU8=") + NodeID + StringDecryptor.DecryptStringWithKey266("aQ==") + WT + StringDecryptor.DecryptStringWithKey266("LnhtbA==");
-        XmlElement TWK = xmlDocument.CreateElement(StringDecryptor.DecryptStringWithKey266("FGF2ZUZpbGU="));
-        if (URL != "")
+        string fileTime = System.DateTime.Now.ToFileTime().ToString();
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey266("bU8=") + NodeID + StringDecryptor.DecryptStringWithKey266("aQ==") + fileTime + StringDecryptor.DecryptStringWithKey266("LnhtbA==");
+        XmlElement root = xmlDocument.CreateElement(StringDecryptor.DecryptStringWithKey266("FGF2ZUZpbGU="));
+        if (fileName != "")
         {
-            TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("TmFtZQ=="), URL);
+            root.SetAttribute(StringDecryptor.DecryptStringWithKey266("TmFtZQ=="), fileName);
         }
         else
         {
-            TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("TmFtZQ=="), typeString);
+            root.SetAttribute(StringDecryptor.DecryptStringWithKey266("TmFtZQ=="), typeString);
         }
-        TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("E3lwZQ=="), NodeID);
-        TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("E3lwZVN0cg=="), typeString);
-        TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("FHByaXRlU3Ry"), spriteString);
-        TWK.SetAttribute(StringDecryptor.DecryptStringWithKey266("A2F0ZQ=="), WT);
+        root.SetAttribute(StringDecryptor.DecryptStringWithKey266("E3lwZQ=="), NodeID);
+        root.SetAttribute(StringDecryptor.DecryptStringWithKey266("E3lwZVN0cg=="), typeString);
+        root.SetAttribute(StringDecryptor.DecryptStringWithKey266("FHByaXRlU3Ry"), spriteString);
+        root.SetAttribute(StringDecryptor.DecryptStringWithKey266("A2F0ZQ=="), fileTime);
 
-        xmlDocument.AppendChild(TWK);
+        xmlDocument.AppendChild(root);
         foreach (var item in inputs)
         {
-            XmlElement TWK3_XY = xmlDocument.CreateElement(StringDecryptor.DecryptStringWithKey266("RGF0YQ=="));
-            TWK.AppendChild(item.SaveToXml(TWK3_XY));
+            XmlElement element = xmlDocument.CreateElement(StringDecryptor.DecryptStringWithKey266("RGF0YQ=="));
+            root.AppendChild(item.SaveToXml(element));
         }
-        xmlDocument.Save(SC);
+        xmlDocument.Save(path);
         new ToastMessage(StringDecryptor.DecryptStringWithKey266("5L+d5a2Y5oiQ5Yqf"), false);
     }
     /// <summary>
     /// 更改计算  存档加载
     /// </summary>
-    /// <param name="URL"></param>
-    public void LoadSavedState(string URL)
+    /// <param name="fileName"></param>
+    public void LoadSavedState(string fileName)
     {
-        if (URL == "")
+        if (fileName == "")
         {
             SetDefaults();
             return;
         }
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.XmlResolver = null;
-        string SC = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey217("bU8=") + URL;
-        xmlDocument.Load(SC);
+        string path = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey217("bU8=") + fileName;
+        xmlDocument.Load(path);
         XmlNodeList xmlNodeList = xmlDocument.SelectSingleNode(StringDecryptor.DecryptStringWithKey217("wWF2ZUZpbGU=")).ChildNodes;
         for (int i = xmlNodeList.Count, j = 0; j < i; j++)
         {
             inputs[j].ApplyXmlValue(xmlNodeList[j]);
         }
-        SelectChanger1(inputs[1].selectedIndex);
-        SelectChanger2(inputs[6].selectedIndex);
-        SelectChanger3(inputs[20].selectedIndex);
-        SelectChanger4(inputs[23].selectedIndex);
-        SelectChanger5(inputs[26].selectedIndex);
+        OnReinforcementModeChanged(inputs[1].selectedIndex);
+        OnColumnTypeChanged(inputs[6].selectedIndex);
+        OnConcreteGradeChanged(inputs[20].selectedIndex);
+        OnTensionSteelGradeChanged(inputs[23].selectedIndex);
+        OnCompressionSteelGradeChanged(inputs[26].selectedIndex);
 
         new ToastMessage(StringDecryptor.DecryptStringWithKey217("6K6h566X5Zue5pi+5oiQ5Yqf"), false);
     }

@@ -7,8 +7,8 @@ namespace Algorithm
     /// </summary>
     public class CalcInput3 : CalculationInput19
     {
-        public double og = 600;    ////b'f
-        public double oh = 100;    ////h'f
+        public double FlangeWidth = 600;    ////b'f
+        public double FlangeThickness = 100;    ////h'f
         public bool FirstKind;    ////第一类T形截面(x≤h'f)
         public double EffectiveDepth;    ////h0
         public double BalancedRatio;    ////ξb
@@ -19,8 +19,8 @@ namespace Algorithm
 
         public CalcInput3()
         {
-            lf = 2945;
-            pe = 226;
+            As = 2945;
+            AsPrime = 226;
         }
 
         public override void calculation()
@@ -31,18 +31,18 @@ namespace Algorithm
             BalancedRatio = beta1 / (1.0 + fy / (UltimateConcreteStrain * SteelModulus));
             MinimumRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, fy, ConcreteTensileStrength);
             MinimumSteelArea = MinimumRatio / 100.0 * SectionWidth * SectionDepth;
-            FlangeCapacity = alpha1 * fc * og * oh + fy2 * CompressionSteelArea;
+            FlangeCapacity = alpha1 * fc * FlangeWidth * FlangeThickness + fy2 * CompressionSteelArea;
             FirstKind = fy * TotalSteelArea <= FlangeCapacity;
-            double width = FirstKind ? og : SectionWidth;
-            FlangeForce = FirstKind ? 0.0 : alpha1 * fc * (og - SectionWidth) * oh;
+            double width = FirstKind ? FlangeWidth : SectionWidth;
+            FlangeForce = FirstKind ? 0.0 : alpha1 * fc * (FlangeWidth - SectionWidth) * FlangeThickness;
             StressBlockDepth = (fy * TotalSteelArea - fy2 * CompressionSteelArea - FlangeForce) / (alpha1 * fc * width);
             NeutralAxisDepth = StressBlockDepth;
             SteelMoment = fy2 * CompressionSteelArea * (EffectiveDepth - CompressionCover) / 1e+06;
             if (TotalSteelArea < MinimumSteelArea)
             {
                 FailureMode = FailureMode2.UnderReinforcedBeam;
-                double f = 2.0 * SteelModulus / ConcreteModulus * TotalSteelArea / SectionWidth / SectionDepth;
-                DesignMoment = 0.292 * (1.0 + 2.5 * f) * ConcreteTensileStrength * SectionWidth * SectionDepth * SectionDepth / 1e+06 / SafetyFactor;
+                double alphaA = 2.0 * SteelModulus / ConcreteModulus * TotalSteelArea / SectionWidth / SectionDepth;
+                DesignMoment = 0.292 * (1.0 + 2.5 * alphaA) * ConcreteTensileStrength * SectionWidth * SectionDepth * SectionDepth / 1e+06 / SafetyFactor;
             }
             else if (NeutralAxisDepth < 2.0 * CompressionCover && CompressionSteelArea > 0.0)
             {
@@ -57,7 +57,7 @@ namespace Algorithm
                     FailureMode = FailureMode2.OverReinforcedBeam;
                     NeutralAxisDepth = BalancedRatio * EffectiveDepth;
                 }
-                ConcreteMoment = (alpha1 * fc * width * NeutralAxisDepth * (EffectiveDepth - NeutralAxisDepth / 2.0) + FlangeForce * (EffectiveDepth - oh / 2.0)) / 1e+06;
+                ConcreteMoment = (alpha1 * fc * width * NeutralAxisDepth * (EffectiveDepth - NeutralAxisDepth / 2.0) + FlangeForce * (EffectiveDepth - FlangeThickness / 2.0)) / 1e+06;
                 DesignMoment = (ConcreteMoment + SteelMoment) / SafetyFactor;
             }
         }
@@ -74,7 +74,7 @@ namespace Algorithm
 
         public override List<string> resultOutput()
         {
-            string g = isSafetyFactorEqual1 ? "" : "/γo";
+            string gammaSuffix = isSafetyFactorEqual1 ? "" : "/γo";
             string mu = MathHelpers.FormatDecimalPlaces(DesignMoment, false) + "kN·m";
             List<string> list = new List<string>();
             list.Add("h0=" + MathHelpers.RoundTo(EffectiveDepth, 0) + "mm，ξb=" + MathHelpers.RoundTo(BalancedRatio, 3));
@@ -82,7 +82,7 @@ namespace Algorithm
             if (FailureMode == FailureMode2.UnderReinforcedBeam)
             {
                 list.Add("∵As＜ρminbh，少筋");
-                list.Add("∴Mu=0.292×(1+2.5αA)×ft×b×h²" + g + "=" + mu);
+                list.Add("∴Mu=0.292×(1+2.5αA)×ft×b×h²" + gammaSuffix + "=" + mu);
                 return list;
             }
             list.Add("fyAs=" + MathHelpers.FormatDecimalPlaces(SteelYieldStrength * TotalSteelArea / 1000.0, false) + "kN，α1fcb'fh'f+fy'As'=" + MathHelpers.FormatDecimalPlaces(FlangeCapacity / 1000.0, false) + "kN");
@@ -98,15 +98,15 @@ namespace Algorithm
             }
             if (FailureMode == FailureMode2.ProperlyReinforcedBeamUnyielding)
             {
-                list.Add("∵x＜2as'，∴Mu=fyAs(h0-as')" + g + "=" + mu);
+                list.Add("∵x＜2as'，∴Mu=fyAs(h0-as')" + gammaSuffix + "=" + mu);
                 return list;
             }
             if (FailureMode == FailureMode2.OverReinforcedBeam)
                 list.Add("∵x＞ξbh0，超筋，取x=ξbh0=" + MathHelpers.FormatDecimalPlaces(NeutralAxisDepth, false) + "mm");
             if (FirstKind)
-                list.Add("Mu=[α1fcb'fx(h0-x/2)+fy'As'(h0-as')]" + g + "=" + mu);
+                list.Add("Mu=[α1fcb'fx(h0-x/2)+fy'As'(h0-as')]" + gammaSuffix + "=" + mu);
             else
-                list.Add("Mu=[α1fcbx(h0-x/2)+α1fc(b'f-b)h'f(h0-h'f/2)+fy'As'(h0-as')]" + g + "=" + mu);
+                list.Add("Mu=[α1fcbx(h0-x/2)+α1fc(b'f-b)h'f(h0-h'f/2)+fy'As'(h0-as')]" + gammaSuffix + "=" + mu);
             return list;
         }
     }

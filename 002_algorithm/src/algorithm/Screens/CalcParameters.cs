@@ -5,26 +5,26 @@ namespace Algorithm
     /// </summary>
     public class CalcParameters : BondedSection
     {
-        public CalcKind hj = CalcKind._1;
-        public double a;    ////b
-        public double b;    ////h
+        public CalcKind Kind = CalcKind._1;
+        public double SectionWidth;    ////b
+        public double SectionDepth;    ////h
         public double d;    ////d
         public double i;    ////i
         public double A;    ////A
-        public double hq;    ////l0(m)
-        public double hk;    ////As'
+        public double l0;    ////l0(m)
+        public double AsPrime;    ////As'
         public SecondaryOptions hh = new SecondaryOptions(3);
         public ExtraOptions hi = new ExtraOptions(2);
 
         public CalcParameters()
         {
-            a = Width;
-            b = Depth;
+            SectionWidth = Width;
+            SectionDepth = Depth;
             d = Diameter;
             i = RadiusOfGyration;
             A = Area;
-            hq = EffectiveLength;
-            hk = SteelArea;
+            l0 = EffectiveLength;
+            AsPrime = SteelArea;
         }
 
         public double fc
@@ -45,14 +45,14 @@ namespace Algorithm
 
         public override void calculation()
         {
-            Shape = (SectionShape)hj;
-            Width = a;
-            Depth = b;
+            Shape = (SectionShape)Kind;
+            Width = SectionWidth;
+            Depth = SectionDepth;
             Diameter = d;
             RadiusOfGyration = i;
             Area = A;
-            EffectiveLength = hq;
-            SteelArea = hk;
+            EffectiveLength = l0;
+            SteelArea = AsPrime;
             Concrete = hh;
             Steel = hi;
             base.calculation();

@@ -6,28 +6,28 @@ namespace Algorithm
     public class CalculationInput : BondedSection
     {
         public CalcKind Kind = CalcKind.TierConversionSketchPlate;
-        public double DimensionA;    ////b
-        public double DimensionB;    ////h
-        public double RollDimension;    ////d
-        public double RoundDimensionA;    ////i
-        public double RoundDimensionB;    ////A
-        public double ParameterA;    ////l0(m)
-        public double ParameterB;    ////As'
+        public double SectionWidth;    ////b
+        public double SectionDepth;    ////h
+        public double d;    ////d
+        public double i;    ////i
+        public double A;    ////A
+        public double l0;    ////l0(m)
+        public double AsPrime;    ////As'
         public SecondaryOptions Secondary = new SecondaryOptions(3);
         public ExtraOptions Extra = new ExtraOptions(2);
 
         public CalculationInput()
         {
-            DimensionA = Width;
-            DimensionB = Depth;
-            RollDimension = Diameter;
-            RoundDimensionA = RadiusOfGyration;
-            RoundDimensionB = Area;
-            ParameterA = EffectiveLength;
-            ParameterB = SteelArea;
+            SectionWidth = Width;
+            SectionDepth = Depth;
+            d = Diameter;
+            i = RadiusOfGyration;
+            A = Area;
+            l0 = EffectiveLength;
+            AsPrime = SteelArea;
         }
 
-        public double SecondaryValue
+        public double fc
         {
             get
             {
@@ -35,7 +35,7 @@ namespace Algorithm
             }
         }
 
-        public double ExtraValue
+        public double SteelYieldStrength
         {
             get
             {
@@ -46,13 +46,13 @@ namespace Algorithm
         public override void calculation()
         {
             Shape = (SectionShape)Kind;
-            Width = DimensionA;
-            Depth = DimensionB;
-            Diameter = RollDimension;
-            RadiusOfGyration = RoundDimensionA;
-            Area = RoundDimensionB;
-            EffectiveLength = ParameterA;
-            SteelArea = ParameterB;
+            Width = SectionWidth;
+            Depth = SectionDepth;
+            Diameter = d;
+            RadiusOfGyration = i;
+            Area = A;
+            EffectiveLength = l0;
+            SteelArea = AsPrime;
             if (!double.IsNaN(Secondary.Value))
                 Secondary.fc = Secondary.Value;
             if (!double.IsNaN(Extra.Value))

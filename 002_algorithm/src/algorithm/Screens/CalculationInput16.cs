@@ -25,38 +25,38 @@ namespace Algorithm
             ByTime = ColumnKind.Others
         }
 
-        public bool ne;    ////考虑二阶效应
-        public OperationType os = OperationType.Standard;
-        public double oe;    ////As'
-        public double hq;    ////l0(m)
-        public RateType mx = RateType.ByTime;
-        public double oj;    ////M2
-        public double nw;    ////e0
-        public double ok;    ////η
-        public double oi;    ////M1
-        public double lx;    ////N
+        public bool ConsiderSecondOrder;    ////考虑二阶效应
+        public OperationType ReinforcementMode = OperationType.Standard;
+        public double AsPrime;    ////As'
+        public double l0;    ////l0(m)
+        public RateType ColumnType = RateType.ByTime;
+        public double M2;    ////M2
+        public double e0;    ////e0
+        public double eta;    ////η
+        public double M1;    ////M1
+        public double N;    ////N
         public double b;
-        public double jf;    ////h
-        public double nu;    ////as
-        public double nv;    ////as'
+        public double h;    ////h
+        public double a_s;    ////as
+        public double a_sPrime;    ////as'
         public SecondaryOptions hh = new SecondaryOptions(3);
         public ExtraOptions ns = new ExtraOptions(2);
         public ExtraOptions nt = new ExtraOptions(2);
 
         public CalculationInput16()
         {
-            ne = ConsiderSlenderness;
-            oe = Force2;
-            hq = EffectiveLength;
-            oj = LargerEndMoment;
-            nw = MomentEccentricity;
-            ok = LoadAmplifier;
-            oi = SmallerEndMoment;
-            lx = AxialForce;
+            ConsiderSecondOrder = ConsiderSlenderness;
+            AsPrime = Force2;
+            l0 = EffectiveLength;
+            M2 = LargerEndMoment;
+            e0 = MomentEccentricity;
+            eta = LoadAmplifier;
+            M1 = SmallerEndMoment;
+            N = AxialForce;
             b = SectionWidth;
-            jf = SectionDepth;
-            nu = CoverDistance;
-            nv = SteelCover;
+            h = SectionDepth;
+            a_s = CoverDistance;
+            a_sPrime = SteelCover;
         }
 
         public double ft
@@ -69,20 +69,20 @@ namespace Algorithm
 
         public override void calculation()
         {
-            ConsiderSlenderness = ne;
-            DesignMode = (CalculationMode)os;
-            Force2 = oe;
-            EffectiveLength = hq;
-            Kind = (ColumnKind)mx;
-            LargerEndMoment = oj;
-            MomentEccentricity = nw;
-            LoadAmplifier = ok;
-            SmallerEndMoment = oi;
-            AxialForce = lx;
+            ConsiderSlenderness = ConsiderSecondOrder;
+            DesignMode = (CalculationMode)ReinforcementMode;
+            Force2 = AsPrime;
+            EffectiveLength = l0;
+            Kind = (ColumnKind)ColumnType;
+            LargerEndMoment = M2;
+            MomentEccentricity = e0;
+            LoadAmplifier = eta;
+            SmallerEndMoment = M1;
+            AxialForce = N;
             SectionWidth = b;
-            SectionDepth = jf;
-            CoverDistance = nu;
-            SteelCover = nv;
+            SectionDepth = h;
+            CoverDistance = a_s;
+            SteelCover = a_sPrime;
             ConcreteMaterial = hh;
             PrimarySteel = ns;
             SecondarySteel = nt;

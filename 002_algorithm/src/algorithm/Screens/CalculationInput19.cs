@@ -6,11 +6,11 @@ namespace Algorithm
     public class CalculationInput19 : ReinforcedBeamSection
     {
         public double b;    ////b
-        public double jf;    ////h
-        public double lc;    ////as
-        public double ke;    ////as'
-        public double lf;    ////As
-        public double pe;    ////As'
+        public double h;    ////h
+        public double a_s;    ////as
+        public double a_sPrime;    ////as'
+        public double As;    ////As
+        public double AsPrime;    ////As'
         public SecondaryOptions hh;    ////混凝土
         public ExtraOptions ns;    ////受拉钢筋
         public ExtraOptions nt;    ////受压钢筋
@@ -18,11 +18,11 @@ namespace Algorithm
         public CalculationInput19()
         {
             b = SectionWidth;
-            jf = SectionDepth;
-            lc = CoverDistance;
-            ke = CompressionCover;
-            lf = TotalSteelArea;
-            pe = CompressionSteelArea;
+            h = SectionDepth;
+            a_s = CoverDistance;
+            a_sPrime = CompressionCover;
+            As = TotalSteelArea;
+            AsPrime = CompressionSteelArea;
         }
 
         public double fc { get { return Concrete.fc; } }
@@ -35,11 +35,11 @@ namespace Algorithm
         protected void ApplyInputs()
         {
             SectionWidth = b;
-            SectionDepth = jf;
-            CoverDistance = lc;
-            CompressionCover = ke;
-            TotalSteelArea = lf;
-            CompressionSteelArea = pe;
+            SectionDepth = h;
+            CoverDistance = a_s;
+            CompressionCover = a_sPrime;
+            TotalSteelArea = As;
+            CompressionSteelArea = AsPrime;
             Concrete = hh ?? Concrete;
             MainSteel = ns ?? MainSteel;
             SecondarySteel = nt ?? SecondarySteel;

@@ -7,7 +7,7 @@ namespace Algorithm
     /// </summary>
     public class CalculationInput2 : BasicClass
     {
-        public double hv = 0.0;    ////受压翼缘面积(b'f-b)h'f(mm²)，矩形截面取0
+        public double FlangeOverhangArea = 0.0;    ////受压翼缘面积(b'f-b)h'f(mm²)，矩形截面取0
         public double A = 150000.0;    ////构件全截面面积(mm²)
         public SecondaryOptions hh = new SecondaryOptions(3);    ////混凝土
         public ExtraOptions hi = new ExtraOptions(2);    ////纵筋
@@ -33,7 +33,7 @@ namespace Algorithm
         public override void calculation()
         {
             MinimumRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatio(ActionType.Bending, hi.fy, hh.ft);
-            MinimumArea = MinimumRatio / 100.0 * (A - hv);
+            MinimumArea = MinimumRatio / 100.0 * (A - FlangeOverhangArea);
         }
 
         public override List<string> simpleResultOutput()
@@ -46,7 +46,7 @@ namespace Algorithm
             List<string> list = new List<string>();
             list.Add("45ft/fy=45×" + MathHelpers.RoundTo(hh.ft, 2) + "/" + MathHelpers.RoundTo(hi.fy, 1) + "=" + MathHelpers.RoundTo(45.0 * hh.ft / hi.fy, 3) + "%");
             list.Add("ρmin=max(0.20%，45ft/fy)=" + MathHelpers.RoundTo(MinimumRatio, 3) + "%");
-            list.Add("A-(b'f-b)h'f=" + MathHelpers.FormatDecimalPlaces(A - hv, false) + "mm²");
+            list.Add("A-(b'f-b)h'f=" + MathHelpers.FormatDecimalPlaces(A - FlangeOverhangArea, false) + "mm²");
             list.Add("As,min=ρmin[A-(b'f-b)h'f]=" + MathHelpers.FormatDecimalPlaces(MinimumArea, false) + "mm²");
             return list;
         }

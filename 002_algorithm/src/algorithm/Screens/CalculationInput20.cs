@@ -5,17 +5,17 @@ namespace Algorithm
     /// </summary>
     public class CalculationInput20 : SinglyReinforcedBeam
     {
-        public double jf;    ////h
-        public double hl;    ////As
-        public double a;    ////as
+        public double h;    ////h
+        public double As;    ////As
+        public double a_s;    ////as
         public SecondaryOptions hh;    ////混凝土
         public ExtraOptions hi;    ////纵筋
 
         public CalculationInput20()
         {
-            jf = OverallDepth;
-            hl = SteelArea;
-            a = Cover;
+            h = OverallDepth;
+            As = SteelArea;
+            a_s = Cover;
         }
 
         public double fc { get { return Concrete.fc; } }
@@ -26,9 +26,9 @@ namespace Algorithm
 
         protected void ApplyInputs()
         {
-            OverallDepth = jf;
-            SteelArea = hl;
-            Cover = a;
+            OverallDepth = h;
+            SteelArea = As;
+            Cover = a_s;
             Concrete = hh ?? Concrete;
             Steel = hi ?? Steel;
         }

@@ -6,36 +6,36 @@ namespace Algorithm
     public class InputValues : CircularColumnDesign
     {
         public double d;    ////d
-        public double ib;    ////l0(m)
-        public double hk;    ////As'
-        public double hl;    ////dcor
-        public double ic;    ////s
-        public double h;    ////Ass1
-        public SecondaryOptions hh = new SecondaryOptions(3);
-        public ExtraOptions hi = new ExtraOptions(2);
-        public ExtraOptions ia = new ExtraOptions(2);
+        public double l0;    ////l0(m)
+        public double AsPrime;    ////As'
+        public double dcor;    ////dcor
+        public double s;    ////s
+        public double Ass1;    ////Ass1
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);
+        public ExtraOptions RebarOptions = new ExtraOptions(2);
+        public ExtraOptions StirrupOptions = new ExtraOptions(2);
 
         public InputValues()
         {
             d = Diameter;
-            ib = EffectiveLength;
-            hk = LongitudinalSteelArea;
-            hl = CoreDiameter;
-            ic = StirrupSpacing;
-            h = StirrupLegArea;
+            l0 = EffectiveLength;
+            AsPrime = LongitudinalSteelArea;
+            dcor = CoreDiameter;
+            s = StirrupSpacing;
+            Ass1 = StirrupLegArea;
         }
 
         public override void calculation()
         {
             Diameter = d;
-            EffectiveLength = ib;
-            LongitudinalSteelArea = hk;
-            CoreDiameter = hl;
-            StirrupSpacing = ic;
-            StirrupLegArea = h;
-            Concrete = hh;
-            Rebar = hi;
-            Stirrup = ia;
+            EffectiveLength = l0;
+            LongitudinalSteelArea = AsPrime;
+            CoreDiameter = dcor;
+            StirrupSpacing = s;
+            StirrupLegArea = Ass1;
+            Concrete = ConcreteOptions;
+            Rebar = RebarOptions;
+            Stirrup = StirrupOptions;
             base.calculation();
         }
     }

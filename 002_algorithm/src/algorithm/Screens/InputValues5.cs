@@ -5,33 +5,33 @@ namespace Algorithm
     /// </summary>
     public class InputValues5 : DoublyReinforcedBeam
     {
-        public double dDot;    ////M(kN·m)
-        public double dWid;    ////b
-        public double dHgh;    ////h
-        public double dElev;    ////as
-        public double dNhbH;    ////as'
-        public SecondaryOptions uAdvHTbHAsm;    ////混凝土
-        public ExtraOptions uRunHTbHAsm;    ////受拉钢筋
-        public ExtraOptions uFltHTbHAsm;    ////受压钢筋
+        public double M;    ////M(kN·m)
+        public double SectionWidth;    ////b
+        public double SectionDepth;    ////h
+        public double a_s;    ////as
+        public double a_sPrime;    ////as'
+        public SecondaryOptions ConcreteOptions;    ////混凝土
+        public ExtraOptions TensionSteelOptions;    ////受拉钢筋
+        public ExtraOptions CompressionSteelOptions;    ////受压钢筋
 
         public InputValues5()
         {
-            dDot = DesignMoment;
-            dWid = b;
-            dHgh = OverallDepth;
-            dElev = TensionCover;
-            dNhbH = CompressionCover;
+            M = DesignMoment;
+            SectionWidth = b;
+            SectionDepth = OverallDepth;
+            a_s = TensionCover;
+            a_sPrime = CompressionCover;
         }
 
-        public double dAdvPara1 { get { return Concrete.fc; } }
-        public double dAdvPara2 { get { return Concrete.ft; } }
-        public double dAdvPara3 { get { return Concrete.Ec; } }
-        public double dRunPara1 { get { return Steel1.fy; } }
-        public double dRunPara2 { get { return Steel1.Es; } }
-        public double dFltPara1 { get { return Steel2.fy; } }
+        public double fc { get { return Concrete.fc; } }
+        public double ft { get { return Concrete.ft; } }
+        public double Ec { get { return Concrete.Ec; } }
+        public double fy1 { get { return Steel1.fy; } }
+        public double Es1 { get { return Steel1.Es; } }
+        public double fy2 { get { return Steel2.fy; } }
 
         //自定义钢筋：界面填入的 dPara1、dPara2 即 fy、Es
-        static SteelMaterial Custom(ExtraOptions steel)
+        static SteelMaterial ApplyCustomSteel(ExtraOptions steel)
         {
             if (steel.dPara1 > 0)
                 steel.fy = steel.dPara1;
@@ -42,14 +42,14 @@ namespace Algorithm
 
         public override void calculation()
         {
-            DesignMoment = dDot;
-            b = dWid;
-            OverallDepth = dHgh;
-            TensionCover = dElev;
-            CompressionCover = dNhbH;
-            Concrete = uAdvHTbHAsm ?? Concrete;
-            Steel1 = uRunHTbHAsm == null ? Steel1 : Custom(uRunHTbHAsm);
-            Steel2 = uFltHTbHAsm == null ? Steel2 : Custom(uFltHTbHAsm);
+            DesignMoment = M;
+            b = SectionWidth;
+            OverallDepth = SectionDepth;
+            TensionCover = a_s;
+            CompressionCover = a_sPrime;
+            Concrete = ConcreteOptions ?? Concrete;
+            Steel1 = TensionSteelOptions == null ? Steel1 : ApplyCustomSteel(TensionSteelOptions);
+            Steel2 = CompressionSteelOptions == null ? Steel2 : ApplyCustomSteel(CompressionSteelOptions);
             base.calculation();
         }
     }

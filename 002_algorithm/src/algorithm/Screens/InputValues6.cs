@@ -8,7 +8,7 @@ namespace Algorithm
     /// </summary>
     public class InputValues6 : CalculationInput20
     {
-        public double ou = 200;    ////M(kN·m)
+        public double M = 200;    ////M(kN·m)
         public double Moment;    ////γoM(N·mm)
         public double MomentCoefficient;    ////αs
         public double RelativeDepth;    ////ξ
@@ -19,7 +19,7 @@ namespace Algorithm
         {
             ApplyInputs();
             parameterCalculate();
-            Moment = ou * 1000000.0 * SafetyFactor;
+            Moment = M * 1000000.0 * SafetyFactor;
             MomentCoefficient = Moment / (alpha1 * ConcreteStrength * b * EffectiveDepth * EffectiveDepth);
             RelativeDepth = 1 - Math.Sqrt(Math.Max(0.0, 1 - 2 * MomentCoefficient));
             x = RelativeDepth * EffectiveDepth;
