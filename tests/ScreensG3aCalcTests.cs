@@ -18,7 +18,7 @@ public class ScreensG3aCalcTests
     [InlineData(2.5, 335.47, false)]
     public void CalculationInput21_SeismicSectionLimit(double ratio, double limitX, bool overMax)
     {
-        var job = new CalculationInput21 { FlowProperties = CalcMode.Second, PipelineBraching = ea.OptionGroup.UserDefine, ExportLeg = ratio, CoLeg = ratio, SquareMetersOne = 300, SquareMetersTwo = 300 };
+        var job = new CalculationInput21 { SeismicGrade = CalcMode.Second, ShearSpanCase = ea.OptionGroup.UserDefine, lambdaX = ratio, lambdaY = ratio, Vx = 300, Vy = 300 };
         string text = Run(job);
         Assert.Equal(limitX, job.CapacityX, 0.01);
         Assert.Equal(overMax, job.ResultState == ColumnSection.DesignResult.OverMax);
@@ -31,7 +31,7 @@ public class ScreensG3aCalcTests
         // λ=2.5: 1.05/(λ+1) = 0.3; N = 1000 > 0.3fcA = 0.3·14.3·150000 = 643.5 kN → 0.056N = 36036 N; γRE·V·√2 = 0.85·300e3·√2 = 360624.46
         // Asvx/s = (360624.46 − 0.3·1.43·300·470 − 36036)/(270·470) = 2.0812; Asvy/s = (360624.46 − 0.3·1.43·500·270 − 36036)/(270·270) = 3.6581
         // both computed, so Vux = Vuy = γRE⁻¹·…= V√2 and Vx = Vux/√(1+(Vux·tanθ/Vuy)²) holds with equality
-        var job = new CalculationInput21 { FlowProperties = CalcMode.First, PipelineBraching = ea.OptionGroup.UserDefine, ExportLeg = 2.5, CoLeg = 2.5, SquareMetersOne = 300, SquareMetersTwo = 300, Opening = 1000 };
+        var job = new CalculationInput21 { SeismicGrade = CalcMode.First, ShearSpanCase = ea.OptionGroup.UserDefine, lambdaX = 2.5, lambdaY = 2.5, Vx = 300, Vy = 300, N = 1000 };
         string text = Run(job);
         Assert.Equal(2.0812, job.ProvidedAreaX, 1e-4);
         Assert.Equal(3.6581, job.ProvidedAreaY, 1e-4);

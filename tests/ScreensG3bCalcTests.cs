@@ -31,7 +31,7 @@ public class ScreensG3bCalcTests
     [InlineData(300, 500, 30, 57, 300, 100, 165.25, "箍筋按构造要求配置")]      // V ≤ 0.7ftbh0 = 141.14: ρsv,min not required
     public void InputValues3_StirrupShearCapacity(double b, double h, double a, double asv, double s, double v, double vu, string verdict)
     {
-        var job = new InputValues3 { System_Pa_NotLose = b, System_Q = h, System_QVmix = a, System_QVvap = asv, Gravity_Acceleration = s, DeltaP = v,
+        var job = new InputValues3 { b = b, h = h, Cover = a, Asv = asv, Gravity_Acceleration = s, V = v,
             YuaXi_Way = new SecondaryOptions(3), HHLX = new ExtraOptions(0) };
         string text = Run(job);
         Assert.Equal(vu, job.ShearCapacity, 0.01);

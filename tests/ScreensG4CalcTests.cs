@@ -25,7 +25,7 @@ public class ScreensG4CalcTests
     public void LocalCompression_SectionLimit()
     {
         // C30, Al=40000, Ab=360000: βl=3, βc=1, Flu = 1.35·3·14.3·40000 = 2316.60 kN < Fl=2500
-        var job = new CalculationInput9 { power = 2500 };
+        var job = new CalculationInput9 { Fl = 2500 };
         string text = Run(job);
         Assert.Equal(2316.60, job.Capacity, 0.01);
         Assert.Contains("不满足", text);
@@ -36,8 +36,8 @@ public class ScreensG4CalcTests
     {
         // custom fc=35.9 → fck=50.26 = 0.88·0.82·0.87·fcu → fcu≈80, βc=0.8; Ab/Al=4, βl=2
         // Flu = 1.35·0.8·2·35.9·40000 = 3101.76 kN
-        var job = new CalculationInput9 { power = 3000, rotateSpeed = 160000, serialNum = new SecondaryOptions(14) { ExtraData = 35.9 } };
-        job.serialNum.MethodForDetermining();
+        var job = new CalculationInput9 { Fl = 3000, Ab = 160000, serialNum = new SecondaryOptions(14) { CustomFc61 = 35.9 } };
+        job.serialNum.ApplyCustomFc61();
         string text = Run(job);
         Assert.Equal(80, job.serialNum.CubeStrength, 0.2);
         Assert.Equal(3101.76, job.Capacity, 0.01);

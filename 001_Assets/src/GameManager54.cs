@@ -57,11 +57,11 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		});
 		items[18].AddIndexChangedListener(delegate (int arg1)
 		{
-			gratingSpan(arg1);
+			OnConcreteGradeChanged(arg1);
 		});
 		items[21].AddIndexChangedListener(delegate (int arg1)
 		{
-			HeavyDutyModelBeamSpan(arg1);
+			OnSteelGradeChanged(arg1);
 		});
         popContainerItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey303("e21scy8=") + NodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
@@ -90,7 +90,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         popContainerItems[4].addListener(delegate (){
 
-            enterPrimeNumResult();
+            CopyResult();
         });
     }
 
@@ -131,7 +131,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     void RefreshComponent.OnCalculateClicked() { RefreshResult(); }
     void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
-    private void enterPrimeNumResult()
+    private void CopyResult()
 	{
         if (JudgeCanSaveResult())
         {
@@ -344,27 +344,27 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private void putValue()
     {
         CalcInput2 esms1S = new CalcInput2();
-        items[2].value = esms1S.LoadValue.ToString();
+        items[2].value = esms1S.l0.ToString();
         items[3].value = "Xzcaryingload";
-        items[4].value = esms1S.LoadStarBottom.ToString();
-        items[5].value = esms1S.LoadStarTop.ToString();
-        items[6].value = esms1S.LoadStarMiddle.ToString();
-        items[7].value = esms1S.LoadStarLast.ToString();
-        items[10].value = esms1S.GratingColumnSpan.ToString();
-        items[11].value = esms1S.BeamNumOnGratingColumn.ToString();
-        items[12].value = esms1S.MainBeamSpan.ToString();
-        items[13].value = esms1S.NumberOfMainBeam.ToString();
+        items[4].value = esms1S.e0.ToString();
+        items[5].value = esms1S.eta.ToString();
+        items[6].value = esms1S.M2.ToString();
+        items[7].value = esms1S.M1.ToString();
+        items[10].value = esms1S.N.ToString();
+        items[11].value = esms1S.b.ToString();
+        items[12].value = esms1S.h.ToString();
+        items[13].value = esms1S.Cover.ToString();
         items[14].value = esms1S.SubsidiaryBeamAllocation.ToString();
         items[15].value = esms1S.OrdinaryBeamStar.ToString();
         items[18].selectedIndex = 3;
         items[18].value = StringDecryptor.DecryptStringWithKey229Second("XDMw");
-        items[19].value = esms1S.FixedValueLength.ToString();
-        items[20].value = esms1S.FixedValueWidth.ToString();
+        items[19].value = esms1S.fc.ToString();
+        items[20].value = esms1S.ft.ToString();
         items[21].selectedIndex = 2;
         items[21].value = StringDecryptor.DecryptStringWithKey229Second("V1JCNDAw");
 
-        items[22].value = esms1S.HeavyDutyModelHotRollLengthSpan.ToString();
-        items[23].value = esms1S.HeavyDutyModelBeamSpanSelfDesignated.ToString();
+        items[22].value = esms1S.fy.ToString();
+        items[23].value = esms1S.Es.ToString();
     }
 
     public void LoadFile(string a)
@@ -387,8 +387,8 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 items[i].ApplyXmlValue(nodes[i]);
             }
             XZcaryingLoad(items[3].selectedIndex);
-            gratingSpan(items[18].selectedIndex);
-            HeavyDutyModelBeamSpan(items[21].selectedIndex);
+            OnConcreteGradeChanged(items[18].selectedIndex);
+            OnSteelGradeChanged(items[21].selectedIndex);
             new ToastMessage("加载成功", false);
         }
     }
@@ -424,8 +424,8 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         allDone = true;
         CalcInput2 esms1S = new CalcInput2();
-        esms1S.IsNo1Mold = true;
-        if (!double.TryParse(items[2].value, out esms1S.LoadValue))
+        esms1S.ConsiderSecondOrder = true;
+        if (!double.TryParse(items[2].value, out esms1S.l0))
         {
             allDone = false;
         }
@@ -433,29 +433,29 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             case 0:
                 esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.IH;
-                if (!double.TryParse(items[6].value, out esms1S.LoadStarMiddle))
+                if (!double.TryParse(items[6].value, out esms1S.M2))
                 {
                     allDone = false;
                 }
                 break;
             case 1:
                 esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.IL;
-                if (!double.TryParse(items[4].value, out esms1S.LoadStarBottom))
+                if (!double.TryParse(items[4].value, out esms1S.e0))
                 {
                     allDone = false;
                 }
-                if (!double.TryParse(items[5].value, out esms1S.LoadStarTop))
+                if (!double.TryParse(items[5].value, out esms1S.eta))
                 {
                     allDone = false;
                 }
                 break;
             case 2:
                 esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.HL;
-                if (!double.TryParse(items[5].value, out esms1S.LoadStarTop))
+                if (!double.TryParse(items[5].value, out esms1S.eta))
                 {
                     allDone = false;
                 }
-                if (!double.TryParse(items[6].value, out esms1S.LoadStarMiddle))
+                if (!double.TryParse(items[6].value, out esms1S.M2))
                 {
                     allDone = false;
                 }
@@ -463,37 +463,37 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 break;
             case 3:
                 esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.IHL;
-                if (!double.TryParse(items[6].value, out esms1S.LoadStarMiddle))
+                if (!double.TryParse(items[6].value, out esms1S.M2))
                 {
                     allDone = false;
                 }
-                if (!double.TryParse(items[7].value, out esms1S.LoadStarLast))
+                if (!double.TryParse(items[7].value, out esms1S.M1))
                 {
                     allDone = false;
                 }
                 break;
             case 4:
-                esms1S.IsNo1Mold = false;
-                if (!double.TryParse(items[4].value, out esms1S.LoadStarBottom))
+                esms1S.ConsiderSecondOrder = false;
+                if (!double.TryParse(items[4].value, out esms1S.e0))
                 {
                     allDone = false;
                 }
                 break;
         }
 
-        if (!double.TryParse(items[10].value, out esms1S.GratingColumnSpan))
+        if (!double.TryParse(items[10].value, out esms1S.N))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[11].value, out esms1S.BeamNumOnGratingColumn))
+        if (!double.TryParse(items[11].value, out esms1S.b))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[12].value, out esms1S.MainBeamSpan))
+        if (!double.TryParse(items[12].value, out esms1S.h))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[13].value, out esms1S.NumberOfMainBeam))
+        if (!double.TryParse(items[13].value, out esms1S.Cover))
         {
             allDone = false;
         }
@@ -506,28 +506,28 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             allDone = false;
         }
 
-        esms1S.eGratingSpan = new SecondaryOptions(items[18].selectedIndex);
+        esms1S.ConcreteOptions = new SecondaryOptions(items[18].selectedIndex);
         if (items[18].value == "自定义")
         {
-            if (!double.TryParse(items[19].value, out esms1S.eGratingSpan.FixedValueLength))
+            if (!double.TryParse(items[19].value, out esms1S.ConcreteOptions.CustomFc54))
             {
                 allDone = false;
             }
-            if (!double.TryParse(items[20].value, out esms1S.eGratingSpan.FixedValueWidth))
+            if (!double.TryParse(items[20].value, out esms1S.ConcreteOptions.CustomFt54))
             {
                 allDone = false;
             }
-            esms1S.eGratingSpan.isFixedValue();
+            esms1S.ConcreteOptions.ApplyCustomStrengths54();
         }
 
-        esms1S.eHeavyDutyModelBeamSpan = new ExtraOptions(items[21].selectedIndex);
+        esms1S.SteelOptions = new ExtraOptions(items[21].selectedIndex);
         if (items[21].value == "自定义")
         {
-            if (!double.TryParse(items[22].value, out esms1S.eHeavyDutyModelBeamSpan.HeavyDutyModelHotRollLengthSpan))
+            if (!double.TryParse(items[22].value, out esms1S.SteelOptions.CustomFy54))
             {
                 allDone = false;
             }
-            if (!double.TryParse(items[23].value, out esms1S.eHeavyDutyModelBeamSpan.HeavyDutyModelBeamSpanSelfDesignated))
+            if (!double.TryParse(items[23].value, out esms1S.SteelOptions.CustomEs54))
             {
                 allDone = false;
             }
@@ -536,7 +536,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         return esms1S;
     }
 
-    private void gratingSpan(int a)
+    private void OnConcreteGradeChanged(int a)
     {
         switch (a)
         {
@@ -573,7 +573,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         return false;
     }
 
-    private void HeavyDutyModelBeamSpan(int a)
+    private void OnSteelGradeChanged(int a)
     {
         if (a == 4)
         {

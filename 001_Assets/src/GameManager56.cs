@@ -19,7 +19,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private UiItem[] items;
     //Pop容器列表
     private PopContainerItem[] popItems;
-    private Text btnCal;
+    private Text resultText;
     //节点编号
     private string nodeID;
     //设备类型
@@ -65,7 +65,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
     private ViewMode State;
     //计算结果
-    private BasicClass btnCal2;
+    private BasicClass calculator;
     //模块按钮列表
     public List<GameObject> selectedItems
     {
@@ -170,7 +170,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         //获取计算按钮，以便操控按钮
         Transform canvas = GameObject.Find("Canvas").transform;
-        btnCal = canvas.Find("Panel2/Text").GetComponent<Text>();
+        resultText = canvas.Find("Panel2/Text").GetComponent<Text>();
 
         //初始化输入框
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey488("cW1scy8=") + nodeID, this);
@@ -319,9 +319,9 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         okay = true;
         CalculationData data = new CalculationData();
-        data.isCalVoid = true;
+        data.ConsiderSecondOrder = true;
         //赋值
-        if (!double.TryParse(items[2].value, out data.power))
+        if (!double.TryParse(items[2].value, out data.l0))
         {
             okay = false;
         }
@@ -329,101 +329,101 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             case 0:
                 data.pcb = CalculationData.PCB.Single;
-                if (!double.TryParse(items[13].value, out data.Fu))
+                if (!double.TryParse(items[13].value, out data.M2x))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[20].value, out data.LCost))
+                if (!double.TryParse(items[20].value, out data.M2y))
                 {
                     okay = false;
                 }
                 break;
             case 1:
                 data.pcb = CalculationData.PCB.Double;
-                if (!double.TryParse(items[11].value, out data.Pu))
+                if (!double.TryParse(items[11].value, out data.e0x))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[12].value, out data.Qu))
+                if (!double.TryParse(items[12].value, out data.etaX))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[18].value, out data.P2Cost))
+                if (!double.TryParse(items[18].value, out data.e0y))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[19].value, out data.Q1Cost))
+                if (!double.TryParse(items[19].value, out data.etaY))
                 {
                     okay = false;
                 }
                 break;
             case 2:
                 data.pcb = CalculationData.PCB.U_Single;
-                if (!double.TryParse(items[12].value, out data.Qu))
+                if (!double.TryParse(items[12].value, out data.etaX))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[13].value, out data.Fu))
+                if (!double.TryParse(items[13].value, out data.M2x))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[19].value, out data.Q1Cost))
+                if (!double.TryParse(items[19].value, out data.etaY))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[20].value, out data.LCost))
+                if (!double.TryParse(items[20].value, out data.M2y))
                 {
                     okay = false;
                 }
                 break;
             case 3:
                 data.pcb = CalculationData.PCB.U_Double;
-                if (!double.TryParse(items[13].value, out data.Fu))
+                if (!double.TryParse(items[13].value, out data.M2x))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[14].value, out data.Fru))
+                if (!double.TryParse(items[14].value, out data.M1x))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[20].value, out data.LCost))
+                if (!double.TryParse(items[20].value, out data.M2y))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[21].value, out data.HCost))
+                if (!double.TryParse(items[21].value, out data.M1y))
                 {
                     okay = false;
                 }
                 break;
             case 4:
-                data.isCalVoid = false;
-                if (!double.TryParse(items[11].value, out data.Pu))
+                data.ConsiderSecondOrder = false;
+                if (!double.TryParse(items[11].value, out data.e0x))
                 {
                     okay = false;
                 }
-                if (!double.TryParse(items[18].value, out data.P2Cost))
+                if (!double.TryParse(items[18].value, out data.e0y))
                 {
                     okay = false;
                 }
                 break;
         }
-        if (!double.TryParse(items[6].value, out data.singleCost))
+        if (!double.TryParse(items[6].value, out data.N))
         {
             okay = false;
         }
-        if (!double.TryParse(items[7].value, out data.Co))
+        if (!double.TryParse(items[7].value, out data.b))
         {
             okay = false;
         }
-        if (!double.TryParse(items[8].value, out data.OtherCost))
+        if (!double.TryParse(items[8].value, out data.h))
         {
             okay = false;
         }
-        if (!double.TryParse(items[15].value, out data.ManagementCost))
+        if (!double.TryParse(items[15].value, out data.CoverX))
         {
             okay = false;
         }
-        if (!double.TryParse(items[22].value, out data.OtherYearCost))
+        if (!double.TryParse(items[22].value, out data.CoverY))
         {
             okay = false;
         }
@@ -441,14 +441,14 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
             data.userFunction.autoChange();
         }
-        data.userYuShui = new ExtraOptions(items[28].selectedIndex);
+        data.SteelOptions = new ExtraOptions(items[28].selectedIndex);
         if (items[28].value == "自定义")
         {
-            if (!double.TryParse(items[29].value, out data.userYuShui.hot))
+            if (!double.TryParse(items[29].value, out data.SteelOptions.CustomFy56))
             {
                 okay = false;
             }
-            if (!double.TryParse(items[30].value, out data.userYuShui.upLimit))
+            if (!double.TryParse(items[30].value, out data.SteelOptions.CustomEs56))
             {
                 okay = false;
             }
@@ -521,15 +521,15 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         string res = "";
         bool okay = true;
         //从输入框获取数据
-        btnCal2 = getData(out okay);
+        calculator = getData(out okay);
         if (!okay)
         {
             new ToastMessage("输入框内存在非法格式，将以0%计算", true);
         }
-        btnCal2.calculation();
-        res = Helpers.JoinWithSeparator(btnCal2.simpleResultOutput());
-        btnCal.text = "";
-        btnCal.DOText(res.ToString(), 1);
+        calculator.calculation();
+        res = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
+        resultText.text = "";
+        resultText.DOText(res.ToString(), 1);
     }
 
     #region 输出页面（复制内容、选择查看输出、各类输出内容显示与控制）
@@ -592,7 +592,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 resultT.gameObject.SetActive(true);
                 bg.sprite = Helpers.LoadSpriteFromResources("cal_bg1");
                 RecalculateResult();
-                resultT.text = Helpers.JoinWithSeparator(btnCal2.resultOutput());
+                resultT.text = Helpers.JoinWithSeparator(calculator.resultOutput());
             }
             else
             {
@@ -615,29 +615,29 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private void getDefaultData()
     {
         CalculationData basicClass = new CalculationData();
-        items[2].value = basicClass.power.ToString();
+        items[2].value = basicClass.l0.ToString();
         items[3].value = StringDecryptor.DecryptStringWithKey329("");
-        items[6].value = basicClass.singleCost.ToString();
-        items[7].value = basicClass.Co.ToString();
-        items[8].value = basicClass.OtherCost.ToString();
-        items[11].value = basicClass.Pu.ToString();
-        items[12].value = basicClass.Qu.ToString();
-        items[13].value = basicClass.Fu.ToString();
-        items[14].value = basicClass.Fru.ToString();
-        items[15].value = basicClass.ManagementCost.ToString();
-        items[18].value = basicClass.P2Cost.ToString();
-        items[19].value = basicClass.Q1Cost.ToString();
-        items[20].value = basicClass.LCost.ToString();
-        items[21].value = basicClass.HCost.ToString();
-        items[22].value = basicClass.OtherYearCost.ToString();
+        items[6].value = basicClass.N.ToString();
+        items[7].value = basicClass.b.ToString();
+        items[8].value = basicClass.h.ToString();
+        items[11].value = basicClass.e0x.ToString();
+        items[12].value = basicClass.etaX.ToString();
+        items[13].value = basicClass.M2x.ToString();
+        items[14].value = basicClass.M1x.ToString();
+        items[15].value = basicClass.CoverX.ToString();
+        items[18].value = basicClass.e0y.ToString();
+        items[19].value = basicClass.etaY.ToString();
+        items[20].value = basicClass.M2y.ToString();
+        items[21].value = basicClass.M1y.ToString();
+        items[22].value = basicClass.CoverY.ToString();
         items[25].selectedIndex = 3;
         items[25].value = StringDecryptor.DecryptStringWithKey329("pzMw");
         items[26].value = basicClass.userFunctionA.ToString();
         items[27].value = basicClass.userFunctionB.ToString();
         items[28].selectedIndex = 2;
         items[28].value = StringDecryptor.DecryptStringWithKey329("rFJCNDAw");
-        items[29].value = basicClass.userYuShuiHot.ToString();
-        items[30].value = basicClass.userYuShuiUpLimit.ToString();
+        items[29].value = basicClass.DefaultFy.ToString();
+        items[30].value = basicClass.DefaultEs.ToString();
     }
     #endregion
 }

@@ -202,12 +202,12 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	private void SetDefaultValues()
 	{
 		CalculatorInput defaults = new CalculatorInput();
-		items[2].value = defaults.VehicleLength.ToString();
-		items[3].value = defaults.AxleSpacing.ToString();
-		items[6].value = defaults.FirstCoefficient.ToString();
-		items[7].value = defaults.SecondCoefficient.ToString();
-		items[8].value = defaults.RatedAxleLoad.ToString();
-		items[9].value = defaults.NearestAxleLoad.ToString();
+		items[2].value = defaults.d.ToString();
+		items[3].value = defaults.l0.ToString();
+		items[6].value = defaults.CompressionSteelArea.ToString();
+		items[7].value = defaults.dcor.ToString();
+		items[8].value = defaults.s.ToString();
+		items[9].value = defaults.Ass1.ToString();
 		items[12].selectedIndex = 3;
 		items[12].value = StringDecryptor.DecryptStringWithKey367("ujMw");
 		items[13].value = defaults.CustomValue.ToString();
@@ -223,17 +223,17 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		isValid = true;
 		CalculatorInput input = new CalculatorInput();
-		if (!double.TryParse(items[2].value, out input.VehicleLength))
+		if (!double.TryParse(items[2].value, out input.d))
 			isValid = false;
-		if (!double.TryParse(items[3].value, out input.AxleSpacing))
+		if (!double.TryParse(items[3].value, out input.l0))
 			isValid = false;
-		if (!double.TryParse(items[6].value, out input.FirstCoefficient))
+		if (!double.TryParse(items[6].value, out input.CompressionSteelArea))
 			isValid = false;
-		if (!double.TryParse(items[7].value, out input.SecondCoefficient))
+		if (!double.TryParse(items[7].value, out input.dcor))
 			isValid = false;
-		if (!double.TryParse(items[8].value, out input.RatedAxleLoad))
+		if (!double.TryParse(items[8].value, out input.s))
 			isValid = false;
-		if (!double.TryParse(items[9].value, out input.NearestAxleLoad))
+		if (!double.TryParse(items[9].value, out input.Ass1))
 			isValid = false;
 
 		string customOption = StringDecryptor.DecryptStringWithKey468("");

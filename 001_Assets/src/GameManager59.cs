@@ -216,7 +216,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             popItems[2].setElement(AppSettings.SafetyFactor + "");
         }
         popItems[2].addListener(setSafetyFactor);
-        popItems[3].addListener(SetStrenghtValue);
+        popItems[3].addListener(ShowNavigationDialog);
         popItems[4].addListener(CopyResulttoClipboard);
 
     }
@@ -315,7 +315,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[19].SetActive(false);
         }
     }
-    void SetStrenghtValue()
+    void ShowNavigationDialog()
     {
         Dialog dialogBox = new Dialog(StringDecryptor.DecryptStringWithKey385("yKGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
 

@@ -46,15 +46,15 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         RestoreFromSaveFile(AppSettings.StatusText);
 
         //初始化系列选择的回调
-        items[7].AddIndexChangedListener(new UnityAction<int>(AddSeqenceSelectListener));
+        items[7].AddIndexChangedListener(new UnityAction<int>(OnConcreteGradeChanged));
 
         popContainerItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey87("Um1scy8=") + nodeID);
 
         //初始化功耗单位默认值
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListener(new UnityAction<bool>(Changebool));
+        popContainerItems[0].addListener(new UnityAction<bool>(OnShowUnitChanged));
         popContainerItems[1].setElement(AppSettings.Decimal + "");
-        popContainerItems[1].addListener(new UnityAction<string>(ChangeUnit));
+        popContainerItems[1].addListener(new UnityAction<string>(OnDecimalChanged));
         if (AppSettings.SafetyFactor == 1f)
         {
             popContainerItems[2].setElement(StringDecryptor.DecryptStringWithKey87("Oy4w"));
@@ -105,7 +105,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         }
 
-        AddSeqenceSelectListener(items[7].selectedIndex);
+        OnConcreteGradeChanged(items[7].selectedIndex);
         new ToastMessage("打开成功！", false);
     }
 
@@ -118,9 +118,9 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         CalculationInput9 basicNode = new CalculationInput9();
 
-        items[2].value = basicNode.power.ToString();
-        items[3].value = basicNode.synchroSpeed.ToString();
-        items[4].value = basicNode.rotateSpeed.ToString();
+        items[2].value = basicNode.Fl.ToString();
+        items[3].value = basicNode.Al.ToString();
+        items[4].value = basicNode.Ab.ToString();
 
         items[7].selectedIndex = 3;
 
@@ -128,7 +128,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[7].value = StringDecryptor.DecryptStringWithKey286("pjMw");
 
 
-        items[8].value = basicNode.num.ToString();
+        items[8].value = basicNode.fc.ToString();
     }
 
     public void RecalculateResult()
@@ -159,7 +159,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// 切换系列调用的回调
     /// </summary>
     /// <param name="selectIndes"></param>
-    void AddSeqenceSelectListener(int selectIndes)
+    void OnConcreteGradeChanged(int selectIndes)
     {
         if (selectIndes == 14)
         {
@@ -174,7 +174,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// 设置多少位小数显示
     /// </summary>
     /// <param name="val"></param>
-    void ChangeUnit(string val)
+    void OnDecimalChanged(string val)
     {
         int unit = 0;
         if (int.TryParse(val, out unit))
@@ -222,7 +222,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// 设置显示单位
     /// </summary>
     /// <param name="bol"></param>
-    void Changebool(bool bol)
+    void OnShowUnitChanged(bool bol)
     {
         AppSettings.isShowUnit = bol;
 
@@ -280,17 +280,17 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         CalculationInput9 comBasic = new CalculationInput9();
 
         //判断输入数据是否合法
-        if (!Double.TryParse(items[2].value, out comBasic.power))
+        if (!Double.TryParse(items[2].value, out comBasic.Fl))
         {
             qx = false;
         }
 
-        if (!Double.TryParse(items[3].value, out comBasic.synchroSpeed))
+        if (!Double.TryParse(items[3].value, out comBasic.Al))
         {
             qx = false;
         }
 
-        if (!Double.TryParse(items[4].value, out comBasic.rotateSpeed))
+        if (!Double.TryParse(items[4].value, out comBasic.Ab))
         {
             qx = false;
         }
@@ -299,11 +299,11 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         if (items[7].value == "自定义")
         {
-            if (!Double.TryParse(items[8].value, out comBasic.serialNum.ExtraData))
+            if (!Double.TryParse(items[8].value, out comBasic.serialNum.CustomFc61))
             {
                 qx = false;
             }
-            comBasic.serialNum.MethodForDetermining();
+            comBasic.serialNum.ApplyCustomFc61();
         }
 
         return comBasic;

@@ -18,7 +18,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     PopContainerItem[] popItems;
 
-    Text OtherItems;
+    Text resultLabel;
 
     string codeName;
 
@@ -129,9 +129,9 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         flag = true;
         CalculationInput8 input = new CalculationInput8();
 
-        flag &= double.TryParse(items[2].value, out input.ACDgroup_VOLUME);
-        flag &= double.TryParse(items[3].value, out input.CDgroup_PROToDEN);
-        flag &= double.TryParse(items[4].value, out input.ACgroup_NetCAP);
+        flag &= double.TryParse(items[2].value, out input.b);
+        flag &= double.TryParse(items[3].value, out input.h);
+        flag &= double.TryParse(items[4].value, out input.hw);
 
         if (items[5].selectedIndex == 0)
         {
@@ -140,31 +140,31 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         else
         {
             input.Kind = CalculationKind.Custom;
-            flag &= double.TryParse(items[6].value, out input.C_WIDE);
+            flag &= double.TryParse(items[6].value, out input.a);
         }
 
-        flag &= double.TryParse(items[7].value, out input.CD_MAX_RISELEVEL);
-        flag &= double.TryParse(items[8].value, out input.H_MIDDEN);
-        flag &= double.TryParse(items[9].value, out input.CD_MAX_INFLUTRATE);
-        flag &= double.TryParse(items[10].value, out input.C_TworPledge);
-        flag &= double.TryParse(items[11].value, out input.CD_MAX_SPEED);
+        flag &= double.TryParse(items[7].value, out input.Cover);
+        flag &= double.TryParse(items[8].value, out input.Asb);
+        flag &= double.TryParse(items[9].value, out input.alphaS);
+        flag &= double.TryParse(items[10].value, out input.Asv);
+        flag &= double.TryParse(items[11].value, out input.s);
 
         input.KrOptions = new SecondaryOptions(items[14].selectedIndex);
         if (items[14].value == StringDecryptor.DecryptStringWithKey176(""))
         {
-            flag &= double.TryParse(items[15].value, out input.KrOptions.HorizontalOn);
-            flag &= double.TryParse(items[16].value, out input.KrOptions.Inner);
-            flag &= double.TryParse(items[17].value, out input.KrOptions.VerticalDown);
+            flag &= double.TryParse(items[15].value, out input.KrOptions.CustomFc62);
+            flag &= double.TryParse(items[16].value, out input.KrOptions.CustomFt62);
+            flag &= double.TryParse(items[17].value, out input.KrOptions.CustomEc62);
         }
 
         input.FirstKsOptions = new ExtraOptions(items[18].selectedIndex);
-        if (items[18].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[19].value, out input.FirstKsOptions.Coefficient))
+        if (items[18].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[19].value, out input.FirstKsOptions.CustomFy62))
         {
             flag = false;
         }
 
         input.SecondKsOptions = new ExtraOptions(items[20].selectedIndex);
-        if (items[20].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[21].value, out input.SecondKsOptions.Coefficient))
+        if (items[20].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[21].value, out input.SecondKsOptions.CustomFy62))
         {
             flag = false;
         }
@@ -183,8 +183,8 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         alg.calculation();
         str1 = Helpers.JoinWithSeparator(alg.simpleResultOutput());
-        OtherItems.text = "";
-        OtherItems.DOText(((object)str1).ToString(), 1, true, ScrambleMode.None, null);
+        resultLabel.text = "";
+        resultLabel.DOText(((object)str1).ToString(), 1, true, ScrambleMode.None, null);
     }
 
     public void OnMainAction()
@@ -238,17 +238,17 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         CalculationInput8 item = new CalculationInput8();
 
-        items[2].value = item.ACDgroup_VOLUME.ToString();
-        items[3].value = item.CDgroup_PROToDEN.ToString();
-        items[4].value = item.ACgroup_NetCAP.ToString();
+        items[2].value = item.b.ToString();
+        items[3].value = item.h.ToString();
+        items[4].value = item.hw.ToString();
         items[5].selectedIndex = 0;
         items[5].value = StringDecryptor.DecryptStringWithKey45("ZTA=");
-        items[6].value = item.C_WIDE.ToString();
-        items[7].value = item.CD_MAX_RISELEVEL.ToString();
-        items[8].value = item.H_MIDDEN.ToString();
-        items[9].value = item.CD_MAX_INFLUTRATE.ToString();
-        items[10].value = item.C_TworPledge.ToString();
-        items[11].value = item.CD_MAX_SPEED.ToString();
+        items[6].value = item.a.ToString();
+        items[7].value = item.Cover.ToString();
+        items[8].value = item.Asb.ToString();
+        items[9].value = item.alphaS.ToString();
+        items[10].value = item.Asv.ToString();
+        items[11].value = item.s.ToString();
         items[14].selectedIndex = 3;
         items[14].value = StringDecryptor.DecryptStringWithKey45("1jMw");
         items[15].value = item.KR_HORIZONTAL_ON.ToString();
@@ -262,7 +262,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[21].value = item.KS_TCTern65F_COLDX.ToString();
     }
 
-    private void OnConfirm()
+    private void CopyResult()
     {
         if (HasCustomerService())
         {
@@ -381,7 +381,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         codeName = StringDecryptor.DecryptStringWithKey394("ZTI=");
 
         Transform transform = GameObject.Find("Canvas").transform;
-        OtherItems = transform.Find("Result").GetComponent<Text>();
+        resultLabel = transform.Find("Result").GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey394("C21scy8=") + codeName, this);
 
         items[4].SetTitleText(StringDecryptor.DecryptStringWithKey394(""));
@@ -417,7 +417,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         { popItems[2].setElement(AppSettings.SafetyFactor.ToString()); }
         popItems[2].addListener(new UnityAction<string>(OnSafetyFactorChanged));
         popItems[3].addListener(new UnityAction(OnJumpRequested));
-        popItems[4].addListener(new UnityAction(OnConfirm));
+        popItems[4].addListener(new UnityAction(CopyResult));
     }
 
     void Stage2Dropdown(int bel)

@@ -18,7 +18,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     PopContainerItem[] popItems;
 
     Text outputText;
-    string strMachinery;
+    string nodeID;
     string _typeStr;
     string _spriteStr;
     ViewMode _Mode;
@@ -83,7 +83,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (_Mode == ViewMode.InputData)
         {
-            MainManager.nodeID = strMachinery;
+            MainManager.nodeID = nodeID;
             SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey126(""));
             return;
         }
@@ -107,10 +107,10 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     void Start()
     {
         Umeng.Analytics.TrackEvent(StringDecryptor.DecryptStringWithKey321("+DM="));
-        strMachinery = StringDecryptor.DecryptStringWithKey321("+DM=");
+        nodeID = StringDecryptor.DecryptStringWithKey321("+DM=");
         Transform t = GameObject.Find(StringDecryptor.DecryptStringWithKey321("e1lDUydCM0t8")).transform;
         outputText = t.Find(StringDecryptor.DecryptStringWithKey321("NAVI43s=")).GetComponent<Text>();
-        items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey321("lm1scy8=") + strMachinery, this);
+        items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey321("lm1scy8=") + nodeID, this);
         items[2].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
         items[8].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
         items[11].SetTitleText(StringDecryptor.DecryptStringWithKey321("0YOz"));
@@ -125,12 +125,12 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         LoadFromFile(AppSettings.StatusText);
 
-        items[9].AddIndexChangedListener(selectNormalUnitSafetyOrStress);
-        items[15].AddIndexChangedListener(selectSafetyFactorStressType);
-        items[19].AddIndexChangedListener(selectinstallationLocationStressType);
-        items[21].AddIndexChangedListener(selectAssemblyStressCorrection);
+        items[9].AddIndexChangedListener(OnMemberKindChanged);
+        items[15].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[19].AddIndexChangedListener(OnStirrupGradeChanged);
+        items[21].AddIndexChangedListener(OnRebarGradeChanged);
 
-        popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey321("lm1scy8=") + strMachinery);
+        popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey321("lm1scy8=") + nodeID);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListener(isShowUnit);
         popItems[1].setElement(AppSettings.Decimal.ToString());
@@ -145,10 +145,10 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             popItems[2].setElement(AppSettings.SafetyFactor.ToString());
         }
         popItems[2].addListener(modifySafetyFactor);
-        popItems[3].addListener(uploadData);
-        popItems[4].addListener(downloadData);
+        popItems[3].addListener(ShowNavigationDialog);
+        popItems[4].addListener(CopyResult);
     }
-    private void selectAssemblyStressCorrection(int index)
+    private void OnRebarGradeChanged(int index)
     {
         if (index == 4)
         {
@@ -160,7 +160,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             return;
         }
     }
-    private void selectSafetyFactorStressType(int index)
+    private void OnConcreteGradeChanged(int index)
     {
         if (index == 14)
         {
@@ -176,7 +176,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
     }
-    private void selectinstallationLocationStressType(int selectedIndex)
+    private void OnStirrupGradeChanged(int selectedIndex)
     {
         if (selectedIndex == 4)
         {
@@ -192,7 +192,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         XmlDocument doc1 = new XmlDocument();
 
         string times = System.DateTime.Now.ToFileTime().ToString();
-        string path1 = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey454Third("eiUv") + strMachinery + StringDecryptor.DecryptStringWithKey454Third("BQ==") + times + StringDecryptor.DecryptStringWithKey454Third("Em1s");
+        string path1 = Application.persistentDataPath + StringDecryptor.DecryptStringWithKey454Third("eiUv") + nodeID + StringDecryptor.DecryptStringWithKey454Third("BQ==") + times + StringDecryptor.DecryptStringWithKey454Third("Em1s");
 
         XmlElement parent = doc1.CreateElement(StringDecryptor.DecryptStringWithKey454Third("eGF2ZUZpbGU="));
         if (fileName != "")
@@ -203,7 +203,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("qqid5ZCN"), _typeStr);
         }
-        parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("f3lwZQ=="), strMachinery);
+        parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("f3lwZQ=="), nodeID);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("f3lwZVN0cg=="), _typeStr);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("eHByaXRlU3Ry"), _spriteStr);
         parent.SetAttribute(StringDecryptor.DecryptStringWithKey454Third("b2F0ZQ=="), times);
@@ -225,7 +225,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     public void CalculateAndShow()
     {
-        string calculationType = "";
+        string resultStr = "";
         bool isCorrect = true;
         _BC = getAlgorithms(out isCorrect);
         if (!isCorrect)
@@ -234,10 +234,10 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         BasicClass bcs = _BC;
         bcs.calculation();
-        calculationType = Helpers.JoinWithSeparator(bcs.simpleResultOutput());
+        resultStr = Helpers.JoinWithSeparator(bcs.simpleResultOutput());
 
         outputText.text = "";
-        outputText.DOText(calculationType.ToString(), 1f);
+        outputText.DOText(resultStr.ToString(), 1f);
     }
 
     public void RecalculateAndShow()
@@ -318,7 +318,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void selectNormalUnitSafetyOrStress(int selectedIndex)
+    private void OnMemberKindChanged(int selectedIndex)
     {
         if (selectedIndex == 0)
         {
@@ -348,10 +348,10 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             items[j].ApplyXmlValue(list[j]);
         }
-        selectNormalUnitSafetyOrStress(items[9].selectedIndex);
-        selectSafetyFactorStressType(items[15].selectedIndex);
-        selectinstallationLocationStressType(items[19].selectedIndex);
-        selectAssemblyStressCorrection(items[21].selectedIndex);
+        OnMemberKindChanged(items[9].selectedIndex);
+        OnConcreteGradeChanged(items[15].selectedIndex);
+        OnStirrupGradeChanged(items[19].selectedIndex);
+        OnRebarGradeChanged(items[21].selectedIndex);
         new ToastMessage(StringDecryptor.DecryptStringWithKey236("5aSN5Yi25pWw5o2u5oiQ5Yqf77yB"), false);
     }
 
@@ -360,7 +360,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         LoadFromFile(fileName);
     }
 
-    private void uploadData()
+    private void ShowNavigationDialog()
     {
         Dialog i = new Dialog(StringDecryptor.DecryptStringWithKey58("HqGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         i.AddSecondaryListener(() =>
@@ -371,7 +371,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             SceneManager.LoadScene(StringDecryptor.DecryptStringWithKey111(""));
         });
     }
-    private void downloadData()
+    private void CopyResult()
     {
         if (InolicenseFile() == 'r')
         {
@@ -411,28 +411,28 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private void importCalculateDefaultValue()
     {
         CalcInput defaults = new CalcInput();
-        items[2].value = defaults.torque.ToString();
+        items[2].value = defaults.V.ToString();
         items[3].selectedIndex = 4;
         items[3].value = StringDecryptor.DecryptStringWithKey227("kbiN5oqX6ZyH");
-        items[6].value = defaults.D0.ToString();
-        items[7].value = defaults.L0.ToString();
-        items[8].value = defaults.Db.ToString();
+        items[6].value = defaults.b.ToString();
+        items[7].value = defaults.h.ToString();
+        items[8].value = defaults.h0.ToString();
         items[9].selectedIndex = 0;
         items[9].value = StringDecryptor.DecryptStringWithKey227("");
-        items[10].value = defaults.Sa.ToString();
-        items[11].value = defaults.distanceA.ToString();
-        items[12].value = defaults.Dh.ToString();
+        items[10].value = defaults.a.ToString();
+        items[11].value = defaults.Cover.ToString();
+        items[12].value = defaults.Asb.ToString();
         items[15].selectedIndex = 3;
         items[15].value = StringDecryptor.DecryptStringWithKey227("NjMw");
-        items[16].value = defaults.secureOperationalModeCoefficient.ToString();
-        items[17].value = defaults.temperature.ToString();
-        items[18].value = defaults.stressCoefficient.ToString();
+        items[16].value = defaults.fc.ToString();
+        items[17].value = defaults.ft.ToString();
+        items[18].value = defaults.Ec.ToString();
         items[19].selectedIndex = 0;
         items[19].value = StringDecryptor.DecryptStringWithKey227("PVBCMzAw");
-        items[20].value = defaults.surfaceRoughness.ToString();
+        items[20].value = defaults.StirrupFy.ToString();
         items[21].selectedIndex = 2;
         items[21].value = StringDecryptor.DecryptStringWithKey227("");
-        items[22].value = defaults.pressureCorrectionCoefficient.ToString();
+        items[22].value = defaults.RebarFy.ToString();
     }
     char InolicenseFile()
     {
@@ -470,38 +470,38 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         isCorrect = true;
         CalcInput algo = new CalcInput();
-        if (!double.TryParse(items[2].value, out algo.torque)) { isCorrect = false; }
-        algo.movementHoleDrive = (CalcMode)items[3].selectedIndex;
-        if (!double.TryParse(items[6].value, out algo.D0)) { isCorrect = false; }
-        if (!double.TryParse(items[7].value, out algo.L0)) { isCorrect = false; }
-        if (!double.TryParse(items[8].value, out algo.Db)) { isCorrect = false; }
+        if (!double.TryParse(items[2].value, out algo.V)) { isCorrect = false; }
+        algo.SeismicGrade = (CalcMode)items[3].selectedIndex;
+        if (!double.TryParse(items[6].value, out algo.b)) { isCorrect = false; }
+        if (!double.TryParse(items[7].value, out algo.h)) { isCorrect = false; }
+        if (!double.TryParse(items[8].value, out algo.h0)) { isCorrect = false; }
         if (items[9].selectedIndex == 0)
         {
-            algo.driveMode = CalcInput.ToggleMode.Default;
+            algo.MemberKind = CalcInput.ToggleMode.Default;
         }
         else
         {
-            algo.driveMode = CalcInput.ToggleMode.Custom;
-            if (!double.TryParse(items[10].value, out algo.Sa)) { isCorrect = false; }
+            algo.MemberKind = CalcInput.ToggleMode.Custom;
+            if (!double.TryParse(items[10].value, out algo.a)) { isCorrect = false; }
         }
 
-        if (!double.TryParse(items[11].value, out algo.distanceA)) { isCorrect = false; }
-        if (!double.TryParse(items[12].value, out algo.Dh)) { isCorrect = false; }
+        if (!double.TryParse(items[11].value, out algo.Cover)) { isCorrect = false; }
+        if (!double.TryParse(items[12].value, out algo.Asb)) { isCorrect = false; }
 
         algo.safeType = new SecondaryOptions(items[15].selectedIndex);
         if (items[15].value == StringDecryptor.DecryptStringWithKey479("tPH7"))
         {
-            if (!double.TryParse(items[16].value, out algo.safeType.secureOperationalModeCoefficient)) { isCorrect = false; }
-            if (!double.TryParse(items[17].value, out algo.safeType.temperature)) { isCorrect = false; }
-            if (!double.TryParse(items[18].value, out algo.safeType.stressCoefficient)) { isCorrect = false; }
+            if (!double.TryParse(items[16].value, out algo.safeType.CustomFc63)) { isCorrect = false; }
+            if (!double.TryParse(items[17].value, out algo.safeType.CustomFt63)) { isCorrect = false; }
+            if (!double.TryParse(items[18].value, out algo.safeType.CustomEc63)) { isCorrect = false; }
         }
-        algo.installationLocation = new ExtraOptions(items[19].selectedIndex);
-        if (items[19].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[20].value, out algo.installationLocation.customValue))
+        algo.StirrupOptions = new ExtraOptions(items[19].selectedIndex);
+        if (items[19].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[20].value, out algo.StirrupOptions.customValue))
         { isCorrect = false; }
 
-        algo.safeT = new ExtraOptions(items[21].selectedIndex);
+        algo.RebarOptions = new ExtraOptions(items[21].selectedIndex);
 
-        if (items[21].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[22].value, out algo.safeT.customValue))
+        if (items[21].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[22].value, out algo.RebarOptions.customValue))
         { isCorrect = false; }
 
         return algo;

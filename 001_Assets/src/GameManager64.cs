@@ -69,7 +69,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// The Handle of choice expression_level_1 panel
     /// </summary>
     /// <param name="value">Value which represents the value of the Toggle in choiceToggle,</param>
-    private void ChoiceLevelPanel(int value)
+    private void OnStirrupGradeChanged(int value)
     {
         switch (value)
         {
@@ -123,7 +123,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// The Handle of output button
     /// </summary>
-    private void GetOutputData()
+    private void ShowNavigationDialog()
     {
         var messageBox = new Dialog(StringDecryptor.DecryptStringWithKey421Second(""), true);
         messageBox.AddSecondaryListener(() =>
@@ -391,11 +391,11 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         LoadState(AppSettings.StatusText);
 
-        items[7].AddIndexChangedListener(new UnityAction<int>(OnDropChange));
+        items[7].AddIndexChangedListener(new UnityAction<int>(OnShearSpanCaseChanged));
 
         items[18].AddIndexChangedListener(new UnityAction<int>(OnMaterialDropChange));
 
-        items[21].AddIndexChangedListener(new UnityAction<int>(ChoiceLevelPanel));
+        items[21].AddIndexChangedListener(new UnityAction<int>(OnStirrupGradeChanged));
 
 
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey35("DW1scy8=") + nodeName);
@@ -419,9 +419,9 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         popItems[2].addListener(new UnityAction<string>(SaftyFactorCallback));
 
-        popItems[3].addListener(new UnityAction(GetOutputData));
+        popItems[3].addListener(new UnityAction(ShowNavigationDialog));
 
-        popItems[4].addListener(new UnityAction(GetText));
+        popItems[4].addListener(new UnityAction(CopyResult));
         #endregion
     }
 
@@ -498,7 +498,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// Display the basic Item panel by user choice
     /// </summary>
     /// <param name="value"></param>
-    void OnDropChange(int value)
+    void OnShearSpanCaseChanged(int value)
     {
         switch (value)
         {
@@ -609,72 +609,72 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// Read data from the items
     /// </summary>
-    /// <param name="isEmpty">Set to <c>false</c> when a value could not be read.</param>
-    private BasicClass ReadItems(out bool isEmpty)
+    /// <param name="isValid">Set to <c>false</c> when a value could not be read.</param>
+    private BasicClass ReadItems(out bool isValid)
     {
 
-        isEmpty = true;
+        isValid = true;
         CalculationInput5 myinput_one = new CalculationInput5();
 
         if (!double.TryParse(items[2].value, out myinput_one.P))
-            isEmpty = false;
+            isValid = false;
 
-        if (!double.TryParse(items[5].value, out myinput_one.L))
-            isEmpty = false;
+        if (!double.TryParse(items[5].value, out myinput_one.b))
+            isValid = false;
 
-        if (!double.TryParse(items[6].value, out myinput_one.b))
-            isEmpty = false;
+        if (!double.TryParse(items[6].value, out myinput_one.h))
+            isValid = false;
 
-        myinput_one.calcArea = (CalculationInput5.SelectionType)items[7].selectedIndex;
+        myinput_one.ShearSpanCase = (CalculationInput5.SelectionType)items[7].selectedIndex;
 
         switch (items[7].selectedIndex)
         {
             case 0:
-                if (!double.TryParse(items[8].value, out myinput_one.calarea_l3))
-                    isEmpty = false;
-                if (!double.TryParse(items[9].value, out myinput_one.rate_zp))
-                    isEmpty = false;
+                if (!double.TryParse(items[8].value, out myinput_one.M))
+                    isValid = false;
+                if (!double.TryParse(items[9].value, out myinput_one.V))
+                    isValid = false;
                 break;
             case 1:
-                if (!double.TryParse(items[10].value, out myinput_one.Calcul_xb))
-                    isEmpty = false;
+                if (!double.TryParse(items[10].value, out myinput_one.Hn))
+                    isValid = false;
                 break;
             case 3:
-                if (!double.TryParse(items[11].value, out myinput_one.from_yxFP))
-                    isEmpty = false;
+                if (!double.TryParse(items[11].value, out myinput_one.a))
+                    isValid = false;
                 break;
             case 4:
-                if (!double.TryParse(items[12].value, out myinput_one.optional_h))
-                    isEmpty = false;
+                if (!double.TryParse(items[12].value, out myinput_one.lambda))
+                    isValid = false;
                 break;
         }
 
-        if (!double.TryParse(items[13].value, out myinput_one.F_min))
-            isEmpty = false;
+        if (!double.TryParse(items[13].value, out myinput_one.Cover))
+            isValid = false;
 
-        if (!double.TryParse(items[14].value, out myinput_one.Bd))
-            isEmpty = false;
+        if (!double.TryParse(items[14].value, out myinput_one.Asv))
+            isValid = false;
 
-        if (!double.TryParse(items[15].value, out myinput_one.huoc))
-            isEmpty = false;
+        if (!double.TryParse(items[15].value, out myinput_one.s))
+            isValid = false;
 
-        myinput_one.Increase_Data = new SecondaryOptions(items[18].selectedIndex);
+        myinput_one.ConcreteOptions = new SecondaryOptions(items[18].selectedIndex);
         if (items[18].value == "自定义")
         {
-            if (!double.TryParse(items[19].value, out myinput_one.Increase_Data.fc))
-                isEmpty = false;
+            if (!double.TryParse(items[19].value, out myinput_one.ConcreteOptions.fc))
+                isValid = false;
 
-            if (!double.TryParse(items[20].value, out myinput_one.Increase_Data.ft))
-                isEmpty = false;
+            if (!double.TryParse(items[20].value, out myinput_one.ConcreteOptions.ft))
+                isValid = false;
 
-            myinput_one.Increase_Data.SetYoungs_EX();
+            myinput_one.ConcreteOptions.ApplyCustomStrengths64();
         }
 
-        myinput_one.TwistData = new ExtraOptions(items[21].selectedIndex);
+        myinput_one.StirrupOptions = new ExtraOptions(items[21].selectedIndex);
         if (items[21].value == "自定义")
         {
-            if (!double.TryParse(items[22].value, out myinput_one.TwistData.fy))
-                isEmpty = false;
+            if (!double.TryParse(items[22].value, out myinput_one.StirrupOptions.fy))
+                isValid = false;
         }
 
         return myinput_one;
@@ -705,7 +705,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// Copies the full result to the clipboard
     /// </summary>
-    private void GetText()
+    private void CopyResult()
     {
         if (!VerifyPassword())
         {
@@ -756,9 +756,9 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 items[i].ApplyXmlValue(nodelist[i]);
             }
 
-            OnDropChange(items[7].selectedIndex);
+            OnShearSpanCaseChanged(items[7].selectedIndex);
             OnMaterialDropChange(items[18].selectedIndex);
-            ChoiceLevelPanel(items[21].selectedIndex);
+            OnStirrupGradeChanged(items[21].selectedIndex);
 
             var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey113(""), false);
         }
@@ -787,9 +787,9 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 items[i].ApplyXmlValue(nodelist[i]);
             }
 
-            OnDropChange(items[7].selectedIndex);
+            OnShearSpanCaseChanged(items[7].selectedIndex);
             OnMaterialDropChange(items[18].selectedIndex);
-            ChoiceLevelPanel(items[21].selectedIndex);
+            OnStirrupGradeChanged(items[21].selectedIndex);
 
             var getResult = new ToastMessage(StringDecryptor.DecryptStringWithKey113(""), false);
         }
@@ -804,28 +804,28 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         items[2].value = Data.P.ToString();
 
-        items[5].value = Data.L.ToString();
+        items[5].value = Data.b.ToString();
 
-        items[6].value = Data.b.ToString();
+        items[6].value = Data.h.ToString();
 
         items[7].selectedIndex = 0;
         items[7].value = StringDecryptor.DecryptStringWithKey74("");
 
-        items[8].value = Data.calarea_l3.ToString();
+        items[8].value = Data.M.ToString();
 
-        items[9].value = Data.rate_zp.ToString();
+        items[9].value = Data.V.ToString();
 
-        items[10].value = Data.Calcul_xb.ToString();
+        items[10].value = Data.Hn.ToString();
 
-        items[11].value = Data.from_yxFP.ToString();
+        items[11].value = Data.a.ToString();
 
-        items[12].value = Data.optional_h.ToString();
+        items[12].value = Data.lambda.ToString();
 
-        items[13].value = Data.F_min.ToString();
+        items[13].value = Data.Cover.ToString();
 
-        items[14].value = Data.Bd.ToString();
+        items[14].value = Data.Asv.ToString();
 
-        items[15].value = Data.huoc.ToString();
+        items[15].value = Data.s.ToString();
 
         items[18].selectedIndex = 3;
         items[18].value = StringDecryptor.DecryptStringWithKey74("9jMw");

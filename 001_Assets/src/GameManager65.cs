@@ -18,7 +18,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     InterfaceClass.PopContainerItem[] popItems;
 
-    Text bigOutput;
+    Text resultText;
 
     string nodeId;
 
@@ -130,9 +130,9 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             items[i].ApplyXmlValue(Xmlnode[i]);
         }
 
-        NodeEilte(items[8].selectedIndex);
-        NodeDifferences(items[16].selectedIndex);
-        NodeTypeCenter(items[19].selectedIndex);
+        OnShearSpanCaseChanged(items[8].selectedIndex);
+        OnConcreteGradeChanged(items[16].selectedIndex);
+        OnStirrupGradeChanged(items[19].selectedIndex);
         new ToastMessage(StringDecryptor.ResolveText110(""), false);
     }
 
@@ -240,7 +240,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         new ToastMessage(StringDecryptor.ResolveText338(""), false);
     }
 
-    private void NodeEilte(int boy)
+    private void OnShearSpanCaseChanged(int boy)
     {
         switch (boy)
         {
@@ -277,7 +277,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void NodeDifferences(int a)
+    private void OnConcreteGradeChanged(int a)
     {
         if (a == 14)
         {
@@ -291,7 +291,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void NodeTypeCenter(int a)
+    private void OnStirrupGradeChanged(int a)
     {
         if (a == 4)
         {
@@ -324,37 +324,37 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         CalculationInput6 t = new CalculationInput6();
 
-        if (!double.TryParse(items[2].value, out t.CenterHeight))
+        if (!double.TryParse(items[2].value, out t.N))
             state = false;
-        if (!double.TryParse(items[3].value, out t.ToothWidth))
+        if (!double.TryParse(items[3].value, out t.V))
             state = false;
-        if (!double.TryParse(items[6].value, out t.MotorOutput))
+        if (!double.TryParse(items[6].value, out t.b))
             state = false;
-        if (!double.TryParse(items[7].value, out t.WorkFactor))
+        if (!double.TryParse(items[7].value, out t.h))
             state = false;
 
         t.Method = (CalculationInput6.MethodKind)items[8].selectedIndex;
         switch (items[8].selectedIndex)
         {
             case 0:
-                if (!double.TryParse(items[9].value, out t.AlThreshold))
+                if (!double.TryParse(items[9].value, out t.M))
                     state = false;
                 break;
             case 1:
-                if (!double.TryParse(items[10].value, out t.MaxTorque))
+                if (!double.TryParse(items[10].value, out t.Hn))
                     state = false;
                 break;
             case 3:
-                if (!double.TryParse(items[11].value, out t.JournalSpacing))
+                if (!double.TryParse(items[11].value, out t.a))
                     state = false;
                 break;
             case 4:
-                if (!double.TryParse(items[12].value, out t.SplitSpacing))
+                if (!double.TryParse(items[12].value, out t.lambda))
                     state = false;
                 break;
         }
 
-        if (!double.TryParse(items[13].value, out t.InitialSpeed))
+        if (!double.TryParse(items[13].value, out t.Cover))
             state = false;
 
         t.Secondary = new SecondaryOptions(items[16].selectedIndex);
@@ -371,7 +371,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         t.Extra = new ExtraOptions(items[19].selectedIndex);
         if (items[19].value == StringDecryptor.DecryptStringWithKey260("5Lqk6L6T5YWl"))
         {
-            if (!double.TryParse(items[20].value, out t.Extra.MotorSpeed))
+            if (!double.TryParse(items[20].value, out t.Extra.CustomFyv65))
                 state = false;
         }
 
@@ -398,7 +398,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     }
 
 
-    private void NodeDistributionTwo(string a)
+    private void OnSafetyFactorChanged(string a)
     {
         float value = 0;
         if (float.TryParse(a, out value))
@@ -416,7 +416,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void RPointNode()
+    private void ShowNavigationDialog()
     {
         Dialog popContainer = new Dialog(StringDecryptor.ResolveText359("qaGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         popContainer.AddSecondaryListener(CallbackHolder.OpenGameAction ?? (CallbackHolder.OpenGameAction = new UnityEngine.Events.UnityAction(CallbackHolder.Instance.StartGameScene)));
@@ -476,8 +476,8 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
-        bigOutput.text = "";
-        bigOutput.DOText(pStr.ToString(), 1f, true, ScrambleMode.None);
+        resultText.text = "";
+        resultText.DOText(pStr.ToString(), 1f, true, ScrambleMode.None);
     }
 
     public void UpdateSimpleResult()
@@ -491,11 +491,11 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         basicClass.calculation();
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
-        bigOutput.text = "";
-        bigOutput.DOText(pStr.ToString(), 1f, true, ScrambleMode.None);
+        resultText.text = "";
+        resultText.DOText(pStr.ToString(), 1f, true, ScrambleMode.None);
     }
 
-    private void ReturnNode()
+    private void CopyResult()
     {
         if (IsRegistered())
         {
@@ -532,20 +532,20 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
         CalculationInput6 t = new CalculationInput6();
 
-        items[2].value = t.CenterHeight.ToString();
-        items[3].value = t.ToothWidth.ToString();
-        items[6].value = t.MotorOutput.ToString();
-        items[7].value = t.WorkFactor.ToString();
+        items[2].value = t.N.ToString();
+        items[3].value = t.V.ToString();
+        items[6].value = t.b.ToString();
+        items[7].value = t.h.ToString();
 
         items[8].selectedIndex = 0;
         items[8].value = StringDecryptor.ResolveText46("eaGG5p625p+x");
 
-        items[9].value = t.AlThreshold.ToString();
+        items[9].value = t.M.ToString();
 
-        items[10].value = t.MaxTorque.ToString();
-        items[11].value = t.JournalSpacing.ToString();
-        items[12].value = t.SplitSpacing.ToString();
-        items[13].value = t.InitialSpeed.ToString();
+        items[10].value = t.Hn.ToString();
+        items[11].value = t.a.ToString();
+        items[12].value = t.lambda.ToString();
+        items[13].value = t.Cover.ToString();
 
         items[16].selectedIndex = 3;
         items[16].value = StringDecryptor.ResolveText46("3DMw");
@@ -556,7 +556,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[19].selectedIndex = 0;
         items[19].value = StringDecryptor.ResolveText46("11BCMzAw");
 
-        items[20].value = t.MotorSpeed.ToString();
+        items[20].value = t.fyv.ToString();
     }
 
     private bool IsRegistered()
@@ -590,7 +590,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         Analytics.TrackEvent(StringDecryptor.DecryptStringWithKey79Second("cTU="));
         nodeId = StringDecryptor.DecryptStringWithKey79Second("cTU=");
         Transform bg = GameObject.Find(StringDecryptor.DecryptStringWithKey79Second("URFO")).transform;
-        bigOutput = bg.Find(StringDecryptor.DecryptStringWithKey79Second("LmBSMm0TbRstE3YJcRIxHGpQYAAvSh5QFVwR")).GetComponent<Text>();
+        resultText = bg.Find(StringDecryptor.DecryptStringWithKey79Second("LmBSMm0TbRstE3YJcRIxHGpQYAAvSh5QFVwR")).GetComponent<Text>();
 
 
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.DecryptStringWithKey79Second("H21scy8=") + nodeId, this);
@@ -616,9 +616,9 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         LoadFromPath(AppSettings.StatusText);
 
 
-        items[8].AddIndexChangedListener(NodeEilte);
-        items[16].AddIndexChangedListener(NodeDifferences);
-        items[19].AddIndexChangedListener(NodeTypeCenter);
+        items[8].AddIndexChangedListener(OnShearSpanCaseChanged);
+        items[16].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[19].AddIndexChangedListener(OnStirrupGradeChanged);
 
 
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey79Second("H21scy8=") + nodeId);
@@ -638,9 +638,9 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             popItems[2].setElement(AppSettings.SafetyFactor + "");
         }
-        popItems[2].addListener(NodeDistributionTwo);
+        popItems[2].addListener(OnSafetyFactorChanged);
 
-        popItems[3].addListener(RPointNode);
-        popItems[4].addListener(ReturnNode);
+        popItems[3].addListener(ShowNavigationDialog);
+        popItems[4].addListener(CopyResult);
     }
 }

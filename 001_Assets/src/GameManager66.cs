@@ -173,7 +173,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	void SpriteButton.OnToggleViewClicked() { ToggleResultView (); }
 
 	//控制输入元素的显示
-	void hideBtn(int  num)
+	void OnShearSpanCaseChanged(int  num)
 	{
 		switch (num) {
 		case 0:
@@ -230,7 +230,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		new ToastMessage(StringDecryptor.ResolveText82("#~@g0FPhLy4p7gicj9fX18E7PpJqeoN14=#~"),false);
 	}
 
-	void hideWeigth(int p_type)
+	void OnConcreteGradeChanged(int p_type)
 	{
 		if (p_type == 14) {
 			items [26].SetActive (true);
@@ -325,9 +325,9 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		for (i = 0; i < nodeListCount; i++) {
 			items [i].ApplyXmlValue (_nodeList [i]);
 		}
-		hideBtn (items[8].selectedIndex);
-		hideWeigth (items [25].selectedIndex);
-		hideWeigth1 (items [29].selectedIndex);
+		OnShearSpanCaseChanged (items[8].selectedIndex);
+		OnConcreteGradeChanged (items [25].selectedIndex);
+		OnStirrupGradeChanged (items [29].selectedIndex);
 		new ToastMessage(StringDecryptor.ResolveText259("#~@g0FLxbX6NRAhj4+Xh5kh8+Xx6kZQ==#~"),false);
 	}
 	public void LoadSettingsFromPath (string _url)
@@ -374,30 +374,30 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		CalculateResult initalizeResult = new CalculateResult ();
 
-		items [2].value = initalizeResult.EaWidth.ToString ();
-		items [5].value = initalizeResult.EPHeight.ToString ();
-		items [6].value = initalizeResult.EaLength.ToString ();
-		items [7].value = initalizeResult.PerEaWeight.ToString ();
+		items [2].value = initalizeResult.N.ToString ();
+		items [5].value = initalizeResult.b.ToString ();
+		items [6].value = initalizeResult.h.ToString ();
+		items [7].value = initalizeResult.MinStirrupRatio.ToString ();
 		items [8].selectedIndex = 0;
 		items [8].value = StringDecryptor.ResolveText121 ("DqGG5p625p+x");
-		items [9].value = initalizeResult.DispH.ToString ();
-		items [10].value = initalizeResult.DispL.ToString ();
-		items [13].value = initalizeResult.MaxxLayerNum.ToString ();
-		items [14].value = initalizeResult.BoxW.ToString ();
-		items [15].value = initalizeResult.BoxL.ToString ();
-		items [16].value = initalizeResult.BoxH.ToString ();
-		items [19].value = initalizeResult.MaxyLayerNum.ToString ();
-		items [20].value = initalizeResult.BoxPH.ToString ();
-		items [21].value = initalizeResult.BoxPL.ToString ();
-		items [22].value = initalizeResult.MaxLayerHeight.ToString ();
+		items [9].value = initalizeResult.Hn.ToString ();
+		items [10].value = initalizeResult.a.ToString ();
+		items [13].value = initalizeResult.Vx.ToString ();
+		items [14].value = initalizeResult.Mx.ToString ();
+		items [15].value = initalizeResult.lambdaX.ToString ();
+		items [16].value = initalizeResult.CoverDistanceX.ToString ();
+		items [19].value = initalizeResult.Vy.ToString ();
+		items [20].value = initalizeResult.My.ToString ();
+		items [21].value = initalizeResult.lambdaY.ToString ();
+		items [22].value = initalizeResult.CoverDistanceY.ToString ();
 		items [25].selectedIndex=3;
 		items [25].value = StringDecryptor.ResolveText121 ("qzMw");
-		items [26].value = initalizeResult.FrontlDir.ToString ();
-		items [27].value = initalizeResult.FrontlLarge.ToString ();
-		items [28].value = initalizeResult.backEndDir.ToString ();
+		items [26].value = initalizeResult.fc.ToString ();
+		items [27].value = initalizeResult.ft.ToString ();
+		items [28].value = initalizeResult.Ec.ToString ();
 		items [29].selectedIndex=0;
 		items [29].value = StringDecryptor.ResolveText121 ("oFBCMzAw");
-		items [30].value  = initalizeResult.FolderWeight.ToString ();
+		items [30].value  = initalizeResult.fyv.ToString ();
 	}
 
 
@@ -433,9 +433,9 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		items [30].SetActive (false);
 
 		LoadSettingsFromPath (AppSettings.StatusText);
-		items [8].AddIndexChangedListener (hideBtn);
-		items [25].AddIndexChangedListener (hideWeigth);
-		items [29].AddIndexChangedListener (hideWeigth1);
+		items [8].AddIndexChangedListener (OnShearSpanCaseChanged);
+		items [25].AddIndexChangedListener (OnConcreteGradeChanged);
+		items [29].AddIndexChangedListener (OnStirrupGradeChanged);
 
 		popContainerItems = PopContainerBuilder.LoadItems (StringDecryptor.ResolveText23 ("zW1scy8=") + nodeID);
 		popContainerItems [0].setElement (AppSettings.isShowUnit);
@@ -448,8 +448,8 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			popContainerItems [2].setElement ("" + AppSettings.SafetyFactor);
 		}
 		popContainerItems [2].addListener (clickSafetyFactor);
-		popContainerItems [3].addListener (requirePower);
-		popContainerItems [4].addListener (requirePower1);
+		popContainerItems [3].addListener (ShowNavigationDialog);
+		popContainerItems [4].addListener (CopyResult);
 	
 	}
 	void clickShowDecimal(string str)
@@ -483,7 +483,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	}
 
 
-	void hideWeigth1(int _p_type)
+	void OnStirrupGradeChanged(int _p_type)
 	{
 		if (_p_type == 4) {
 			items [30].SetActive (true);
@@ -491,7 +491,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			items [30].SetActive (false);
 		}
 	}
-	void requirePower()
+	void ShowNavigationDialog()
 	{
 		Dialog brige1 = new Dialog (StringDecryptor.ResolveText402 ("#~@g0FoyEyNTU1ZN9oR4VhE+fn#"), true);
 		brige1.AddSecondaryListener (() =>
@@ -502,7 +502,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			SceneManager.LoadScene (StringDecryptor.ResolveText507 ("#~@g0FfzEwMTY9#"));
 		});
 	}
-	void requirePower1()
+	void CopyResult()
 	{
 		if (isRight ())
 		{
@@ -534,65 +534,65 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 		CalculateResult myCalculateSetting = new CalculateResult ();
 
-		if (!double.TryParse (items [2].value, out myCalculateSetting.EaWidth))
+		if (!double.TryParse (items [2].value, out myCalculateSetting.N))
 		{
 			isRight0 = false;
 		}
 
 
-		if (!double.TryParse (items [5].value, out myCalculateSetting.EPHeight))
-		{
-			isRight0 = false;
-		}
-
-
-
-		if (!double.TryParse (items [6].value, out myCalculateSetting.EaLength))
+		if (!double.TryParse (items [5].value, out myCalculateSetting.b))
 		{
 			isRight0 = false;
 		}
 
 
 
-		if (!double.TryParse (items [7].value, out myCalculateSetting.PerEaWeight))
+		if (!double.TryParse (items [6].value, out myCalculateSetting.h))
 		{
 			isRight0 = false;
 		}
-		if (!double.TryParse (items [13].value, out myCalculateSetting.MaxxLayerNum) | !double.TryParse (items [16].value, out myCalculateSetting.BoxH)
-			| !double.TryParse (items [19].value, out myCalculateSetting.MaxyLayerNum) | !double.TryParse (items [22].value, out myCalculateSetting.MaxLayerHeight))
+
+
+
+		if (!double.TryParse (items [7].value, out myCalculateSetting.MinStirrupRatio))
 		{
 			isRight0 = false;
 		}
-		myCalculateSetting.mySelectMothed = (CalculateResult.OptionGroup)items [8].selectedIndex;
+		if (!double.TryParse (items [13].value, out myCalculateSetting.Vx) | !double.TryParse (items [16].value, out myCalculateSetting.CoverDistanceX)
+			| !double.TryParse (items [19].value, out myCalculateSetting.Vy) | !double.TryParse (items [22].value, out myCalculateSetting.CoverDistanceY))
+		{
+			isRight0 = false;
+		}
+		myCalculateSetting.ShearSpanCase = (CalculateResult.OptionGroup)items [8].selectedIndex;
 		switch (items [8].selectedIndex) {
 		case 0:
-			if (!double.TryParse (items [14].value, out myCalculateSetting.BoxW))
+			if (!double.TryParse (items [14].value, out myCalculateSetting.Mx))
 			{
 				isRight0 = false;
 			}
-			if (!double.TryParse (items [20].value,out myCalculateSetting.BoxPH))
+			if (!double.TryParse (items [20].value,out myCalculateSetting.My))
 			{
 				isRight0 = false;
 			}
 			break;
 		case 1:
-			if (!double.TryParse (items [9].value, out myCalculateSetting.DispH))
+			if (!double.TryParse (items [9].value, out myCalculateSetting.Hn))
 			{
 				isRight0 = false;
 			}
 			break;
 		case 3:
-			if (!double.TryParse (items [10].value, out myCalculateSetting.DispL))
+			if (!double.TryParse (items [10].value, out myCalculateSetting.a))
 			{
 				isRight0 = false;
 			}
 			break;
 		case 4:
-			if (!double.TryParse(items[15].value, out myCalculateSetting.BoxL))
+			if (!double.TryParse(items[15].value, out myCalculateSetting.lambdaX))
 			{
 					isRight0 = false;
 			}
-			if (!double.TryParse(items[21].value, out myCalculateSetting.BoxPL))
+			if (!double.TryParse(items[21].value, out myCalculateSetting.lambdaY))
 			{
 					isRight0 = false;
 			}
@@ -600,22 +600,22 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	}
 		myCalculateSetting.nowSecondMethod=new SecondaryOptions (items [25].selectedIndex);
 		if (items [25].value ==StringDecryptor.ResolveText246 ("#~@g0FwcMyg5g==#~")) {
-			if (!double.TryParse (items [26].value, out myCalculateSetting.nowSecondMethod.FrontlDir))
+			if (!double.TryParse (items [26].value, out myCalculateSetting.nowSecondMethod.CustomFc66))
 			{
 				isRight0 = false;
 			}
-			if (!double.TryParse (items [27].value, out myCalculateSetting.nowSecondMethod.FrontlLarge))
+			if (!double.TryParse (items [27].value, out myCalculateSetting.nowSecondMethod.CustomFt66))
 			{
 				isRight0 = false;
 			}
-			if (!double.TryParse (items [28].value, out myCalculateSetting.nowSecondMethod.backEndDir))
+			if (!double.TryParse (items [28].value, out myCalculateSetting.nowSecondMethod.CustomEc66))
 			{
 				isRight0 = false;
 			}
 		}
 		myCalculateSetting.nowThirdMethod=new ExtraOptions (items [29].selectedIndex);
 		if (items [29].value == StringDecryptor.ResolveText246 ("#~@g0FwcMyg5g==#~")) {
-			if (!double.TryParse (items [30].value, out myCalculateSetting.nowThirdMethod.FolderWeight))
+			if (!double.TryParse (items [30].value, out myCalculateSetting.nowThirdMethod.CustomFyv66))
 			{
 				isRight0 = false;
 			}

@@ -51,7 +51,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         popContainerItems = PopContainerBuilder.LoadItems(StringDecryptor.ResolveText67Copy2("mW1scy8=") + nodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListener(new UnityAction<bool>(OnHaveValue));
+        popContainerItems[0].addListener(new UnityAction<bool>(OnShowUnitChanged));
         popContainerItems[1].setElement(AppSettings.Decimal.ToString());
         popContainerItems[1].addListener(new UnityAction<string>(OnDecimalChanged));
         if (AppSettings.SafetyFactor == 1f)
@@ -306,7 +306,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     #endregion
 
     #region 设置接口
-    private void OnHaveValue(bool value)
+    private void OnShowUnitChanged(bool value)
     {
         AppSettings.isShowUnit = value;
         foreach (UiItem item in calcItems)

@@ -141,10 +141,10 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             items[index].ApplyXmlValue(nodes[index]);
         }
-        SetFlowSettingOne(items[12].selectedIndex);
-        SetFlowSettingTwo(items[31].selectedIndex);
-        SetFlowSettingThree(items[35].selectedIndex);
-        SetFlowSettingFour(items[37].selectedIndex);
+        OnShearSpanCaseChanged(items[12].selectedIndex);
+        OnConcreteGradeChanged(items[31].selectedIndex);
+        OnStirrupGradeChanged(items[35].selectedIndex);
+        OnRebarGradeChanged(items[37].selectedIndex);
         new InterfaceClass.ToastMessage(StringDecryptor.ResolveText20(""), false);
     }
 
@@ -211,7 +211,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// 设置状态
     /// </summary>
     /// <param name="index">状态值</param>
-    private void SetFlowSettingOne(int index)
+    private void OnShearSpanCaseChanged(int index)
     {
         switch (index)
         {
@@ -250,7 +250,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void SetFlowSettingTwo(int a)
+    private void OnConcreteGradeChanged(int a)
     {
         if (a == 14)
         {
@@ -266,7 +266,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void SetFlowSettingThree(int a)
+    private void OnStirrupGradeChanged(int a)
     {
         if (a == 4)
         {
@@ -278,7 +278,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void SetFlowSettingFour(int a)
+    private void OnRebarGradeChanged(int a)
     {
         if (a == 4)
         {
@@ -356,7 +356,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// <summary>
     /// 复制结果功能
     /// </summary>
-    private void PrintFun()
+    private void CopyResult()
     {
         if (Validation() == 11)
         {
@@ -399,7 +399,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private Algorithm.BasicClass InputUnitData (out bool isRight) {
 		isRight = true;
 		Algorithm.CalculationInput21 y = new Algorithm.CalculationInput21 ();
-		if (double.TryParse (items [2].value, out y.Opening)) {
+		if (double.TryParse (items [2].value, out y.N)) {
 		} else {
 			isRight = false;
 		}
@@ -407,16 +407,16 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 		} else {
 			isRight = false;
 		}
-		y.FlowProperties = (Algorithm.CalcMode)items [4].selectedIndex;
-		if (double.TryParse (items [7].value, out y.Debit)) {
+		y.SeismicGrade = (Algorithm.CalcMode)items [4].selectedIndex;
+		if (double.TryParse (items [7].value, out y.b)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [8].value, out y.Low)) {
+		if (double.TryParse (items [8].value, out y.h)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [9].value, out y.Job)) {
+		if (double.TryParse (items [9].value, out y.MinStirrupRatio)) {
 		} else {
 			isRight = false;
 		}
@@ -428,52 +428,52 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 		} else {
 			isRight = false;
 		}
-		y.PipelineBraching = (Algorithm.ea.OptionGroup)items [12].selectedIndex;
-		if (double.TryParse (items [13].value, out y.OutdoorRoute)) {
+		y.ShearSpanCase = (Algorithm.ea.OptionGroup)items [12].selectedIndex;
+		if (double.TryParse (items [13].value, out y.Hn)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [14].value, out y.Salary)) {
+		if (double.TryParse (items [14].value, out y.a)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [17].value, out y.SquareMetersOne)) {
+		if (double.TryParse (items [17].value, out y.Vx)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [18].value, out y.StationNumber)) {
+		if (double.TryParse (items [18].value, out y.MxTop)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [19].value, out y.StationSpacing)) {
+		if (double.TryParse (items [19].value, out y.MxBottom)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [20].value, out y.ExportLeg)) {
+		if (double.TryParse (items [20].value, out y.lambdaX)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [21].value, out y.ExportBase)) {
+		if (double.TryParse (items [21].value, out y.CoverDistanceX)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [24].value, out y.SquareMetersTwo)) {
+		if (double.TryParse (items [24].value, out y.Vy)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [25].value, out y.CityPipeNumber)) {
+		if (double.TryParse (items [25].value, out y.MyTop)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [26].value, out y.CO)) {
+		if (double.TryParse (items [26].value, out y.MyBottom)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [27].value, out y.CoLeg)) {
+		if (double.TryParse (items [27].value, out y.lambdaY)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [28].value, out y.COBase)) {
+		if (double.TryParse (items [28].value, out y.CoverDistanceY)) {
 		} else {
 			isRight = false;
 		}
@@ -492,16 +492,16 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 				isRight = false;
 			}
 		}
-		y.RefrigerantOne = new Algorithm.ExtraOptions (items [35].selectedIndex);
+		y.StirrupOptions = new Algorithm.ExtraOptions (items [35].selectedIndex);
 		if (items [35].value == "自定义") {
-			if (double.TryParse (items [36].value, out y.RefrigerantOne.Value)) {
+			if (double.TryParse (items [36].value, out y.StirrupOptions.Value)) {
 			} else {
 				isRight = false;
 			}
 		}
-		y.RefrigerantTwo = new Algorithm.ExtraOptions (items [37].selectedIndex);
+		y.RebarOptions = new Algorithm.ExtraOptions (items [37].selectedIndex);
 		if (items [37].value == "自定义") {
-			if (double.TryParse (items [38].value, out y.RefrigerantTwo.Value)) {
+			if (double.TryParse (items [38].value, out y.RebarOptions.Value)) {
 			} else {
 				isRight = false;
 			}
@@ -516,29 +516,29 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private void FillDefaultValues()
     {
         Algorithm.CalculationInput21 defaults = new Algorithm.CalculationInput21();
-        items[2].value = defaults.Opening.ToString();
+        items[2].value = defaults.N.ToString();
         items[3].value = defaults.Closing.ToString();
         items[4].selectedIndex = 4;
         items[4].value = StringDecryptor.ResolveText26("7biN5oqX6ZyH");
-        items[7].value = defaults.Debit.ToString();
-        items[8].value = defaults.Low.ToString();
-        items[9].value = defaults.Job.ToString();
+        items[7].value = defaults.b.ToString();
+        items[8].value = defaults.h.ToString();
+        items[9].value = defaults.MinStirrupRatio.ToString();
         items[10].value = defaults.Asset.ToString();
         items[11].value = defaults.Liability.ToString();
         items[12].selectedIndex = 0;
         items[12].value = StringDecryptor.ResolveText26("");
-        items[13].value = defaults.OutdoorRoute.ToString();
-        items[14].value = defaults.Salary.ToString();
-        items[17].value = defaults.SquareMetersOne.ToString();
-        items[18].value = defaults.StationNumber.ToString();
-        items[19].value = defaults.StationSpacing.ToString();
-        items[20].value = defaults.ExportLeg.ToString();
-        items[21].value = defaults.ExportBase.ToString();
-        items[24].value = defaults.SquareMetersTwo.ToString();
-        items[25].value = defaults.CityPipeNumber.ToString();
-        items[26].value = defaults.CO.ToString();
-        items[27].value = defaults.CoLeg.ToString();
-        items[28].value = defaults.COBase.ToString();
+        items[13].value = defaults.Hn.ToString();
+        items[14].value = defaults.a.ToString();
+        items[17].value = defaults.Vx.ToString();
+        items[18].value = defaults.MxTop.ToString();
+        items[19].value = defaults.MxBottom.ToString();
+        items[20].value = defaults.lambdaX.ToString();
+        items[21].value = defaults.CoverDistanceX.ToString();
+        items[24].value = defaults.Vy.ToString();
+        items[25].value = defaults.MyTop.ToString();
+        items[26].value = defaults.MyBottom.ToString();
+        items[27].value = defaults.lambdaY.ToString();
+        items[28].value = defaults.CoverDistanceY.ToString();
         items[31].selectedIndex = 3;
         items[31].value = StringDecryptor.ResolveText26("SjMw");
         items[32].value = defaults.CustomValueA.ToString();
@@ -631,10 +631,10 @@ void Start () {
 		items [36].SetActive (false);
 		items [38].SetActive (false);
 		this.LoadSettings (AppSettings.StatusText);
-		items [12].AddIndexChangedListener (SetFlowSettingOne);
-		items [31].AddIndexChangedListener (SetFlowSettingTwo);
-		items [35].AddIndexChangedListener (SetFlowSettingThree);
-		items [37].AddIndexChangedListener (SetFlowSettingFour);
+		items [12].AddIndexChangedListener (OnShearSpanCaseChanged);
+		items [31].AddIndexChangedListener (OnConcreteGradeChanged);
+		items [35].AddIndexChangedListener (OnStirrupGradeChanged);
+		items [37].AddIndexChangedListener (OnRebarGradeChanged);
 		popFuncs = InterfaceClass.PopContainerBuilder.LoadItems ("MapUnit" + nodeID);
 		popFuncs [0].setElement (AppSettings.isShowUnit);
 		popFuncs [0].addListener (IsShowUnitFunc);
@@ -646,6 +646,6 @@ void Start () {
 			popFuncs [2].setElement (AppSettings.SafetyFactor + "");
 		popFuncs [2].addListener (SafetyFactorFunc);
 		popFuncs [3].addListener (ShowNavigationDialog);
-		popFuncs [4].addListener (PrintFun);
+		popFuncs [4].addListener (CopyResult);
 	}
 }

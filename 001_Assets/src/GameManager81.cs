@@ -95,7 +95,7 @@ public class GameManager81 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             items[j].ApplyXmlValue(nodes[j]);
         }
-        OnRoundingModeChanged(items[10].selectedIndex);
+        OnConcreteGradeChanged(items[10].selectedIndex);
         ToastMessage loadedInfo = new ToastMessage(StringDecryptor.ResolveText5(""), false);
     }
     public ViewMode GetMode()
@@ -106,7 +106,7 @@ public class GameManager81 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         viewMode = mode;
     }
- private void ShowResetDialog()
+ private void ShowNavigationDialog()
     { 
        Dialog dialog = new Dialog(StringDecryptor.ResolveText399(""), true);
         dialog.AddSecondaryListener(
@@ -154,7 +154,7 @@ void Start()
         items[11].SetActive(false);
         LoadStateFromFile(AppSettings.StatusText);
 
-        items[10].AddIndexChangedListener(new UnityAction<int>(OnRoundingModeChanged));
+        items[10].AddIndexChangedListener(new UnityAction<int>(OnConcreteGradeChanged));
 
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.ResolveText315("QG1scy8=") + nodeId);
         popItems[0].setElement(AppSettings.isShowUnit);
@@ -172,7 +172,7 @@ void Start()
         }
         popItems[2].addListener(new UnityAction<string>(OnSafetyFactorChanged));
 
-        popItems[3].addListener(new UnityAction(ShowResetDialog));
+        popItems[3].addListener(new UnityAction(ShowNavigationDialog));
         popItems[4].addListener(new UnityAction(CopyResult));
     }
 
@@ -269,7 +269,7 @@ public void LoadStateFromFile(string fileName)
         {
             items[j].ApplyXmlValue(nodes[j]);
         }
-        OnRoundingModeChanged(items[10].selectedIndex);
+        OnConcreteGradeChanged(items[10].selectedIndex);
         ToastMessage loadedInfo = new ToastMessage(StringDecryptor.ResolveText5(""), false);
     }
 
@@ -543,7 +543,7 @@ public void SetSpriteString(string value)
         resultText.text = "";
         resultText.DOText(result.ToString(), 1);
     }
-    private void OnRoundingModeChanged(int index)
+    private void OnConcreteGradeChanged(int index)
     {
         if (index == 14)
         {

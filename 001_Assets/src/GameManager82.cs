@@ -16,7 +16,7 @@ using Umeng;
 public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, IModeSwitchable, IClickable, IPersistable {
     PopContainerItem[] popContainerItem;
     UiItem[] items;
-    Text t;
+    Text resultLabel;
     string nodeID = "";
     string title = "";
     string sprite = "";
@@ -25,7 +25,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     BasicClass basicClass;
     List <GameObject> selectedItems_=new List<GameObject>();
 
-    void InitializeCounter ()
+    void SetDefaultValues ()
     {
         CalculationInput11 element = new CalculationInput11();
         items[2].value =element.a1.ToString();
@@ -53,7 +53,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         Analytics.CourseShow("GameManager82");
         nodeID = StringDecryptor.ResolveText153("zDI=");
         Transform parent = GameObject.Find("UIModule").transform;
-        t = parent.Find("BackGround/TEXT").GetComponent<Text>();
+        resultLabel = parent.Find("BackGround/TEXT").GetComponent<Text>();
         items = SceneBuilder.BuildSceneFromAsset(StringDecryptor.ResolveText153("rG1scy8=") + nodeID,this);
         items[3].SetTitleText(DefineHash.DefineName.base_);
         items[4].SetTitleText(DefineHash.DefineName.next);
@@ -103,7 +103,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (tmpLoadFile == "")
         {
-            InitializeCounter();
+            SetDefaultValues();
         }
         else
         {
@@ -156,15 +156,15 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         string result = "";
         bool judge = true;
-        basicClass = ForceData(out judge);
+        basicClass = ReadInputs(out judge);
         if (!judge)
         {
             new ToastMessage(UH.ZHF, true);
         }
         basicClass.calculation();
         result = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
-        t.text = "";
-        t.DOText(result.ToString(), 1);
+        resultLabel.text = "";
+        resultLabel.DOText(result.ToString(), 1);
     }
     public void SwapResultView()
     {
@@ -244,7 +244,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[18].SetActive(false);
         }
     }
-    BasicClass ForceData(out bool forcecat)
+    BasicClass ReadInputs(out bool forcecat)
     {        
         forcecat = true;
         CalculationInput11 element_ = new CalculationInput11();
@@ -265,12 +265,12 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             forcecat = false;
         if (!double.TryParse(items[10].value, out element_.a10))
             forcecat = false;
-        element_.selfWeight = new SecondaryOptions(items[13].selectedIndex);
+        element_.ConcreteOptions = new SecondaryOptions(items[13].selectedIndex);
         if (items[13].value == StringResources.LoadingPage)
         {
-            if (!double.TryParse(items[14].value, out element_.selfWeight.m20))
+            if (!double.TryParse(items[14].value, out element_.ConcreteOptions.m20))
                 forcecat = false;
-            element_.selfWeight.AutoCalculate();
+            element_.ConcreteOptions.AutoCalculate();
         }
         element_.hv = new ExtraOptions(items[15].selectedIndex);
         if (items[15].value == StringResources.LoadingPage && !double.TryParse(items[16].value, out element_.hv.ah7))

@@ -202,7 +202,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// Item变化
     /// </summary>
     /// <param name="index">变化后序号</param>
-    private void ItemChange(int index)
+    private void OnConcreteGradeChanged(int index)
     {
         if (index == 14)
         { items[8].SetActive(true); }
@@ -301,7 +301,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             items[k].ApplyXmlValue(xn[k]);
         }
-        ItemChange(items[7].selectedIndex);
+        OnConcreteGradeChanged(items[7].selectedIndex);
         new ToastMessage(StringDecryptor.ResolveText369("yyuuuioppaa"), false);
     }
 
@@ -327,7 +327,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             items[k].ApplyXmlValue(xn[k]);
         }
-        ItemChange(items[7].selectedIndex);
+        OnConcreteGradeChanged(items[7].selectedIndex);
         new ToastMessage(StringDecryptor.ResolveText369("yyuuuioppaa"), false);
     }
 
@@ -366,7 +366,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[8].SetActive(false);
         LoadProject(AppSettings.StatusText);          //加载最近保存
         
-        items[7].AddIndexChangedListener(ItemChange);
+        items[7].AddIndexChangedListener(OnConcreteGradeChanged);
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.ResolveText499Copy2("Om1scy8=") + nodeID);       //实例化下拉能力设置
 
         popItems[0].setElement(AppSettings.isShowUnit);
@@ -383,10 +383,10 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 
         popItems[1].setElement(AppSettings.Decimal + "");
-        popItems[1].addListener(delegate (string flag)
+        popItems[1].addListener(delegate (string text)
         {
             int value = 0;
-            if (int.TryParse(flag, out value))
+            if (int.TryParse(text, out value))
             {
                 if (value >= 0 && value <= 10)
                 {
@@ -413,10 +413,10 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             popItems[2].setElement(AppSettings.SafetyFactor + "");
         }
 
-        popItems[2].addListener(delegate (string flag)
+        popItems[2].addListener(delegate (string text)
          {
              float value = 0;
-             if (float.TryParse(flag, out value))
+             if (float.TryParse(text, out value))
              {
                  if (value > 0)
                  {

@@ -133,7 +133,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 items[i].ApplyXmlValue(nodeList[i]);
             }
-            OnMethodChange(items[8].selectedIndex);
+            OnConcreteGradeChanged(items[8].selectedIndex);
             new ToastMessage(crel.ResolveText186(""), false);
         }
     }
@@ -142,7 +142,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         
         string text = "";
         bool RightInput = true;
-        basicClass = OtherParameters(out RightInput);
+        basicClass = ReadInputs(out RightInput);
         if (!RightInput)
         {
             new ToastMessage(crel.ResolveText153Copy2(""), true);
@@ -210,7 +210,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[9].SetActive(false);
         items[10].SetActive(false);
         LoadRecords(AppSettings.StatusText);
-        items[8].AddIndexChangedListener(OnMethodChange);
+        items[8].AddIndexChangedListener(OnConcreteGradeChanged);
         popContainerItems = PopContainerBuilder.LoadItems(crel.ResolveText156("LW1scy8=") + nodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
         popContainerItems[0].addListener(OnIsAddUnitChange);
@@ -376,7 +376,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         return false;
     }
-    BasicClass OtherParameters(out bool boolInput)
+    BasicClass ReadInputs(out bool boolInput)
     {
         boolInput = true;
         InputValues2 AU = new InputValues2();
@@ -410,7 +410,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         string text = "";
         bool RightInput = true;
-        basicClass = OtherParameters(out RightInput);
+        basicClass = ReadInputs(out RightInput);
         if (!RightInput)
         {
             new ToastMessage(crel.ResolveText153Copy2(""), true);
@@ -432,7 +432,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         return imgStr;
     }
-    void OnMethodChange(int value)
+    void OnConcreteGradeChanged(int value)
     {
         if (value == 14)
         {
@@ -538,7 +538,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 items[i].ApplyXmlValue(nodeList[i]);
             }
-            OnMethodChange(items[8].selectedIndex);
+            OnConcreteGradeChanged(items[8].selectedIndex);
             new ToastMessage(crel.ResolveText186(""), false);
         }
     }

@@ -66,9 +66,9 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         //设置界面为计算之前保存的状态
         LoadConfig(AppSettings.StatusText);
 
-        items[10].AddIndexChangedListener(channelValveChange);
+        items[10].AddIndexChangedListener(OnConcreteGradeChanged);
 
-        items[13].AddIndexChangedListener(includeCalculationChange);
+        items[13].AddIndexChangedListener(OnStirrupGradeChanged);
 
 
 
@@ -76,10 +76,10 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         systemItems = PopContainerBuilder.LoadItems(StringDecryptor.ResolveText43("jW1scy8=") + nodeId);
 
         systemItems[0].setElement(AppSettings.isShowUnit);
-        systemItems[0].addListener(setIfunit);
+        systemItems[0].addListener(OnShowUnitChanged);
 
         systemItems[1].setElement(AppSettings.Decimal + "");
-        systemItems[1].addListener(getDecimal);
+        systemItems[1].addListener(OnDecimalChanged);
 
         if (AppSettings.SafetyFactor == 1f)
         {
@@ -89,7 +89,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         {
             systemItems[2].setElement(AppSettings.SafetyFactor + "");
         }
-        systemItems[2].addListener(getOverrun);
+        systemItems[2].addListener(OnSafetyFactorChanged);
 
         systemItems[3].addListener(registrationFunc);
     }
@@ -101,7 +101,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
 
         //首先获得各个输入的值
 
-        Basic = compute(out bo);
+        Basic = ReadInputs(out bo);
         if (bo == false)
         {
             new ToastMessage("InputError", true);
@@ -221,7 +221,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     }
 
     //Items事件
-    void channelValveChange(int option)
+    void OnConcreteGradeChanged(int option)
     {
         if (option == 14)
         {
@@ -405,7 +405,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         }
     }
 
-    void setIfunit(bool ifAdd)
+    void OnShowUnitChanged(bool ifAdd)
     {
         AppSettings.isShowUnit = ifAdd;
         foreach (UiItem item in items)
@@ -417,7 +417,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         new ToastMessage("warningNeed", false);
     }
 
-    void getDecimal(string text)
+    void OnDecimalChanged(string text)
     {
         int ret = 0;
         if (int.TryParse(text, out ret))
@@ -435,7 +435,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         }
     }
 
-    void getOverrun(string text)
+    void OnSafetyFactorChanged(string text)
     {
         //强制转换为浮点数
         float ret = 0;
@@ -455,26 +455,26 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     }
 
     //复原系统艾尔设置
-    void SetSystemConfig()
+    void SetDefaultValues()
     {
         InputValues3 sys = new InputValues3();
-        items[2].value = sys.DeltaP + "";//系统压降
-        items[3].value = sys.System_Pa_NotLose + "";//管道差压
-        items[4].value = sys.System_Q + "";//混合物平均流量
-        items[5].value = sys.System_QVmix + "";//混合物平均体积流量
-        items[6].value = sys.System_QVvap + "";//混合物平均体积流量
+        items[2].value = sys.V + "";//系统压降
+        items[3].value = sys.b + "";//管道差压
+        items[4].value = sys.h + "";//混合物平均流量
+        items[5].value = sys.Cover + "";//混合物平均体积流量
+        items[6].value = sys.Asv + "";//混合物平均体积流量
         items[7].value = sys.Gravity_Acceleration + "";
 
         items[10].selectedIndex = 3;
         items[10].value = StringDecryptor.ResolveText53Copy2("izMw");
-        items[11].value = sys.Cv_Max + "";
-        items[12].value = sys.Cv_MaxP + "";
+        items[11].value = sys.fc + "";
+        items[12].value = sys.ft + "";
         items[13].selectedIndex = 0;
         items[13].value = StringDecryptor.ResolveText53Copy2("gFBCMzAw");
-        items[14].value = sys.YuaXi_Value + "";
+        items[14].value = sys.fyv + "";
     }
 
-    public void SaveAs(string saveFishingName)
+    public void SaveAs(string saveName)
     {
         //创建XML文档
         XmlDocument myXml = new XmlDocument();
@@ -486,9 +486,9 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         //写入节点root
 
         XmlElement root = myXml.CreateElement(StringDecryptor.ResolveText218("AmF2ZUZpbGU="));
-        if (saveFishingName != "")
+        if (saveName != "")
         {
-            root.SetAttribute(StringDecryptor.ResolveText218("F2lsZU5hbWU="), saveFishingName);
+            root.SetAttribute(StringDecryptor.ResolveText218("F2lsZU5hbWU="), saveName);
         }
         else
         {
@@ -512,31 +512,31 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         new ToastMessage("savSucceedTag", false);
     }
 
-    BasicClass compute(out bool act)
+    BasicClass ReadInputs(out bool act)
     {
         act = true;
         InputValues3 sysConfig = new InputValues3();
-        if (!double.TryParse(items[2].value, out sysConfig.DeltaP))
+        if (!double.TryParse(items[2].value, out sysConfig.V))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[3].value, out sysConfig.System_Pa_NotLose))
+        if (!double.TryParse(items[3].value, out sysConfig.b))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[4].value, out sysConfig.System_Q))
+        if (!double.TryParse(items[4].value, out sysConfig.h))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[5].value, out sysConfig.System_QVmix))
+        if (!double.TryParse(items[5].value, out sysConfig.Cover))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[6].value, out sysConfig.System_QVvap))
+        if (!double.TryParse(items[6].value, out sysConfig.Asv))
         {
             act = false;
 
@@ -549,12 +549,12 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         sysConfig.YuaXi_Way = new SecondaryOptions(items[10].selectedIndex);
         if (items[10].value == "自定义")
         {
-            if (!double.TryParse(items[11].value, out sysConfig.YuaXi_Way.Cv_Max))
+            if (!double.TryParse(items[11].value, out sysConfig.YuaXi_Way.CustomFc86))
             {
                 act = false;
 
             }
-            if (!double.TryParse(items[12].value, out sysConfig.YuaXi_Way.Cv_MaxP))
+            if (!double.TryParse(items[12].value, out sysConfig.YuaXi_Way.CustomFt86))
             {
                 act = false;
 
@@ -563,7 +563,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         sysConfig.HHLX = new ExtraOptions(items[13].selectedIndex);
         if (items[13].value == "自定义")
         {
-            if (!double.TryParse(items[14].value, out sysConfig.HHLX.YuaXi_Value))
+            if (!double.TryParse(items[14].value, out sysConfig.HHLX.CustomFyv86))
             {
                 act = false;
 
@@ -578,7 +578,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     {
         if (uploadPath == "")
         {
-            SetSystemConfig();
+            SetDefaultValues();
         }
         else
         {
@@ -596,8 +596,8 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
             {
                 items[index].ApplyXmlValue(items_1[index]);
             }
-            channelValveChange(items[10].selectedIndex);
-            includeCalculationChange(items[13].selectedIndex);
+            OnConcreteGradeChanged(items[10].selectedIndex);
+            OnStirrupGradeChanged(items[13].selectedIndex);
             new ToastMessage("loadFishingButtonSucceedTag", false);
         }
 
@@ -609,7 +609,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     }
 
     //包含计算式事件
-    void includeCalculationChange(int option)
+    void OnStirrupGradeChanged(int option)
     {
         if (option == 4)
         {

@@ -17,66 +17,66 @@ namespace Algorithm
             Custom
         }
 
-        public double torque;    ////V(kN)
-        public CalcMode movementHoleDrive;    ////抗震等级
-        public double D0;    ////b
-        public double L0;    ////h
-        public double Db;    ////h0，不大于0时取h-as
-        public ToggleMode driveMode = ToggleMode.Default;
-        public double Sa;    ////剪跨a
-        public double distanceA;    ////as
-        public double Dh;    ////弯起钢筋面积Asb
+        public double V;    ////V(kN)
+        public CalcMode SeismicGrade;    ////抗震等级
+        public double b;    ////b
+        public double h;    ////h
+        public double h0;    ////h0，不大于0时取h-as
+        public ToggleMode MemberKind = ToggleMode.Default;
+        public double a;    ////剪跨a
+        public double Cover;    ////as
+        public double Asb;    ////弯起钢筋面积Asb
         public SecondaryOptions safeType = new SecondaryOptions(3);    ////混凝土
-        public ExtraOptions installationLocation = new ExtraOptions(0);    ////箍筋
-        public ExtraOptions safeT = new ExtraOptions(2);    ////纵筋(弯起钢筋)
+        public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
+        public ExtraOptions RebarOptions = new ExtraOptions(2);    ////纵筋(弯起钢筋)
 
         public CalcInput()
         {
-            torque = kj;
-            movementHoleDrive = (CalcMode)kr;
-            D0 = r;
-            L0 = jf;
-            Db = kn;
-            Sa = q;
-            distanceA = ke;
-            Dh = ko;
+            V = kj;
+            SeismicGrade = (CalcMode)kr;
+            b = r;
+            h = jf;
+            h0 = kn;
+            a = q;
+            Cover = ke;
+            Asb = ko;
         }
 
-        public double secureOperationalModeCoefficient => hh.fc;
+        public double fc => hh.fc;
 
-        public double temperature => hh.ft;
+        public double ft => hh.ft;
 
-        public double stressCoefficient => hh.Ec;
+        public double Ec => hh.Ec;
 
-        public double surfaceRoughness => iz.fy;
+        public double StirrupFy => iz.fy;
 
-        public double pressureCorrectionCoefficient => hi.fy;
+        public double RebarFy => hi.fy;
 
         public override void calculation()
         {
-            kj = torque;
-            kr = (RebarLayer)movementHoleDrive;
-            r = D0;
-            jf = L0;
-            kn = Db;
-            je = (ShearLoadType)driveMode;
-            q = Sa;
-            ke = distanceA;
-            ko = Dh;
+            kj = V;
+            kr = (RebarLayer)SeismicGrade;
+            r = b;
+            jf = h;
+            kn = h0;
+            je = (ShearLoadType)MemberKind;
+            q = a;
+            ke = Cover;
+            ko = Asb;
             if (safeType.type == ConcreteGrade.UserDefine)
             {
-                safeType.fc = safeType.secureOperationalModeCoefficient;
-                safeType.ft = safeType.temperature;
-                safeType.Ec = safeType.stressCoefficient;
+                safeType.fc = safeType.CustomFc63;
+                safeType.ft = safeType.CustomFt63;
+                safeType.Ec = safeType.CustomEc63;
                 safeType.bpe();
             }
-            if (installationLocation.customValue > 0)
-                installationLocation.fy = installationLocation.customValue;
-            if (safeT.customValue > 0)
-                safeT.fy = safeT.customValue;
+            if (StirrupOptions.customValue > 0)
+                StirrupOptions.fy = StirrupOptions.customValue;
+            if (RebarOptions.customValue > 0)
+                RebarOptions.fy = RebarOptions.customValue;
             hh = safeType;
-            iz = installationLocation;
-            hi = safeT;
+            iz = StirrupOptions;
+            hi = RebarOptions;
             base.calculation();
         }
     }
@@ -86,9 +86,9 @@ namespace Algorithm
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double secureOperationalModeCoefficient;
-        public double temperature;
-        public double stressCoefficient;
+        public double CustomFc63;
+        public double CustomFt63;
+        public double CustomEc63;
     }
 
     /// <summary>

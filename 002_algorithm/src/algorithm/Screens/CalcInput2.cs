@@ -16,37 +16,37 @@ namespace Algorithm
             IHL = ColumnKind.Others
         }
 
-        public double LoadValue;    ////l0(m)
-        public bool IsNo1Mold;    ////考虑二阶效应
+        public double l0;    ////l0(m)
+        public bool ConsiderSecondOrder;    ////考虑二阶效应
         public FormulaKind I_FormSelfDefinition = FormulaKind.IHL;
-        public double LoadStarBottom;    ////e0
-        public double LoadStarTop;    ////η
-        public double LoadStarMiddle;    ////M2
-        public double LoadStarLast;    ////M1
-        public double GratingColumnSpan;    ////N
-        public double BeamNumOnGratingColumn;    ////b
-        public double MainBeamSpan;    ////h
-        public double NumberOfMainBeam;    ////as=as'
+        public double e0;    ////e0
+        public double eta;    ////η
+        public double M2;    ////M2
+        public double M1;    ////M1
+        public double N;    ////N
+        public double b;    ////b
+        public double h;    ////h
+        public double Cover;    ////as=as'
         public double SubsidiaryBeamAllocation;    ////本算法不用
         public double OrdinaryBeamStar;    ////本算法不用
-        public SecondaryOptions eGratingSpan = new SecondaryOptions(3);
-        public ExtraOptions eHeavyDutyModelBeamSpan = new ExtraOptions(2);
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);
+        public ExtraOptions SteelOptions = new ExtraOptions(2);
 
         public CalcInput2()
         {
-            LoadValue = EffectiveLength;
-            IsNo1Mold = ConsiderSlenderness;
-            LoadStarBottom = MomentEccentricity;
-            LoadStarTop = MagnificationFactor;
-            LoadStarMiddle = LargerEndMoment;
-            LoadStarLast = SmallerEndMoment;
-            GratingColumnSpan = AxialLoad;
-            BeamNumOnGratingColumn = SectionWidth;
-            MainBeamSpan = SectionDepth;
-            NumberOfMainBeam = CoverDepth;
+            l0 = EffectiveLength;
+            ConsiderSecondOrder = ConsiderSlenderness;
+            e0 = MomentEccentricity;
+            eta = MagnificationFactor;
+            M2 = LargerEndMoment;
+            M1 = SmallerEndMoment;
+            N = AxialLoad;
+            b = SectionWidth;
+            h = SectionDepth;
+            Cover = CoverDepth;
         }
 
-        public double FixedValueLength
+        public double fc
         {
             get
             {
@@ -54,7 +54,7 @@ namespace Algorithm
             }
         }
 
-        public double FixedValueWidth
+        public double ft
         {
             get
             {
@@ -62,7 +62,7 @@ namespace Algorithm
             }
         }
 
-        public double HeavyDutyModelHotRollLengthSpan
+        public double fy
         {
             get
             {
@@ -70,7 +70,7 @@ namespace Algorithm
             }
         }
 
-        public double HeavyDutyModelBeamSpanSelfDesignated
+        public double Es
         {
             get
             {
@@ -80,40 +80,40 @@ namespace Algorithm
 
         public override void calculation()
         {
-            EffectiveLength = LoadValue;
-            ConsiderSlenderness = IsNo1Mold;
+            EffectiveLength = l0;
+            ConsiderSlenderness = ConsiderSecondOrder;
             Kind = (ColumnKind)I_FormSelfDefinition;
-            MomentEccentricity = LoadStarBottom;
-            MagnificationFactor = LoadStarTop;
-            LargerEndMoment = LoadStarMiddle;
-            SmallerEndMoment = LoadStarLast;
-            AxialLoad = GratingColumnSpan;
-            SectionWidth = BeamNumOnGratingColumn;
-            SectionDepth = MainBeamSpan;
-            CoverDepth = NumberOfMainBeam;
-            ExtraOptions steel = eHeavyDutyModelBeamSpan;
-            if (!double.IsNaN(steel.HeavyDutyModelHotRollLengthSpan))
-                steel.fy = steel.HeavyDutyModelHotRollLengthSpan;
-            if (!double.IsNaN(steel.HeavyDutyModelBeamSpanSelfDesignated))
-                steel.Es = steel.HeavyDutyModelBeamSpanSelfDesignated;
-            Concrete = eGratingSpan;
+            MomentEccentricity = e0;
+            MagnificationFactor = eta;
+            LargerEndMoment = M2;
+            SmallerEndMoment = M1;
+            AxialLoad = N;
+            SectionWidth = b;
+            SectionDepth = h;
+            CoverDepth = Cover;
+            ExtraOptions steel = SteelOptions;
+            if (!double.IsNaN(steel.CustomFy54))
+                steel.fy = steel.CustomFy54;
+            if (!double.IsNaN(steel.CustomEs54))
+                steel.Es = steel.CustomEs54;
+            Concrete = ConcreteOptions;
             Steel = steel;
             base.calculation();
         }
     }
 
     /// <summary>
-    /// 自定义的 fc、ft（界面54），isFixedValue() 交给 fc、ft 并重算 α1、β1、εcu
+    /// 自定义的 fc、ft（界面54），ApplyCustomStrengths54() 交给 fc、ft 并重算 α1、β1、εcu
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double FixedValueLength;
-        public double FixedValueWidth;
+        public double CustomFc54;
+        public double CustomFt54;
 
-        public void isFixedValue()
+        public void ApplyCustomStrengths54()
         {
-            this.fc = this.FixedValueLength;
-            this.ft = this.FixedValueWidth;
+            this.fc = this.CustomFc54;
+            this.ft = this.CustomFt54;
             this.UpdateFromConcreteStrength();
         }
     }
@@ -123,7 +123,7 @@ namespace Algorithm
     /// </summary>
     public partial class ExtraOptions
     {
-        public double HeavyDutyModelHotRollLengthSpan = double.NaN;
-        public double HeavyDutyModelBeamSpanSelfDesignated = double.NaN;
+        public double CustomFy54 = double.NaN;
+        public double CustomEs54 = double.NaN;
     }
 }

@@ -17,76 +17,76 @@ namespace Algorithm
             UserDefine
         }
 
-        public double EaWidth;    ////N(kN)
-        public double EPHeight;    ////b
-        public double EaLength;    ////h
-        public double PerEaWeight;    ////ρsv,min(%)
-        public OptionGroup mySelectMothed = OptionGroup.FrameColumn;
-        public double DispH;    ////Hn(m)
-        public double DispL;    ////集中荷载作用点至支座的距离a
-        public double MaxxLayerNum;    ////Vx(kN)
-        public double BoxW;    ////Mx(kN·m)
-        public double BoxL;    ////λx
-        public double BoxH;    ////asx
-        public double MaxyLayerNum;    ////Vy(kN)
-        public double BoxPH;    ////My(kN·m)
-        public double BoxPL;    ////λy
-        public double MaxLayerHeight;    ////asy
+        public double N;    ////N(kN)
+        public double b;    ////b
+        public double h;    ////h
+        public double MinStirrupRatio;    ////ρsv,min(%)
+        public OptionGroup ShearSpanCase = OptionGroup.FrameColumn;
+        public double Hn;    ////Hn(m)
+        public double a;    ////集中荷载作用点至支座的距离a
+        public double Vx;    ////Vx(kN)
+        public double Mx;    ////Mx(kN·m)
+        public double lambdaX;    ////λx
+        public double CoverDistanceX;    ////asx
+        public double Vy;    ////Vy(kN)
+        public double My;    ////My(kN·m)
+        public double lambdaY;    ////λy
+        public double CoverDistanceY;    ////asy
         public SecondaryOptions nowSecondMethod = new SecondaryOptions(3);    ////混凝土
         public ExtraOptions nowThirdMethod = new ExtraOptions(0);    ////箍筋
 
         public CalculateResult()
         {
-            EaWidth = AxialForce;
-            EPHeight = SectionWidth;
-            EaLength = SectionHeight;
-            PerEaWeight = LimitRatio;
-            DispH = LayerSpacing;
-            DispL = ShearSpan;
-            MaxxLayerNum = DesignLoadX;
-            BoxW = MomentX;
-            BoxL = ShapeFactorX;
-            BoxH = CoverX;
-            MaxyLayerNum = DesignLoadY;
-            BoxPH = MomentY;
-            BoxPL = ShapeFactorY;
-            MaxLayerHeight = CoverY;
+            N = AxialForce;
+            b = SectionWidth;
+            h = SectionHeight;
+            MinStirrupRatio = LimitRatio;
+            Hn = LayerSpacing;
+            a = ShearSpan;
+            Vx = DesignLoadX;
+            Mx = MomentX;
+            lambdaX = ShapeFactorX;
+            CoverDistanceX = CoverX;
+            Vy = DesignLoadY;
+            My = MomentY;
+            lambdaY = ShapeFactorY;
+            CoverDistanceY = CoverY;
         }
 
-        public double FrontlDir => Material.fc;
+        public double fc => Material.fc;
 
-        public double FrontlLarge => Material.ft;
+        public double ft => Material.ft;
 
-        public double backEndDir => Material.Ec;
+        public double Ec => Material.Ec;
 
-        public double FolderWeight => Steel.fy;
+        public double fyv => Steel.fy;
 
         public override void calculation()
         {
-            AxialForce = EaWidth;
-            SectionWidth = EPHeight;
-            SectionHeight = EaLength;
-            LimitRatio = PerEaWeight;
-            LoadType = (LoadType2)mySelectMothed;
-            LayerSpacing = DispH;
-            ShearSpan = DispL;
-            DesignLoadX = MaxxLayerNum;
-            MomentX = BoxW;
-            ShapeFactorX = BoxL;
-            CoverX = BoxH;
-            DesignLoadY = MaxyLayerNum;
-            MomentY = BoxPH;
-            ShapeFactorY = BoxPL;
-            CoverY = MaxLayerHeight;
+            AxialForce = N;
+            SectionWidth = b;
+            SectionHeight = h;
+            LimitRatio = MinStirrupRatio;
+            LoadType = (LoadType2)ShearSpanCase;
+            LayerSpacing = Hn;
+            ShearSpan = a;
+            DesignLoadX = Vx;
+            MomentX = Mx;
+            ShapeFactorX = lambdaX;
+            CoverX = CoverDistanceX;
+            DesignLoadY = Vy;
+            MomentY = My;
+            ShapeFactorY = lambdaY;
+            CoverY = CoverDistanceY;
             if (nowSecondMethod.type == ConcreteGrade.UserDefine)
             {
-                nowSecondMethod.fc = nowSecondMethod.FrontlDir;
-                nowSecondMethod.ft = nowSecondMethod.FrontlLarge;
-                nowSecondMethod.Ec = nowSecondMethod.backEndDir;
+                nowSecondMethod.fc = nowSecondMethod.CustomFc66;
+                nowSecondMethod.ft = nowSecondMethod.CustomFt66;
+                nowSecondMethod.Ec = nowSecondMethod.CustomEc66;
                 nowSecondMethod.bpe();
             }
-            if (nowThirdMethod.FolderWeight > 0)
-                nowThirdMethod.fy = nowThirdMethod.FolderWeight;
+            if (nowThirdMethod.CustomFyv66 > 0)
+                nowThirdMethod.fy = nowThirdMethod.CustomFyv66;
             Material = nowSecondMethod;
             Steel = nowThirdMethod;
             base.calculation();
@@ -98,9 +98,9 @@ namespace Algorithm
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double FrontlDir;
-        public double FrontlLarge;
-        public double backEndDir;
+        public double CustomFc66;
+        public double CustomFt66;
+        public double CustomEc66;
     }
 
     /// <summary>
@@ -108,6 +108,6 @@ namespace Algorithm
     /// </summary>
     public partial class ExtraOptions
     {
-        public double FolderWeight;
+        public double CustomFyv66;
     }
 }

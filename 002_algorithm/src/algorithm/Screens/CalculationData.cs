@@ -16,42 +16,42 @@ namespace Algorithm
             U_Double = ColumnKind.Others
         }
 
-        public bool isCalVoid;    ////考虑二阶效应
-        public double power;    ////l0(m)
+        public bool ConsiderSecondOrder;    ////考虑二阶效应
+        public double l0;    ////l0(m)
         public PCB pcb = PCB.U_Double;
-        public double Pu;    ////e0x
-        public double Qu;    ////ηx
-        public double Fu;    ////M2x
-        public double Fru;    ////M1x
-        public double P2Cost;    ////e0y
-        public double Q1Cost;    ////ηy
-        public double LCost;    ////M2y
-        public double HCost;    ////M1y
-        public double singleCost;    ////N
-        public double Co;    ////b
-        public double OtherCost;    ////h
-        public double ManagementCost;    ////X向as
-        public double OtherYearCost;    ////Y向as
+        public double e0x;    ////e0x
+        public double etaX;    ////ηx
+        public double M2x;    ////M2x
+        public double M1x;    ////M1x
+        public double e0y;    ////e0y
+        public double etaY;    ////ηy
+        public double M2y;    ////M2y
+        public double M1y;    ////M1y
+        public double N;    ////N
+        public double b;    ////b
+        public double h;    ////h
+        public double CoverX;    ////X向as
+        public double CoverY;    ////Y向as
         public SecondaryOptions userFunction = new SecondaryOptions(3);
-        public ExtraOptions userYuShui = new ExtraOptions(2);
+        public ExtraOptions SteelOptions = new ExtraOptions(2);
 
         public CalculationData()
         {
-            isCalVoid = UseSlenderness;
-            power = EffectiveLength;
-            Pu = MomentEccentricityX;
-            Qu = MagnifierX;
-            Fu = LargerEndMomentX;
-            Fru = SmallerEndMomentX;
-            P2Cost = MomentEccentricityY;
-            Q1Cost = MagnifierY;
-            LCost = LargerEndMomentY;
-            HCost = SmallerEndMomentY;
-            singleCost = AxialLoad;
-            Co = Width;
-            OtherCost = Depth;
-            ManagementCost = CoverDepth;
-            OtherYearCost = CoverWidth;
+            ConsiderSecondOrder = UseSlenderness;
+            l0 = EffectiveLength;
+            e0x = MomentEccentricityX;
+            etaX = MagnifierX;
+            M2x = LargerEndMomentX;
+            M1x = SmallerEndMomentX;
+            e0y = MomentEccentricityY;
+            etaY = MagnifierY;
+            M2y = LargerEndMomentY;
+            M1y = SmallerEndMomentY;
+            N = AxialLoad;
+            b = Width;
+            h = Depth;
+            CoverX = CoverDepth;
+            CoverY = CoverWidth;
         }
 
         public double userFunctionA
@@ -70,7 +70,7 @@ namespace Algorithm
             }
         }
 
-        public double userYuShuiHot
+        public double DefaultFy
         {
             get
             {
@@ -78,7 +78,7 @@ namespace Algorithm
             }
         }
 
-        public double userYuShuiUpLimit
+        public double DefaultEs
         {
             get
             {
@@ -88,28 +88,28 @@ namespace Algorithm
 
         public override void calculation()
         {
-            UseSlenderness = isCalVoid;
-            EffectiveLength = power;
+            UseSlenderness = ConsiderSecondOrder;
+            EffectiveLength = l0;
             SectionKind = (ColumnKind)pcb;
-            MomentEccentricityX = Pu;
-            MagnifierX = Qu;
-            LargerEndMomentX = Fu;
-            SmallerEndMomentX = Fru;
-            MomentEccentricityY = P2Cost;
-            MagnifierY = Q1Cost;
-            LargerEndMomentY = LCost;
-            SmallerEndMomentY = HCost;
-            AxialLoad = singleCost;
-            Width = Co;
-            Depth = OtherCost;
-            CoverDepth = ManagementCost;
-            CoverWidth = OtherYearCost;
-            if (!double.IsNaN(userYuShui.hot))
-                userYuShui.fy = userYuShui.hot;
-            if (!double.IsNaN(userYuShui.upLimit))
-                userYuShui.Es = userYuShui.upLimit;
+            MomentEccentricityX = e0x;
+            MagnifierX = etaX;
+            LargerEndMomentX = M2x;
+            SmallerEndMomentX = M1x;
+            MomentEccentricityY = e0y;
+            MagnifierY = etaY;
+            LargerEndMomentY = M2y;
+            SmallerEndMomentY = M1y;
+            AxialLoad = N;
+            Width = b;
+            Depth = h;
+            CoverDepth = CoverX;
+            CoverWidth = CoverY;
+            if (!double.IsNaN(SteelOptions.CustomFy56))
+                SteelOptions.fy = SteelOptions.CustomFy56;
+            if (!double.IsNaN(SteelOptions.CustomEs56))
+                SteelOptions.Es = SteelOptions.CustomEs56;
             Concrete = userFunction;
-            Steel = userYuShui;
+            Steel = SteelOptions;
             base.calculation();
         }
     }
@@ -135,7 +135,7 @@ namespace Algorithm
     /// </summary>
     public partial class ExtraOptions
     {
-        public double hot = double.NaN;
-        public double upLimit = double.NaN;
+        public double CustomFy56 = double.NaN;
+        public double CustomEs56 = double.NaN;
     }
 }

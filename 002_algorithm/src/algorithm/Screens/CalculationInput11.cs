@@ -34,7 +34,7 @@ namespace Algorithm
         public double a7 = 1000.0;    ////与冲切破坏锥体斜截面相交的全部箍筋截面面积Asvu
         public double a9 = 0.0;    ////与冲切破坏锥体斜截面相交的全部弯起钢筋截面面积Asbu
         public double a10 = 45.0;    ////弯起钢筋与板底面的夹角α(°)
-        public SecondaryOptions selfWeight = new SecondaryOptions(3);    ////混凝土
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
         public ExtraOptions hv = new ExtraOptions(0);    ////箍筋
         public ExtraOptions jud = new ExtraOptions(2);    ////弯起钢筋
         public double SectionLimit;    ////1.2ftηumh0(kN)
@@ -45,7 +45,7 @@ namespace Algorithm
         {
             get
             {
-                return MathHelpers.RoundTo(selfWeight.ft, 2);
+                return MathHelpers.RoundTo(ConcreteOptions.ft, 2);
             }
         }
 
@@ -77,7 +77,7 @@ namespace Algorithm
             ll = a4;
             li = (CalcMethod)a5;
             ke = a6;
-            hh = selfWeight;
+            hh = ConcreteOptions;
             PunchingGeometry();
             YieldCapped = hv.fy > 360.0;
             double fyv = YieldCapped ? 360.0 : hv.fy;

@@ -10,49 +10,49 @@ namespace Algorithm
     {
         public const double SeismicFactor = 0.85;    ////γRE
 
-        public double Opening;    ////N(kN)
+        public double N;    ////N(kN)
         public double Closing;    ////(不参与计算)
-        public CalcMode FlowProperties = CalcMode.Null;    ////抗震等级
-        public double Debit;    ////b
-        public double Low;    ////h
-        public double Job;    ////ρsv,min(%)
+        public CalcMode SeismicGrade = CalcMode.Null;    ////抗震等级
+        public double b;    ////b
+        public double h;    ////h
+        public double MinStirrupRatio;    ////ρsv,min(%)
         public double Asset;    ////(不参与计算)
         public double Liability;    ////(不参与计算)
-        public ea.OptionGroup PipelineBraching = ea.OptionGroup.FrameColumn;
-        public double OutdoorRoute;    ////Hn(m)
-        public double Salary;    ////集中荷载作用点至支座的距离a
-        public double SquareMetersOne;    ////Vx(kN)
-        public double StationNumber;    ////柱上端Mx(kN·m)
-        public double StationSpacing;    ////柱下端Mx(kN·m)
-        public double ExportLeg;    ////λx
-        public double ExportBase;    ////asx
-        public double SquareMetersTwo;    ////Vy(kN)
-        public double CityPipeNumber;    ////柱上端My(kN·m)
-        public double CO;    ////柱下端My(kN·m)
-        public double CoLeg;    ////λy
-        public double COBase;    ////asy
+        public ea.OptionGroup ShearSpanCase = ea.OptionGroup.FrameColumn;
+        public double Hn;    ////Hn(m)
+        public double a;    ////集中荷载作用点至支座的距离a
+        public double Vx;    ////Vx(kN)
+        public double MxTop;    ////柱上端Mx(kN·m)
+        public double MxBottom;    ////柱下端Mx(kN·m)
+        public double lambdaX;    ////λx
+        public double CoverDistanceX;    ////asx
+        public double Vy;    ////Vy(kN)
+        public double MyTop;    ////柱上端My(kN·m)
+        public double MyBottom;    ////柱下端My(kN·m)
+        public double lambdaY;    ////λy
+        public double CoverDistanceY;    ////asy
         public SecondaryOptions CoOne = new SecondaryOptions(3);    ////混凝土
-        public ExtraOptions RefrigerantOne = new ExtraOptions(0);    ////箍筋
-        public ExtraOptions RefrigerantTwo = new ExtraOptions(2);    ////纵筋(不参与受剪计算)
+        public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
+        public ExtraOptions RebarOptions = new ExtraOptions(2);    ////纵筋(不参与受剪计算)
 
         public CalculationInput21()
         {
-            Opening = AxialForce;
-            Debit = SectionWidth;
-            Low = SectionHeight;
-            Job = LimitRatio;
-            OutdoorRoute = LayerSpacing;
-            Salary = ShearSpan;
-            SquareMetersOne = DesignLoadX;
-            StationNumber = MomentX;
-            StationSpacing = MomentX;
-            ExportLeg = ShapeFactorX;
-            ExportBase = CoverX;
-            SquareMetersTwo = DesignLoadY;
-            CityPipeNumber = MomentY;
-            CO = MomentY;
-            CoLeg = ShapeFactorY;
-            COBase = CoverY;
+            N = AxialForce;
+            b = SectionWidth;
+            h = SectionHeight;
+            MinStirrupRatio = LimitRatio;
+            Hn = LayerSpacing;
+            a = ShearSpan;
+            Vx = DesignLoadX;
+            MxTop = MomentX;
+            MxBottom = MomentX;
+            lambdaX = ShapeFactorX;
+            CoverDistanceX = CoverX;
+            Vy = DesignLoadY;
+            MyTop = MomentY;
+            MyBottom = MomentY;
+            lambdaY = ShapeFactorY;
+            CoverDistanceY = CoverY;
         }
 
         public double CustomValueA => Material.fc;
@@ -63,27 +63,27 @@ namespace Algorithm
 
         public double CustomValueD => Steel.fy;
 
-        public double CustomValueE => RefrigerantTwo.fy;
+        public double CustomValueE => RebarOptions.fy;
 
-        public bool IsSeismic => FlowProperties != CalcMode.Null;
+        public bool IsSeismic => SeismicGrade != CalcMode.Null;
 
         public override void calculation()
         {
-            AxialForce = Opening;
-            SectionWidth = Debit;
-            SectionHeight = Low;
-            LimitRatio = Job;
-            LoadType = (LoadType2)PipelineBraching;
-            LayerSpacing = OutdoorRoute;
-            ShearSpan = Salary;
-            DesignLoadX = SquareMetersOne;
-            MomentX = Math.Max(Math.Abs(StationNumber), Math.Abs(StationSpacing));
-            ShapeFactorX = ExportLeg;
-            CoverX = ExportBase;
-            DesignLoadY = SquareMetersTwo;
-            MomentY = Math.Max(Math.Abs(CityPipeNumber), Math.Abs(CO));
-            ShapeFactorY = CoLeg;
-            CoverY = COBase;
+            AxialForce = N;
+            SectionWidth = b;
+            SectionHeight = h;
+            LimitRatio = MinStirrupRatio;
+            LoadType = (LoadType2)ShearSpanCase;
+            LayerSpacing = Hn;
+            ShearSpan = a;
+            DesignLoadX = Vx;
+            MomentX = Math.Max(Math.Abs(MxTop), Math.Abs(MxBottom));
+            ShapeFactorX = lambdaX;
+            CoverX = CoverDistanceX;
+            DesignLoadY = Vy;
+            MomentY = Math.Max(Math.Abs(MyTop), Math.Abs(MyBottom));
+            ShapeFactorY = lambdaY;
+            CoverY = CoverDistanceY;
             if (CoOne.type == ConcreteGrade.UserDefine)
             {
                 CoOne.fc = CoOne.ValueA;
@@ -91,12 +91,12 @@ namespace Algorithm
                 CoOne.Ec = CoOne.ValueC;
                 CoOne.bpe();
             }
-            if (RefrigerantOne.Value > 0)
-                RefrigerantOne.fy = RefrigerantOne.Value;
-            if (RefrigerantTwo.Value > 0)
-                RefrigerantTwo.fy = RefrigerantTwo.Value;
+            if (StirrupOptions.Value > 0)
+                StirrupOptions.fy = StirrupOptions.Value;
+            if (RebarOptions.Value > 0)
+                RebarOptions.fy = RebarOptions.Value;
             Material = CoOne;
-            Steel = RefrigerantOne;
+            Steel = StirrupOptions;
             if (!IsSeismic)
             {
                 base.calculation();
@@ -173,7 +173,7 @@ namespace Algorithm
             List<string> list = new List<string>();
             if (YieldCapped)
                 list.Add("取fyv=360N/mm²");
-            list.Add("一二三四"[(int)FlowProperties] + "级抗震，γRE=" + SeismicFactor);
+            list.Add("一二三四"[(int)SeismicGrade] + "级抗震，γRE=" + SeismicFactor);
             list.Add("h0=h-asx=" + MathHelpers.RoundTo(EffectiveDepthX, 1) + "mm，b0=b-asy=" + MathHelpers.RoundTo(EffectiveDepthY, 1) + "mm");
             list.Add("θ=arctan(Vy/Vx)=" + MathHelpers.FormatDecimalPlaces(Angle, false) + "°，βc=" + MathHelpers.RoundTo(ConcreteStrengthFactor, 3));
             list.Add("λx=" + MathHelpers.RoundTo(ShapeFactorX, 3) + "，λy=" + MathHelpers.RoundTo(ShapeFactorY, 3));

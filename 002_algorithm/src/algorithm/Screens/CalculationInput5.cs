@@ -10,20 +10,20 @@ namespace Algorithm
             FrameColumn, FrameColumnInLayer, UniformLoad, ConcentratedLoad, UserDefine
         }
 
-        public SelectionType calcArea = SelectionType.FrameColumn;
+        public SelectionType ShearSpanCase = SelectionType.FrameColumn;
         public double P = 100;    ////N(kN)
-        public double L = 300;    ////b
-        public double b = 500;    ////h
-        public double calarea_l3 = 50;    ////M(kN·m)，框架柱
-        public double rate_zp = 20;    ////V(kN)，框架柱
-        public double Calcul_xb = 3;    ////Hn(m)
-        public double from_yxFP = 1000;    ////a(mm)
-        public double optional_h = 1.5;    ////λ(自定义)
-        public double F_min = 30;    ////as
-        public double Bd = 314;    ////Asv
-        public double huoc = 200;    ////s
-        public SecondaryOptions Increase_Data;
-        public ExtraOptions TwistData;
+        public double b = 300;    ////b
+        public double h = 500;    ////h
+        public double M = 50;    ////M(kN·m)，框架柱
+        public double V = 20;    ////V(kN)，框架柱
+        public double Hn = 3;    ////Hn(m)
+        public double a = 1000;    ////a(mm)
+        public double lambda = 1.5;    ////λ(自定义)
+        public double Cover = 30;    ////as
+        public double Asv = 314;    ////Asv
+        public double s = 200;    ////s
+        public SecondaryOptions ConcreteOptions;
+        public ExtraOptions StirrupOptions;
 
         public double fc => Material.fc;
 
@@ -33,22 +33,22 @@ namespace Algorithm
 
         public override void calculation()
         {
-            LoadKind = (CrackLoadKind)calcArea;
+            LoadKind = (CrackLoadKind)ShearSpanCase;
             AxialForce = P;
-            SectionWidth = L;
-            TotalHeight = b;
-            BendingMoment = calarea_l3;
-            ShearForce = rate_zp;
-            ClearSpan = Calcul_xb;
-            ShearSpan = from_yxFP;
-            CurvatureFactor = optional_h;
-            CoverDistance = F_min;
-            StirrupArea = Bd;
-            StirrupSpacing = huoc;
-            if (Increase_Data != null)
-                Material = Increase_Data;
-            if (TwistData != null)
-                Steel = TwistData;
+            SectionWidth = b;
+            TotalHeight = h;
+            BendingMoment = M;
+            ShearForce = V;
+            ClearSpan = Hn;
+            ShearSpan = a;
+            CurvatureFactor = lambda;
+            CoverDistance = Cover;
+            StirrupArea = Asv;
+            StirrupSpacing = s;
+            if (ConcreteOptions != null)
+                Material = ConcreteOptions;
+            if (StirrupOptions != null)
+                Steel = StirrupOptions;
             base.calculation();
         }
     }
@@ -58,7 +58,7 @@ namespace Algorithm
         /// <summary>
         /// 自定义 fc、ft 后重算 α1、β1、εcu
         /// </summary>
-        public void SetYoungs_EX()
+        public void ApplyCustomStrengths64()
         {
             this.UpdateFromConcreteStrength();
         }

@@ -11,15 +11,15 @@ namespace Algorithm
         }
 
         public MethodKind Method = MethodKind.FrameColumn;
-        public double CenterHeight = 100;    ////N(kN)
-        public double ToothWidth = 20;    ////V(kN)
-        public double MotorOutput = 300;    ////b
-        public double WorkFactor = 500;    ////h
-        public double AlThreshold = 50;    ////M(kN·m)，框架柱
-        public double MaxTorque = 3;    ////Hn(m)
-        public double JournalSpacing = 1000;    ////a(mm)
-        public double SplitSpacing = 1.5;    ////λ(自定义)
-        public double InitialSpeed = 30;    ////as
+        public double N = 100;    ////N(kN)
+        public double V = 20;    ////V(kN)
+        public double b = 300;    ////b
+        public double h = 500;    ////h
+        public double M = 50;    ////M(kN·m)，框架柱
+        public double Hn = 3;    ////Hn(m)
+        public double a = 1000;    ////a(mm)
+        public double lambda = 1.5;    ////λ(自定义)
+        public double Cover = 30;    ////as
         public SecondaryOptions Secondary;
         public ExtraOptions Extra;
 
@@ -27,26 +27,26 @@ namespace Algorithm
 
         public double Bh => Material.ft;
 
-        public double MotorSpeed => Steel.fy;
+        public double fyv => Steel.fy;
 
         public override void calculation()
         {
             LoadKind = (SteelLoadKind)Method;
-            AxialForce = CenterHeight;
-            AppliedForce = ToothWidth;
-            SectionWidth = MotorOutput;
-            TotalHeight = WorkFactor;
-            BendingMoment = AlThreshold;
-            ClearSpan = MaxTorque;
-            ShearSpan = JournalSpacing;
-            CurvatureFactor = SplitSpacing;
-            CoverDistance = InitialSpeed;
+            AxialForce = N;
+            AppliedForce = V;
+            SectionWidth = b;
+            TotalHeight = h;
+            BendingMoment = M;
+            ClearSpan = Hn;
+            ShearSpan = a;
+            CurvatureFactor = lambda;
+            CoverDistance = Cover;
             if (Secondary != null)
                 Material = Secondary;
             if (Extra != null)
             {
-                if (Extra.MotorSpeed != 0)
-                    Extra.fy = Extra.MotorSpeed;
+                if (Extra.CustomFyv65 != 0)
+                    Extra.fy = Extra.CustomFyv65;
                 Steel = Extra;
             }
             base.calculation();
@@ -68,6 +68,6 @@ namespace Algorithm
 
     public partial class ExtraOptions
     {
-        public double MotorSpeed;    ////自定义 fyv
+        public double CustomFyv65;    ////自定义 fyv
     }
 }

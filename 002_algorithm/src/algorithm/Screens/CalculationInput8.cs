@@ -5,31 +5,31 @@ namespace Algorithm
     /// </summary>
     public class CalculationInput8 : InclinedBarShearCalc
     {
-        public double ACDgroup_VOLUME;    ////b
-        public double CDgroup_PROToDEN;    ////h
-        public double ACgroup_NetCAP;    ////hw
+        public double b;    ////b
+        public double h;    ////h
+        public double hw;    ////hw
         public CalculationKind Kind = CalculationKind.Standard;
-        public double C_WIDE;    ////集中荷载作用点至支座的距离a
-        public double CD_MAX_RISELEVEL;    ////as
-        public double H_MIDDEN;    ////Asb
-        public double CD_MAX_INFLUTRATE;    ////αs(度)
-        public double C_TworPledge;    ////Asv
-        public double CD_MAX_SPEED;    ////s
+        public double a;    ////集中荷载作用点至支座的距离a
+        public double Cover;    ////as
+        public double Asb;    ////Asb
+        public double alphaS;    ////αs(度)
+        public double Asv;    ////Asv
+        public double s;    ////s
         public SecondaryOptions KrOptions = new SecondaryOptions(3);    ////混凝土
         public ExtraOptions FirstKsOptions = new ExtraOptions(0);    ////箍筋
         public ExtraOptions SecondKsOptions = new ExtraOptions(2);    ////弯起钢筋
 
         public CalculationInput8()
         {
-            ACDgroup_VOLUME = SectionWidth;
-            CDgroup_PROToDEN = SectionHeight;
-            ACgroup_NetCAP = WebHeight;
-            C_WIDE = ShearSpan;
-            CD_MAX_RISELEVEL = CoverThickness;
-            H_MIDDEN = BentBarArea;
-            CD_MAX_INFLUTRATE = BentBarAngle;
-            C_TworPledge = StirrupArea;
-            CD_MAX_SPEED = StirrupSpacing;
+            b = SectionWidth;
+            h = SectionHeight;
+            hw = WebHeight;
+            a = ShearSpan;
+            Cover = CoverThickness;
+            Asb = BentBarArea;
+            alphaS = BentBarAngle;
+            Asv = StirrupArea;
+            s = StirrupSpacing;
         }
 
         public double KR_HORIZONTAL_ON => Material.fc;
@@ -44,27 +44,27 @@ namespace Algorithm
 
         public override void calculation()
         {
-            SectionWidth = ACDgroup_VOLUME;
-            SectionHeight = CDgroup_PROToDEN;
-            WebHeight = ACgroup_NetCAP;
+            SectionWidth = b;
+            SectionHeight = h;
+            WebHeight = hw;
             MemberKind = (MemberKind2)Kind;
-            ShearSpan = C_WIDE;
-            CoverThickness = CD_MAX_RISELEVEL;
-            BentBarArea = H_MIDDEN;
-            BentBarAngle = CD_MAX_INFLUTRATE;
-            StirrupArea = C_TworPledge;
-            StirrupSpacing = CD_MAX_SPEED;
+            ShearSpan = a;
+            CoverThickness = Cover;
+            BentBarArea = Asb;
+            BentBarAngle = alphaS;
+            StirrupArea = Asv;
+            StirrupSpacing = s;
             if (KrOptions.type == ConcreteGrade.UserDefine)
             {
-                KrOptions.fc = KrOptions.HorizontalOn;
-                KrOptions.ft = KrOptions.Inner;
-                KrOptions.Ec = KrOptions.VerticalDown;
+                KrOptions.fc = KrOptions.CustomFc62;
+                KrOptions.ft = KrOptions.CustomFt62;
+                KrOptions.Ec = KrOptions.CustomEc62;
                 KrOptions.bpe();
             }
-            if (FirstKsOptions.Coefficient > 0)
-                FirstKsOptions.fy = FirstKsOptions.Coefficient;
-            if (SecondKsOptions.Coefficient > 0)
-                SecondKsOptions.fy = SecondKsOptions.Coefficient;
+            if (FirstKsOptions.CustomFy62 > 0)
+                FirstKsOptions.fy = FirstKsOptions.CustomFy62;
+            if (SecondKsOptions.CustomFy62 > 0)
+                SecondKsOptions.fy = SecondKsOptions.CustomFy62;
             Material = KrOptions;
             Stirrup = FirstKsOptions;
             Rebar = SecondKsOptions;
@@ -77,9 +77,9 @@ namespace Algorithm
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double HorizontalOn;
-        public double Inner;
-        public double VerticalDown;
+        public double CustomFc62;
+        public double CustomFt62;
+        public double CustomEc62;
     }
 
     /// <summary>
@@ -87,6 +87,6 @@ namespace Algorithm
     /// </summary>
     public partial class ExtraOptions
     {
-        public double Coefficient;
+        public double CustomFy62;
     }
 }

@@ -5,24 +5,24 @@ namespace Algorithm
     /// </summary>
     public class CalculatorInput : CircularColumnDesign
     {
-        public double VehicleLength;    ////d
-        public double AxleSpacing;    ////l0(m)
-        public double FirstCoefficient;    ////As'
-        public double SecondCoefficient;    ////dcor
-        public double RatedAxleLoad;    ////s
-        public double NearestAxleLoad;    ////Ass1
+        public double d;    ////d
+        public double l0;    ////l0(m)
+        public double CompressionSteelArea;    ////As'
+        public double dcor;    ////dcor
+        public double s;    ////s
+        public double Ass1;    ////Ass1
         public SecondaryOptions Condition = new SecondaryOptions(3);
         public ExtraOptions FrontOption = new ExtraOptions(2);
         public ExtraOptions RearOption = new ExtraOptions(2);
 
         public CalculatorInput()
         {
-            VehicleLength = Diameter;
-            AxleSpacing = EffectiveLength;
-            FirstCoefficient = LongitudinalSteelArea;
-            SecondCoefficient = CoreDiameter;
-            RatedAxleLoad = StirrupSpacing;
-            NearestAxleLoad = StirrupLegArea;
+            d = Diameter;
+            l0 = EffectiveLength;
+            CompressionSteelArea = LongitudinalSteelArea;
+            dcor = CoreDiameter;
+            s = StirrupSpacing;
+            Ass1 = StirrupLegArea;
         }
 
         public double CustomValue
@@ -51,12 +51,12 @@ namespace Algorithm
 
         public override void calculation()
         {
-            Diameter = VehicleLength;
-            EffectiveLength = AxleSpacing;
-            LongitudinalSteelArea = FirstCoefficient;
-            CoreDiameter = SecondCoefficient;
-            StirrupSpacing = RatedAxleLoad;
-            StirrupLegArea = NearestAxleLoad;
+            Diameter = d;
+            EffectiveLength = l0;
+            LongitudinalSteelArea = CompressionSteelArea;
+            CoreDiameter = dcor;
+            StirrupSpacing = s;
+            StirrupLegArea = Ass1;
             if (!double.IsNaN(FrontOption.CustomValue))
                 FrontOption.fy = FrontOption.CustomValue;
             if (!double.IsNaN(RearOption.CustomValue))

@@ -7,11 +7,11 @@ namespace Algorithm
     /// </summary>
     public class InputValues3 : InclinedBarShearCalc
     {
-        public double DeltaP = 200;    ////V(kN)
-        public double System_Pa_NotLose = 300;    ////b
-        public double System_Q = 500;    ////h
-        public double System_QVmix = 30;    ////as
-        public double System_QVvap = 314;    ////Asv
+        public double V = 200;    ////V(kN)
+        public double b = 300;    ////b
+        public double h = 500;    ////h
+        public double Cover = 30;    ////as
+        public double Asv = 314;    ////Asv
         public double Gravity_Acceleration = 200;    ////s
         public SecondaryOptions YuaXi_Way;
         public ExtraOptions HHLX;
@@ -19,41 +19,41 @@ namespace Algorithm
         public double StirrupRatio;    ////ρsv(%)
         public double MinStirrupRatio;    ////ρsv,min(%)
 
-        public double Cv_Max => Material.fc;
+        public double fc => Material.fc;
 
-        public double Cv_MaxP => Material.ft;
+        public double ft => Material.ft;
 
-        public double YuaXi_Value => Stirrup.fy;
+        public double fyv => Stirrup.fy;
 
         /// <summary>
         /// V＞0.7ftbh0 时 ρsv 不小于 ρsv,min
         /// </summary>
-        public bool RatioShort => DeltaP > ConcreteShear && StirrupRatio < MinStirrupRatio;
+        public bool RatioShort => V > ConcreteShear && StirrupRatio < MinStirrupRatio;
 
         public override void calculation()
         {
-            SectionWidth = System_Pa_NotLose;
-            SectionHeight = System_Q;
-            CoverThickness = System_QVmix;
-            WebHeight = System_Q - System_QVmix;
-            StirrupArea = System_QVvap;
+            SectionWidth = b;
+            SectionHeight = h;
+            CoverThickness = Cover;
+            WebHeight = h - Cover;
+            StirrupArea = Asv;
             StirrupSpacing = Gravity_Acceleration;
             BentBarArea = 0;
             MemberKind = MemberKind2.GeneralFlexuralMember;
             if (YuaXi_Way != null)
             {
-                if (YuaXi_Way.Cv_Max != 0)
+                if (YuaXi_Way.CustomFc86 != 0)
                 {
-                    YuaXi_Way.fc = YuaXi_Way.Cv_Max;
-                    YuaXi_Way.ft = YuaXi_Way.Cv_MaxP;
+                    YuaXi_Way.fc = YuaXi_Way.CustomFc86;
+                    YuaXi_Way.ft = YuaXi_Way.CustomFt86;
                     YuaXi_Way.UpdateFromConcreteStrength();
                 }
                 Material = YuaXi_Way;
             }
             if (HHLX != null)
             {
-                if (HHLX.YuaXi_Value != 0)
-                    HHLX.fy = HHLX.YuaXi_Value;
+                if (HHLX.CustomFyv86 != 0)
+                    HHLX.fy = HHLX.CustomFyv86;
                 Stirrup = HHLX;
             }
             base.calculation();
@@ -65,7 +65,7 @@ namespace Algorithm
         List<string> Conclusion()
         {
             List<string> list = new List<string>();
-            list.Add(DeltaP <= ShearCapacity ? "V≤Vu，受剪承载力满足要求" : "V＞Vu，受剪承载力不满足要求");
+            list.Add(V <= ShearCapacity ? "V≤Vu，受剪承载力满足要求" : "V＞Vu，受剪承载力不满足要求");
             if (RatioShort)
                 list.Add("ρsv＜ρsv,min，不满足最小配箍率要求");
             return list;
@@ -88,7 +88,7 @@ namespace Algorithm
             list.Add("hw/b=" + MathHelpers.RoundTo(WebHeight / SectionWidth, 2) + "，βc=" + MathHelpers.RoundTo(ConcreteFactor, 3));
             list.Add("截面限值Vmax=" + MathHelpers.FormatDecimalPlaces(TableCapacity, false) + "kN");
             list.Add("Vu=min(Vcs,Vmax)" + (isSafetyFactorEqual1 ? "" : "/γ0") + "=" + MathHelpers.FormatDecimalPlaces(ShearCapacity, false) + "kN");
-            if (DeltaP > ConcreteShear)
+            if (V > ConcreteShear)
                 list.Add("ρsv=Asv/(bs)=" + MathHelpers.RoundTo(StirrupRatio, 3) + "%，ρsv,min=0.24ft/fyv=" + MathHelpers.RoundTo(MinStirrupRatio, 3) + "%");
             else
                 list.Add("V≤0.7ftbh0，箍筋按构造要求配置");
@@ -99,12 +99,12 @@ namespace Algorithm
 
     public partial class SecondaryOptions
     {
-        public double Cv_Max;    ////自定义 fc
-        public double Cv_MaxP;    ////自定义 ft
+        public double CustomFc86;    ////自定义 fc
+        public double CustomFt86;    ////自定义 ft
     }
 
     public partial class ExtraOptions
     {
-        public double YuaXi_Value;    ////自定义 fyv
+        public double CustomFyv86;    ////自定义 fyv
     }
 }
