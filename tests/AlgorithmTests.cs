@@ -56,7 +56,7 @@ public class AlgorithmTests
         // Mu = 360·2317·(565−97.22) + 360·628·530 = 510.01 kN·m
         var job = new ReinforcedBeamSection { Concrete = C30, MainSteel = HRB400, SecondarySteel = HRB400, TotalSteelArea = 2945, CompressionSteelArea = 628 };
         string text = Run(job);
-        Assert.Equal(510.01, job.DesignMoment, 0.01);
+        Assert.Equal(510.01, job.MomentCapacity, 0.01);
         Assert.Contains("510.01", text);
     }
 
@@ -189,8 +189,8 @@ public class AlgorithmTests
         var job = new BiaxialSectionDesign { Concrete = C30, Steel = HRB400 };
         string text = Run(job);
         Assert.Equal(3049.32, job.NominalCapacity, 0.01);
-        Assert.Equal(1 / (1 / job.TensionCapacity + 1 / job.SecondaryCapacity - 1 / job.NominalCapacity), job.CombinedCapacity, 1e-6);
-        Assert.Contains(MathHelpers.FormatDecimalPlaces(job.TensionCapacity), text);
+        Assert.Equal(1 / (1 / job.CapacityX + 1 / job.CapacityY - 1 / job.NominalCapacity), job.CombinedCapacity, 1e-6);
+        Assert.Contains(MathHelpers.FormatDecimalPlaces(job.CapacityX), text);
     }
 
     [Fact]

@@ -36,7 +36,7 @@ public class ScreensG2CalcTests
         string text = Run(job);
         Assert.Equal(firstKind, job.FirstKind);
         Assert.Equal(mode, job.FailureMode);
-        Assert.Equal(mu, job.DesignMoment, 0.01);
+        Assert.Equal(mu, job.MomentCapacity, 0.01);
         Assert.Contains("Mu=" + mu.ToString("0.00") + "kN·m", text);
     }
 

@@ -48,7 +48,7 @@ public class SectionTests
         // §6.3.4: Asv/s = (200e3 − 0.7·1.43·300·470)/(270·470) = 0.46 ≥ 0.24ft/fyv·b = 0.38
         var job = Beam(200, 4);
         string text = Run(job);
-        Assert.Equal(SectionDesign.ReinforcementMode.CalculatedReinforcement, job.MinimumSectionDesign.jl);
+        Assert.Equal(SectionDesign.ReinforcementMode.CalculatedReinforcement, job.ShearDesign.jl);
         Assert.Equal(0.4638, job.ShearStirrupArea, 1e-4);
         Assert.Contains("0.46", text);
     }
@@ -60,7 +60,7 @@ public class SectionTests
         // Ast1/s = (30e6 − 0.35·1.43·18e6)/(1.2·√1.0·270·250·450) = 0.58; Astl = 270·0.5759·1400/360 = 604.68 mm²
         var job = Beam(50, 30);
         string text = Run(job);
-        Assert.Equal(0.5759, job.TensionSteelArea, 1e-4);
+        Assert.Equal(0.5759, job.TorsionStirrupArea, 1e-4);
         Assert.Equal(604.68, job.FinalSteelArea, 0.01);
         Assert.Contains("604.68", text);
     }
@@ -72,7 +72,7 @@ public class SectionTests
         // §9.2.10: Ast1/s = 0.148%·300/2 = 0.22
         var job = Beam(150, 6);
         Run(job);
-        Assert.Equal(0.2224, job.TensionSteelArea, 1e-4);
+        Assert.Equal(0.2224, job.TorsionStirrupArea, 1e-4);
     }
 
     [Theory]   // §6.2.15 φ by l0/b, l0/d, l0/i; Nu = 0.9φ(fc·A + fy'·As')
@@ -145,7 +145,7 @@ public class SectionTests
     {
         var t = new TorsionDesign { ConcreteData = new ConcreteMaterial(3), Steel = new SteelMaterial(2), Stirrup = new SteelMaterial(0), AppliedTorsion = torsion, FlangeWidth = flangeWidth, FlangeDepth = flangeDepth };
         string text = Run(t);
-        Assert.Equal(ast1, t.RequiredSteelRatio, 1e-4);
+        Assert.Equal(ast1, t.TorsionStirrupArea, 1e-4);
         Assert.Equal(astl, t.LongitudinalSteelArea, 0.01);
         Assert.Contains("Astl=" + MathHelpers.FormatDecimalPlaces(astl) + "mm²", text);
     }

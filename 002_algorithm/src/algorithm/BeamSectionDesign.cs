@@ -94,8 +94,8 @@ namespace Algorithm
         {
             EffectiveDepth = OverallDepth - TensionCover;
             NeutralAxisRatio = beta1 / (1 + YieldStrength1 / (UltimateStrain * SteelModulus1));
-            AllowableBendingStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
-            AllowableCompressionStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
+            MinTensionSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
+            MinCompressionSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
             DesignMoment = DesignMoment * 1000000.0 * SafetyFactor;
         }
 
@@ -103,8 +103,8 @@ namespace Algorithm
         {
             EffectiveDepth = OverallDepth - TensionCover;
             NeutralAxisRatio = beta1 / (1 + YieldStrength1 / (UltimateStrain * SteelModulus1));
-            AllowableBendingStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
-            AllowableCompressionStress = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
+            MinTensionSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.Bending, YieldStrength1, TensileStrength);
+            MinCompressionSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, YieldStrength2, TensileStrength);
             DesignMoment = DesignMoment * 1000000.0 * SafetyFactor;
         }
 
@@ -120,21 +120,21 @@ namespace Algorithm
             outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(EffectiveDepth, 0).ToString() + ResultText.dqr("A20="));    //h0
             outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(NeutralAxisRatio, 3).ToString());   //xb
             outputList.Add(ResultText.dqr(""));
-            outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(AllowableBendingStress, 2).ToString() + ResultText.dqr("Sw=="));
+            outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(MinTensionSteelRatio, 2).ToString() + ResultText.dqr("Sw=="));
             outputList.Add("");
             //x
             outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(x, 1).ToString() + ResultText.dqr("A20="));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(ConcreteCompression, false) + ResultText.dqr(""));
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(SteelAreaForConcrete, false) + ResultText.dqr(""));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(ConcreteMoment, false) + ResultText.dqr("BU7Ct20="));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelMoment, false) + ResultText.dqr("BU7Ct20="));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelForce, false) + ResultText.dqr(""));
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(SteelAreaForCompressionSteel, false) + ResultText.dqr(""));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqr(""));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqr(""));
-            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < MinCompressionSteelRatio / 100.0)
             {
                 outputList.Add(ResultText.dqr("jIi1z4En77ycz4FtaW4nCuKItOWPl+WOi+mSoueti+mdouenr0FzJwo9z4FtaW4nYmg9") + MathHelpers.FormatDecimalPlaces(CompressionSteelArea, false) + ResultText.dqr(""));
             }
-            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < MinTensionSteelRatio / 100.0)
             {
                 outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dqr(""));
             }
@@ -154,21 +154,21 @@ namespace Algorithm
             outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(EffectiveDepth, 0).ToString() + ResultText.dqr("A20="));    //h0
             outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(NeutralAxisRatio, 3).ToString());   //xb
             outputList.Add(ResultText.dqr(""));
-            outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(AllowableBendingStress, 2).ToString() + ResultText.dqr("Sw=="));
+            outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(MinTensionSteelRatio, 2).ToString() + ResultText.dqr("Sw=="));
             outputList.Add("");
             //x
             outputList.Add(ResultText.dqr("") + MathHelpers.RoundTo(x, 1).ToString() + ResultText.dqr("A20="));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(ConcreteCompression, false) + ResultText.dqr(""));
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(SteelAreaForConcrete, false) + ResultText.dqr(""));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(ConcreteMoment, false) + ResultText.dqr("BU7Ct20="));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelMoment, false) + ResultText.dqr("BU7Ct20="));
-            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(CompressionSteelForce, false) + ResultText.dqr(""));
+            outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(SteelAreaForCompressionSteel, false) + ResultText.dqr(""));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqr(""));
             outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqr(""));
-            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < MinCompressionSteelRatio / 100.0)
             {
                 outputList.Add(ResultText.dqr("jIi1z4En77ycz4FtaW4nCuKItOWPl+WOi+mSoueti+mdouenr0FzJwo9z4FtaW4nYmg9") + MathHelpers.FormatDecimalPlaces(CompressionSteelArea, false) + ResultText.dqr(""));
             }
-            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < MinTensionSteelRatio / 100.0)
             {
                 outputList.Add(ResultText.dqr("") + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + ResultText.dqr(""));
             }
@@ -245,27 +245,27 @@ namespace Algorithm
         {
             parameterCalculate();
             x = NeutralAxisRatio * EffectiveDepth;
-            ConcreteCompression = alpha1 * ConcreteStrength * b * x / YieldStrength1;
-            ConcreteMoment = ConcreteCompression * YieldStrength1 * (EffectiveDepth - 0.5 * x);
+            SteelAreaForConcrete = alpha1 * ConcreteStrength * b * x / YieldStrength1;
+            ConcreteMoment = SteelAreaForConcrete * YieldStrength1 * (EffectiveDepth - 0.5 * x);
             CompressionSteelMoment = DesignMoment - ConcreteMoment;
             if (CompressionSteelMoment < 0)
             {
                 CompressionSteelMoment = 0;
             }
-            CompressionSteelForce = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
-            RequiredCompressionSteelArea = CompressionSteelForce * YieldStrength1 / YieldStrength2;
-            RequiredTensionSteelArea = ConcreteCompression + CompressionSteelForce;
-            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            SteelAreaForCompressionSteel = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
+            RequiredCompressionSteelArea = SteelAreaForCompressionSteel * YieldStrength1 / YieldStrength2;
+            RequiredTensionSteelArea = SteelAreaForConcrete + SteelAreaForCompressionSteel;
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < MinCompressionSteelRatio / 100.0)
             {
-                CompressionSteelArea = AllowableCompressionStress * b * OverallDepth / 100.0;
+                CompressionSteelArea = MinCompressionSteelRatio * b * OverallDepth / 100.0;
             }
             else
             {
                 CompressionSteelArea = RequiredCompressionSteelArea;
             }
-            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < MinTensionSteelRatio / 100.0)
             {
-                TensionSteelArea = AllowableBendingStress * b * OverallDepth / 100.0;
+                TensionSteelArea = MinTensionSteelRatio * b * OverallDepth / 100.0;
             }
             else
             {
@@ -280,30 +280,30 @@ namespace Algorithm
         {
             parameterCalculate();
             x = NeutralAxisRatio * EffectiveDepth;
-            ConcreteCompression = alpha1 * ConcreteStrength * b * x / YieldStrength1;
-            ConcreteMoment = ConcreteCompression * YieldStrength1 * (EffectiveDepth - 0.5 * x);
+            SteelAreaForConcrete = alpha1 * ConcreteStrength * b * x / YieldStrength1;
+            ConcreteMoment = SteelAreaForConcrete * YieldStrength1 * (EffectiveDepth - 0.5 * x);
             CompressionSteelMoment = DesignMoment - ConcreteMoment;
             if (CompressionSteelMoment < 0)
             {
                 CompressionSteelMoment = 0;
                 x = EffectiveDepth - System.Math.Sqrt(EffectiveDepth * EffectiveDepth - 2 * DesignMoment / (alpha1 * ConcreteStrength * b));    //无需受压钢筋：按单筋截面求x
-                ConcreteCompression = alpha1 * ConcreteStrength * b * x / YieldStrength1;
+                SteelAreaForConcrete = alpha1 * ConcreteStrength * b * x / YieldStrength1;
                 ConcreteMoment = DesignMoment;
             }
-            CompressionSteelForce = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
-            RequiredCompressionSteelArea = CompressionSteelForce * YieldStrength1 / YieldStrength2;
-            RequiredTensionSteelArea = ConcreteCompression + CompressionSteelForce;
-            if (RequiredCompressionSteelArea / (b * OverallDepth) < AllowableCompressionStress / 100.0)
+            SteelAreaForCompressionSteel = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
+            RequiredCompressionSteelArea = SteelAreaForCompressionSteel * YieldStrength1 / YieldStrength2;
+            RequiredTensionSteelArea = SteelAreaForConcrete + SteelAreaForCompressionSteel;
+            if (RequiredCompressionSteelArea / (b * OverallDepth) < MinCompressionSteelRatio / 100.0)
             {
-                CompressionSteelArea = AllowableCompressionStress * b * OverallDepth / 100.0;
+                CompressionSteelArea = MinCompressionSteelRatio * b * OverallDepth / 100.0;
             }
             else
             {
                 CompressionSteelArea = RequiredCompressionSteelArea;
             }
-            if (RequiredTensionSteelArea / (b * OverallDepth) < AllowableBendingStress / 100.0)
+            if (RequiredTensionSteelArea / (b * OverallDepth) < MinTensionSteelRatio / 100.0)
             {
-                TensionSteelArea = AllowableBendingStress * b * OverallDepth / 100.0;
+                TensionSteelArea = MinTensionSteelRatio * b * OverallDepth / 100.0;
             }
             else
             {
@@ -318,8 +318,8 @@ namespace Algorithm
         public double RequiredCompressionSteelArea;
         public double TensionSteelArea;
         public double CompressionSteelArea;
-        public double CompressionSteelForce;
-        public double ConcreteCompression;
+        public double SteelAreaForCompressionSteel;
+        public double SteelAreaForConcrete;
         public double x;
         public double ConcreteMoment;
         public double CompressionSteelMoment;
@@ -333,8 +333,8 @@ namespace Algorithm
         public double CompressionCover = 35;
         public double EffectiveDepth = 0;
         public double NeutralAxisRatio = 0;
-        public double AllowableBendingStress = 0;
-        public double AllowableCompressionStress = 0;
+        public double MinTensionSteelRatio = 0;
+        public double MinCompressionSteelRatio = 0;
 
     }
     public class SinglyReinforcedBeam : BasicClass

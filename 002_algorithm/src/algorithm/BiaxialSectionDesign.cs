@@ -122,7 +122,7 @@ namespace Algorithm
         /// <summary>
         /// 长边方向附加偏心距
         /// </summary>
-        public double TensionCoverAllowance;
+        public double MinEccentricityX;
 
         /// <summary>
         /// 长边方向初始偏心距
@@ -132,7 +132,7 @@ namespace Algorithm
         /// <summary>
         /// 短边方向附加偏心距
         /// </summary>
-        public double SecondaryCoverAllowance;
+        public double MinEccentricityY;
         
         /// <summary>
         /// 短边方向初始偏心距
@@ -174,12 +174,12 @@ namespace Algorithm
         /// <summary>
         /// 垂直于短边方向的偏心受压承载力
         /// </summary>
-        public double SecondaryCapacity = 400;
+        public double CapacityY = 400;
 
         /// <summary>
         /// 垂直于长边方向的偏心受压承载力
         /// </summary>
-        public double TensionCapacity = 400;
+        public double CapacityX = 400;
 
         private BondedSection bondedSection;
 
@@ -209,7 +209,7 @@ namespace Algorithm
                     default:
                         break;
                 }
-                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX78tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dps("QE4="));
+                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX78tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(CapacityX, false) + ResultText.dps("QE4="));
                 switch (SecondaryEccentricityCase)
                 {
                     case BiaxialSectionDesign.EccentricityCase.LargeEccentricity1:
@@ -224,7 +224,7 @@ namespace Algorithm
                     default:
                         break;
                 }
-                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX58tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(SecondaryCapacity, false) + ResultText.dps("QE4="));
+                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX58tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(CapacityY, false) + ResultText.dps("QE4="));
                 text.Add(ResultText.dps("d/nsXUP1kgh2v5BQmCaGs6GJ8m8iZwtuebe0TyFpSOTvz/1Ho5ZBxA=="));
                 if (isSafetyFactorEqual1)
                 {
@@ -253,8 +253,8 @@ namespace Algorithm
             }
             else
             {
-                text.Add(ResultText.dpr("+nV4PQ==") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dpr("304="));
-                text.Add(ResultText.dpr("+nV5PQ==") + MathHelpers.FormatDecimalPlaces(SecondaryCapacity, false) + ResultText.dpr("304="));
+                text.Add(ResultText.dpr("+nV4PQ==") + MathHelpers.FormatDecimalPlaces(CapacityX, false) + ResultText.dpr("304="));
+                text.Add(ResultText.dpr("+nV5PQ==") + MathHelpers.FormatDecimalPlaces(CapacityY, false) + ResultText.dpr("304="));
                 text.Add(ResultText.dpr("SHo=") + MathHelpers.FormatDecimalPlaces(NominalCapacity, false) + ResultText.dpr("304="));
                 text.Add(ResultText.dpr("SHs=") + MathHelpers.FormatDecimalPlaces(CombinedCapacity, false) + ResultText.dpr("304="));
             }
@@ -271,15 +271,15 @@ namespace Algorithm
             //界限受压区相对高度计算                
             NeutralAxisRatio = beta1 / (1.0 + SteelYieldStrength / (UltimateConcreteStrain * SteelModulus));
             //长边附加偏心距计算   
-            if ((SectionHeight / 30.0) >= 20.0) TensionCoverAllowance = (SectionHeight / 30.0); else TensionCoverAllowance = 20.0;
+            if ((SectionHeight / 30.0) >= 20.0) MinEccentricityX = (SectionHeight / 30.0); else MinEccentricityX = 20.0;
             //长边初始偏心距       
-            TensionCentroidOffset = TensionOffsetBase + TensionCoverAllowance;
+            TensionCentroidOffset = TensionOffsetBase + MinEccentricityX;
             //长边轴向力偏心距计算的距离
             TensionCentroidDistance = TensionCentroidOffset + 0.5 * SectionHeight - TensionCover;
             //短边附加偏心距计算
-            if ((SectionWidth / 30.0) >= 20.0) SecondaryCoverAllowance = (SectionWidth / 30.0); else SecondaryCoverAllowance = 20.0;
+            if ((SectionWidth / 30.0) >= 20.0) MinEccentricityY = (SectionWidth / 30.0); else MinEccentricityY = 20.0;
             //短边初始偏心距计算
-            SecondaryCentroidOffset = SecondaryOffsetBase + SecondaryCoverAllowance;
+            SecondaryCentroidOffset = SecondaryOffsetBase + MinEccentricityY;
             //短边轴向力偏心距计算距离
             SecondaryCentroidDistance = SecondaryCentroidOffset + 0.5 * SectionWidth - SecondaryTensionCover;
         }
@@ -348,14 +348,14 @@ namespace Algorithm
                         {
                             TensionEccentricityCase = EccentricityCase.LargeEccentricity1;
                             vh = ve;
-                            TensionCapacity = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - SteelYieldStrength * CompressionSteelArea;
+                            CapacityX = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - SteelYieldStrength * CompressionSteelArea;
                         }
                         //大偏心受压2
                         else
                         {
                             TensionEccentricityCase = EccentricityCase.LargeEccentricity2;
                             vh = 2.0 * CompressionCover;
-                            TensionCapacity = SteelYieldStrength * CompressionSteelArea * (TensionDepth - CompressionCover) / (TensionCentroidDistance - TensionDepth + CompressionCover);
+                            CapacityX = SteelYieldStrength * CompressionSteelArea * (TensionDepth - CompressionCover) / (TensionCentroidDistance - TensionDepth + CompressionCover);
                         }
                     }
                     //小偏心受压
@@ -389,9 +389,9 @@ namespace Algorithm
                             return;
                         }
                         double vo = SteelModulus * UltimateConcreteStrain * (beta1 * TensionDepth / vh - 1.0);
-                        TensionCapacity = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - vo * CompressionSteelArea;
+                        CapacityX = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - vo * CompressionSteelArea;
                     }
-                    TensionCapacity = TensionCapacity / 1000d / BasicClass.SafetyFactor;
+                    CapacityX = CapacityX / 1000d / BasicClass.SafetyFactor;
 
                     //垂直于侧壁边钢筋混凝土受力面方向侧向稳定验算
                     va = (-0.5) * alpha1 * this.ConcreteStrength * SectionHeight;
@@ -430,14 +430,14 @@ namespace Algorithm
                                 {
                                     SecondaryEccentricityCase = EccentricityCase.LargeEccentricity1;
                                     vh = ve;
-                                    SecondaryCapacity = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - SteelYieldStrength * SecondaryCompressionSteelArea;
+                                    CapacityY = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - SteelYieldStrength * SecondaryCompressionSteelArea;
                                 }
                                 //大偏心受压2
                                 else
                                 {
                                     SecondaryEccentricityCase = EccentricityCase.LargeEccentricity2;
                                     vh = 2.0 * SecondaryCompressionCover;
-                                    SecondaryCapacity = SteelYieldStrength * SecondaryCompressionSteelArea * (SecondaryTensionDepth - SecondaryCompressionCover) / (SecondaryCentroidDistance - SecondaryTensionDepth + SecondaryCompressionCover);
+                                    CapacityY = SteelYieldStrength * SecondaryCompressionSteelArea * (SecondaryTensionDepth - SecondaryCompressionCover) / (SecondaryCentroidDistance - SecondaryTensionDepth + SecondaryCompressionCover);
                                 }
                             }
                             //小偏心受压
@@ -471,11 +471,11 @@ namespace Algorithm
                                     return;
                                 }
                                 double vo = SteelModulus * UltimateConcreteStrain * (beta1 * SecondaryTensionDepth / vh - 1.0);
-                                SecondaryCapacity = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - vo * SecondaryCompressionSteelArea;
+                                CapacityY = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - vo * SecondaryCompressionSteelArea;
                             }
-                            SecondaryCapacity = SecondaryCapacity / 1000d/ BasicClass.SafetyFactor;
+                            CapacityY = CapacityY / 1000d/ BasicClass.SafetyFactor;
 
-                            CombinedCapacity = 1.0 / (1.0 / TensionCapacity + 1.0 / SecondaryCapacity - 1.0 / NominalCapacity);
+                            CombinedCapacity = 1.0 / (1.0 / CapacityX + 1.0 / CapacityY - 1.0 / NominalCapacity);
                         }
                     }
                 }
@@ -510,7 +510,7 @@ namespace Algorithm
                     default:
                         break;
                 }
-                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX78tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dps("QE4="));
+                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX78tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(CapacityX, false) + ResultText.dps("QE4="));
                 switch (SecondaryEccentricityCase)
                 {
                     case BiaxialSectionDesign.EccentricityCase.LargeEccentricity1:
@@ -525,7 +525,7 @@ namespace Algorithm
                     default:
                         break;
                 }
-                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX58tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(SecondaryCapacity, false) + ResultText.dps("QE4="));
+                text.Add(ResultText.dps("d/ngRLvP4lvV5rmoZkJ7nr78z/BvImxitubi0uPDMJoBKpZn/+K77ZZl2Nv4/1f+nV5iCd3+T1P0fZ1qCXt5Q0JnQpPni357F72vT1Cl3ZMqNS6Npm+FKvb8oHytLgsodz4GnEt2kKztYgyXyIoBKgZiYwuX3wWW3mdxawuDL/ZPKX58tYMqkKwuY2LiRzbcyM0uhh4y9ni3u6A==") + MathHelpers.FormatDecimalPlaces(CapacityY, false) + ResultText.dps("QE4="));
                 text.Add(ResultText.dps("d/nsXUP1kgh2v5BQmCaGs6GJ8m8iZwtuebe0TyFpSOTvz/1Ho5ZBxA=="));
                 if (isSafetyFactorEqual1)
                 {
@@ -608,14 +608,14 @@ namespace Algorithm
                         {
                             TensionEccentricityCase = EccentricityCase.LargeEccentricity1;
                             vh = ve;
-                            TensionCapacity = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - SteelYieldStrength * CompressionSteelArea;
+                            CapacityX = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - SteelYieldStrength * CompressionSteelArea;
                         }
                         //大偏心受压2
                         else
                         {
                             TensionEccentricityCase = EccentricityCase.LargeEccentricity2;
                             vh = 2.0 * CompressionCover;
-                            TensionCapacity = SteelYieldStrength * CompressionSteelArea * (TensionDepth - CompressionCover) / (TensionCentroidDistance - TensionDepth + CompressionCover);
+                            CapacityX = SteelYieldStrength * CompressionSteelArea * (TensionDepth - CompressionCover) / (TensionCentroidDistance - TensionDepth + CompressionCover);
                         }
                     }
                     //小偏心受压
@@ -649,9 +649,9 @@ namespace Algorithm
                             return;
                         }
                         double vo = SteelModulus * UltimateConcreteStrain * (beta1 * TensionDepth / vh - 1.0);
-                        TensionCapacity = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - vo * CompressionSteelArea;
+                        CapacityX = alpha1 * this.ConcreteStrength * SectionWidth * vh + SteelYieldStrength * TensionSteelArea - vo * CompressionSteelArea;
                     }
-                    TensionCapacity = TensionCapacity / 1000d / BasicClass.SafetyFactor;
+                    CapacityX = CapacityX / 1000d / BasicClass.SafetyFactor;
 
                     //垂直于侧壁边钢筋混凝土受力面方向侧向稳定验算
                     va = (-0.5) * alpha1 * this.ConcreteStrength * SectionHeight;
@@ -690,14 +690,14 @@ namespace Algorithm
                                 {
                                     SecondaryEccentricityCase = EccentricityCase.LargeEccentricity1;
                                     vh = ve;
-                                    SecondaryCapacity = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - SteelYieldStrength * SecondaryCompressionSteelArea;
+                                    CapacityY = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - SteelYieldStrength * SecondaryCompressionSteelArea;
                                 }
                                 //大偏心受压2
                                 else
                                 {
                                     SecondaryEccentricityCase = EccentricityCase.LargeEccentricity2;
                                     vh = 2.0 * SecondaryCompressionCover;
-                                    SecondaryCapacity = SteelYieldStrength * SecondaryCompressionSteelArea * (SecondaryTensionDepth - SecondaryCompressionCover) / (SecondaryCentroidDistance - SecondaryTensionDepth + SecondaryCompressionCover);
+                                    CapacityY = SteelYieldStrength * SecondaryCompressionSteelArea * (SecondaryTensionDepth - SecondaryCompressionCover) / (SecondaryCentroidDistance - SecondaryTensionDepth + SecondaryCompressionCover);
                                 }
                             }
                             //小偏心受压
@@ -731,11 +731,11 @@ namespace Algorithm
                                     return;
                                 }
                                 double vo = SteelModulus * UltimateConcreteStrain * (beta1 * SecondaryTensionDepth / vh - 1.0);
-                                SecondaryCapacity = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - vo * SecondaryCompressionSteelArea;
+                                CapacityY = alpha1 * this.ConcreteStrength * SectionHeight * vh + SteelYieldStrength * SecondaryTensionSteelArea - vo * SecondaryCompressionSteelArea;
                             }
-                            SecondaryCapacity = SecondaryCapacity / 1000d/ BasicClass.SafetyFactor;
+                            CapacityY = CapacityY / 1000d/ BasicClass.SafetyFactor;
 
-                            CombinedCapacity = 1.0 / (1.0 / TensionCapacity + 1.0 / SecondaryCapacity - 1.0 / NominalCapacity);
+                            CombinedCapacity = 1.0 / (1.0 / CapacityX + 1.0 / CapacityY - 1.0 / NominalCapacity);
                         }
                     }
                 }
@@ -757,15 +757,15 @@ namespace Algorithm
             //界限受压区相对高度计算                
             NeutralAxisRatio = beta1 / (1.0 + SteelYieldStrength / (UltimateConcreteStrain * SteelModulus));
             //长边附加偏心距计算   
-            if ((SectionHeight / 30.0) >= 20.0) TensionCoverAllowance = (SectionHeight / 30.0); else TensionCoverAllowance = 20.0;
+            if ((SectionHeight / 30.0) >= 20.0) MinEccentricityX = (SectionHeight / 30.0); else MinEccentricityX = 20.0;
             //长边初始偏心距       
-            TensionCentroidOffset = TensionOffsetBase + TensionCoverAllowance;
+            TensionCentroidOffset = TensionOffsetBase + MinEccentricityX;
             //长边轴向力偏心距计算的距离
             TensionCentroidDistance = TensionCentroidOffset + 0.5 * SectionHeight - TensionCover;
             //短边附加偏心距计算
-            if ((SectionWidth / 30.0) >= 20.0) SecondaryCoverAllowance = (SectionWidth / 30.0); else SecondaryCoverAllowance = 20.0;
+            if ((SectionWidth / 30.0) >= 20.0) MinEccentricityY = (SectionWidth / 30.0); else MinEccentricityY = 20.0;
             //短边初始偏心距计算
-            SecondaryCentroidOffset = SecondaryOffsetBase + SecondaryCoverAllowance;
+            SecondaryCentroidOffset = SecondaryOffsetBase + MinEccentricityY;
             //短边轴向力偏心距计算距离
             SecondaryCentroidDistance = SecondaryCentroidOffset + 0.5 * SectionWidth - SecondaryTensionCover;
         }
@@ -782,8 +782,8 @@ namespace Algorithm
             }
             else
             {
-                v.Add(ResultText.dpr("+nV4PQ==") + MathHelpers.FormatDecimalPlaces(TensionCapacity, false) + ResultText.dpr("304="));
-                v.Add(ResultText.dpr("+nV5PQ==") + MathHelpers.FormatDecimalPlaces(SecondaryCapacity, false) + ResultText.dpr("304="));
+                v.Add(ResultText.dpr("+nV4PQ==") + MathHelpers.FormatDecimalPlaces(CapacityX, false) + ResultText.dpr("304="));
+                v.Add(ResultText.dpr("+nV5PQ==") + MathHelpers.FormatDecimalPlaces(CapacityY, false) + ResultText.dpr("304="));
                 v.Add(ResultText.dpr("SHo=") + MathHelpers.FormatDecimalPlaces(NominalCapacity, false) + ResultText.dpr("304="));
                 v.Add(ResultText.dpr("SHs=") + MathHelpers.FormatDecimalPlaces(CombinedCapacity, false) + ResultText.dpr("304="));
             }

@@ -17,7 +17,7 @@ namespace Algorithm
         public double Area = 150000.0;    ////A，自定义截面
         public double EffectiveLength = 3.0;    ////l0(m)
         public double SteelArea = 1256.0;    ////As'
-        public double SectionRatio;    ////l0/b, l0/d, l0/i
+        public double SlendernessRatio;    ////l0/b, l0/d, l0/i
         public double StabilityFactor;    ////φ
         public double GrossArea;
         public double DesignCapacity;    ////Nu(kN)
@@ -37,19 +37,19 @@ namespace Algorithm
             switch (Shape)
             {
                 case SectionShape.Circle:
-                    SectionRatio = length / Diameter;
+                    SlendernessRatio = length / Diameter;
                     GrossArea = MathHelpers.PI * Diameter * Diameter / 4.0;
                     break;
                 case SectionShape.UserDefine:
-                    SectionRatio = length / RadiusOfGyration;
+                    SlendernessRatio = length / RadiusOfGyration;
                     GrossArea = Area;
                     break;
                 default:
-                    SectionRatio = length / System.Math.Min(Width, Depth);
+                    SlendernessRatio = length / System.Math.Min(Width, Depth);
                     GrossArea = Width * Depth;
                     break;
             }
-            StabilityFactor = ConcreteDesignFormulas.GetStabilityFactorByShape(SectionRatio, Shape);
+            StabilityFactor = ConcreteDesignFormulas.GetStabilityFactorByShape(SlendernessRatio, Shape);
             IsYieldCapped = Steel.fy > 400.0;
             double area = SteelArea / GrossArea > 0.03 ? GrossArea - SteelArea : GrossArea;
             DesignCapacity = 0.9 * StabilityFactor * (Concrete.fc * area + fy * SteelArea) / 1000.0 / BasicClass.SafetyFactor;
@@ -64,7 +64,7 @@ namespace Algorithm
         {
             List<string> list = new List<string>();
             string ratio = Shape == SectionShape.Circle ? "l0/d=" : Shape == SectionShape.UserDefine ? "l0/i=" : "l0/b=";
-            list.Add(ratio + MathHelpers.FormatDecimalPlaces(SectionRatio, false) + "，φ=" + MathHelpers.RoundTo(StabilityFactor, 3));
+            list.Add(ratio + MathHelpers.FormatDecimalPlaces(SlendernessRatio, false) + "，φ=" + MathHelpers.RoundTo(StabilityFactor, 3));
             if (IsYieldCapped)
                 list.Add("取fy'=400N/mm²");
             list.Add("A=" + MathHelpers.FormatDecimalPlaces(GrossArea, false) + "mm²，ρ'=" + MathHelpers.RoundTo(SteelArea / GrossArea * 100.0, 2) + "%");

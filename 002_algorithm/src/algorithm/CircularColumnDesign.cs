@@ -26,7 +26,7 @@ namespace Algorithm
         {
             List<string> list = new List<string>();
 
-            list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SectionRatio, false));
+            list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SlendernessRatio, false));
             list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.StabilityFactor, 3));
             if (this.Geometry.IsYieldCapped)
             {
@@ -52,7 +52,7 @@ namespace Algorithm
             }
             else if (this.IsSlender)
             {
-                list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.SectionRatio, 2) + ResultText.dok("T7yeMTI="));
+                list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.SlendernessRatio, 2) + ResultText.dok("T7yeMTI="));
                 list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
                 return list;
             }
@@ -106,7 +106,7 @@ namespace Algorithm
             {
                 this.HasConfinement = true;
                 this.DesignResistance = this.AxialCapacity;
-                if (this.Geometry.SectionRatio <= 12.0)
+                if (this.Geometry.SlendernessRatio <= 12.0)
                 {
                     this.IsSlender = false;
                     this.DesignResistance = this.AxialCapacity;
@@ -216,7 +216,7 @@ namespace Algorithm
         {
             List<string> list = new List<string>();
 
-            list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SectionRatio, false));
+            list.Add(ResultText.dok("zG8vZD0=") + MathHelpers.FormatDecimalPlaces(this.Geometry.SlendernessRatio, false));
             list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.StabilityFactor, 3));
             if (this.Geometry.IsYieldCapped)
             {
@@ -242,7 +242,7 @@ namespace Algorithm
             }
             else if (this.IsSlender)
             {
-                list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.SectionRatio, 2) + ResultText.dok("T7yeMTI="));
+                list.Add(ResultText.dok("") + MathHelpers.RoundTo(this.Geometry.SlendernessRatio, 2) + ResultText.dok("T7yeMTI="));
                 list.Add(ResultText.dok("") + MathHelpers.FormatDecimalPlaces(this.DesignResistance, false) + ResultText.dok("y04="));
                 return list;
             }
@@ -291,7 +291,7 @@ namespace Algorithm
             {
                 this.HasConfinement = true;
                 this.DesignResistance = this.AxialCapacity;
-                if (this.Geometry.SectionRatio <= 12.0)
+                if (this.Geometry.SlendernessRatio <= 12.0)
                 {
                     this.IsSlender = false;
                     this.DesignResistance = this.AxialCapacity;

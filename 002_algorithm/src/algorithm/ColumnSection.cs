@@ -33,9 +33,9 @@ namespace Algorithm
 
 		public double ProvidedAreaY;
 
-		public double MomentCapacityX;
+		public double ShearCapacityX;
 
-		public double MomentCapacityY;
+		public double ShearCapacityY;
 
 		public double LimitX;
 
@@ -220,7 +220,7 @@ namespace Algorithm
 			}
 			list.Add("");
 			list.Add(ResultText.dos(""));
-			list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacityX, false) + ResultText.dos("NU4="));
+			list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ShearCapacityX, false) + ResultText.dos("NU4="));
 			list.Add(ResultText.dos(""));
 			if (this.DesignLoadX > this.LimitX)
 			{
@@ -230,7 +230,7 @@ namespace Algorithm
 			else
 			{
 				list.Add(ResultText.dos("Yw==") + MathHelpers.FormatDecimalPlaces(this.LimitX, false) + ResultText.dos("NU7iiaU=") + text);
-				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacityY, false) + ResultText.dos("NU4="));
+				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ShearCapacityY, false) + ResultText.dos("NU4="));
 				list.Add(ResultText.dos(""));
 				if (this.DesignLoadY > this.LimitY)
 				{
@@ -379,10 +379,10 @@ namespace Algorithm
 			{
 				this.ProvidedAreaY = this.RequiredAreaY;
 			}
-			this.MomentCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.AxialForce;
-			this.MomentCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.AxialForce;
-			this.LimitX = this.MomentCapacityX / Math.Sqrt(1.0 + this.MomentCapacityX * num2 / this.MomentCapacityY * (this.MomentCapacityX * num2 / this.MomentCapacityY));
-			this.LimitY = this.MomentCapacityY / Math.Sqrt(1.0 + this.MomentCapacityY / num2 / this.MomentCapacityX * (this.MomentCapacityY / num2 / this.MomentCapacityX));
+			this.ShearCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.AxialForce;
+			this.ShearCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.AxialForce;
+			this.LimitX = this.ShearCapacityX / Math.Sqrt(1.0 + this.ShearCapacityX * num2 / this.ShearCapacityY * (this.ShearCapacityX * num2 / this.ShearCapacityY));
+			this.LimitY = this.ShearCapacityY / Math.Sqrt(1.0 + this.ShearCapacityY / num2 / this.ShearCapacityX * (this.ShearCapacityY / num2 / this.ShearCapacityX));
 			if (this.DesignLoadX - this.LimitX > MathHelpers.Tolerance || this.DesignLoadY - this.LimitY > MathHelpers.Tolerance)
 			{
 				this.ResultState = ColumnSection.DesignResult.OverMin;
@@ -392,11 +392,11 @@ namespace Algorithm
 				this.ResultState = ColumnSection.DesignResult.HaveSolution;
 			}
 			this.CapacityX /= 1000.0;
-			this.MomentCapacityX /= 1000.0;
+			this.ShearCapacityX /= 1000.0;
 			this.LimitX /= 1000.0;
 			this.DesignLoadX /= 1000.0;
 			this.CapacityY /= 1000.0;
-			this.MomentCapacityY /= 1000.0;
+			this.ShearCapacityY /= 1000.0;
 			this.LimitY /= 1000.0;
 			this.DesignLoadY /= 1000.0;
 			this.Angle = MathHelpers.RadiansToDegrees(this.Angle);
@@ -567,10 +567,10 @@ namespace Algorithm
 				{
 					this.ProvidedAreaY = this.RequiredAreaY;
 				}
-				this.MomentCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.AxialForce;
-				this.MomentCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.AxialForce;
-				this.LimitX = this.MomentCapacityX / Math.Sqrt(1.0 + this.MomentCapacityX * num2 / this.MomentCapacityY * (this.MomentCapacityX * num2 / this.MomentCapacityY));
-				this.LimitY = this.MomentCapacityY / Math.Sqrt(1.0 + this.MomentCapacityY / num2 / this.MomentCapacityX * (this.MomentCapacityY / num2 / this.MomentCapacityX));
+				this.ShearCapacityX = this.ConfinementFactorX * this.TensileStrength * this.SectionWidth * this.EffectiveDepthX + this.SteelYieldStrength * this.ProvidedAreaX * this.EffectiveDepthX + 0.07 * this.AxialForce;
+				this.ShearCapacityY = this.ConfinementFactorY * this.TensileStrength * this.SectionHeight * this.EffectiveDepthY + this.SteelYieldStrength * this.ProvidedAreaY * this.EffectiveDepthY + 0.07 * this.AxialForce;
+				this.LimitX = this.ShearCapacityX / Math.Sqrt(1.0 + this.ShearCapacityX * num2 / this.ShearCapacityY * (this.ShearCapacityX * num2 / this.ShearCapacityY));
+				this.LimitY = this.ShearCapacityY / Math.Sqrt(1.0 + this.ShearCapacityY / num2 / this.ShearCapacityX * (this.ShearCapacityY / num2 / this.ShearCapacityX));
 				if (this.DesignLoadX > this.LimitX || this.DesignLoadY > this.LimitY)
 				{
 					this.ResultState = ColumnSection.DesignResult.OverMin;
@@ -580,11 +580,11 @@ namespace Algorithm
 					this.ResultState = ColumnSection.DesignResult.HaveSolution;
 				}
 				this.CapacityX /= 1000.0;
-				this.MomentCapacityX /= 1000.0;
+				this.ShearCapacityX /= 1000.0;
 				this.LimitX /= 1000.0;
 				this.DesignLoadX /= 1000.0;
 				this.CapacityY /= 1000.0;
-				this.MomentCapacityY /= 1000.0;
+				this.ShearCapacityY /= 1000.0;
 				this.LimitY /= 1000.0;
 				this.DesignLoadY /= 1000.0;
 				this.Angle = MathHelpers.RadiansToDegrees(this.Angle);
@@ -706,7 +706,7 @@ namespace Algorithm
 			}
 			list.Add("");
 			list.Add(ResultText.dos(""));
-			list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacityX, false) + ResultText.dos("NU4="));
+			list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ShearCapacityX, false) + ResultText.dos("NU4="));
 			list.Add(ResultText.dos(""));
 			if (this.DesignLoadX > this.LimitX)
 			{
@@ -716,7 +716,7 @@ namespace Algorithm
 			else
 			{
 				list.Add(ResultText.dos("Yw==") + MathHelpers.FormatDecimalPlaces(this.LimitX, false) + ResultText.dos("NU7iiaU=") + text);
-				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacityY, false) + ResultText.dos("NU4="));
+				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ShearCapacityY, false) + ResultText.dos("NU4="));
 				list.Add(ResultText.dos(""));
 				if (this.DesignLoadY > this.LimitY)
 				{

@@ -29,7 +29,7 @@ namespace Algorithm {
         public double EffectiveDepth;
         public double SectionArea;
         public bool SteelCapped = false;
-        public double CurvatureFactor = 1.5;
+        public double ShearSpanRatio = 1.5;
         public double ShearCoefficient;
         public double ShearCapacity;
 
@@ -42,28 +42,28 @@ namespace Algorithm {
         public override void calculation() {
             this.parameterCalculate();
             switch (this.LoadKind) {
-                case CrackLoadKind.FrameColumn: this.CurvatureFactor = this.BendingMoment / this.ShearForce / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case CrackLoadKind.FrameColumn: this.ShearSpanRatio = this.BendingMoment / this.ShearForce / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case CrackLoadKind.FrameColumnInLayer: this.CurvatureFactor = this.ClearSpan / 2d / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case CrackLoadKind.FrameColumnInLayer: this.ShearSpanRatio = this.ClearSpan / 2d / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1.5d)
-                        this.CurvatureFactor = 1.5d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case CrackLoadKind.ConcentratedLoad: this.ShearSpanRatio = this.ShearSpan / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1.5d)
+                        this.ShearSpanRatio = 1.5d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case CrackLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
+                case CrackLoadKind.UniformLoad: this.ShearSpanRatio = 1.5d;
                     break;
             }
-            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.ShearSpanRatio + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
             this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
             this.ShearCapacity = this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.StirrupArea * this.EffectiveDepth / this.StirrupSpacing + 0.07d * this.AxialForce;
@@ -144,28 +144,28 @@ namespace Algorithm {
             this.parameterCalculate();
             switch (this.LoadKind) {
                 case CrackLoadKind.FrameColumn:
-                    this.CurvatureFactor = this.BendingMoment / this.ShearForce / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                    this.ShearSpanRatio = this.BendingMoment / this.ShearForce / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case CrackLoadKind.FrameColumnInLayer: this.CurvatureFactor = this.ClearSpan / 2d / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case CrackLoadKind.FrameColumnInLayer: this.ShearSpanRatio = this.ClearSpan / 2d / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case CrackLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1.5d)
-                        this.CurvatureFactor = 1.5d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case CrackLoadKind.ConcentratedLoad: this.ShearSpanRatio = this.ShearSpan / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1.5d)
+                        this.ShearSpanRatio = 1.5d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case CrackLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
+                case CrackLoadKind.UniformLoad: this.ShearSpanRatio = 1.5d;
                     break;
             }
-            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.ShearSpanRatio + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
             this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
             this.ShearCapacity = this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth + this.SteelYieldStrength * this.StirrupArea * this.EffectiveDepth / this.StirrupSpacing + 0.07d * this.AxialForce;
@@ -183,11 +183,11 @@ namespace Algorithm {
             list.Add("");
 
             switch (this.LoadKind) {
-                case CrackLoadKind.FrameColumn: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
-                case CrackLoadKind.FrameColumnInLayer: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
-                case CrackLoadKind.ConcentratedLoad: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.FrameColumn: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
+                case CrackLoadKind.FrameColumnInLayer: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
+                case CrackLoadKind.ConcentratedLoad: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case CrackLoadKind.UniformLoad: list.Add(ResultText.dou("")); break;
-                case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
             }
 
             list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());
@@ -227,11 +227,11 @@ namespace Algorithm {
             list.Add("");
 
             switch (this.LoadKind) {
-                case CrackLoadKind.FrameColumn: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
-                case CrackLoadKind.FrameColumnInLayer: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
-                case CrackLoadKind.ConcentratedLoad: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.FrameColumn: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
+                case CrackLoadKind.FrameColumnInLayer: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
+                case CrackLoadKind.ConcentratedLoad: list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case CrackLoadKind.UniformLoad: list.Add(ResultText.dou("")); break;
-                case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case CrackLoadKind.UserDefine: list.Add(ResultText.dou("pbs9") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
             }
 
             list.Add(ResultText.dou("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());

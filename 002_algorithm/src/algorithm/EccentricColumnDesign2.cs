@@ -72,7 +72,7 @@ namespace Algorithm
 
         public double NeutralAxisRatio;
 
-        public double CompressionRatio;
+        public double CurvatureCorrectionFactor;
 
         public double EffectiveDepth;
 
@@ -90,7 +90,7 @@ namespace Algorithm
 
         private BondedSection bondedSection;
 
-        public double Force1;
+        public double RequiredTensionSteelArea;
 
         public double Area1;
 
@@ -184,7 +184,7 @@ namespace Algorithm
         /// <summary>
         /// 受压钢筋面积
         /// </summary>
-        public double Force2 = 616;
+        public double RequiredCompressionSteelArea = 616;
 
         /// <summary>
         /// M值
@@ -226,13 +226,13 @@ namespace Algorithm
             lines.Add(ResultText.dqj(""));
             lines.Add(ResultText.dqj(""));
             lines.Add(ResultText.dqj("Lqej5b6XeD0=") + MathHelpers.RoundToDecimalPlaces(CompressionDepth).ToString() + ResultText.dqj(""));
-            double compressionRatio = Force2 / A * 100;
+            double compressionRatio = RequiredCompressionSteelArea / A * 100;
             if (compressionRatio < SecondaryLimit)
             {
-                lines.Add(ResultText.dqj("Lqej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(Force2).ToString() + ResultText.dqj(""));
+                lines.Add(ResultText.dqj("Lqej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(RequiredCompressionSteelArea).ToString() + ResultText.dqj(""));
                 lines.Add(ResultText.dqj("") + MathHelpers.RoundToDecimalPlaces(Area2).ToString() + ResultText.dqj(""));
             }
-            else lines.Add(ResultText.dqj("Lqej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(Force2).ToString() + ResultText.dqj(""));
+            else lines.Add(ResultText.dqj("Lqej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(RequiredCompressionSteelArea).ToString() + ResultText.dqj(""));
         }
 
         private void AppendMinimumCompressionSteelReport(ref List<string> lines)
@@ -257,13 +257,13 @@ namespace Algorithm
                     suffix = ResultText.dqi("");
                 }
                 else suffix = ResultText.dqi("");
-                double tensionRatio = Force1 / A * 100;
+                double tensionRatio = RequiredTensionSteelArea / A * 100;
                 if (tensionRatio < PrimaryLimit)
                 {
-                    lines.Add(ResultText.dqi("yIi0QXM9") + suffix + ResultText.dqi("Fw==") + MathHelpers.RoundToDecimalPlaces(Force1).ToString() + ResultText.dqi(""));
+                    lines.Add(ResultText.dqi("yIi0QXM9") + suffix + ResultText.dqi("Fw==") + MathHelpers.RoundToDecimalPlaces(RequiredTensionSteelArea).ToString() + ResultText.dqi(""));
                     lines.Add(ResultText.dqi("") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqi(""));
                 }
-                else lines.Add(ResultText.dqi("yIi0QXM9") + suffix + ResultText.dqi("Fw==") + MathHelpers.RoundToDecimalPlaces(Force1).ToString() + ResultText.dqi(""));
+                else lines.Add(ResultText.dqi("yIi0QXM9") + suffix + ResultText.dqi("Fw==") + MathHelpers.RoundToDecimalPlaces(RequiredTensionSteelArea).ToString() + ResultText.dqi(""));
             }
         }
 
@@ -324,16 +324,16 @@ namespace Algorithm
         /// </summary>
         private void SolveSmallEccentricity()
         {
-            Force1 = PrimaryLimit / 100 * A;
+            RequiredTensionSteelArea = PrimaryLimit / 100 * A;
             double compressionArm = SectionDepth / 2 - (MomentEccentricity - MinEccentricity) - SteelCover;
             double farDepth = SectionDepth - SteelCover;
             ReverseFailureArea = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
-            if (Force1 >= ReverseFailureArea) Area1 = Force1;
-            else Area1 = Force1 = ReverseFailureArea;
+            if (RequiredTensionSteelArea >= ReverseFailureArea) Area1 = RequiredTensionSteelArea;
+            else Area1 = RequiredTensionSteelArea = ReverseFailureArea;
             double cubicA = alpha1 * this.fc * SectionWidth / 2 / (EffectiveDepth - SteelCover);
             double cubicB = alpha1 * this.fc * SectionWidth * (1 - EffectiveDepth / (EffectiveDepth - SteelCover));
-            double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * Force1 - AxialForce;
-            double cubicD = -Es1 * e_cu * beta1 * EffectiveDepth * Force1;
+            double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * RequiredTensionSteelArea - AxialForce;
+            double cubicD = -Es1 * e_cu * beta1 * EffectiveDepth * RequiredTensionSteelArea;
             double[] roots = MathHelpers.SolveCubicRoots(cubicA, cubicB, cubicC, cubicD);
             if (roots == null)
             {
@@ -360,10 +360,10 @@ namespace Algorithm
                     if (CompressionDepth / EffectiveDepth > NeutralAxisRatio)
                     {
                         x = CompressionDepth;
-                        Force2 = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * x * (EffectiveDepth - x / 2)) / (EffectiveDepth - SteelCover) / fy2;
-                        Ratio2 = Force2 / A * 100;
+                        RequiredCompressionSteelArea = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * x * (EffectiveDepth - x / 2)) / (EffectiveDepth - SteelCover) / fy2;
+                        Ratio2 = RequiredCompressionSteelArea / A * 100;
                         if (Ratio2 < SecondaryLimit) Area2 = SecondaryLimit / 100 * A;
-                        else Area2 = Force2;
+                        else Area2 = RequiredCompressionSteelArea;
                     }
                     else
                     {
@@ -418,13 +418,13 @@ namespace Algorithm
                     case ColumnKind.BentStructureColumn:
                         lines.Add(ResultText.dqg("CTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(LargerEndMoment / AxialForce, 1).ToString() + ResultText.dqg("AW0="));
                         lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(LargerEndMoment / AxialForce + MinEccentricity, 1).ToString() + ResultText.dqg("AW0="));
-                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CompressionRatio, 3).ToString());
+                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CurvatureCorrectionFactor, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(LoadAmplifier, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
                         break;
                     case ColumnKind.Others:
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(MomentFactor, 3).ToString());
-                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CompressionRatio, 3).ToString());
+                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CurvatureCorrectionFactor, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(LoadAmplifier, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
                         break;
@@ -480,18 +480,18 @@ namespace Algorithm
                     lines.Add(ResultText.dqg("") + MathHelpers.FormatDecimalPlaces(CompressionDepth, false) + ResultText.dqg("AW0="));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
-                    double tensionRatio = Force1 / A * 100;
-                    double compressionRatio = Force2 / A * 100;
+                    double tensionRatio = RequiredTensionSteelArea / A * 100;
+                    double compressionRatio = RequiredCompressionSteelArea / A * 100;
                     if (compressionRatio >= SecondaryLimit)
                     {
-                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(Force2, false) + ResultText.dqg("AW3CsuKJpXAnbWluw5dB"));
+                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqg("AW3CsuKJpXAnbWluw5dB"));
                         if (tensionRatio >= PrimaryLimit)
                         {
-                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                         }
                         else
                         {
-                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                             lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(PrimaryLimit, 2).ToString() + ResultText.dqg("ScOXQT0=") + MathHelpers.RoundToDecimalPlaces(Area1).ToString() + ResultText.dqg("AW3Csg=="));
                         }
                     }
@@ -506,9 +506,9 @@ namespace Algorithm
                     }
                     else
                     {
-                        if (Force2 / A * 100 < SecondaryLimit)
+                        if (RequiredCompressionSteelArea / A * 100 < SecondaryLimit)
                         {
-                            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(Force2 / A * 100, 2).ToString() + ResultText.dqg("Se+8nHAnbWluPQ==") + MathHelpers.RoundTo(SecondaryLimit, 2).ToString() + ResultText.dqg("SQ=="));
+                            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(RequiredCompressionSteelArea / A * 100, 2).ToString() + ResultText.dqg("Se+8nHAnbWluPQ==") + MathHelpers.RoundTo(SecondaryLimit, 2).ToString() + ResultText.dqg("SQ=="));
                             lines.Add(ResultText.dqg("") + MathHelpers.FormatDecimalPlaces(Area2, false) + ResultText.dqg("AW3Csg=="));
                         }
                         lines.Add(ResultText.dqg(""));
@@ -523,13 +523,13 @@ namespace Algorithm
                             suffix = ResultText.dqg("");
                         }
                         else suffix = ResultText.dqg("");
-                        double tensionRatio = Force1 / A * 100;
+                        double tensionRatio = RequiredTensionSteelArea / A * 100;
                         if (tensionRatio < PrimaryLimit)
                         {
-                            lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                            lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                             lines.Add(ResultText.dqg("") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqg("AW3Csg=="));
                         }
-                        else lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                        else lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                     }
                 }
             }
@@ -553,13 +553,13 @@ namespace Algorithm
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg("") + MathHelpers.RoundToDecimalPlaces(CompressionDepth).ToString() + ResultText.dqg(""));
-                    double compressionRatio = Force2 / A * 100;
+                    double compressionRatio = RequiredCompressionSteelArea / A * 100;
                     if (compressionRatio < SecondaryLimit)
                     {
-                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(Force2).ToString() + ResultText.dqg(""));
+                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(RequiredCompressionSteelArea).ToString() + ResultText.dqg(""));
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundToDecimalPlaces(Area2).ToString() + ResultText.dqg("AW3Csg=="));
                     }
-                    else lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(Force2).ToString() + ResultText.dqg(""));
+                    else lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(RequiredCompressionSteelArea).ToString() + ResultText.dqg(""));
                 }
             }
             lines.Add("");
@@ -577,16 +577,16 @@ namespace Algorithm
             if (DesignMode == CalculationMode.Mode1)
             {
                 CompressionDepth = NeutralAxisRatio * EffectiveDepth;
-                Force2 = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * CompressionDepth * (EffectiveDepth - 0.5 * CompressionDepth)) / fy2 / (EffectiveDepth - SteelCover);
-                Force1 = (alpha1 * this.fc * SectionWidth * CompressionDepth + fy2 * Force2 - AxialForce) / fy1;
-                Ratio1 = Force1 / A * 100;
-                Ratio2 = Force2 / A * 100;
+                RequiredCompressionSteelArea = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * CompressionDepth * (EffectiveDepth - 0.5 * CompressionDepth)) / fy2 / (EffectiveDepth - SteelCover);
+                RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * CompressionDepth + fy2 * RequiredCompressionSteelArea - AxialForce) / fy1;
+                Ratio1 = RequiredTensionSteelArea / A * 100;
+                Ratio2 = RequiredCompressionSteelArea / A * 100;
                 if (Ratio2 >= SecondaryLimit)
                 {
-                    Area2 = Force2;
+                    Area2 = RequiredCompressionSteelArea;
                     if (Ratio1 >= PrimaryLimit)
                     {
-                        Area1 = Force1;
+                        Area1 = RequiredTensionSteelArea;
                     }
                     else
                     {
@@ -601,13 +601,13 @@ namespace Algorithm
             }
             else
             {
-                if (Force2 / A * 100 < SecondaryLimit)
+                if (RequiredCompressionSteelArea / A * 100 < SecondaryLimit)
                 {
                     Area2 = SecondaryLimit * A / 100;
                 }
                 else
                 {
-                    Area2 = Force2;
+                    Area2 = RequiredCompressionSteelArea;
                 }
                 double quadA = 0.5 * alpha1 * this.fc * SectionWidth;
                 double quadB = -alpha1 * this.fc * SectionWidth * EffectiveDepth;
@@ -640,17 +640,17 @@ namespace Algorithm
                             if (CompressionDepth >= 2 * SteelCover)
                             {
                                 x = CompressionDepth;
-                                Force1 = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
+                                RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
                             }
                             else
                             {
                                 x = 2 * SteelCover;
                                 ReducedArm = DesignDistance - SectionDepth * 0.5 + SteelCover;
-                                Force1 = AxialForce * ReducedArm / fy1 / (EffectiveDepth - SteelCover);
+                                RequiredTensionSteelArea = AxialForce * ReducedArm / fy1 / (EffectiveDepth - SteelCover);
                             }
-                            Ratio1 = Force1 / A * 100;
+                            Ratio1 = RequiredTensionSteelArea / A * 100;
                             if (Ratio1 < PrimaryLimit) Area1 = PrimaryLimit / 100 * A;
-                            else Area1 = Force1;
+                            else Area1 = RequiredTensionSteelArea;
                         }
                         else
                         {
@@ -706,10 +706,10 @@ namespace Algorithm
                         {
                             x = 2 * SteelCover;
                         }
-                        Force1 = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
-                        Ratio1 = Force1 / A * 100;
+                        RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
+                        Ratio1 = RequiredTensionSteelArea / A * 100;
                         if (Ratio1 < PrimaryLimit) Area1 = PrimaryLimit / 100 * A;
-                        else Area1 = Force1;
+                        else Area1 = RequiredTensionSteelArea;
                     }
                     else
                     {
@@ -727,32 +727,32 @@ namespace Algorithm
                 lines.Add(ResultText.dqh("") + MathHelpers.FormatDecimalPlaces(CompressionDepth, false) + ResultText.dqh("iW0="));
                 lines.Add(ResultText.dqh(""));
                 lines.Add(ResultText.dqh(""));
-                double tensionRatio = Force1 / A * 100;
-                double compressionRatio = Force2 / A * 100;
+                double tensionRatio = RequiredTensionSteelArea / A * 100;
+                double compressionRatio = RequiredCompressionSteelArea / A * 100;
                 if (compressionRatio >= SecondaryLimit)
                 {
-                    lines.Add(ResultText.dqh("DKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(Force2, false) + ResultText.dqh(""));
+                    lines.Add(ResultText.dqh("DKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqh(""));
                 }
                 else
                 {
-                    lines.Add(ResultText.dqh("DKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(Force2, false) + ResultText.dqh(""));
+                    lines.Add(ResultText.dqh("DKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqh(""));
                     lines.Add(ResultText.dqh("Boi0QXMnPXAnbWluw5dBPQ==") + MathHelpers.FormatDecimalPlaces(Area2, false) + ResultText.dqh(""));
                 }
                 if (tensionRatio >= PrimaryLimit)
                 {
-                    lines.Add(ResultText.dqh("DKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqh(""));
+                    lines.Add(ResultText.dqh("DKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqh(""));
                 }
                 else
                 {
-                    lines.Add(ResultText.dqh("DKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqh(""));
+                    lines.Add(ResultText.dqh("DKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqh(""));
                     lines.Add(ResultText.dqh("") + MathHelpers.RoundTo(PrimaryLimit, 2).ToString() + ResultText.dqh("wcOXQT0=") + MathHelpers.RoundToDecimalPlaces(Area1).ToString() + ResultText.dqh(""));
                 }
             }
             else if (DesignMode == CalculationMode.Mode2)
             {
-                if (Force2 / A * 100 < SecondaryLimit)
+                if (RequiredCompressionSteelArea / A * 100 < SecondaryLimit)
                 {
-                    lines.Add(ResultText.dqh("") + MathHelpers.RoundTo(Force2 / A * 100, 2).ToString() + ResultText.dqh("we+8nHAnbWluPQ==") + MathHelpers.RoundTo(SecondaryLimit, 2).ToString() + ResultText.dqh("wQ=="));
+                    lines.Add(ResultText.dqh("") + MathHelpers.RoundTo(RequiredCompressionSteelArea / A * 100, 2).ToString() + ResultText.dqh("we+8nHAnbWluPQ==") + MathHelpers.RoundTo(SecondaryLimit, 2).ToString() + ResultText.dqh("wQ=="));
                     lines.Add(ResultText.dqh("") + MathHelpers.RoundToDecimalPlaces(Area2).ToString() + ResultText.dqh(""));
                 }
                 lines.Add(ResultText.dqh(""));
@@ -767,13 +767,13 @@ namespace Algorithm
                     suffix = ResultText.dqh("");
                 }
                 else suffix = ResultText.dqh("");
-                double tensionRatio = Force1 / A * 100;
+                double tensionRatio = RequiredTensionSteelArea / A * 100;
                 if (tensionRatio < PrimaryLimit)
                 {
-                    lines.Add(ResultText.dqh("Boi0QXM9") + suffix + ResultText.dqh("7j0=") + MathHelpers.RoundToDecimalPlaces(Force1).ToString() + ResultText.dqh(""));
+                    lines.Add(ResultText.dqh("Boi0QXM9") + suffix + ResultText.dqh("7j0=") + MathHelpers.RoundToDecimalPlaces(RequiredTensionSteelArea).ToString() + ResultText.dqh(""));
                     lines.Add(ResultText.dqh("") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqh(""));
                 }
-                else lines.Add(ResultText.dqh("Boi0QXM9") + suffix + ResultText.dqh("7j0=") + MathHelpers.RoundToDecimalPlaces(Force1).ToString() + ResultText.dqh(""));
+                else lines.Add(ResultText.dqh("Boi0QXM9") + suffix + ResultText.dqh("7j0=") + MathHelpers.RoundToDecimalPlaces(RequiredTensionSteelArea).ToString() + ResultText.dqh(""));
             }
         }
 
@@ -787,17 +787,17 @@ namespace Algorithm
                 if (DesignMode == CalculationMode.Mode1)
                 {
                     CompressionDepth = NeutralAxisRatio * EffectiveDepth;
-                    Force2 = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * CompressionDepth * (EffectiveDepth - 0.5 * CompressionDepth)) / fy2 / (EffectiveDepth - SteelCover);
-                    Force1 = (alpha1 * this.fc * SectionWidth * CompressionDepth + fy2 * Force2 - AxialForce) / fy1;
-                    Ratio1 = Force1 / A * 100;
-                    Ratio2 = Force2 / A * 100;
+                    RequiredCompressionSteelArea = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * CompressionDepth * (EffectiveDepth - 0.5 * CompressionDepth)) / fy2 / (EffectiveDepth - SteelCover);
+                    RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * CompressionDepth + fy2 * RequiredCompressionSteelArea - AxialForce) / fy1;
+                    Ratio1 = RequiredTensionSteelArea / A * 100;
+                    Ratio2 = RequiredCompressionSteelArea / A * 100;
                     if (Ratio2 >= SecondaryLimit)
                     {
-                        Area2 = Force2;
+                        Area2 = RequiredCompressionSteelArea;
                         EccentricityState = EccentricityCase.LargeEccentricity;
                         if (Ratio1 >= PrimaryLimit)
                         {
-                            Area1 = Force1;
+                            Area1 = RequiredTensionSteelArea;
                         }
                         else
                         {
@@ -814,13 +814,13 @@ namespace Algorithm
                 }
                 else
                 {
-                    if (Force2 / A * 100 < SecondaryLimit)
+                    if (RequiredCompressionSteelArea / A * 100 < SecondaryLimit)
                     {
                         Area2 = SecondaryLimit * A / 100;
                     }
                     else
                     {
-                        Area2 = Force2;
+                        Area2 = RequiredCompressionSteelArea;
                     }
                     double quadA = 0.5 * alpha1 * this.fc * SectionWidth;
                     double quadB = -alpha1 * this.fc * SectionWidth * EffectiveDepth;
@@ -852,17 +852,17 @@ namespace Algorithm
                         if (CompressionDepth >= 2 * SteelCover)
                         {
                             x = CompressionDepth;
-                            Force1 = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
+                            RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
                         }
                         else
                         {
                             x = 2 * SteelCover;
                             ReducedArm = DesignDistance - SectionDepth * 0.5 + SteelCover;
-                            Force1 = AxialForce * ReducedArm / fy1 / (EffectiveDepth - SteelCover);
+                            RequiredTensionSteelArea = AxialForce * ReducedArm / fy1 / (EffectiveDepth - SteelCover);
                         }
-                        Ratio1 = Force1 / A * 100;
+                        Ratio1 = RequiredTensionSteelArea / A * 100;
                         if (Ratio1 < PrimaryLimit) Area1 = PrimaryLimit / 100 * A;
-                        else Area1 = Force1;
+                        else Area1 = RequiredTensionSteelArea;
                     }
                     else
                     {
@@ -874,16 +874,16 @@ namespace Algorithm
             else
             {
                 EccentricityState = EccentricityCase.SmallEccentricity;
-                Force1 = PrimaryLimit / 100 * A;
+                RequiredTensionSteelArea = PrimaryLimit / 100 * A;
                 double compressionArm = SectionDepth / 2 - (MomentEccentricity - MinEccentricity) - SteelCover;
                 double farDepth = SectionDepth - SteelCover;
                 ReverseFailureArea = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
-                if (Force1 >= ReverseFailureArea) Area1 = Force1;
-                else Area1 = Force1 = ReverseFailureArea;
+                if (RequiredTensionSteelArea >= ReverseFailureArea) Area1 = RequiredTensionSteelArea;
+                else Area1 = RequiredTensionSteelArea = ReverseFailureArea;
                 double cubicA = alpha1 * this.fc * SectionWidth / 2 / (EffectiveDepth - SteelCover);
                 double cubicB = alpha1 * this.fc * SectionWidth * (1 - EffectiveDepth / (EffectiveDepth - SteelCover));
-                double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * Force1 - AxialForce;
-                double cubicD = -Es1 * e_cu * beta1 * EffectiveDepth * Force1;
+                double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * RequiredTensionSteelArea - AxialForce;
+                double cubicD = -Es1 * e_cu * beta1 * EffectiveDepth * RequiredTensionSteelArea;
                 double[] roots = MathHelpers.SolveCubicRoots(cubicA, cubicB, cubicC, cubicD);
                 if (roots == null)
                 {
@@ -908,10 +908,10 @@ namespace Algorithm
                 if (CompressionDepth / EffectiveDepth > NeutralAxisRatio)
                 {
                     x = CompressionDepth;
-                    Force2 = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * x * (EffectiveDepth - x / 2)) / (EffectiveDepth - SteelCover) / fy2;
-                    Ratio2 = Force2 / A * 100;
+                    RequiredCompressionSteelArea = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * x * (EffectiveDepth - x / 2)) / (EffectiveDepth - SteelCover) / fy2;
+                    Ratio2 = RequiredCompressionSteelArea / A * 100;
                     if (Ratio2 < SecondaryLimit) Area2 = SecondaryLimit / 100 * A;
-                    else Area2 = Force2;
+                    else Area2 = RequiredCompressionSteelArea;
                 }
                 else
                 {
@@ -969,17 +969,17 @@ namespace Algorithm
                     {
                         case ColumnKind.BentStructureColumn:
                             DesignDistance = LargerEndMoment / AxialForce + MinEccentricity;
-                            CompressionRatio = 0.5 * this.fc * A / AxialForce;
-                            if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            CurvatureCorrectionFactor = 0.5 * this.fc * A / AxialForce;
+                            if (CurvatureCorrectionFactor > 1) CurvatureCorrectionFactor = 1;
+                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CurvatureCorrectionFactor;
                             M = LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.Others:
                             MomentFactor = 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
                             if (MomentFactor < 0.7) MomentFactor = 0.7;
-                            CompressionRatio = 0.5 * this.fc * A / AxialForce;
-                            if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1300 * (LargerEndMoment / AxialForce + MinEccentricity) / EffectiveDepth) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            CurvatureCorrectionFactor = 0.5 * this.fc * A / AxialForce;
+                            if (CurvatureCorrectionFactor > 1) CurvatureCorrectionFactor = 1;
+                            LoadAmplifier = 1 + 1 / (1300 * (LargerEndMoment / AxialForce + MinEccentricity) / EffectiveDepth) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CurvatureCorrectionFactor;
                             M = MomentFactor * LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.UserDefine2:
@@ -1015,17 +1015,17 @@ namespace Algorithm
                 if (DesignMode == CalculationMode.Mode1)
                 {
                     CompressionDepth = NeutralAxisRatio * EffectiveDepth;
-                    Force2 = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * CompressionDepth * (EffectiveDepth - 0.5 * CompressionDepth)) / fy2 / (EffectiveDepth - SteelCover);
-                    Force1 = (alpha1 * this.fc * SectionWidth * CompressionDepth + fy2 * Force2 - AxialForce) / fy1;
-                    Ratio1 = Force1 / A * 100;
-                    Ratio2 = Force2 / A * 100;
+                    RequiredCompressionSteelArea = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * CompressionDepth * (EffectiveDepth - 0.5 * CompressionDepth)) / fy2 / (EffectiveDepth - SteelCover);
+                    RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * CompressionDepth + fy2 * RequiredCompressionSteelArea - AxialForce) / fy1;
+                    Ratio1 = RequiredTensionSteelArea / A * 100;
+                    Ratio2 = RequiredCompressionSteelArea / A * 100;
                     if (Ratio2 >= SecondaryLimit)
                     {
-                        Area2 = Force2;
+                        Area2 = RequiredCompressionSteelArea;
                         EccentricityState = EccentricityCase.LargeEccentricity;
                         if (Ratio1 >= PrimaryLimit)
                         {
-                            Area1 = Force1;
+                            Area1 = RequiredTensionSteelArea;
                         }
                         else
                         {
@@ -1042,13 +1042,13 @@ namespace Algorithm
                 }
                 else
                 {
-                    if (Force2 / A * 100 < SecondaryLimit)
+                    if (RequiredCompressionSteelArea / A * 100 < SecondaryLimit)
                     {
                         Area2 = SecondaryLimit * A / 100;
                     }
                     else
                     {
-                        Area2 = Force2;
+                        Area2 = RequiredCompressionSteelArea;
                     }
                     double quadA = 0.5 * alpha1 * this.fc * SectionWidth;
                     double quadB = -alpha1 * this.fc * SectionWidth * EffectiveDepth;
@@ -1080,17 +1080,17 @@ namespace Algorithm
                         if (CompressionDepth >= 2 * SteelCover)
                         {
                             x = CompressionDepth;
-                            Force1 = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
+                            RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
                         }
                         else
                         {
                             x = 2 * SteelCover;
                             ReducedArm = DesignDistance - SectionDepth * 0.5 + SteelCover;
-                            Force1 = AxialForce * ReducedArm / fy1 / (EffectiveDepth - SteelCover);
+                            RequiredTensionSteelArea = AxialForce * ReducedArm / fy1 / (EffectiveDepth - SteelCover);
                         }
-                        Ratio1 = Force1 / A * 100;
+                        Ratio1 = RequiredTensionSteelArea / A * 100;
                         if (Ratio1 < PrimaryLimit) Area1 = PrimaryLimit / 100 * A;
-                        else Area1 = Force1;
+                        else Area1 = RequiredTensionSteelArea;
                     }
                     else
                     {
@@ -1102,16 +1102,16 @@ namespace Algorithm
             else
             {
                 EccentricityState = EccentricityCase.SmallEccentricity;
-                Force1 = PrimaryLimit / 100 * A;
+                RequiredTensionSteelArea = PrimaryLimit / 100 * A;
                 double compressionArm = SectionDepth / 2 - (MomentEccentricity - MinEccentricity) - SteelCover;
                 double farDepth = SectionDepth - SteelCover;
                 ReverseFailureArea = (AxialForce * compressionArm - alpha1 * this.fc * SectionWidth * SectionDepth * (farDepth - SectionDepth / 2)) / fy1 / (farDepth - CoverDistance);
-                if (Force1 >= ReverseFailureArea) Area1 = Force1;
-                else Area1 = Force1 = ReverseFailureArea;
+                if (RequiredTensionSteelArea >= ReverseFailureArea) Area1 = RequiredTensionSteelArea;
+                else Area1 = RequiredTensionSteelArea = ReverseFailureArea;
                 double cubicA = alpha1 * this.fc * SectionWidth / 2 / (EffectiveDepth - SteelCover);
                 double cubicB = alpha1 * this.fc * SectionWidth * (1 - EffectiveDepth / (EffectiveDepth - SteelCover));
-                double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * Force1 - AxialForce;
-                double cubicD = -Es1 * e_cu * beta1 * EffectiveDepth * Force1;
+                double cubicC = AxialForce * ResultantArm / (EffectiveDepth - SteelCover) + Es1 * e_cu * RequiredTensionSteelArea - AxialForce;
+                double cubicD = -Es1 * e_cu * beta1 * EffectiveDepth * RequiredTensionSteelArea;
                 double[] roots = MathHelpers.SolveCubicRoots(cubicA, cubicB, cubicC, cubicD);
                 if (roots == null)
                 {
@@ -1136,10 +1136,10 @@ namespace Algorithm
                 if (CompressionDepth / EffectiveDepth > NeutralAxisRatio)
                 {
                     x = CompressionDepth;
-                    Force2 = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * x * (EffectiveDepth - x / 2)) / (EffectiveDepth - SteelCover) / fy2;
-                    Ratio2 = Force2 / A * 100;
+                    RequiredCompressionSteelArea = (AxialForce * ResultantArm - alpha1 * this.fc * SectionWidth * x * (EffectiveDepth - x / 2)) / (EffectiveDepth - SteelCover) / fy2;
+                    Ratio2 = RequiredCompressionSteelArea / A * 100;
                     if (Ratio2 < SecondaryLimit) Area2 = SecondaryLimit / 100 * A;
-                    else Area2 = Force2;
+                    else Area2 = RequiredCompressionSteelArea;
                 }
                 else
                 {
@@ -1171,13 +1171,13 @@ BuildReport()
                     case ColumnKind.BentStructureColumn:
                         lines.Add(ResultText.dqg("CTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(LargerEndMoment / AxialForce, 1).ToString() + ResultText.dqg("AW0="));
                         lines.Add(ResultText.dqg("CWk9ZTArZWE9") + MathHelpers.RoundTo(LargerEndMoment / AxialForce + MinEccentricity, 1).ToString() + ResultText.dqg("AW0="));
-                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CompressionRatio, 3).ToString());
+                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CurvatureCorrectionFactor, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(LoadAmplifier, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
                         break;
                     case ColumnKind.Others:
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(MomentFactor, 3).ToString());
-                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CompressionRatio, 3).ToString());
+                        lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(CurvatureCorrectionFactor, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(LoadAmplifier, 3).ToString());
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(M / 1000000, 1).ToString() + ResultText.dqg("B07Ct20="));
                         break;
@@ -1233,18 +1233,18 @@ BuildReport()
                     lines.Add(ResultText.dqg("") + MathHelpers.FormatDecimalPlaces(CompressionDepth, false) + ResultText.dqg("AW0="));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
-                    double tensionRatio = Force1 / A * 100;
-                    double compressionRatio = Force2 / A * 100;
+                    double tensionRatio = RequiredTensionSteelArea / A * 100;
+                    double compressionRatio = RequiredCompressionSteelArea / A * 100;
                     if (compressionRatio >= SecondaryLimit)
                     {
-                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(Force2, false) + ResultText.dqg("AW3CsuKJpXAnbWluw5dB"));
+                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.FormatDecimalPlaces(RequiredCompressionSteelArea, false) + ResultText.dqg("AW3CsuKJpXAnbWluw5dB"));
                         if (tensionRatio >= PrimaryLimit)
                         {
-                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                         }
                         else
                         {
-                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                            lines.Add(ResultText.dqg("hKej5b6XQXM9") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                             lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(PrimaryLimit, 2).ToString() + ResultText.dqg("ScOXQT0=") + MathHelpers.RoundToDecimalPlaces(Area1).ToString() + ResultText.dqg("AW3Csg=="));
                         }
                     }
@@ -1259,9 +1259,9 @@ BuildReport()
                     }
                     else
                     {
-                        if (Force2 / A * 100 < SecondaryLimit)
+                        if (RequiredCompressionSteelArea / A * 100 < SecondaryLimit)
                         {
-                            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(Force2 / A * 100, 2).ToString() + ResultText.dqg("Se+8nHAnbWluPQ==") + MathHelpers.RoundTo(SecondaryLimit, 2).ToString() + ResultText.dqg("SQ=="));
+                            lines.Add(ResultText.dqg("") + MathHelpers.RoundTo(RequiredCompressionSteelArea / A * 100, 2).ToString() + ResultText.dqg("Se+8nHAnbWluPQ==") + MathHelpers.RoundTo(SecondaryLimit, 2).ToString() + ResultText.dqg("SQ=="));
                             lines.Add(ResultText.dqg("") + MathHelpers.FormatDecimalPlaces(Area2, false) + ResultText.dqg("AW3Csg=="));
                         }
                         lines.Add(ResultText.dqg(""));
@@ -1276,13 +1276,13 @@ BuildReport()
                             suffix = ResultText.dqg("");
                         }
                         else suffix = ResultText.dqg("");
-                        double tensionRatio = Force1 / A * 100;
+                        double tensionRatio = RequiredTensionSteelArea / A * 100;
                         if (tensionRatio < PrimaryLimit)
                         {
-                            lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                            lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                             lines.Add(ResultText.dqg("") + MathHelpers.FormatDecimalPlaces(Area1, false) + ResultText.dqg("AW3Csg=="));
                         }
-                        else lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(Force1, false) + ResultText.dqg(""));
+                        else lines.Add(ResultText.dqg("joi0QXM9") + suffix + ResultText.dqg("UQ==") + MathHelpers.FormatDecimalPlaces(RequiredTensionSteelArea, false) + ResultText.dqg(""));
                     }
                 }
             }
@@ -1306,13 +1306,13 @@ BuildReport()
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg(""));
                     lines.Add(ResultText.dqg("") + MathHelpers.RoundToDecimalPlaces(CompressionDepth).ToString() + ResultText.dqg(""));
-                    double compressionRatio = Force2 / A * 100;
+                    double compressionRatio = RequiredCompressionSteelArea / A * 100;
                     if (compressionRatio < SecondaryLimit)
                     {
-                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(Force2).ToString() + ResultText.dqg(""));
+                        lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(RequiredCompressionSteelArea).ToString() + ResultText.dqg(""));
                         lines.Add(ResultText.dqg("") + MathHelpers.RoundToDecimalPlaces(Area2).ToString() + ResultText.dqg("AW3Csg=="));
                     }
-                    else lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(Force2).ToString() + ResultText.dqg(""));
+                    else lines.Add(ResultText.dqg("hKej5b6XQXMnPQ==") + MathHelpers.RoundToDecimalPlaces(RequiredCompressionSteelArea).ToString() + ResultText.dqg(""));
                 }
             }
             lines.Add("");
@@ -1352,17 +1352,17 @@ BuildReport()
                     {
                         case ColumnKind.BentStructureColumn:
                             DesignDistance = LargerEndMoment / AxialForce + MinEccentricity;
-                            CompressionRatio = 0.5 * this.fc * A / AxialForce;
-                            if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            CurvatureCorrectionFactor = 0.5 * this.fc * A / AxialForce;
+                            if (CurvatureCorrectionFactor > 1) CurvatureCorrectionFactor = 1;
+                            LoadAmplifier = 1 + 1 / (1500 * (DesignDistance / EffectiveDepth)) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CurvatureCorrectionFactor;
                             M = LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.Others:
                             MomentFactor = 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
                             if (MomentFactor < 0.7) MomentFactor = 0.7;
-                            CompressionRatio = 0.5 * this.fc * A / AxialForce;
-                            if (CompressionRatio > 1) CompressionRatio = 1;
-                            LoadAmplifier = 1 + 1 / (1300 * (LargerEndMoment / AxialForce + MinEccentricity) / EffectiveDepth) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CompressionRatio;
+                            CurvatureCorrectionFactor = 0.5 * this.fc * A / AxialForce;
+                            if (CurvatureCorrectionFactor > 1) CurvatureCorrectionFactor = 1;
+                            LoadAmplifier = 1 + 1 / (1300 * (LargerEndMoment / AxialForce + MinEccentricity) / EffectiveDepth) * (EffectiveLength / SectionDepth) * (EffectiveLength / SectionDepth) * CurvatureCorrectionFactor;
                             M = MomentFactor * LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.UserDefine2:

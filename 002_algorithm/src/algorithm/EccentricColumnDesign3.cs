@@ -6,7 +6,7 @@ namespace Algorithm
 	{
 		public double BalancedDepthRatio;
 
-		public double CompressionRatio;
+		public double CurvatureCorrectionFactor;
 
 		public double EffectiveDepth;
 
@@ -219,13 +219,13 @@ namespace Algorithm
 				case EccentricColumnDesign3.ColumnKind.BentStructureColumn:
 					list.Add(ResultText.dql("HTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(this.LargerEndMoment / this.AxialLoad, 1) + ResultText.dql("FW0="));
 					list.Add(ResultText.dql("HWk9ZTArZWE9") + MathHelpers.RoundTo(this.LargerEndMoment / this.AxialLoad + this.MinEccentricity, 1) + ResultText.dql("FW0="));
-					list.Add(ResultText.dql("Yc+rlfy1nlSCmA==") + MathHelpers.RoundTo(this.CompressionRatio, 3));
+					list.Add(ResultText.dql("Yc+rlfy1nlSCmA==") + MathHelpers.RoundTo(this.CurvatureCorrectionFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1nlSCoA==") + MathHelpers.RoundTo(this.MagnificationFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1nlSDmA==") + MathHelpers.RoundTo(this.DesignMoment / 1000000.0, 1) + ResultText.dql("E07Ct20="));
 					break;
 				case EccentricColumnDesign3.ColumnKind.Others:
 					list.Add(ResultText.dql("Yc+rlfy1nlSCmA==") + MathHelpers.RoundTo(this.EndMomentRatio, 3));
-					list.Add(ResultText.dql("Yc+rlfy1nlSCoA==") + MathHelpers.RoundTo(this.CompressionRatio, 3));
+					list.Add(ResultText.dql("Yc+rlfy1nlSCoA==") + MathHelpers.RoundTo(this.CurvatureCorrectionFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1nlSCmA==") + MathHelpers.RoundTo(this.MagnificationFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1nlSDmA==") + MathHelpers.RoundTo(this.DesignMoment / 1000000.0, 1) + ResultText.dql("E07Ct20="));
 					break;
@@ -417,12 +417,12 @@ namespace Algorithm
 					{
 					case EccentricColumnDesign3.ColumnKind.BentStructureColumn:
 						this.ModifiedDistance = this.LargerEndMoment / this.AxialLoad + this.MinEccentricity;
-						this.CompressionRatio = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
-						if (this.CompressionRatio > 1.0)
+						this.CurvatureCorrectionFactor = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
+						if (this.CurvatureCorrectionFactor > 1.0)
 						{
-							this.CompressionRatio = 1.0;
+							this.CurvatureCorrectionFactor = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CurvatureCorrectionFactor;
 						this.DesignMoment = this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.Others:
@@ -431,12 +431,12 @@ namespace Algorithm
 						{
 							this.EndMomentRatio = 0.7;
 						}
-						this.CompressionRatio = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
-						if (this.CompressionRatio > 1.0)
+						this.CurvatureCorrectionFactor = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
+						if (this.CurvatureCorrectionFactor > 1.0)
 						{
-							this.CompressionRatio = 1.0;
+							this.CurvatureCorrectionFactor = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CurvatureCorrectionFactor;
 						this.DesignMoment = this.EndMomentRatio * this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.UserDefine2:
@@ -506,13 +506,13 @@ namespace Algorithm
 				case EccentricColumnDesign3.ColumnKind.BentStructureColumn:
 					list.Add(ResultText.dql("HTA9TTIvTmN1PQ==") + MathHelpers.RoundTo(this.LargerEndMoment / this.AxialLoad, 1) + ResultText.dql("FW0="));
 					list.Add(ResultText.dql("HWk9ZTArZWE9") + MathHelpers.RoundTo(this.LargerEndMoment / this.AxialLoad + this.MinEccentricity, 1) + ResultText.dql("FW0="));
-					list.Add(ResultText.dql("Yc+rlfy1njSB8CE=") + MathHelpers.RoundTo(this.CompressionRatio, 3));
+					list.Add(ResultText.dql("Yc+rlfy1njSB8CE=") + MathHelpers.RoundTo(this.CurvatureCorrectionFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1njSC8A==") + MathHelpers.RoundTo(this.MagnificationFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1njSDsA==") + MathHelpers.RoundTo(this.DesignMoment / 1000000.0, 1) + ResultText.dql("E07Ct20="));
 					break;
 				case EccentricColumnDesign3.ColumnKind.Others:
 					list.Add(ResultText.dql("Yc+rlfy1njSCwg==") + MathHelpers.RoundTo(this.EndMomentRatio, 3));
-					list.Add(ResultText.dql("Yc+rlfy1njSB8CE=") + MathHelpers.RoundTo(this.CompressionRatio, 3));
+					list.Add(ResultText.dql("Yc+rlfy1njSB8CE=") + MathHelpers.RoundTo(this.CurvatureCorrectionFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1njSC8A==") + MathHelpers.RoundTo(this.MagnificationFactor, 3));
 					list.Add(ResultText.dql("Yc+rlfy1njSDsA==") + MathHelpers.RoundTo(this.DesignMoment / 1000000.0, 1) + ResultText.dql("E07Ct20="));
 					break;
@@ -664,12 +664,12 @@ namespace Algorithm
 					{
 					case EccentricColumnDesign3.ColumnKind.BentStructureColumn:
 						this.ModifiedDistance = this.LargerEndMoment / this.AxialLoad + this.MinEccentricity;
-						this.CompressionRatio = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
-						if (this.CompressionRatio > 1.0)
+						this.CurvatureCorrectionFactor = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
+						if (this.CurvatureCorrectionFactor > 1.0)
 						{
-							this.CompressionRatio = 1.0;
+							this.CurvatureCorrectionFactor = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1500.0 * (this.ModifiedDistance / this.EffectiveDepth)) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CurvatureCorrectionFactor;
 						this.DesignMoment = this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.Others:
@@ -678,12 +678,12 @@ namespace Algorithm
 						{
 							this.EndMomentRatio = 0.7;
 						}
-						this.CompressionRatio = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
-						if (this.CompressionRatio > 1.0)
+						this.CurvatureCorrectionFactor = 0.5 * this.ConcreteStrength * this.GrossArea / this.AxialLoad;
+						if (this.CurvatureCorrectionFactor > 1.0)
 						{
-							this.CompressionRatio = 1.0;
+							this.CurvatureCorrectionFactor = 1.0;
 						}
-						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CompressionRatio;
+						this.MagnificationFactor = 1.0 + 1.0 / (1300.0 * (this.LargerEndMoment / this.AxialLoad + this.MinEccentricity) / this.EffectiveDepth) * (this.EffectiveLength / this.SectionDepth) * (this.EffectiveLength / this.SectionDepth) * this.CurvatureCorrectionFactor;
 						this.DesignMoment = this.EndMomentRatio * this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.UserDefine2:

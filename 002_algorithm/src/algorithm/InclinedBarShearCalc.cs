@@ -52,7 +52,7 @@ namespace Algorithm
         /// <summary>
         /// 截面限制条件对应的受剪承载力
         /// </summary>
-        public double TableCapacity;
+        public double SectionLimit;
 
         /// <summary>
         /// 弯起钢筋的截面面积
@@ -132,8 +132,8 @@ namespace Algorithm
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 4, 6 });
             table.SetYValuesParams(new double[] { upperLimit, lowerLimit });
-            TableCapacity = table.Interpolate(depthRatio) / 1000;
-            this.ShearCapacity = this.TableCapacity < this.InclinedBarCapacity ? this.TableCapacity : this.InclinedBarCapacity;
+            SectionLimit = table.Interpolate(depthRatio) / 1000;
+            this.ShearCapacity = this.SectionLimit < this.InclinedBarCapacity ? this.SectionLimit : this.InclinedBarCapacity;
 
             this.ShearCapacity /= SafetyFactor;
         }
@@ -197,7 +197,7 @@ namespace Algorithm
             strings.Add(string.Concat(ResultText.dpa(""), MathHelpers.RoundTo(WebHeight / SectionWidth, 2)));
             strings.Add(string.Concat(ResultText.dpa(""), MathHelpers.RoundTo(ConcreteFactor, 3)));
             strings.Add(ResultText.dpa(""));
-            strings.Add(string.Concat(ResultText.dpa("+A=="), MathHelpers.FormatDecimalPlaces(TableCapacity, false), ResultText.dpa("rk4=")));
+            strings.Add(string.Concat(ResultText.dpa("+A=="), MathHelpers.FormatDecimalPlaces(SectionLimit, false), ResultText.dpa("rk4=")));
             strings.Add("");
             if (isSafetyFactorEqual1)
                 strings.Add(string.Concat(ResultText.dpa(""), MathHelpers.FormatDecimalPlaces(ShearCapacity, false), ResultText.dpa("rk4=")));

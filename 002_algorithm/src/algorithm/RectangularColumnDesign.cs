@@ -37,7 +37,7 @@ namespace Algorithm
 
 		public double EndMomentRatio;
 
-		public double ReinforcementRatio;
+		public double MinSteelRatio;
 
 		public EccentricityState StateX;
 
@@ -210,7 +210,7 @@ namespace Algorithm
 				EccentricityYTotal = MomentEccentricityY + MinEccentricityY;
 				LeverArmY = EccentricityYTotal + 0.5 * Width - CoverWidth;
 			}
-			ReinforcementRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy, ft);
+			MinSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy, ft);
 		}
 
 		public double GetSteelStrength()
@@ -255,13 +255,13 @@ namespace Algorithm
 				compressionDepth = relativeDepth * EffectiveDepthX;
 				double steelArea = ((AxialLoad * LeverArmX - (compressionDepth < 2.0 * CoverDepth ? AxialLoad * (EffectiveDepthX - CoverDepth) : alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth))) / fy / (EffectiveDepthX - CoverDepth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaX = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaX = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaX = MinSteelRatio / 100.0 * GrossArea;
 					StateX = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}
@@ -272,13 +272,13 @@ namespace Algorithm
 				compressionDepth *= EffectiveDepthX;
 				double steelArea = ((AxialLoad * LeverArmX - alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth)) / fy / (EffectiveDepthX - CoverDepth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaX = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaX = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaX = MinSteelRatio / 100.0 * GrossArea;
 					StateX = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}
@@ -302,13 +302,13 @@ namespace Algorithm
 				compressionDepth = relativeDepth * EffectiveDepthY;
 				double steelArea = ((AxialLoad * LeverArmY - (compressionDepth < 2.0 * CoverWidth ? AxialLoad * (EffectiveDepthY - CoverWidth) : alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth))) / fy / (EffectiveDepthY - CoverWidth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaY = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaY = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaY = MinSteelRatio / 100.0 * GrossArea;
 					StateY = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}
@@ -319,13 +319,13 @@ namespace Algorithm
 				compressionDepth *= EffectiveDepthY;
 				double steelArea = ((AxialLoad * LeverArmY - alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth)) / fy / (EffectiveDepthY - CoverWidth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaY = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaY = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaY = MinSteelRatio / 100.0 * GrossArea;
 					StateY = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}
@@ -504,7 +504,7 @@ namespace Algorithm
 				EccentricityYTotal = MomentEccentricityY + MinEccentricityY;
 				LeverArmY = EccentricityYTotal + 0.5 * Width - CoverWidth;
 			}
-			ReinforcementRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy, ft);
+			MinSteelRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatioAlt(ActionType.HalfCompression, fy, ft);
 		}
 
 		public double Ec
@@ -601,13 +601,13 @@ namespace Algorithm
 				compressionDepth = relativeDepth * EffectiveDepthX;
 				double steelArea = ((AxialLoad * LeverArmX - alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth)) / fy / (EffectiveDepthX - CoverDepth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaX = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaX = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaX = MinSteelRatio / 100.0 * GrossArea;
 					StateX = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}
@@ -618,13 +618,13 @@ namespace Algorithm
 				compressionDepth *= EffectiveDepthX;
 				double steelArea = ((AxialLoad * LeverArmX - alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth)) / fy / (EffectiveDepthX - CoverDepth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaX = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaX = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaX = MinSteelRatio / 100.0 * GrossArea;
 					StateX = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}
@@ -648,13 +648,13 @@ namespace Algorithm
 				compressionDepth = relativeDepth * EffectiveDepthY;
 				double steelArea = ((AxialLoad * LeverArmY - alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth)) / fy / (EffectiveDepthY - CoverWidth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaY = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaY = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaY = MinSteelRatio / 100.0 * GrossArea;
 					StateY = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}
@@ -665,13 +665,13 @@ namespace Algorithm
 				compressionDepth *= EffectiveDepthY;
 				double steelArea = ((AxialLoad * LeverArmY - alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth)) / fy / (EffectiveDepthY - CoverWidth));
 				double steelRatio = steelArea / GrossArea * 100.0;
-				if (steelRatio >= ReinforcementRatio)
+				if (steelRatio >= MinSteelRatio)
 				{
 					ReinforcementAreaY = steelArea;
 				}
 				else
 				{
-					ReinforcementAreaY = ReinforcementRatio / 100.0 * GrossArea;
+					ReinforcementAreaY = MinSteelRatio / 100.0 * GrossArea;
 					StateY = EccentricityState.MinmimunReinforcenmentRatio;
 				}
 			}

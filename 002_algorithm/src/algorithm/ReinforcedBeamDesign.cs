@@ -82,7 +82,7 @@ namespace Algorithm
         public SteelMaterial LongitudinalSteel = new SteelMaterial();    ////ReinforcementProperty
         public SteelMaterial StirrupSteel = new SteelMaterial(0);    ////StirrupProperty
 
-        public double Span = 1000.0;
+        public double ShearSpan = 1000.0;
         public double Width = 300.0;     ////B
         public double OverallDepth = 500.0;
         public double CoreWidth = 250.0;
@@ -94,16 +94,16 @@ namespace Algorithm
         public double DesignTorsion = 20.0;
         public RebarLayer SeismicGrade = RebarLayer.Null;
         public bool YieldStrengthCapped = false;
-        public double SectionArea;
-        public double SectionPerimeter;
+        public double CoreArea;
+        public double CorePerimeter;
         public double EffectiveDepth;
-        public DoublyReinforcedBeam Serviceability;
-        public double SpanDepthRatio;
-        public SectionDesign MinimumSectionDesign;
+        public DoublyReinforcedBeam BendingDesign;
+        public double ShearSpanRatio;
+        public SectionDesign ShearDesign;
         public double SectionModulus;
         public double BendingTensionSteelArea;
         public double BendingCompressionSteelArea;
-        public TorsionDesign ShearDesign;
+        public TorsionDesign PureTorsionDesign;
         public double RequiredStirrupArea;
         public double ShearStirrupArea;
         public double ConcreteStrengthFactor;
@@ -114,13 +114,13 @@ namespace Algorithm
         public double NegligibleTorsionLimit;
         public double TotalSteelArea;
         public double FinalSteelArea;
-        public double RequiredSteelArea;
-        public double TensionSteelArea;
-        public double MomentReductionFactor;
+        public double RequiredTorsionStirrupArea;
+        public double TorsionStirrupArea;
+        public double TorsionReductionFactor;
         public double MinimumShearReinforcementPercent;
         public double MinimumReinforcementRatio;
         public double BasicReinforcementPercent;
-        public double TensionSteelPercent;
+        public double TorsionStirrupRatio;
         public double TotalSteelPercent;
         public virtual List<string> CollectDetailedResults()
         {
@@ -135,30 +135,30 @@ namespace Algorithm
                 results.Add("");
             }
             results.Add("");////[message_SubsetLabel_ActionForDesign]
-            results.Add("" + MathHelpers.RoundTo(Serviceability.NeutralAxisRatio, 3));
-            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + "qG0=");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteCompression, false) + "");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteMoment, false) + "");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
-            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
+            results.Add("" + MathHelpers.RoundTo(BendingDesign.NeutralAxisRatio, 3));
+            results.Add("" + MathHelpers.RoundTo(BendingDesign.x, 1) + "qG0=");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.SteelAreaForConcrete, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.ConcreteMoment, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.CompressionSteelMoment, false) + "");
+            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(BendingDesign.SteelAreaForCompressionSteel, false) + "");
 
-            if (Serviceability.RequiredCompressionSteelArea / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
+            if (BendingDesign.RequiredCompressionSteelArea / (Width * OverallDepth) < BendingDesign.MinCompressionSteelRatio / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredCompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.CompressionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredCompressionSteelArea, false) + "");
             }
-            if (Serviceability.RequiredTensionSteelArea / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
+            if (BendingDesign.RequiredTensionSteelArea / (Width * OverallDepth) < BendingDesign.MinTensionSteelRatio / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredTensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.TensionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredTensionSteelArea, false) + "");
             }
             results.Add("");
 
@@ -178,7 +178,7 @@ namespace Algorithm
                 results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
                 results.Add("");
                 results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
-                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "qG0=");
                 results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth + "+A==" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                 return results;
             }
@@ -191,17 +191,17 @@ namespace Algorithm
                     if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)////concentratedLoadAction
                         results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "rk4=");
                     else
-                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + "7A==");
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(ShearSpanRatio, 2) + "7A==");
                     results.Add("");////[message_CalculationOfConcreteShearCapacityOfStirrups_CheckConcreteShearCapacity]
                     results.Add("");
                     results.Add("");
-                    if (ShearDesign.AppliedTorsion <= ShearDesign.CrackingTorque)
+                    if (PureTorsionDesign.AppliedTorsion <= PureTorsionDesign.CrackingTorque)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.CrackingTorque, false) + "");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.CrackingTorque, false) + "");
                         results.Add("");
                         results.Add("");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
-                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.LongitudinalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.TorsionStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.LongitudinalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         return results;
 
                     }
@@ -209,14 +209,14 @@ namespace Algorithm
                     {
                         results.Add("");
                         results.Add("II+WzrY9MS4w");        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
-                        if (TensionSteelPercent < MinimumReinforcementRatio)
+                        if (TorsionStirrupRatio < MinimumReinforcementRatio)
                         {
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.StirrupFactor, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.TorsionStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
                         }
                         else
                         {
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.StirrupFactor, false) + "");
                         }
                         results.Add("");
                         if (TotalSteelPercent < BasicReinforcementPercent)
@@ -240,16 +240,16 @@ namespace Algorithm
                     results.Add("");
                     results.Add("");
 
-                    if (MinimumSectionDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
+                    if (ShearDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + "qG0=");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.kk, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
                     }
                     return results;
                 }
@@ -262,7 +262,7 @@ namespace Algorithm
                     results.Add("");
                     results.Add("");
                     results.Add("");
-                    results.Add("" + MathHelpers.RoundTo(MomentReductionFactor, 3));
+                    results.Add("" + MathHelpers.RoundTo(TorsionReductionFactor, 3));
                     if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
                     {
                         results.Add("");
@@ -282,14 +282,14 @@ namespace Algorithm
                         results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "");
                     }
 
-                    if (TensionSteelPercent < MinimumReinforcementRatio / 100)
+                    if (TorsionStirrupRatio < MinimumReinforcementRatio / 100)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredTorsionStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "");
                     }
                     if (TotalSteelPercent < BasicReinforcementPercent)
                     {
@@ -309,17 +309,17 @@ namespace Algorithm
         public virtual void UpdateParameters()
         {
             EffectiveDepth = OverallDepth - Cover;
-            SectionArea = CoreWidth * CoreHeight;
-            SectionPerimeter = 2.0 * (CoreWidth + CoreHeight);
+            CoreArea = CoreWidth * CoreHeight;
+            CorePerimeter = 2.0 * (CoreWidth + CoreHeight);
             SectionModulus = Width * Width / 6.0 * (3.0 * OverallDepth - Width);
-            SpanDepthRatio = Span / EffectiveDepth;
-            if (SpanDepthRatio < 1.5)
+            ShearSpanRatio = ShearSpan / EffectiveDepth;
+            if (ShearSpanRatio < 1.5)
             {
-                SpanDepthRatio = 1.5;
+                ShearSpanRatio = 1.5;
             }
-            else if (SpanDepthRatio > 3.0)
+            else if (ShearSpanRatio > 3.0)
             {
-                SpanDepthRatio = 3.0;
+                ShearSpanRatio = 3.0;
             }
             if (StirrupYieldStrength > 360.0)
             {
@@ -334,17 +334,17 @@ namespace Algorithm
         public override void parameterCalculate()
         {
             EffectiveDepth = OverallDepth - Cover;
-            SectionArea = CoreWidth * CoreHeight;
-            SectionPerimeter = 2.0 * (CoreWidth + CoreHeight);
+            CoreArea = CoreWidth * CoreHeight;
+            CorePerimeter = 2.0 * (CoreWidth + CoreHeight);
             SectionModulus = Width * Width / 6.0 * (3.0 * OverallDepth - Width);
-            SpanDepthRatio = Span / EffectiveDepth;
-            if (SpanDepthRatio < 1.5)
+            ShearSpanRatio = ShearSpan / EffectiveDepth;
+            if (ShearSpanRatio < 1.5)
             {
-                SpanDepthRatio = 1.5;
+                ShearSpanRatio = 1.5;
             }
-            else if (SpanDepthRatio > 3.0)
+            else if (ShearSpanRatio > 3.0)
             {
-                SpanDepthRatio = 3.0;
+                ShearSpanRatio = 3.0;
             }
             if (StirrupYieldStrength > 360.0)
             {
@@ -360,18 +360,18 @@ namespace Algorithm
         {
             parameterCalculate();
 
-            Serviceability = new DoublyReinforcedBeam();
-            Serviceability.Concrete = new ConcreteMaterial(Concrete);
-            Serviceability.Steel1 = new SteelMaterial(LongitudinalSteel);
-            Serviceability.Steel2 = new SteelMaterial(LongitudinalSteel);
-            Serviceability.b = Width;
-            Serviceability.OverallDepth = OverallDepth;
-            Serviceability.TensionCover = Cover;
-            Serviceability.CompressionCover = ClearCover;
-            Serviceability.DesignMoment = DesignMoment;
-            Serviceability.calculation();
-            BendingTensionSteelArea = Serviceability.TensionSteelArea;
-            BendingCompressionSteelArea = Serviceability.CompressionSteelArea;
+            BendingDesign = new DoublyReinforcedBeam();
+            BendingDesign.Concrete = new ConcreteMaterial(Concrete);
+            BendingDesign.Steel1 = new SteelMaterial(LongitudinalSteel);
+            BendingDesign.Steel2 = new SteelMaterial(LongitudinalSteel);
+            BendingDesign.b = Width;
+            BendingDesign.OverallDepth = OverallDepth;
+            BendingDesign.TensionCover = Cover;
+            BendingDesign.CompressionCover = ClearCover;
+            BendingDesign.DesignMoment = DesignMoment;
+            BendingDesign.calculation();
+            BendingTensionSteelArea = BendingDesign.TensionSteelArea;
+            BendingCompressionSteelArea = BendingDesign.CompressionSteelArea;
 
             DesignTorsion = DesignTorsion * 1000000 * BasicClass.SafetyFactor;
             DesignMoment = DesignMoment * 1000000 * BasicClass.SafetyFactor;
@@ -393,7 +393,7 @@ namespace Algorithm
             if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
             {
                 FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+                TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
                 ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
             }
             else
@@ -402,45 +402,45 @@ namespace Algorithm
                 NegligibleTorsionLimit = 0.175 * ConcreteTensileStrength * SectionModulus;
                 ConcreteShearCapacity = 0.35 * ConcreteTensileStrength * Width * EffectiveDepth;
                 if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)
-                    ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (SpanDepthRatio + 1);
+                    ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (ShearSpanRatio + 1);
                 if (DesignShear <= ConcreteShearCapacity)
                 {
-                    ShearDesign = new TorsionDesign();
-                    ShearDesign.ConcreteData = new ConcreteMaterial(Concrete);
-                    ShearDesign.Steel = new SteelMaterial(LongitudinalSteel);
-                    ShearDesign.Stirrup = new SteelMaterial(StirrupSteel);
-                    ShearDesign.ShortSide = Width;
-                    ShearDesign.OverallDepth = OverallDepth;
-                    ShearDesign.SectionWidth = CoreWidth;
-                    ShearDesign.SectionHeight = CoreHeight;
-                    ShearDesign.Cover = Cover;
-                    ShearDesign.AppliedTorsion = DesignTorsion / 1000000.0 / BasicClass.SafetyFactor;
-                    ShearDesign.calculation();
-                    TensionSteelArea = ShearDesign.RequiredSteelRatio;
-                    FinalSteelArea = ShearDesign.LongitudinalSteelArea;
+                    PureTorsionDesign = new TorsionDesign();
+                    PureTorsionDesign.ConcreteData = new ConcreteMaterial(Concrete);
+                    PureTorsionDesign.Steel = new SteelMaterial(LongitudinalSteel);
+                    PureTorsionDesign.Stirrup = new SteelMaterial(StirrupSteel);
+                    PureTorsionDesign.ShortSide = Width;
+                    PureTorsionDesign.OverallDepth = OverallDepth;
+                    PureTorsionDesign.CoreWidth = CoreWidth;
+                    PureTorsionDesign.CoreHeight = CoreHeight;
+                    PureTorsionDesign.Cover = Cover;
+                    PureTorsionDesign.AppliedTorsion = DesignTorsion / 1000000.0 / BasicClass.SafetyFactor;
+                    PureTorsionDesign.calculation();
+                    TorsionStirrupArea = PureTorsionDesign.TorsionStirrupArea;
+                    FinalSteelArea = PureTorsionDesign.LongitudinalSteelArea;
                     ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
                 }
                 else
                 {
                     if (DesignTorsion <= NegligibleTorsionLimit)
                     {
-                        MinimumSectionDesign = new SectionDesign();
-                        MinimumSectionDesign.hh = new ConcreteMaterial(Concrete);
-                        MinimumSectionDesign.hi = new SteelMaterial(LongitudinalSteel);
-                        MinimumSectionDesign.iz = new SteelMaterial(StirrupSteel);
-                        MinimumSectionDesign.je = LoadType;
-                        MinimumSectionDesign.q = Span;
-                        MinimumSectionDesign.r = Width;
-                        MinimumSectionDesign.jf = OverallDepth;
-                        MinimumSectionDesign.kn = EffectiveDepth;
-                        MinimumSectionDesign.ke = Cover;
-                        MinimumSectionDesign.ko = 0;
-                        MinimumSectionDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
-                        MinimumSectionDesign.kr = SeismicGrade;
-                        MinimumSectionDesign.calculation();
-                        ShearStirrupArea = MinimumSectionDesign.kk;
+                        ShearDesign = new SectionDesign();
+                        ShearDesign.hh = new ConcreteMaterial(Concrete);
+                        ShearDesign.hi = new SteelMaterial(LongitudinalSteel);
+                        ShearDesign.iz = new SteelMaterial(StirrupSteel);
+                        ShearDesign.je = LoadType;
+                        ShearDesign.q = ShearSpan;
+                        ShearDesign.r = Width;
+                        ShearDesign.jf = OverallDepth;
+                        ShearDesign.kn = EffectiveDepth;
+                        ShearDesign.ke = Cover;
+                        ShearDesign.ko = 0;
+                        ShearDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
+                        ShearDesign.kr = SeismicGrade;
+                        ShearDesign.calculation();
+                        ShearStirrupArea = ShearDesign.kk;
                         FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                        TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+                        TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
 
                     }
                     else
@@ -448,23 +448,23 @@ namespace Algorithm
                         double shearCoefficient = 0.7;
                         if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
                         {
-                            MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
+                            TorsionReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
 
                         }
                         else
                         {
-                            MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
-                            shearCoefficient = 1.75 / (SpanDepthRatio + 1.0);
+                            TorsionReductionFactor = 1.5 / (1.0 + 0.2 * (ShearSpanRatio + 1.0) * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
+                            shearCoefficient = 1.75 / (ShearSpanRatio + 1.0);
                         }
-                        if (MomentReductionFactor < 0.5)
+                        if (TorsionReductionFactor < 0.5)
                         {
-                            MomentReductionFactor = 0.5;
+                            TorsionReductionFactor = 0.5;
                         }
-                        else if (MomentReductionFactor > 1.0)
+                        else if (TorsionReductionFactor > 1.0)
                         {
-                            MomentReductionFactor = 1.0;
+                            TorsionReductionFactor = 1.0;
                         }
-                        RequiredStirrupArea = (DesignShear - (1.5 - MomentReductionFactor) * shearCoefficient * ConcreteTensileStrength * Width * EffectiveDepth) / StirrupYieldStrength / EffectiveDepth;
+                        RequiredStirrupArea = (DesignShear - (1.5 - TorsionReductionFactor) * shearCoefficient * ConcreteTensileStrength * Width * EffectiveDepth) / StirrupYieldStrength / EffectiveDepth;
 
                         if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
                         {
@@ -474,17 +474,17 @@ namespace Algorithm
                         {
                             ShearStirrupArea = RequiredStirrupArea;
                         }
-                        RequiredSteelArea = (DesignTorsion - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
-                        TensionSteelPercent = 2.0 * RequiredSteelArea / Width * 100.0;
-                        if (TensionSteelPercent < MinimumReinforcementRatio)
+                        RequiredTorsionStirrupArea = (DesignTorsion - TorsionReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * CoreArea);
+                        TorsionStirrupRatio = 2.0 * RequiredTorsionStirrupArea / Width * 100.0;
+                        if (TorsionStirrupRatio < MinimumReinforcementRatio)
                         {
-                            TensionSteelArea = MinimumReinforcementRatio / 100.0 * Width / 2.0;
+                            TorsionStirrupArea = MinimumReinforcementRatio / 100.0 * Width / 2.0;
                         }
                         else
                         {
-                            TensionSteelArea = RequiredSteelArea;
+                            TorsionStirrupArea = RequiredTorsionStirrupArea;
                         }
-                        TotalSteelArea = StirrupYieldStrength * TensionSteelArea * SectionPerimeter / fy;
+                        TotalSteelArea = StirrupYieldStrength * TorsionStirrupArea * CorePerimeter / fy;
                         TotalSteelPercent = TotalSteelArea / Width / OverallDepth * 100.0;
                         if (TotalSteelPercent < BasicReinforcementPercent)
                             FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
@@ -500,18 +500,18 @@ namespace Algorithm
         {
             parameterCalculate();
 
-            Serviceability = new DoublyReinforcedBeam();
-            Serviceability.Concrete = new ConcreteMaterial(Concrete);
-            Serviceability.Steel1 = new SteelMaterial(LongitudinalSteel);
-            Serviceability.Steel2 = new SteelMaterial(LongitudinalSteel);
-            Serviceability.b = Width;
-            Serviceability.OverallDepth = OverallDepth;
-            Serviceability.TensionCover = Cover;
-            Serviceability.CompressionCover = ClearCover;
-            Serviceability.DesignMoment = DesignMoment;
-            Serviceability.calculation();
-            BendingTensionSteelArea = Serviceability.TensionSteelArea;
-            BendingCompressionSteelArea = Serviceability.CompressionSteelArea;
+            BendingDesign = new DoublyReinforcedBeam();
+            BendingDesign.Concrete = new ConcreteMaterial(Concrete);
+            BendingDesign.Steel1 = new SteelMaterial(LongitudinalSteel);
+            BendingDesign.Steel2 = new SteelMaterial(LongitudinalSteel);
+            BendingDesign.b = Width;
+            BendingDesign.OverallDepth = OverallDepth;
+            BendingDesign.TensionCover = Cover;
+            BendingDesign.CompressionCover = ClearCover;
+            BendingDesign.DesignMoment = DesignMoment;
+            BendingDesign.calculation();
+            BendingTensionSteelArea = BendingDesign.TensionSteelArea;
+            BendingCompressionSteelArea = BendingDesign.CompressionSteelArea;
 
             DesignTorsion = DesignTorsion * 1000000 * BasicClass.SafetyFactor;
             DesignMoment = DesignMoment * 1000000 * BasicClass.SafetyFactor;
@@ -532,7 +532,7 @@ namespace Algorithm
             if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
             {
                 FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+                TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
                 ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
             }
             else
@@ -540,65 +540,65 @@ namespace Algorithm
                 NegligibleTorsionLimit = 0.175 * ConcreteTensileStrength * SectionModulus;
                 ConcreteShearCapacity = 0.35 * ConcreteTensileStrength * Width * EffectiveDepth;
                 if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)
-                    ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (SpanDepthRatio + 1);
+                    ConcreteShearCapacity = 0.875 * ConcreteTensileStrength * Width * EffectiveDepth / (ShearSpanRatio + 1);
                 if (DesignShear <= ConcreteShearCapacity)
                 {
-                    ShearDesign = new TorsionDesign();
-                    ShearDesign.ConcreteData = new ConcreteMaterial(Concrete);
-                    ShearDesign.Steel = new SteelMaterial(LongitudinalSteel);
-                    ShearDesign.Stirrup = new SteelMaterial(StirrupSteel);
-                    ShearDesign.ShortSide = Width;
-                    ShearDesign.OverallDepth = OverallDepth;
-                    ShearDesign.SectionWidth = CoreWidth;
-                    ShearDesign.SectionHeight = CoreHeight;
-                    ShearDesign.Cover = Cover;
-                    ShearDesign.AppliedTorsion = DesignTorsion / 1000000.0 / BasicClass.SafetyFactor;
-                    ShearDesign.calculation();
-                    TensionSteelArea = ShearDesign.RequiredSteelRatio;
-                    FinalSteelArea = ShearDesign.LongitudinalSteelArea;
+                    PureTorsionDesign = new TorsionDesign();
+                    PureTorsionDesign.ConcreteData = new ConcreteMaterial(Concrete);
+                    PureTorsionDesign.Steel = new SteelMaterial(LongitudinalSteel);
+                    PureTorsionDesign.Stirrup = new SteelMaterial(StirrupSteel);
+                    PureTorsionDesign.ShortSide = Width;
+                    PureTorsionDesign.OverallDepth = OverallDepth;
+                    PureTorsionDesign.CoreWidth = CoreWidth;
+                    PureTorsionDesign.CoreHeight = CoreHeight;
+                    PureTorsionDesign.Cover = Cover;
+                    PureTorsionDesign.AppliedTorsion = DesignTorsion / 1000000.0 / BasicClass.SafetyFactor;
+                    PureTorsionDesign.calculation();
+                    TorsionStirrupArea = PureTorsionDesign.TorsionStirrupArea;
+                    FinalSteelArea = PureTorsionDesign.LongitudinalSteelArea;
                     ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
                 }
                 else if (DesignTorsion <= NegligibleTorsionLimit)
                 {
-                    MinimumSectionDesign = new SectionDesign();
-                    MinimumSectionDesign.hh = new ConcreteMaterial(Concrete);
-                    MinimumSectionDesign.hi = new SteelMaterial(LongitudinalSteel);
-                    MinimumSectionDesign.iz = new SteelMaterial(StirrupSteel);
-                    MinimumSectionDesign.je = LoadType;
-                    MinimumSectionDesign.q = Span;
-                    MinimumSectionDesign.r = Width;
-                    MinimumSectionDesign.jf = OverallDepth;
-                    MinimumSectionDesign.kn = EffectiveDepth;
-                    MinimumSectionDesign.ke = Cover;
-                    MinimumSectionDesign.ko = 0;
-                    MinimumSectionDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
-                    MinimumSectionDesign.kr = SeismicGrade;
-                    MinimumSectionDesign.calculation();
-                    ShearStirrupArea = MinimumSectionDesign.kk;
+                    ShearDesign = new SectionDesign();
+                    ShearDesign.hh = new ConcreteMaterial(Concrete);
+                    ShearDesign.hi = new SteelMaterial(LongitudinalSteel);
+                    ShearDesign.iz = new SteelMaterial(StirrupSteel);
+                    ShearDesign.je = LoadType;
+                    ShearDesign.q = ShearSpan;
+                    ShearDesign.r = Width;
+                    ShearDesign.jf = OverallDepth;
+                    ShearDesign.kn = EffectiveDepth;
+                    ShearDesign.ke = Cover;
+                    ShearDesign.ko = 0;
+                    ShearDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
+                    ShearDesign.kr = SeismicGrade;
+                    ShearDesign.calculation();
+                    ShearStirrupArea = ShearDesign.kk;
                     FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                    TensionSteelArea = MinimumReinforcementRatio * Width / 100.0;
+                    TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
                 }
                 else
                 {
                     double shearCoefficient = 0.7;
                     if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
                     {
-                        MomentReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
+                        TorsionReductionFactor = 1.5 / (1.0 + 0.5 * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
                     }
                     else
                     {
-                        MomentReductionFactor = 1.5 / (1.0 + 0.2 * (SpanDepthRatio + 1.0) * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
-                        shearCoefficient = 1.75 / (SpanDepthRatio + 1.0);
+                        TorsionReductionFactor = 1.5 / (1.0 + 0.2 * (ShearSpanRatio + 1.0) * DesignShear * SectionModulus / (DesignTorsion * Width * EffectiveDepth));
+                        shearCoefficient = 1.75 / (ShearSpanRatio + 1.0);
                     }
-                    if (MomentReductionFactor < 0.5)
+                    if (TorsionReductionFactor < 0.5)
                     {
-                        MomentReductionFactor = 0.5;
+                        TorsionReductionFactor = 0.5;
                     }
-                    else if (MomentReductionFactor > 1.0)
+                    else if (TorsionReductionFactor > 1.0)
                     {
-                        MomentReductionFactor = 1.0;
+                        TorsionReductionFactor = 1.0;
                     }
-                    RequiredStirrupArea = (DesignShear - (1.5 - MomentReductionFactor) * shearCoefficient * ConcreteTensileStrength * Width * EffectiveDepth) / StirrupYieldStrength / EffectiveDepth;
+                    RequiredStirrupArea = (DesignShear - (1.5 - TorsionReductionFactor) * shearCoefficient * ConcreteTensileStrength * Width * EffectiveDepth) / StirrupYieldStrength / EffectiveDepth;
 
                     if (RequiredStirrupArea / Width < MinimumShearReinforcementPercent / 100)
                     {
@@ -608,17 +608,17 @@ namespace Algorithm
                     {
                         ShearStirrupArea = RequiredStirrupArea;
                     }
-                    RequiredSteelArea = (DesignTorsion - MomentReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * SectionArea);
-                    TensionSteelPercent = 2.0 * RequiredSteelArea / Width * 100.0;
-                    if (TensionSteelPercent < MinimumReinforcementRatio / 100.0)
+                    RequiredTorsionStirrupArea = (DesignTorsion - TorsionReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * CoreArea);
+                    TorsionStirrupRatio = 2.0 * RequiredTorsionStirrupArea / Width * 100.0;
+                    if (TorsionStirrupRatio < MinimumReinforcementRatio / 100.0)
                     {
-                        TensionSteelArea = MinimumReinforcementRatio / 100.0 * Width;
+                        TorsionStirrupArea = MinimumReinforcementRatio / 100.0 * Width;
                     }
                     else
                     {
-                        TensionSteelArea = RequiredSteelArea;
+                        TorsionStirrupArea = RequiredTorsionStirrupArea;
                     }
-                    TotalSteelArea = StirrupYieldStrength * TensionSteelArea * SectionPerimeter / fy;
+                    TotalSteelArea = StirrupYieldStrength * TorsionStirrupArea * CorePerimeter / fy;
                     TotalSteelPercent = TotalSteelArea / Width / OverallDepth * 100.0;
                     if (TotalSteelPercent < BasicReinforcementPercent)
                         FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
@@ -641,7 +641,7 @@ namespace Algorithm
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "");
                 results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                 return results;
             }
@@ -660,7 +660,7 @@ namespace Algorithm
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "");
                 results.Add("" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                 return results;
             }
@@ -679,30 +679,30 @@ namespace Algorithm
                 results.Add("");
             }
             results.Add("");////[message_SubsetLabel_ActionForDesign]
-            results.Add("" + MathHelpers.RoundTo(Serviceability.NeutralAxisRatio, 3));
-            results.Add("" + MathHelpers.RoundTo(Serviceability.x, 1) + "qG0=");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteCompression, false) + "");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.ConcreteMoment, false) + "");
-            results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelMoment, false) + "");
-            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelForce, false) + "");
+            results.Add("" + MathHelpers.RoundTo(BendingDesign.NeutralAxisRatio, 3));
+            results.Add("" + MathHelpers.RoundTo(BendingDesign.x, 1) + "qG0=");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.SteelAreaForConcrete, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.ConcreteMoment, false) + "");
+            results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.CompressionSteelMoment, false) + "");
+            results.Add("hHMyPU11Jy8oaG8tYXMnKWZ5PQ==" + MathHelpers.FormatDecimalPlaces(BendingDesign.SteelAreaForCompressionSteel, false) + "");
 
-            if (Serviceability.RequiredCompressionSteelArea / (Width * OverallDepth) < Serviceability.AllowableCompressionStress / 100.0)
+            if (BendingDesign.RequiredCompressionSteelArea / (Width * OverallDepth) < BendingDesign.MinCompressionSteelRatio / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.CompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredCompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.CompressionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredCompressionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredCompressionSteelArea, false) + "");
             }
-            if (Serviceability.RequiredTensionSteelArea / (Width * OverallDepth) < Serviceability.AllowableBendingStress / 100.0)
+            if (BendingDesign.RequiredTensionSteelArea / (Width * OverallDepth) < BendingDesign.MinTensionSteelRatio / 100.0)
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.TensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredTensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.TensionSteelArea, false) + "");
             }
             else
             {
-                results.Add("" + MathHelpers.FormatDecimalPlaces(Serviceability.RequiredTensionSteelArea, false) + "");
+                results.Add("" + MathHelpers.FormatDecimalPlaces(BendingDesign.RequiredTensionSteelArea, false) + "");
             }
             results.Add("");
 
@@ -722,7 +722,7 @@ namespace Algorithm
                 results.Add("" + MathHelpers.RoundToDecimalPlaces(CombinedStressDemand) + "" + MathHelpers.RoundTo(0.7 * ConcreteTensileStrength, 2));
                 results.Add("");
                 results.Add("" + MathHelpers.RoundTo(MinimumShearReinforcementPercent, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(ShearStirrupArea, false) + "qG0=");
-                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                results.Add("" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "+A==" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "qG0=");
                 results.Add("" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4MOX" + Width + "Bpc=" + OverallDepth + "+A==" + MathHelpers.FormatDecimalPlaces(FinalSteelArea, false) + "");
                 return results;
             }
@@ -735,17 +735,17 @@ namespace Algorithm
                     if (LoadType == SectionDesign.ShearLoadType.ConcentratedLoadAction)////concentratedLoadAction
                         results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "rk4=");
                     else
-                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(SpanDepthRatio, 2) + "7A==");
+                        results.Add("" + MathHelpers.RoundTo(ConcreteShearCapacity / 1000.0, 1) + "" + MathHelpers.RoundTo(ShearSpanRatio, 2) + "7A==");
                     results.Add("");////[message_CalculationOfConcreteShearCapacityOfStirrups_CheckConcreteShearCapacity]
                     results.Add("");
                     results.Add("");
-                    if (ShearDesign.AppliedTorsion <= ShearDesign.CrackingTorque)
+                    if (PureTorsionDesign.AppliedTorsion <= PureTorsionDesign.CrackingTorque)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.CrackingTorque, false) + "");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.CrackingTorque, false) + "");
                         results.Add("");
                         results.Add("");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
-                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(ShearDesign.LongitudinalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.TorsionStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                        results.Add("II+WQXN0bD3PgXN0bCxtaW7Dl2JoPQ==" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.LongitudinalSteelArea, false) + "" + MathHelpers.RoundTo(BasicReinforcementPercent, 2) + "4Ck=");
                         return results;
 
                     }
@@ -753,14 +753,14 @@ namespace Algorithm
                     {
                         results.Add("");
                         results.Add("II+WzrY9MS4w");        ////[message_CalculationOfConcreteShearCapacityOfStirrups_AddReinforcementStirrup]
-                        if (TensionSteelPercent < MinimumReinforcementRatio)
+                        if (TorsionStirrupRatio < MinimumReinforcementRatio)
                         {
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredSteelRatio, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.StirrupFactor, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.TorsionStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4Ck=");
                         }
                         else
                         {
-                            results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.StirrupFactor, false) + "");
+                            results.Add("" + MathHelpers.FormatDecimalPlaces(PureTorsionDesign.StirrupFactor, false) + "");
                         }
                         results.Add("");
                         if (TotalSteelPercent < BasicReinforcementPercent)
@@ -784,16 +784,16 @@ namespace Algorithm
                     results.Add("");
                     results.Add("");
 
-                    if (MinimumSectionDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
+                    if (ShearDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.kk, false) + "qG0=");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.kk, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(MinimumSectionDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(MinimumSectionDesign.jd, 3) + "4A==");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
                     }
                     return results;
                 }
@@ -806,7 +806,7 @@ namespace Algorithm
                     results.Add("");
                     results.Add("");
                     results.Add("");
-                    results.Add("" + MathHelpers.RoundTo(MomentReductionFactor, 3));
+                    results.Add("" + MathHelpers.RoundTo(TorsionReductionFactor, 3));
                     if (LoadType == SectionDesign.ShearLoadType.GeneralFlexuralMember)
                     {
                         results.Add("");
@@ -826,14 +826,14 @@ namespace Algorithm
                         results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "");
                     }
 
-                    if (TensionSteelPercent < MinimumReinforcementRatio)
+                    if (TorsionStirrupRatio < MinimumReinforcementRatio)
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredSteelArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "qG0=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredTorsionStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(TensionSteelArea, false) + "");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "");
                     }
 
                     if (TotalSteelPercent < BasicReinforcementPercent)

@@ -151,8 +151,8 @@ namespace Algorithm
 		return SecondarySteel.Es;
 	}
 
-	public double TensionSteelForce = 0D;
-	public double CompressionForce = 0D;
+	public double SteelAreaForCompressionSteel = 0D;
+	public double SteelAreaForConcrete = 0D;
 
 	public double ReinforcementPercent = 0D;
 	public FailureMode2 FailureMode;
@@ -162,7 +162,7 @@ namespace Algorithm
 	public double SteelStress = 0D;
 	public double ConcreteMoment = 0D;
 	public double SteelMoment = 0D;
-	public double DesignMoment = 0D;
+	public double MomentCapacity = 0D;
 
 	public enum FailureMode2
 	{
@@ -176,8 +176,8 @@ namespace Algorithm
 	{
 		this.parameterCalculate();
 
-		this.TensionSteelForce = this.CompressionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
-		this.CompressionForce = this.TotalSteelArea - this.TensionSteelForce;
+		this.SteelAreaForCompressionSteel = this.CompressionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
+		this.SteelAreaForConcrete = this.TotalSteelArea - this.SteelAreaForCompressionSteel;
 
 		this.SteelMoment = this.SecondarySteelYield * this.CompressionSteelArea * (this.effectiveDepth - this.CompressionCover) / 1e+06;
 
@@ -188,35 +188,35 @@ namespace Algorithm
 			double n = this.SteelModulus / this.ConcreteModulus;
 			double f = 2.0 * n * this.TotalSteelArea / this.SectionWidth / this.SectionDepth;
 			this.NeutralAxisDepth = 0.5 * this.SectionDepth;
-			this.DesignMoment = 0.292 * (1.0 + 2.5 * f) * this.ConcreteTensileStrength * this.SectionWidth * this.SectionDepth * this.SectionDepth / 1e+06 / BasicClass.SafetyFactor;
+			this.MomentCapacity = 0.292 * (1.0 + 2.5 * f) * this.ConcreteTensileStrength * this.SectionWidth * this.SectionDepth * this.SectionDepth / 1e+06 / BasicClass.SafetyFactor;
 
 			this.SteelStress = this.SteelYieldStrength;
 		}
 		else
 		{
 			this.SteelStress = this.SteelYieldStrength;
-			this.StressBlockDepth = this.SteelYieldStrength * this.CompressionForce / (this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth);
+			this.StressBlockDepth = this.SteelYieldStrength * this.SteelAreaForConcrete / (this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth);
 			this.NeutralAxisDepth = this.StressBlockDepth;
 			if (this.NeutralAxisDepth < 2.0 * this.CompressionCover && this.CompressionSteelArea > 0.0)
 			{
 				this.NeutralAxisDepth = 2.0 * this.CompressionCover;
-				this.DesignMoment = this.SteelYieldStrength * this.TotalSteelArea * this.effectiveDepth * (1.0 - this.CompressionCover / this.effectiveDepth) / 1e+06 / BasicClass.SafetyFactor;
+				this.MomentCapacity = this.SteelYieldStrength * this.TotalSteelArea * this.effectiveDepth * (1.0 - this.CompressionCover / this.effectiveDepth) / 1e+06 / BasicClass.SafetyFactor;
 				this.FailureMode = FailureMode2.ProperlyReinforcedBeamUnyielding;
 			}
 			else if (this.NeutralAxisDepth <= this.balancedHeightRatio * this.effectiveDepth)
 			{
-				this.ConcreteMoment = this.SteelStress * this.CompressionForce * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
-				this.DesignMoment = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
+				this.ConcreteMoment = this.SteelStress * this.SteelAreaForConcrete * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
+				this.MomentCapacity = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
 				this.FailureMode = FailureMode2.ProperlyReinforcedBeamYielding;
 			}
 			else
 			{
 				this.FailureMode = FailureMode2.OverReinforcedBeam;
 
-				this.NeutralAxisDepth = 0.8 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (0.8 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.CompressionForce));
+				this.NeutralAxisDepth = 0.8 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (0.8 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.SteelAreaForConcrete));
 				this.SteelStress = this.SteelYieldStrength * (this.NeutralAxisDepth / this.effectiveDepth - 0.8) / (this.balancedHeightRatio - 0.8);
-				this.ConcreteMoment = this.SteelStress * this.CompressionForce * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
-				this.DesignMoment = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
+				this.ConcreteMoment = this.SteelStress * this.SteelAreaForConcrete * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
+				this.MomentCapacity = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
 			}
 		}
 	}
@@ -225,8 +225,8 @@ namespace Algorithm
 	{
 		this.parameterCalculate();
 
-		this.TensionSteelForce = this.CompressionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
-		this.CompressionForce = this.TotalSteelArea - this.TensionSteelForce;
+		this.SteelAreaForCompressionSteel = this.CompressionSteelArea * this.SecondarySteelYield / this.SteelYieldStrength;
+		this.SteelAreaForConcrete = this.TotalSteelArea - this.SteelAreaForCompressionSteel;
 
 		this.SteelMoment = this.SecondarySteelYield * this.CompressionSteelArea * (this.effectiveDepth - this.CompressionCover) / 1e+06;
 
@@ -237,35 +237,35 @@ namespace Algorithm
 			double n = this.SteelModulus / this.ConcreteModulus;
 			double f = 2.0 * n * this.TotalSteelArea / this.SectionWidth / this.SectionDepth;
 			this.NeutralAxisDepth = 0.5 * this.SectionDepth;
-			this.DesignMoment = 0.292 * (1.0 + 2.5 * f) * this.ConcreteTensileStrength * this.SectionWidth * this.SectionDepth * this.SectionDepth / 1e+06 / BasicClass.SafetyFactor;
+			this.MomentCapacity = 0.292 * (1.0 + 2.5 * f) * this.ConcreteTensileStrength * this.SectionWidth * this.SectionDepth * this.SectionDepth / 1e+06 / BasicClass.SafetyFactor;
 
 			this.SteelStress = this.SteelYieldStrength;
 		}
 		else
 		{
 			this.SteelStress = this.SteelYieldStrength;
-			this.StressBlockDepth = this.SteelYieldStrength * this.CompressionForce / (this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth);
+			this.StressBlockDepth = this.SteelYieldStrength * this.SteelAreaForConcrete / (this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth);
 			this.NeutralAxisDepth = this.StressBlockDepth;
 			if (this.NeutralAxisDepth < 2.0 * this.CompressionCover && this.CompressionSteelArea > 0.0)
 			{
 				this.NeutralAxisDepth = 2.0 * this.CompressionCover;
-				this.DesignMoment = this.SteelYieldStrength * this.TotalSteelArea * this.effectiveDepth * (1.0 - this.CompressionCover / this.effectiveDepth) / 1e+06 / BasicClass.SafetyFactor;
+				this.MomentCapacity = this.SteelYieldStrength * this.TotalSteelArea * this.effectiveDepth * (1.0 - this.CompressionCover / this.effectiveDepth) / 1e+06 / BasicClass.SafetyFactor;
 				this.FailureMode = FailureMode2.ProperlyReinforcedBeamUnyielding;
 			}
 			else if (this.NeutralAxisDepth <= this.balancedHeightRatio * this.effectiveDepth)
 			{
-				this.ConcreteMoment = this.SteelStress * this.CompressionForce * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
-				this.DesignMoment = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
+				this.ConcreteMoment = this.SteelStress * this.SteelAreaForConcrete * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
+				this.MomentCapacity = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
 				this.FailureMode = FailureMode2.ProperlyReinforcedBeamYielding;
 			}
 			else
 			{
 				this.FailureMode = FailureMode2.OverReinforcedBeam;
 
-				this.NeutralAxisDepth = 0.8 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (0.8 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.CompressionForce));
+				this.NeutralAxisDepth = 0.8 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (0.8 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.SteelAreaForConcrete));
 				this.SteelStress = this.SteelYieldStrength * (this.NeutralAxisDepth / this.effectiveDepth - 0.8) / (this.balancedHeightRatio - 0.8);
-				this.ConcreteMoment = this.SteelStress * this.CompressionForce * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
-				this.DesignMoment = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
+				this.ConcreteMoment = this.SteelStress * this.SteelAreaForConcrete * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
+				this.MomentCapacity = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
 			}
 		}
 	}
@@ -310,7 +310,7 @@ namespace Algorithm
 				break;
 		}
 
-		lines.Add(ResultText.GetSummaryText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetSummaryText(""));
+		lines.Add(ResultText.GetSummaryText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetSummaryText(""));
 
 		return lines;
 	}
@@ -335,13 +335,13 @@ namespace Algorithm
 				lines.Add(ResultText.GetDetailText(""));
 			else
 				lines.Add(ResultText.GetDetailText(""));
-			lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+			lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 
 			return lines;
 		}
 
-		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.TensionSteelForce, 0) + ResultText.GetDetailText(""));
-		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.CompressionForce, 0) + ResultText.GetDetailText(""));
+		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.SteelAreaForCompressionSteel, 0) + ResultText.GetDetailText(""));
+		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.SteelAreaForConcrete, 0) + ResultText.GetDetailText(""));
 		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.StressBlockDepth, 1) + ResultText.GetDetailText(""));
 		lines.Add("");
 
@@ -352,16 +352,16 @@ namespace Algorithm
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.ConcreteMoment,false) + ResultText.GetDetailText(""));
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.SteelMoment,false) + ResultText.GetDetailText(""));
 				if (BasicClass.isSafetyFactorEqual1)
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				else
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				break;
 			case Algorithm.ReinforcedBeamSection.FailureMode2.ProperlyReinforcedBeamUnyielding:
 				lines.Add(ResultText.GetDetailText(""));
 				if (BasicClass.isSafetyFactorEqual1)
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				else
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				break;
 			case Algorithm.ReinforcedBeamSection.FailureMode2.OverReinforcedBeam:
 				lines.Add(ResultText.GetDetailText(""));
@@ -372,9 +372,9 @@ namespace Algorithm
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.SteelStress,false) + ResultText.GetDetailText(""));
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.ConcreteMoment,false) + ResultText.GetDetailText(""));
 				if (BasicClass.isSafetyFactorEqual1)
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				else
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				break;
 		}
 
@@ -401,13 +401,13 @@ namespace Algorithm
 				lines.Add(ResultText.GetDetailText(""));
 			else
 				lines.Add(ResultText.GetDetailText(""));
-			lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+			lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 
 			return lines;
 		}
 
-		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.TensionSteelForce, 0) + ResultText.GetDetailText(""));
-		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.CompressionForce, 0) + ResultText.GetDetailText(""));
+		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.SteelAreaForCompressionSteel, 0) + ResultText.GetDetailText(""));
+		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.SteelAreaForConcrete, 0) + ResultText.GetDetailText(""));
 		lines.Add(ResultText.GetDetailText("") + MathHelpers.RoundTo(this.StressBlockDepth, 1) + ResultText.GetDetailText(""));
 		lines.Add("");
 
@@ -418,16 +418,16 @@ namespace Algorithm
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.ConcreteMoment,false) + ResultText.GetDetailText(""));
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.SteelMoment,false) + ResultText.GetDetailText(""));
 				if (BasicClass.isSafetyFactorEqual1)
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				else
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				break;
 			case Algorithm.ReinforcedBeamSection.FailureMode2.ProperlyReinforcedBeamUnyielding:
 				lines.Add(ResultText.GetDetailText(""));
 				if (BasicClass.isSafetyFactorEqual1)
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				else
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				break;
 			case Algorithm.ReinforcedBeamSection.FailureMode2.OverReinforcedBeam:
 				lines.Add(ResultText.GetDetailText(""));
@@ -438,9 +438,9 @@ namespace Algorithm
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.SteelStress,false) + ResultText.GetDetailText(""));
 				lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.ConcreteMoment,false) + ResultText.GetDetailText(""));
 				if (BasicClass.isSafetyFactorEqual1)
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				else
-					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetDetailText(""));
+					lines.Add(ResultText.GetDetailText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetDetailText(""));
 				break;
 		}
 
@@ -467,7 +467,7 @@ namespace Algorithm
 				break;
 		}
 
-		lines.Add(ResultText.GetSummaryText("") + MathHelpers.FormatDecimalPlaces(this.DesignMoment,false) + ResultText.GetSummaryText(""));
+		lines.Add(ResultText.GetSummaryText("") + MathHelpers.FormatDecimalPlaces(this.MomentCapacity,false) + ResultText.GetSummaryText(""));
 
 		return lines;
 	}

@@ -24,7 +24,7 @@ namespace Algorithm {
         public double CoverDistance = 30;
         public double ClearSpan = 3;
         public bool SteelCapped = false;
-        public double CurvatureFactor = 1.5;
+        public double ShearSpanRatio = 1.5;
         public double StirrupAreaPerSpacing;
         public double StirrupArea;
         public double EffectiveDepth;
@@ -139,13 +139,13 @@ namespace Algorithm {
             list.Add("");
             switch (this.LoadKind) {
                 case SteelLoadKind.FrameColumn: list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                    + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case SteelLoadKind.FrameColumnInLayer: list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                    + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case SteelLoadKind.ConcentratedLoad: list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                    + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case SteelLoadKind.UniformLoad: list.Add(ResultText.dow("")); break;
-                case SteelLoadKind.UserDefine: list.Add(ResultText.dow("N7s9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case SteelLoadKind.UserDefine: list.Add(ResultText.dow("N7s9") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
             }
             list.Add(ResultText.dow("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
@@ -205,28 +205,28 @@ namespace Algorithm {
             this.parameterCalculate();
             switch (this.LoadKind) {
                 case SteelLoadKind.FrameColumn:
-                    this.CurvatureFactor = this.BendingMoment / this.AppliedForce / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                    this.ShearSpanRatio = this.BendingMoment / this.AppliedForce / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case SteelLoadKind.FrameColumnInLayer: this.CurvatureFactor = this.ClearSpan / 2d / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case SteelLoadKind.FrameColumnInLayer: this.ShearSpanRatio = this.ClearSpan / 2d / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case SteelLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1.5d)
-                        this.CurvatureFactor = 1.5d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case SteelLoadKind.ConcentratedLoad: this.ShearSpanRatio = this.ShearSpan / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1.5d)
+                        this.ShearSpanRatio = 1.5d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case SteelLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
+                case SteelLoadKind.UniformLoad: this.ShearSpanRatio = 1.5d;
                     break;
             }
-            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.ShearSpanRatio + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
             this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
             this.StirrupAreaPerSpacing = (this.AppliedForce - this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth - 0.07d * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepth;
@@ -255,13 +255,13 @@ namespace Algorithm {
             list.Add("");
             switch (this.LoadKind) {
                 case SteelLoadKind.FrameColumn: list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                    + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case SteelLoadKind.FrameColumnInLayer: list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                    + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case SteelLoadKind.ConcentratedLoad: list.Add(ResultText.dow("")
-                    + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                    + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
                 case SteelLoadKind.UniformLoad: list.Add(ResultText.dow("")); break;
-                case SteelLoadKind.UserDefine: list.Add(ResultText.dow("N7s9") + MathHelpers.RoundTo(this.CurvatureFactor, 3).ToString()); break;
+                case SteelLoadKind.UserDefine: list.Add(ResultText.dow("N7s9") + MathHelpers.RoundTo(this.ShearSpanRatio, 3).ToString()); break;
             }
             list.Add(ResultText.dow("") + MathHelpers.RoundTo(this.ShearCoefficient, 3).ToString());
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
@@ -289,28 +289,28 @@ namespace Algorithm {
             this.parameterCalculate();
             switch (this.LoadKind) {
                 case SteelLoadKind.FrameColumn:
-                    this.CurvatureFactor = this.BendingMoment * BasicClass.SafetyFactor / this.AppliedForce / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                    this.ShearSpanRatio = this.BendingMoment * BasicClass.SafetyFactor / this.AppliedForce / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case SteelLoadKind.FrameColumnInLayer: this.CurvatureFactor = this.ClearSpan / 2d / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1d)
-                        this.CurvatureFactor = 1d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case SteelLoadKind.FrameColumnInLayer: this.ShearSpanRatio = this.ClearSpan / 2d / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1d)
+                        this.ShearSpanRatio = 1d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case SteelLoadKind.ConcentratedLoad: this.CurvatureFactor = this.ShearSpan / this.EffectiveDepth;
-                    if (this.CurvatureFactor < 1.5d)
-                        this.CurvatureFactor = 1.5d;
-                    else if (this.CurvatureFactor > 3d)
-                        this.CurvatureFactor = 3d;
+                case SteelLoadKind.ConcentratedLoad: this.ShearSpanRatio = this.ShearSpan / this.EffectiveDepth;
+                    if (this.ShearSpanRatio < 1.5d)
+                        this.ShearSpanRatio = 1.5d;
+                    else if (this.ShearSpanRatio > 3d)
+                        this.ShearSpanRatio = 3d;
                     break;
-                case SteelLoadKind.UniformLoad: this.CurvatureFactor = 1.5d;
+                case SteelLoadKind.UniformLoad: this.ShearSpanRatio = 1.5d;
                     break;
             }
-            this.ShearCoefficient = 1.75d / (this.CurvatureFactor + 1d);
+            this.ShearCoefficient = 1.75d / (this.ShearSpanRatio + 1d);
             double v = 0.3d * this.CompressiveStrength * this.SectionArea;
             this.AxialForce = this.AxialForce < v ? this.AxialForce : v;
             this.StirrupAreaPerSpacing = (this.AppliedForce - this.ShearCoefficient * this.TensileStrength * this.SectionWidth * this.EffectiveDepth - 0.07d * this.AxialForce) / this.SteelYieldStrength / this.EffectiveDepth;

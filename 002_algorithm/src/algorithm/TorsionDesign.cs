@@ -13,8 +13,8 @@ namespace Algorithm
         public SteelMaterial Stirrup = new SteelMaterial(0);    ////箍筋
         public double ShortSide = 300.0;    ////b
         public double OverallDepth = 500.0;    ////h
-        public double SectionWidth = 250.0;    ////bcor
-        public double SectionHeight = 450.0;    ////hcor
+        public double CoreWidth = 250.0;    ////bcor
+        public double CoreHeight = 450.0;    ////hcor
         public double FlangeWidth = 0.0;    ////b'f，不大于b时按矩形截面
         public double FlangeDepth = 0.0;    ////h'f
         public double Cover = 30.0;
@@ -24,7 +24,7 @@ namespace Algorithm
         public double WebTorsion;    ////腹板承担的扭矩Tw(kN·m)
         public double TorsionLimit;    ////截面限值(kN·m)
         public double CrackingTorque;    ////0.7ftWt(kN·m)
-        public double RequiredSteelRatio;    ////Ast1/s
+        public double TorsionStirrupArea;    ////Ast1/s
         public double LongitudinalSteelArea;    ////Astl
         public double MinimumStirrupRatio;    ////0.28ft/fyv(%)
         public double MinimumSteelRatio;    ////ρtl,min(%)
@@ -57,12 +57,12 @@ namespace Algorithm
             CrackingTorque = 0.7 * ft * TorsionModulus / 1000000.0 / BasicClass.SafetyFactor;
             MinimumStirrupRatio = 28.0 * ft / fyv;
             MinimumSteelRatio = 60.0 * Math.Sqrt(2.0) * ft / Steel.fy;
-            double area = SectionWidth * SectionHeight;
-            double perimeter = 2.0 * (SectionWidth + SectionHeight);
-            RequiredSteelRatio = (torsion - 0.35 * ft * web) / (1.2 * Math.Sqrt(StirrupFactor) * fyv * area);
-            if (AppliedTorsion <= CrackingTorque || RequiredSteelRatio < MinimumStirrupRatio / 100.0 * b / 2.0)
-                RequiredSteelRatio = MinimumStirrupRatio / 100.0 * b / 2.0;
-            LongitudinalSteelArea = StirrupFactor * fyv * RequiredSteelRatio * perimeter / Steel.fy;
+            double area = CoreWidth * CoreHeight;
+            double perimeter = 2.0 * (CoreWidth + CoreHeight);
+            TorsionStirrupArea = (torsion - 0.35 * ft * web) / (1.2 * Math.Sqrt(StirrupFactor) * fyv * area);
+            if (AppliedTorsion <= CrackingTorque || TorsionStirrupArea < MinimumStirrupRatio / 100.0 * b / 2.0)
+                TorsionStirrupArea = MinimumStirrupRatio / 100.0 * b / 2.0;
+            LongitudinalSteelArea = StirrupFactor * fyv * TorsionStirrupArea * perimeter / Steel.fy;
             if (LongitudinalSteelArea < MinimumSteelRatio / 100.0 * b * h)
                 LongitudinalSteelArea = MinimumSteelRatio / 100.0 * b * h;
         }
@@ -71,7 +71,7 @@ namespace Algorithm
         {
             if (AppliedTorsion > TorsionLimit)
                 return new List<string> { "截面尺寸不满足要求，请加大截面" };
-            return new List<string> { "Ast1/s=" + MathHelpers.FormatDecimalPlaces(RequiredSteelRatio, false) + "mm", "Astl=" + MathHelpers.FormatDecimalPlaces(LongitudinalSteelArea, false) + "mm²" };
+            return new List<string> { "Ast1/s=" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "mm", "Astl=" + MathHelpers.FormatDecimalPlaces(LongitudinalSteelArea, false) + "mm²" };
         }
 
         public override List<string> resultOutput()
@@ -92,8 +92,8 @@ namespace Algorithm
             if (AppliedTorsion <= CrackingTorque)
                 list.Add("∵T≤Tcr，按构造配筋");
             else
-                list.Add("取ζ=" + StirrupFactor.ToString("0.0") + "，Acor=" + MathHelpers.FormatDecimalPlaces(SectionWidth * SectionHeight, false) + "mm²");
-            list.Add("Ast1/s=" + MathHelpers.FormatDecimalPlaces(RequiredSteelRatio, false) + "mm(ρsv,min=" + MathHelpers.RoundTo(MinimumStirrupRatio, 2) + "%)");
+                list.Add("取ζ=" + StirrupFactor.ToString("0.0") + "，Acor=" + MathHelpers.FormatDecimalPlaces(CoreWidth * CoreHeight, false) + "mm²");
+            list.Add("Ast1/s=" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "mm(ρsv,min=" + MathHelpers.RoundTo(MinimumStirrupRatio, 2) + "%)");
             list.Add("Astl=" + MathHelpers.FormatDecimalPlaces(LongitudinalSteelArea, false) + "mm²(ρtl,min=" + MathHelpers.RoundTo(MinimumSteelRatio, 2) + "%)");
             return list;
         }

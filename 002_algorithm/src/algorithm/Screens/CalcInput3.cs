@@ -42,12 +42,12 @@ namespace Algorithm
             {
                 FailureMode = FailureMode2.UnderReinforcedBeam;
                 double alphaA = 2.0 * SteelModulus / ConcreteModulus * TotalSteelArea / SectionWidth / SectionDepth;
-                DesignMoment = 0.292 * (1.0 + 2.5 * alphaA) * ConcreteTensileStrength * SectionWidth * SectionDepth * SectionDepth / 1e+06 / SafetyFactor;
+                MomentCapacity = 0.292 * (1.0 + 2.5 * alphaA) * ConcreteTensileStrength * SectionWidth * SectionDepth * SectionDepth / 1e+06 / SafetyFactor;
             }
             else if (NeutralAxisDepth < 2.0 * CompressionCover && CompressionSteelArea > 0.0)
             {
                 FailureMode = FailureMode2.ProperlyReinforcedBeamUnyielding;
-                DesignMoment = fy * TotalSteelArea * (EffectiveDepth - CompressionCover) / 1e+06 / SafetyFactor;
+                MomentCapacity = fy * TotalSteelArea * (EffectiveDepth - CompressionCover) / 1e+06 / SafetyFactor;
             }
             else
             {
@@ -58,7 +58,7 @@ namespace Algorithm
                     NeutralAxisDepth = BalancedRatio * EffectiveDepth;
                 }
                 ConcreteMoment = (alpha1 * fc * width * NeutralAxisDepth * (EffectiveDepth - NeutralAxisDepth / 2.0) + FlangeForce * (EffectiveDepth - FlangeThickness / 2.0)) / 1e+06;
-                DesignMoment = (ConcreteMoment + SteelMoment) / SafetyFactor;
+                MomentCapacity = (ConcreteMoment + SteelMoment) / SafetyFactor;
             }
         }
 
@@ -69,13 +69,13 @@ namespace Algorithm
                 kind = "As＜ρminbh，少筋";
             else if (FailureMode == FailureMode2.OverReinforcedBeam)
                 kind += "，超筋";
-            return new List<string> { kind, "Mu=" + MathHelpers.FormatDecimalPlaces(DesignMoment, false) + "kN·m" };
+            return new List<string> { kind, "Mu=" + MathHelpers.FormatDecimalPlaces(MomentCapacity, false) + "kN·m" };
         }
 
         public override List<string> resultOutput()
         {
             string gammaSuffix = isSafetyFactorEqual1 ? "" : "/γo";
-            string mu = MathHelpers.FormatDecimalPlaces(DesignMoment, false) + "kN·m";
+            string mu = MathHelpers.FormatDecimalPlaces(MomentCapacity, false) + "kN·m";
             List<string> list = new List<string>();
             list.Add("h0=" + MathHelpers.RoundTo(EffectiveDepth, 0) + "mm，ξb=" + MathHelpers.RoundTo(BalancedRatio, 3));
             list.Add("ρmin=" + MathHelpers.RoundTo(MinimumRatio, 2) + "%，ρminbh=" + MathHelpers.FormatDecimalPlaces(MinimumSteelArea, false) + "mm²");

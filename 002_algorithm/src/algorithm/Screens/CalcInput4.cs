@@ -64,8 +64,8 @@ namespace Algorithm
             FlangeWidth = pp;
             FlangeDepth = pq;
             Cover = ke;
-            SectionWidth = b - 2.0 * ke;
-            SectionHeight = jf - 2.0 * ke;
+            CoreWidth = b - 2.0 * ke;
+            CoreHeight = jf - 2.0 * ke;
             base.calculation();
         }
     }

@@ -46,7 +46,7 @@ namespace Algorithm
         public CalculationInput16()
         {
             ConsiderSecondOrder = ConsiderSlenderness;
-            AsPrime = Force2;
+            AsPrime = RequiredCompressionSteelArea;
             l0 = EffectiveLength;
             M2 = LargerEndMoment;
             e0 = MomentEccentricity;
@@ -71,7 +71,7 @@ namespace Algorithm
         {
             ConsiderSlenderness = ConsiderSecondOrder;
             DesignMode = (CalculationMode)ReinforcementMode;
-            Force2 = AsPrime;
+            RequiredCompressionSteelArea = AsPrime;
             EffectiveLength = l0;
             Kind = (ColumnKind)ColumnType;
             LargerEndMoment = M2;

@@ -122,16 +122,16 @@ namespace Algorithm
                 RequiredAreaY = (SeismicFactor * DesignLoadY * Math.Sqrt(1.0 + 1.0 / (tan * tan)) - ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY - 0.056 * AxialForce) / SteelYieldStrength / EffectiveDepthY;
                 ProvidedAreaX = Math.Max(RequiredAreaX, LimitRatio / 100.0 * SectionWidth);
                 ProvidedAreaY = Math.Max(RequiredAreaY, LimitRatio / 100.0 * SectionHeight);
-                MomentCapacityX = (ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX + SteelYieldStrength * ProvidedAreaX * EffectiveDepthX + 0.056 * AxialForce) / SeismicFactor;
-                MomentCapacityY = (ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY + SteelYieldStrength * ProvidedAreaY * EffectiveDepthY + 0.056 * AxialForce) / SeismicFactor;
-                LimitX = MomentCapacityX / Math.Sqrt(1.0 + Math.Pow(MomentCapacityX * tan / MomentCapacityY, 2));
-                LimitY = MomentCapacityY / Math.Sqrt(1.0 + Math.Pow(MomentCapacityY / tan / MomentCapacityX, 2));
+                ShearCapacityX = (ConfinementFactorX * TensileStrength * SectionWidth * EffectiveDepthX + SteelYieldStrength * ProvidedAreaX * EffectiveDepthX + 0.056 * AxialForce) / SeismicFactor;
+                ShearCapacityY = (ConfinementFactorY * TensileStrength * SectionHeight * EffectiveDepthY + SteelYieldStrength * ProvidedAreaY * EffectiveDepthY + 0.056 * AxialForce) / SeismicFactor;
+                LimitX = ShearCapacityX / Math.Sqrt(1.0 + Math.Pow(ShearCapacityX * tan / ShearCapacityY, 2));
+                LimitY = ShearCapacityY / Math.Sqrt(1.0 + Math.Pow(ShearCapacityY / tan / ShearCapacityX, 2));
                 ResultState = DesignLoadX - LimitX > MathHelpers.Tolerance || DesignLoadY - LimitY > MathHelpers.Tolerance ? DesignResult.OverMin : DesignResult.HaveSolution;
             }
             CapacityX /= 1000.0;
             CapacityY /= 1000.0;
-            MomentCapacityX /= 1000.0;
-            MomentCapacityY /= 1000.0;
+            ShearCapacityX /= 1000.0;
+            ShearCapacityY /= 1000.0;
             LimitX /= 1000.0;
             LimitY /= 1000.0;
             DesignLoadX /= 1000.0;
@@ -188,8 +188,8 @@ namespace Algorithm
             list.Add("Asvx/s=(γREVx√(1+tan²θ)-1.05/(λx+1)ftbh0-0.056N)/(fyvh0)=" + MathHelpers.FormatDecimalPlaces(RequiredAreaX, false) + "mm");
             list.Add("Asvy/s=(γREVy√(1+cot²θ)-1.05/(λy+1)fthb0-0.056N)/(fyvb0)=" + MathHelpers.FormatDecimalPlaces(RequiredAreaY, false) + "mm");
             list.Add("ρsv,min=" + MathHelpers.FormatDecimalPlaces(LimitRatio, false) + "%，取Asvx/s=" + MathHelpers.FormatDecimalPlaces(ProvidedAreaX, false) + "mm，Asvy/s=" + MathHelpers.FormatDecimalPlaces(ProvidedAreaY, false) + "mm");
-            list.Add("Vux=(1.05/(λx+1)ftbh0+fyvAsvx/sh0+0.056N)/γRE=" + MathHelpers.FormatDecimalPlaces(MomentCapacityX, false) + "kN");
-            list.Add("Vuy=(1.05/(λy+1)fthb0+fyvAsvy/sb0+0.056N)/γRE=" + MathHelpers.FormatDecimalPlaces(MomentCapacityY, false) + "kN");
+            list.Add("Vux=(1.05/(λx+1)ftbh0+fyvAsvx/sh0+0.056N)/γRE=" + MathHelpers.FormatDecimalPlaces(ShearCapacityX, false) + "kN");
+            list.Add("Vuy=(1.05/(λy+1)fthb0+fyvAsvy/sb0+0.056N)/γRE=" + MathHelpers.FormatDecimalPlaces(ShearCapacityY, false) + "kN");
             list.Add("Vux/√(1+(Vux·tanθ/Vuy)²)=" + MathHelpers.FormatDecimalPlaces(LimitX, false) + (DesignLoadX - LimitX > MathHelpers.Tolerance ? "kN＜Vx" : "kN≥Vx"));
             list.Add("Vuy/√(1+(Vuy/(Vux·tanθ))²)=" + MathHelpers.FormatDecimalPlaces(LimitY, false) + (DesignLoadY - LimitY > MathHelpers.Tolerance ? "kN＜Vy" : "kN≥Vy"));
             return list;

@@ -41,7 +41,7 @@ namespace Algorithm
             ShearForce = V;
             ClearSpan = Hn;
             ShearSpan = a;
-            CurvatureFactor = lambda;
+            ShearSpanRatio = lambda;
             CoverDistance = Cover;
             StirrupArea = Asv;
             StirrupSpacing = s;

@@ -39,7 +39,7 @@ namespace Algorithm
             BendingMoment = M;
             ClearSpan = Hn;
             ShearSpan = a;
-            CurvatureFactor = lambda;
+            ShearSpanRatio = lambda;
             CoverDistance = Cover;
             if (Secondary != null)
                 Material = Secondary;

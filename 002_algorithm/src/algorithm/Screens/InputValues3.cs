@@ -86,7 +86,7 @@ namespace Algorithm
             list.Add("h0=" + MathHelpers.RoundTo(EffectiveDepth, 1) + "mm");
             list.Add("Vcs=0.7ftbh0+fyvAsvh0/s=" + MathHelpers.FormatDecimalPlaces(InclinedBarCapacity, false) + "kN");
             list.Add("hw/b=" + MathHelpers.RoundTo(WebHeight / SectionWidth, 2) + "，βc=" + MathHelpers.RoundTo(ConcreteFactor, 3));
-            list.Add("截面限值Vmax=" + MathHelpers.FormatDecimalPlaces(TableCapacity, false) + "kN");
+            list.Add("截面限值Vmax=" + MathHelpers.FormatDecimalPlaces(SectionLimit, false) + "kN");
             list.Add("Vu=min(Vcs,Vmax)" + (isSafetyFactorEqual1 ? "" : "/γ0") + "=" + MathHelpers.FormatDecimalPlaces(ShearCapacity, false) + "kN");
             if (V > ConcreteShear)
                 list.Add("ρsv=Asv/(bs)=" + MathHelpers.RoundTo(StirrupRatio, 3) + "%，ρsv,min=0.24ft/fyv=" + MathHelpers.RoundTo(MinStirrupRatio, 3) + "%");
