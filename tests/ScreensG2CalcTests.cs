@@ -17,7 +17,7 @@ public class ScreensG2CalcTests
     [InlineData(300, SinglyReinforcedBeam.ReinforcementState.OverReinforcedBeam, 2490.51, "超筋")]   // ξ=0.545 > ξb
     public void InputValues6_SteelForMoment(double moment, SinglyReinforcedBeam.ReinforcementState state, double area, string shown)
     {
-        var job = new InputValues6 { M = moment, b = 250, h = 500, a_s = 40, hh = new SecondaryOptions(3), hi = new ExtraOptions(2) };
+        var job = new InputValues6 { M = moment, b = 250, h = 500, a_s = 40, ConcreteOptions = new SecondaryOptions(3), SteelOptions = new ExtraOptions(2) };
         string text = Run(job);
         Assert.Equal(state, job.ReinforcementKind);
         Assert.Equal(area, job.SteelArea, 0.01);
@@ -32,7 +32,7 @@ public class ScreensG2CalcTests
     [InlineData(250, 0, true, ReinforcedBeamSection.FailureMode2.UnderReinforcedBeam, 39.67)]   // As < 0.2%·250·600: 0.292·(1+2.5·0.0222)·1.43·250·600²
     public void CalcInput3_TSectionCapacity(double area, double compressionArea, bool firstKind, ReinforcedBeamSection.FailureMode2 mode, double mu)
     {
-        var job = new CalcInput3 { b = 250, h = 600, FlangeWidth = 600, FlangeThickness = 100, a_s = 40, a_sPrime = 35, As = area, AsPrime = compressionArea, hh = new SecondaryOptions(3), ns = new ExtraOptions(2), nt = new ExtraOptions(2) };
+        var job = new CalcInput3 { b = 250, h = 600, FlangeWidth = 600, FlangeThickness = 100, a_s = 40, a_sPrime = 35, As = area, AsPrime = compressionArea, ConcreteOptions = new SecondaryOptions(3), TensionSteelOptions = new ExtraOptions(2), CompressionSteelOptions = new ExtraOptions(2) };
         string text = Run(job);
         Assert.Equal(firstKind, job.FirstKind);
         Assert.Equal(mode, job.FailureMode);

@@ -17,7 +17,7 @@ public class ScreensG3bCalcTests
     [InlineData(200, true, 13, 834.68, "应按计算配置箍筋")]   // C80: 0.25·0.8·35.9·250·465; 200 > 0.7·2.22·250·465 = 180.65
     public void InputValues2_SectionLimits(double v, bool hwb4, int concrete, double limit, string verdict)
     {
-        var job = new InputValues2 { value1 = v, isTrue = hwb4, methodNum = new SecondaryOptions(concrete) };
+        var job = new InputValues2 { V = v, WebRatioAtMost4 = hwb4, ConcreteOptions = new SecondaryOptions(concrete) };
         string text = Run(job);
         Assert.Equal(limit, job.SectionLimit, 0.01);
         Assert.Contains("Vmax=" + limit.ToString("F2") + "kN", text);
@@ -32,7 +32,7 @@ public class ScreensG3bCalcTests
     public void InputValues3_StirrupShearCapacity(double b, double h, double a, double asv, double s, double v, double vu, string verdict)
     {
         var job = new InputValues3 { b = b, h = h, Cover = a, Asv = asv, Gravity_Acceleration = s, V = v,
-            YuaXi_Way = new SecondaryOptions(3), HHLX = new ExtraOptions(0) };
+            ConcreteOptions = new SecondaryOptions(3), StirrupOptions = new ExtraOptions(0) };
         string text = Run(job);
         Assert.Equal(vu, job.ShearCapacity, 0.01);
         Assert.Contains("Vu=" + vu.ToString("F2") + "kN", text);

@@ -15,7 +15,7 @@ public class ScreensG4CalcTests
     [InlineData(5, 0, 150000, 0, 427.5)]       // C40/HPB300: 45·1.71/270 = 0.285% → 0.285%·150000
     public void MinimumReinforcement(int concrete, int steel, double area, double flange, double expected)
     {
-        var job = new CalculationInput2 { hh = new SecondaryOptions(concrete), hi = new ExtraOptions(steel), A = area, FlangeOverhangArea = flange };
+        var job = new CalculationInput2 { ConcreteOptions = new SecondaryOptions(concrete), SteelOptions = new ExtraOptions(steel), A = area, FlangeOverhangArea = flange };
         string text = Run(job);
         Assert.Equal(expected, job.MinimumArea, 1e-3);
         Assert.Contains("As,min=" + expected.ToString("F2") + "mm²", text);
@@ -36,10 +36,10 @@ public class ScreensG4CalcTests
     {
         // custom fc=35.9 → fck=50.26 = 0.88·0.82·0.87·fcu → fcu≈80, βc=0.8; Ab/Al=4, βl=2
         // Flu = 1.35·0.8·2·35.9·40000 = 3101.76 kN
-        var job = new CalculationInput9 { Fl = 3000, Ab = 160000, serialNum = new SecondaryOptions(14) { CustomFc61 = 35.9 } };
-        job.serialNum.ApplyCustomFc61();
+        var job = new CalculationInput9 { Fl = 3000, Ab = 160000, ConcreteOptions = new SecondaryOptions(14) { CustomFc61 = 35.9 } };
+        job.ConcreteOptions.ApplyCustomFc61();
         string text = Run(job);
-        Assert.Equal(80, job.serialNum.CubeStrength, 0.2);
+        Assert.Equal(80, job.ConcreteOptions.CubeStrength, 0.2);
         Assert.Equal(3101.76, job.Capacity, 0.01);
         Assert.Contains("Fl≤Flu", text);
     }
@@ -50,7 +50,7 @@ public class ScreensG4CalcTests
     [InlineData(CalculationInput10.CalcMethod.InteriorColumn, 1200, 50, 600, 600, 7789.45)]  // βh = 1−0.1·400/1200 = 0.967; um = 2400+4·1150 = 7000, η=1
     public void Punching(CalculationInput10.CalcMethod position, double h, double a, double c1, double c2, double expected)
     {
-        var job = new CalculationInput10 { li = position, jf = h, ke = a, lj = c1, lk = c2 };
+        var job = new CalculationInput10 { ColumnPosition = position, h = h, Cover = a, a = c1, b = c2 };
         Run(job);
         Assert.Equal(expected, job.Capacity, 0.01);
     }
@@ -59,7 +59,7 @@ public class ScreensG4CalcTests
     public void Punching_EdgeColumnPerimeter()
     {
         // edge column, a=b=500, h0=180: um = 2·500+500+2·180 = 1860 (three sides), αs=30
-        var job = new CalculationInput10 { li = CalculationInput10.CalcMethod.EdgeColumn };
+        var job = new CalculationInput10 { ColumnPosition = CalculationInput10.CalcMethod.EdgeColumn };
         string text = Run(job);
         Assert.Equal(1860, job.Perimeter, 1e-9);
         Assert.Contains("um=2a+b+2h0=1860.00mm", text);
@@ -71,7 +71,7 @@ public class ScreensG4CalcTests
     [InlineData(4, 300, 500, 0, 45, 470.06)]  // custom fyv=300: 350.06 + 0.8·300·500
     public void PunchingWithShearReinforcement(int stirrup, double custom, double asvu, double asbu, double angle, double expected)
     {
-        var job = new CalculationInput11 { hv = new ExtraOptions(stirrup) { ah7 = custom }, a7 = asvu, a9 = asbu, a10 = angle };
+        var job = new CalculationInput11 { StirrupOptions = new ExtraOptions(stirrup) { CustomFy82 = custom }, Asvu = asvu, Asbu = asbu, alpha = angle };
         Run(job);
         Assert.Equal(expected, job.Capacity, 0.01);
     }
@@ -80,7 +80,7 @@ public class ScreensG4CalcTests
     public void SlabShear_DepthFactor()
     {
         // h=1000, as=50, h0=950: βh = (800/950)^¼ = 0.958, Vu = 0.7·0.958·1.43·1000·950 = 910.96 kN < V=1000
-        var job = new CalculationInput12 { jf = 1000, ke = 50, lu = 1000 };
+        var job = new CalculationInput12 { h = 1000, Cover = 50, V = 1000 };
         string text = Run(job);
         Assert.Equal(910.96, job.Capacity, 0.01);
         Assert.Contains("V＞Vu", text);

@@ -88,9 +88,9 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             sets[2].setElement(AppSettings.SafetyFactor + "");
         }
         sets[2].addListener(onSafetyFactorChanged);
-        sets[3].addListener(sceneChange);
+        sets[3].addListener(CopyResult);
     }
-    void generateDefaultItems()
+    void SetDefaultValues()
     {
         CalculationInput2 defaultBC = new CalculationInput2();
         items[2].value = defaultBC.FlangeOverhangArea.ToString();
@@ -171,7 +171,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    void sceneChange()
+    void CopyResult()
     {
         if (judgeAccountState())
         {
@@ -195,7 +195,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         GameObject.Find(StringDecryptor.bwa("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
     }
 
-    BasicClass generateBasicClass(out bool isValid)
+    BasicClass ReadInputs(out bool isValid)
     {
         isValid = true;
         CalculationInput2 input = new CalculationInput2();
@@ -207,13 +207,13 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             isValid = false;
         }
-        input.hh = new SecondaryOptions(items[8].selectedIndex);
-        if (items[8].value == StringDecryptor.bvu("") && !double.TryParse(items[9].value, out input.hh.ft))
+        input.ConcreteOptions = new SecondaryOptions(items[8].selectedIndex);
+        if (items[8].value == StringDecryptor.bvu("") && !double.TryParse(items[9].value, out input.ConcreteOptions.ft))
         {
             isValid = false;
         }
-        input.hi = new ExtraOptions(items[10].selectedIndex);
-        if (items[10].value == StringDecryptor.bvu("") && !double.TryParse(items[11].value, out input.hi.fy))
+        input.SteelOptions = new ExtraOptions(items[10].selectedIndex);
+        if (items[10].value == StringDecryptor.bvu("") && !double.TryParse(items[11].value, out input.SteelOptions.fy))
         {
             isValid = false;
         }
@@ -263,7 +263,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (fileName1 == "")
         {
-            generateDefaultItems();
+            SetDefaultValues();
             return;
         }
         XmlDocument doc = new XmlDocument();
@@ -289,7 +289,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         string result = "";
         bool isValid = true;
-        calculator = generateBasicClass(out isValid);
+        calculator = ReadInputs(out isValid);
         if (!isValid)
         {
             new ToastMessage(StringDecryptor.bvt(""), true);

@@ -117,7 +117,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         this.ToggleResultView();
     }
 
-    private void OnCopyGraph()
+    private void CopyResult()
     {
         if (this.AuthenticationMethod2())
         {
@@ -268,14 +268,14 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         this.popContainerItem[2].addListener(new UnityEngine.Events.UnityAction<string>(this.OnSafetyFactorChanged));
         this.popContainerItem[3].addListener(new UnityEngine.Events.UnityAction(this.ShowNavigationDialog));
-        this.popContainerItem[4].addListener(new UnityEngine.Events.UnityAction(this.OnCopyGraph));
+        this.popContainerItem[4].addListener(new UnityEngine.Events.UnityAction(this.CopyResult));
     }
 
     public void LoadFromPath(string str)
     {
         if (str == "")
         {
-            this.OnReset();
+            this.SetDefaultValues();
             return;
         }
         XmlDocument xmlDocument = new XmlDocument();
@@ -301,7 +301,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
     }
 
-    private void OnReset()
+    private void SetDefaultValues()
     {
         Algorithm.CalculationInput basicClass1 = new Algorithm.CalculationInput();
         this.items[3].value = basicClass1.SectionWidth.ToString();
@@ -400,14 +400,14 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             isValid = false;
         }
-        input.Secondary = new Algorithm.SecondaryOptions(this.items[9].selectedIndex);
+        input.ConcreteOptions = new Algorithm.SecondaryOptions(this.items[9].selectedIndex);
         if ("自定义" == this.items[9].value &&
-            !double.TryParse(this.items[10].value, out input.Secondary.Value))
+            !double.TryParse(this.items[10].value, out input.ConcreteOptions.CustomFc33))
         {
             isValid = false;
         }
-        input.Extra = new Algorithm.ExtraOptions(this.items[11].selectedIndex);
-        if ("自定义" == this.items[11].value && !double.TryParse(this.items[12].value, out input.Extra.Value))
+        input.SteelOptions = new Algorithm.ExtraOptions(this.items[11].selectedIndex);
+        if ("自定义" == this.items[11].value && !double.TryParse(this.items[12].value, out input.SteelOptions.CustomFy))
         {
             isValid = false;
         }

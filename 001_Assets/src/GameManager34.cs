@@ -121,7 +121,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         
         popItems[2].addListener(OnSafetyFactorChanged);
         popItems[3].addListener(ShowNavigationDialog);
-        popItems[4].addListener(myOutProtected);
+        popItems[4].addListener(CopyResult);
     }
 
     #region 主函數
@@ -218,67 +218,67 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     private BasicClass ReadInputs(out bool isValid) {
         isValid = true;
-        CalcParameters dGH = new CalcParameters();
-        if(!double.TryParse(items[2].value, out dGH.l0)) 
+        CalcParameters input = new CalcParameters();
+        if(!double.TryParse(items[2].value, out input.l0)) 
         {
             isValid = false;
         }
         switch (items[5].selectedIndex) {
             case 0:
-                dGH.Kind = CalcKind._1;
-                if (!double.TryParse(items[6].value, out dGH.SectionWidth)) 
+                input.Kind = CalcKind._1;
+                if (!double.TryParse(items[6].value, out input.SectionWidth)) 
                 {
                     isValid = false;
                 }
-                if (!double.TryParse(items[7].value, out dGH.SectionDepth)) 
+                if (!double.TryParse(items[7].value, out input.SectionDepth)) 
                 {
                     isValid = false;
                 }
                 break;
             case 1:
-                dGH.Kind = CalcKind._2;
-                if (!double.TryParse(items[6].value, out dGH.d)) 
+                input.Kind = CalcKind._2;
+                if (!double.TryParse(items[6].value, out input.d)) 
                 {
                     isValid = false;
                 }
                 break;
             case 2:
-                dGH.Kind = CalcKind._3;
-                if (!double.TryParse(items[6].value, out dGH.i)) 
+                input.Kind = CalcKind._3;
+                if (!double.TryParse(items[6].value, out input.i)) 
                 {
                     isValid = false;
                 }
-                if (!double.TryParse(items[7].value, out dGH.A)) 
+                if (!double.TryParse(items[7].value, out input.A)) 
                 {
                     isValid = false;
                 }
                 break;
         }
-        if (!double.TryParse(items[8].value, out dGH.AsPrime)) 
+        if (!double.TryParse(items[8].value, out input.AsPrime)) 
         {
             isValid = false;
         }
-        dGH.hh = new SecondaryOptions(items[11].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[11].selectedIndex);
         if(items[11].value == "自定义") 
         {
-            if (!double.TryParse(items[12].value, out dGH.hh.fc)) 
+            if (!double.TryParse(items[12].value, out input.ConcreteOptions.fc)) 
             {
                 isValid = false;
             }
-            if (!double.TryParse(items[13].value, out dGH.hh.ft)) 
+            if (!double.TryParse(items[13].value, out input.ConcreteOptions.ft)) 
             {
                 isValid = false;
             }
         }
-        dGH.hi = new ExtraOptions(items[14].selectedIndex);
+        input.SteelOptions = new ExtraOptions(items[14].selectedIndex);
         if(items[14].value == "自定义") 
         {
-            if (!double.TryParse(items[15].value, out dGH.hi.fy)) 
+            if (!double.TryParse(items[15].value, out input.SteelOptions.fy)) 
             {
                 isValid = false;
             }
         }
-        return dGH;
+        return input;
     }
     #endregion
 
@@ -288,18 +288,18 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// </summary>
     private void ResetToOriginalDefaults()
     {
-        CalcParameters dGH = new CalcParameters();
-        items[2].value = dGH.l0.ToString();
-        items[6].value = dGH.SectionWidth.ToString();
-        items[7].value = dGH.SectionDepth.ToString();
-        items[8].value = dGH.AsPrime.ToString();
+        CalcParameters defaults = new CalcParameters();
+        items[2].value = defaults.l0.ToString();
+        items[6].value = defaults.SectionWidth.ToString();
+        items[7].value = defaults.SectionDepth.ToString();
+        items[8].value = defaults.AsPrime.ToString();
         items[11].selectedIndex = 3;
         items[11].value = StringDecryptor.bxi("KTMw");
-        items[12].value = dGH.fc.ToString();
-        items[13].value = dGH.ft.ToString();
+        items[12].value = defaults.fc.ToString();
+        items[13].value = defaults.ft.ToString();
         items[14].selectedIndex = 2;
         items[14].value = StringDecryptor.bxi("IlJCNDAw");
-        items[15].value = dGH.fy.ToString();
+        items[15].value = defaults.fy.ToString();
     }
 
     /// <summary>
@@ -506,7 +506,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// <summary>
     /// 复制按钮按下时
     /// </summary>
-    private void myOutProtected()
+    private void CopyResult()
     {
         if (IfAllow())
         {

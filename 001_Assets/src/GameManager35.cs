@@ -178,7 +178,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             popItems[2].setElement("" + AppSettings.SafetyFactor);
         }
         popItems[2].addListener(SetSafetyFactor);
-        popItems[3].addListener(AllResultAddListener);
+        popItems[3].addListener(CopyResult);
     }
 
     //让文本框的输入框显示程序内部的默认值
@@ -447,7 +447,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     #endregion
 
     #region 该程序块是用于复制详细计算结果
-    void AllResultAddListener()
+    void CopyResult()
     {
         if (haveOwnerLicent())
         {

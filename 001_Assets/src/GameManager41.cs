@@ -349,20 +349,20 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         {
             isValid = false;
         }
-        elementItem.hh = new SecondaryOptions(items[8].selectedIndex);
+        elementItem.ConcreteOptions = new SecondaryOptions(items[8].selectedIndex);
         if (items[8].value == StringDecryptor.byb(""))
         {
-            if (false == double.TryParse(items[9].value, out elementItem.hh.fc)) { isValid = false; }
-            if (false == double.TryParse(items[10].value, out elementItem.hh.ft)) { isValid = false; }
-            if (false == double.TryParse(items[11].value, out elementItem.hh.Ec)) { isValid = false; }
-            elementItem.hh.bpe();
+            if (false == double.TryParse(items[9].value, out elementItem.ConcreteOptions.fc)) { isValid = false; }
+            if (false == double.TryParse(items[10].value, out elementItem.ConcreteOptions.ft)) { isValid = false; }
+            if (false == double.TryParse(items[11].value, out elementItem.ConcreteOptions.Ec)) { isValid = false; }
+            elementItem.ConcreteOptions.bpe();
 
         }
-        elementItem.hi = new ExtraOptions(items[12].selectedIndex);
+        elementItem.SteelOptions = new ExtraOptions(items[12].selectedIndex);
         if (items[12].value == StringDecryptor.byb(""))
         {
-            if (false == double.TryParse(items[13].value, out elementItem.hi.fy)) { isValid = false; }
-            if (false == double.TryParse(items[14].value, out elementItem.hi.Es)) { isValid = false; }
+            if (false == double.TryParse(items[13].value, out elementItem.SteelOptions.fy)) { isValid = false; }
+            if (false == double.TryParse(items[14].value, out elementItem.SteelOptions.Es)) { isValid = false; }
         }
      
         return elementItem;

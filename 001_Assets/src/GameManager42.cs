@@ -56,7 +56,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
         popItems[2].addListener(SafetyFactorChangeCallBack);
         popItems[3].addListener(ShowNavigationDialog);
-        popItems[4].addListener(ExportPictureCallBack);
+        popItems[4].addListener(CopyResult);
     }
 
 
@@ -169,20 +169,20 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     private void ResetData()
     {
-        Algorithm.InputValues6 t = new Algorithm.InputValues6();
-        items[2].value = t.M + "";
-        items[5].value = t.b + "";
-        items[6].value = t.h + "";
-        items[7].value = t.a_s + "";
+        Algorithm.InputValues6 defaults = new Algorithm.InputValues6();
+        items[2].value = defaults.M + "";
+        items[5].value = defaults.b + "";
+        items[6].value = defaults.h + "";
+        items[7].value = defaults.a_s + "";
         items[10].selectedIndex = 3;
         items[10].value = fs.bza("ajMw");
-        items[11].value = t.fc + "";
-        items[12].value = t.ft + "";
-        items[13].value = t.Ec + "";
+        items[11].value = defaults.fc + "";
+        items[12].value = defaults.ft + "";
+        items[13].value = defaults.Ec + "";
         items[14].selectedIndex = 2;
         items[14].value = fs.bza("");
-        items[15].value = t.fy + "";
-        items[16].value = t.Es + "";
+        items[15].value = defaults.fy + "";
+        items[16].value = defaults.Es + "";
 
     }
     private void ShowNavigationDialog()
@@ -392,60 +392,60 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     private Algorithm.BasicClass ReadInputs(out bool flag)
     {
         flag = true;
-        Algorithm.InputValues6 t = new Algorithm.InputValues6();
+        Algorithm.InputValues6 input = new Algorithm.InputValues6();
 
-        if (!double.TryParse(items[2].value, out t.M))
+        if (!double.TryParse(items[2].value, out input.M))
         {
             flag = false;
         }
-        if (!double.TryParse(items[5].value, out t.b))
+        if (!double.TryParse(items[5].value, out input.b))
         {
             flag = false;
         }
-        if (!double.TryParse(items[6].value, out t.h))
+        if (!double.TryParse(items[6].value, out input.h))
         {
             flag = false;
         }
-        if (!double.TryParse(items[7].value, out t.a_s))
+        if (!double.TryParse(items[7].value, out input.a_s))
         {
             flag = false;
         }
-        t.hh = new Algorithm.SecondaryOptions(items[10].selectedIndex);
+        input.ConcreteOptions = new Algorithm.SecondaryOptions(items[10].selectedIndex);
         if (items[10].value == fs.byq(""))
         {
-            if (!double.TryParse(items[11].value, out t.hh.fc))
+            if (!double.TryParse(items[11].value, out input.ConcreteOptions.fc))
             {
                 flag = false;
             }
-            if (!double.TryParse(items[12].value, out t.hh.ft))
+            if (!double.TryParse(items[12].value, out input.ConcreteOptions.ft))
             {
                 flag = false;
             }
-            if (!double.TryParse(items[13].value, out t.hh.Ec))
+            if (!double.TryParse(items[13].value, out input.ConcreteOptions.Ec))
             {
                 flag = false;
             }
-            t.hh.bpe();
+            input.ConcreteOptions.bpe();
         }
-        t.hi = new Algorithm.ExtraOptions(items[14].selectedIndex);
+        input.SteelOptions = new Algorithm.ExtraOptions(items[14].selectedIndex);
         if (items[14].value == fs.byq(""))
         {
-            if (!double.TryParse(items[15].value, out t.hi.fy))
+            if (!double.TryParse(items[15].value, out input.SteelOptions.fy))
             {
                 flag = false;
             }
-            if (!double.TryParse(items[16].value, out t.hi.Es))
+            if (!double.TryParse(items[16].value, out input.SteelOptions.Es))
             {
                 flag = false;
             }
         }
-        return t;
+        return input;
     }
 
 
 
 
-    private void ExportPictureCallBack()
+    private void CopyResult()
     {
         if (IsLicensed())
         {

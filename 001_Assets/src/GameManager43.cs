@@ -43,9 +43,9 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		this.items[16].SetActive(false);
 		this.items[18].SetActive(false);
 		this.LoadRecord(AppSettings.StatusText);
-		this.items[10].AddIndexChangedListener(this.OnSecondaryOptionChanged);
-		this.items[14].AddIndexChangedListener(this.OnFirstExtraOptionChanged);
-		this.items[17].AddIndexChangedListener(this.OnSecondExtraOptionChanged);
+		this.items[10].AddIndexChangedListener(this.OnConcreteGradeChanged);
+		this.items[14].AddIndexChangedListener(this.OnTensionSteelGradeChanged);
+		this.items[17].AddIndexChangedListener(this.OnCompressionSteelGradeChanged);
 		this.settingItems = PopContainerBuilder.LoadItems(StringDecryptor.bzc("TG1scy8=") + this.nodeId);
 		this.settingItems[0].setElement(AppSettings.isShowUnit);
 		this.settingItems[0].addListener(delegate(bool show)
@@ -139,7 +139,7 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		});
 	}
 
-	private void OnSecondaryOptionChanged(int index)
+	private void OnConcreteGradeChanged(int index)
 	{
 		if (index == 14)
 		{
@@ -153,7 +153,7 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		this.items[13].SetActive(false);
 	}
 
-	private void OnFirstExtraOptionChanged(int index)
+	private void OnTensionSteelGradeChanged(int index)
 	{
 		if (index == 4)
 		{
@@ -165,7 +165,7 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		this.items[16].SetActive(false);
 	}
 
-	private void OnSecondExtraOptionChanged(int index)
+	private void OnCompressionSteelGradeChanged(int index)
 	{
 		if (index == 4)
 		{
@@ -305,9 +305,9 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			this.items[i].ApplyXmlValue(childNodes[i]);
 		}
-		this.OnSecondaryOptionChanged(this.items[10].selectedIndex);
-		this.OnFirstExtraOptionChanged(this.items[14].selectedIndex);
-		this.OnSecondExtraOptionChanged(this.items[17].selectedIndex);
+		this.OnConcreteGradeChanged(this.items[10].selectedIndex);
+		this.OnTensionSteelGradeChanged(this.items[14].selectedIndex);
+		this.OnCompressionSteelGradeChanged(this.items[17].selectedIndex);
 		new ToastMessage(StringDecryptor.bzn(134227893), false);
 	}
 
@@ -387,37 +387,37 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			flag = false;
 		}
-		input.hh = new SecondaryOptions(this.items[10].selectedIndex);
+		input.ConcreteOptions = new SecondaryOptions(this.items[10].selectedIndex);
 		if (this.items[10].value == StringDecryptor.bzf(134226231))
 		{
-			if (!double.TryParse(this.items[11].value, out input.hh.fc))
+			if (!double.TryParse(this.items[11].value, out input.ConcreteOptions.fc))
 			{
 				flag = false;
 			}
-			if (!double.TryParse(this.items[12].value, out input.hh.ft))
+			if (!double.TryParse(this.items[12].value, out input.ConcreteOptions.ft))
 			{
 				flag = false;
 			}
-			if (!double.TryParse(this.items[13].value, out input.hh.Ec))
+			if (!double.TryParse(this.items[13].value, out input.ConcreteOptions.Ec))
 			{
 				flag = false;
 			}
-			input.hh.bpe();
+			input.ConcreteOptions.bpe();
 		}
-		input.ns = new ExtraOptions(this.items[14].selectedIndex);
+		input.TensionSteelOptions = new ExtraOptions(this.items[14].selectedIndex);
 		if (this.items[14].value == StringDecryptor.bzf(134226231))
 		{
-			if (!double.TryParse(this.items[15].value, out input.ns.fy))
+			if (!double.TryParse(this.items[15].value, out input.TensionSteelOptions.fy))
 			{
 				flag = false;
 			}
-			if (!double.TryParse(this.items[16].value, out input.ns.Es))
+			if (!double.TryParse(this.items[16].value, out input.TensionSteelOptions.Es))
 			{
 				flag = false;
 			}
 		}
-		input.nt = new ExtraOptions(this.items[17].selectedIndex);
-		if (this.items[17].value == StringDecryptor.bzf(134226231) && !double.TryParse(this.items[18].value, out input.nt.fy))
+		input.CompressionSteelOptions = new ExtraOptions(this.items[17].selectedIndex);
+		if (this.items[17].value == StringDecryptor.bzf(134226231) && !double.TryParse(this.items[18].value, out input.CompressionSteelOptions.fy))
 		{
 			flag = false;
 		}

@@ -178,47 +178,47 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private BasicClass ReadInputs(out bool isValid)
     {
         isValid = true;
-        InputValues5 EffecSeg = new InputValues5();
-        if (!double.TryParse(items[2].value, out EffecSeg.M))
+        InputValues5 input = new InputValues5();
+        if (!double.TryParse(items[2].value, out input.M))
             isValid = false;
-        if (!double.TryParse(items[5].value, out EffecSeg.SectionWidth))
+        if (!double.TryParse(items[5].value, out input.SectionWidth))
             isValid = false;
-        if (!double.TryParse(items[6].value, out EffecSeg.SectionDepth))
+        if (!double.TryParse(items[6].value, out input.SectionDepth))
             isValid = false;
-        if (!double.TryParse(items[7].value, out EffecSeg.a_s))
+        if (!double.TryParse(items[7].value, out input.a_s))
             isValid = false;
-        if (!double.TryParse(items[8].value, out EffecSeg.a_sPrime))
+        if (!double.TryParse(items[8].value, out input.a_sPrime))
             isValid = false;
 
-        EffecSeg.ConcreteOptions = new SecondaryOptions(items[11].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[11].selectedIndex);
         if (items[11].value == "自定义")
         {
-            if (!double.TryParse(items[12].value, out EffecSeg.ConcreteOptions.dPara1))
+            if (!double.TryParse(items[12].value, out input.ConcreteOptions.CustomFc44))
                 isValid = false;
-            if (!double.TryParse(items[13].value, out EffecSeg.ConcreteOptions.dPara2))
+            if (!double.TryParse(items[13].value, out input.ConcreteOptions.CustomFt44))
                 isValid = false;
-            if (!double.TryParse(items[14].value, out EffecSeg.ConcreteOptions.dPara3))
+            if (!double.TryParse(items[14].value, out input.ConcreteOptions.CustomEc44))
                 isValid = false;
-            EffecSeg.ConcreteOptions.UpdatePara();
+            input.ConcreteOptions.ApplyCustomStrengths44();
         }
 
 
-        EffecSeg.TensionSteelOptions = new ExtraOptions(items[15].selectedIndex);
+        input.TensionSteelOptions = new ExtraOptions(items[15].selectedIndex);
         if (items[15].value == "自定义")
         {
-            if (!double.TryParse(items[16].value, out EffecSeg.TensionSteelOptions.dPara1))
+            if (!double.TryParse(items[16].value, out input.TensionSteelOptions.CustomFy44))
                 isValid = false;
-            if (!double.TryParse(items[17].value, out EffecSeg.TensionSteelOptions.dPara2))
+            if (!double.TryParse(items[17].value, out input.TensionSteelOptions.CustomEs44))
                 isValid = false;
         }
 
-        EffecSeg.CompressionSteelOptions = new ExtraOptions(items[18].selectedIndex);
+        input.CompressionSteelOptions = new ExtraOptions(items[18].selectedIndex);
         if (items[18].value == "自定义")
         {
-            if (!double.TryParse(items[19].value, out EffecSeg.CompressionSteelOptions.dPara1))
+            if (!double.TryParse(items[19].value, out input.CompressionSteelOptions.CustomFy44))
                 isValid = false;
         }
-        return EffecSeg;
+        return input;
     }
 
     public void LoadRecordFile(string FileName)

@@ -76,9 +76,9 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		this.items[18].SetActive(false);
 		this.items[20].SetActive(false);
 		this.LoadSavedState(AppSettings.StatusText);
-		this.items[12].AddIndexChangedListener(new UnityAction<int>(this.OnSecondaryOptionChanged));
-		this.items[16].AddIndexChangedListener(new UnityAction<int>(this.OnExtraOptionChanged));
-		this.items[19].AddIndexChangedListener(new UnityAction<int>(this.OnSecondExtraOptionChanged));
+		this.items[12].AddIndexChangedListener(new UnityAction<int>(this.OnConcreteGradeChanged));
+		this.items[16].AddIndexChangedListener(new UnityAction<int>(this.OnTensionSteelGradeChanged));
+		this.items[19].AddIndexChangedListener(new UnityAction<int>(this.OnCompressionSteelGradeChanged));
 		this.popItems = InterfaceClass.PopContainerBuilder.LoadItems(StringDecryptor.cag("oW1scy8=") + this.nodeId);
 		this.popItems[0].setElement(AppSettings.isShowUnit);
 		this.popItems[0].addListener(new UnityAction<bool>(this.OnShowUnitChanged));
@@ -201,44 +201,44 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		{
 			isSuccess = false;
 		}
-		input.hh = new Algorithm.SecondaryOptions(this.items[12].selectedIndex);
+		input.ConcreteOptions = new Algorithm.SecondaryOptions(this.items[12].selectedIndex);
 		if (this.items[12].value == StringDecryptor.caj(""))
 		{
-			if (!double.TryParse(this.items[13].value, out input.hh.fc))
+			if (!double.TryParse(this.items[13].value, out input.ConcreteOptions.fc))
 			{
 				isSuccess = false;
 			}
-			if (!double.TryParse(this.items[14].value, out input.hh.ft))
+			if (!double.TryParse(this.items[14].value, out input.ConcreteOptions.ft))
 			{
 				isSuccess = false;
 			}
-			if (!double.TryParse(this.items[15].value, out input.hh.Ec))
+			if (!double.TryParse(this.items[15].value, out input.ConcreteOptions.Ec))
 			{
 				isSuccess = false;
 			}
-			input.hh.bpe();
+			input.ConcreteOptions.bpe();
 		}
-		input.ns = new Algorithm.ExtraOptions(this.items[16].selectedIndex);
+		input.TensionSteelOptions = new Algorithm.ExtraOptions(this.items[16].selectedIndex);
 		if (this.items[16].value == StringDecryptor.caj(""))
 		{
-			if (!double.TryParse(this.items[17].value, out input.ns.fy))
+			if (!double.TryParse(this.items[17].value, out input.TensionSteelOptions.fy))
 			{
 				isSuccess = false;
 			}
-			if (!double.TryParse(this.items[18].value, out input.ns.Es))
+			if (!double.TryParse(this.items[18].value, out input.TensionSteelOptions.Es))
 			{
 				isSuccess = false;
 			}
 		}
-		input.nt = new Algorithm.ExtraOptions(this.items[19].selectedIndex);
-		if (this.items[19].value == StringDecryptor.caj("") && !double.TryParse(this.items[20].value, out input.nt.fy))
+		input.CompressionSteelOptions = new Algorithm.ExtraOptions(this.items[19].selectedIndex);
+		if (this.items[19].value == StringDecryptor.caj("") && !double.TryParse(this.items[20].value, out input.CompressionSteelOptions.fy))
 		{
 			isSuccess = false;
 		}
 		return input;
 	}
 
-	private void OnSecondaryOptionChanged(int index)
+	private void OnConcreteGradeChanged(int index)
 	{
 		if (index == 14)
 		{
@@ -252,7 +252,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		this.items[15].SetActive(false);
 	}
 
-	private void OnExtraOptionChanged(int index)
+	private void OnTensionSteelGradeChanged(int index)
 	{
 		if (index == 4)
 		{
@@ -264,7 +264,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		this.items[18].SetActive(false);
 	}
 
-	private void OnSecondExtraOptionChanged(int index)
+	private void OnCompressionSteelGradeChanged(int index)
 	{
 		if (index == 4)
 		{
@@ -400,9 +400,9 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 		{
 			this.items[i].ApplyXmlValue(childNodes[i]);
 		}
-		this.OnSecondaryOptionChanged(this.items[12].selectedIndex);
-		this.OnExtraOptionChanged(this.items[16].selectedIndex);
-		this.OnSecondExtraOptionChanged(this.items[19].selectedIndex);
+		this.OnConcreteGradeChanged(this.items[12].selectedIndex);
+		this.OnTensionSteelGradeChanged(this.items[16].selectedIndex);
+		this.OnCompressionSteelGradeChanged(this.items[19].selectedIndex);
 		new InterfaceClass.ToastMessage(StringDecryptor.car(""), false);
 	}
 

@@ -63,9 +63,9 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey318("+21scy8=") + NodeID);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListener(ShowUnit);
+        popItems[0].addListener(OnShowUnitChanged);
         popItems[1].setElement("" + AppSettings.Decimal);
-        popItems[1].addListener(Decimals);
+        popItems[1].addListener(OnDecimalChanged);
         if (AppSettings.SafetyFactor == 1f)
         {
             popItems[2].setElement(StringDecryptor.DecryptStringWithKey318("ki4w"));
@@ -74,7 +74,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             popItems[2].setElement("" + AppSettings.SafetyFactor);
         }
-        popItems[2].addListener(SafetyFactor);
+        popItems[2].addListener(OnSafetyFactorChanged);
         popItems[3].addListener(ShowNavigationDialog);
         popItems[4].addListener(CopyResult);
         #endregion
@@ -172,7 +172,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// 显示/不显示单位事件
     /// </summary>
     /// <param name="show"></param>
-    private void ShowUnit(bool show)
+    private void OnShowUnitChanged(bool show)
     {
         AppSettings.isShowUnit = show;
         foreach (var item in inputs)
@@ -184,7 +184,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// 修改小数点位数
     /// </summary>
-    private void Decimals(string s)
+    private void OnDecimalChanged(string s)
     {
         int n = 0;
         if (int.TryParse(s, out n))
@@ -204,7 +204,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// <summary>
     /// 修改安全系数
     /// </summary>
-    private void SafetyFactor(string s)
+    private void OnSafetyFactorChanged(string s)
     {
         float n = 0;
         if (float.TryParse(s, out n))
@@ -234,174 +234,174 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         });
     }
 
-    private BasicClass ReadInputs(out bool boo)
+    private BasicClass ReadInputs(out bool isValid)
     {
-        boo = true;
-        CalculationInput16 d9 = new CalculationInput16();
-        d9.ConsiderSecondOrder = true;
+        isValid = true;
+        CalculationInput16 input = new CalculationInput16();
+        input.ConsiderSecondOrder = true;
         switch (inputs[1].selectedIndex)
         {
             case 0:
-                d9.ReinforcementMode = CalculationInput16.OperationType.Standard;
+                input.ReinforcementMode = CalculationInput16.OperationType.Standard;
                 break;
 
             case 1:
-                d9.ReinforcementMode = CalculationInput16.OperationType.Custom;
-                if (!double.TryParse(inputs[2].value, out d9.AsPrime))
+                input.ReinforcementMode = CalculationInput16.OperationType.Custom;
+                if (!double.TryParse(inputs[2].value, out input.AsPrime))
                 {
-                    boo = false;
+                    isValid = false;
                 }
                 break;
         }
         //物料重量
-        if (!double.TryParse(inputs[5].value, out d9.l0))
+        if (!double.TryParse(inputs[5].value, out input.l0))
         {
-            boo = false;
+            isValid = false;
         }
         switch (inputs[6].selectedIndex)
         {
             case 0:
-                d9.ColumnType = CalculationInput16.RateType.ByRate;
-                if (!double.TryParse(inputs[9].value, out d9.M2))
+                input.ColumnType = CalculationInput16.RateType.ByRate;
+                if (!double.TryParse(inputs[9].value, out input.M2))
                 {
-                    boo = false;
+                    isValid = false;
                 }
                 break;
 
             case 1:
 
-                d9.ColumnType = CalculationInput16.RateType.ByArea;
+                input.ColumnType = CalculationInput16.RateType.ByArea;
                 //物料与空气的换热面积
-                if (!double.TryParse(inputs[7].value, out d9.e0))
+                if (!double.TryParse(inputs[7].value, out input.e0))
                 {
-                    boo = false;
+                    isValid = false;
                 }
-                if (!double.TryParse(inputs[8].value, out d9.eta))
+                if (!double.TryParse(inputs[8].value, out input.eta))
                 {
-                    boo = false;
+                    isValid = false;
                 }
                 break;
 
             case 2:
-                d9.ColumnType = CalculationInput16.RateType.ByCoefficient;
-                if (!double.TryParse(inputs[8].value, out d9.eta))
+                input.ColumnType = CalculationInput16.RateType.ByCoefficient;
+                if (!double.TryParse(inputs[8].value, out input.eta))
                 {
-                    boo = false;
+                    isValid = false;
                 }
-                if (!double.TryParse(inputs[9].value, out d9.M2))
+                if (!double.TryParse(inputs[9].value, out input.M2))
                 {
-                    boo = false;
+                    isValid = false;
                 }
                 break;
 
             case 3:
-                d9.ColumnType = CalculationInput16.RateType.ByTime;
-                if (!double.TryParse(inputs[9].value, out d9.M2))
+                input.ColumnType = CalculationInput16.RateType.ByTime;
+                if (!double.TryParse(inputs[9].value, out input.M2))
                 {
-                    boo = false;
+                    isValid = false;
                 }
-                if (!double.TryParse(inputs[10].value, out d9.M1))
+                if (!double.TryParse(inputs[10].value, out input.M1))
                 {
-                    boo = false;
+                    isValid = false;
                 }
                 break;
 
             case 4:
-                d9.ConsiderSecondOrder = false;
-                if (!double.TryParse(inputs[7].value, out d9.e0))
+                input.ConsiderSecondOrder = false;
+                if (!double.TryParse(inputs[7].value, out input.e0))
                 {
-                    boo = false;
+                    isValid = false;
                 }
                 break;
         }
 
-        if (!double.TryParse(inputs[13].value, out d9.N))
+        if (!double.TryParse(inputs[13].value, out input.N))
         {
-            boo = false;
+            isValid = false;
         }
-        if (!double.TryParse(inputs[14].value, out d9.b))
+        if (!double.TryParse(inputs[14].value, out input.b))
         {
-            boo = false;
+            isValid = false;
         }
-        if (!double.TryParse(inputs[15].value, out d9.h))
+        if (!double.TryParse(inputs[15].value, out input.h))
         {
-            boo = false;
+            isValid = false;
         }
-        if (!double.TryParse(inputs[16].value, out d9.a_s))
+        if (!double.TryParse(inputs[16].value, out input.a_s))
         {
-            boo = false;
+            isValid = false;
         }
-        if (!double.TryParse(inputs[17].value, out d9.a_sPrime))
+        if (!double.TryParse(inputs[17].value, out input.a_sPrime))
         {
-            boo = false;
+            isValid = false;
         }
 
-        d9.hh = new SecondaryOptions(inputs[20].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(inputs[20].selectedIndex);
 
         if (inputs[20].value == StringDecryptor.DecryptStringWithKey493("vVJCNTAw"))
         {
-            if (!double.TryParse(inputs[21].value, out d9.hh.fc))
+            if (!double.TryParse(inputs[21].value, out input.ConcreteOptions.fc))
             {
-                boo = false;
+                isValid = false;
             }
-            if (!double.TryParse(inputs[22].value, out d9.hh.ft))
+            if (!double.TryParse(inputs[22].value, out input.ConcreteOptions.ft))
             {
-                boo = false;
+                isValid = false;
             }
-            d9.hh.bpe();
+            input.ConcreteOptions.bpe();
         }
-        d9.ns = new ExtraOptions(inputs[23].selectedIndex);
+        input.TensionSteelOptions = new ExtraOptions(inputs[23].selectedIndex);
 
         if (inputs[23].value == StringDecryptor.DecryptStringWithKey493("vVJCNTAw"))
         {
-            if (!double.TryParse(inputs[24].value, out d9.ns.fy))
+            if (!double.TryParse(inputs[24].value, out input.TensionSteelOptions.fy))
             {
-                boo = false;
+                isValid = false;
             }
-            if (!double.TryParse(inputs[25].value, out d9.ns.Es))
+            if (!double.TryParse(inputs[25].value, out input.TensionSteelOptions.Es))
             {
-                boo = false;
+                isValid = false;
             }
         }
-        d9.nt = new ExtraOptions(inputs[26].selectedIndex);
+        input.CompressionSteelOptions = new ExtraOptions(inputs[26].selectedIndex);
 
-        if (inputs[26].value == StringDecryptor.DecryptStringWithKey493("vVJCNTAw") && !double.TryParse(inputs[27].value, out d9.nt.fy))
+        if (inputs[26].value == StringDecryptor.DecryptStringWithKey493("vVJCNTAw") && !double.TryParse(inputs[27].value, out input.CompressionSteelOptions.fy))
         {
-            boo = false;
+            isValid = false;
         }
-        return d9;
+        return input;
     }
 
     private void SetDefaults()
     {
-        CalculationInput16 d9 = new CalculationInput16();
+        CalculationInput16 defaults = new CalculationInput16();
 
         inputs[1].selectedIndex = 0;
         inputs[1].value = StringDecryptor.DecryptStringWithKey24("tji3");
-        inputs[2].value = d9.AsPrime.ToString();
-        inputs[5].value = d9.l0.ToString();
+        inputs[2].value = defaults.AsPrime.ToString();
+        inputs[5].value = defaults.l0.ToString();
         inputs[6].value = StringDecryptor.DecryptStringWithKey24("tji3");
-        inputs[7].value = d9.e0.ToString();
-        inputs[8].value = d9.eta.ToString();
-        inputs[9].value = d9.M2.ToString();
-        inputs[10].value = d9.M1.ToString();
-        inputs[13].value = d9.N.ToString();
-        inputs[14].value = d9.b.ToString();
-        inputs[15].value = d9.h.ToString();
-        inputs[16].value = d9.a_s.ToString();
-        inputs[17].value = d9.a_sPrime.ToString();
+        inputs[7].value = defaults.e0.ToString();
+        inputs[8].value = defaults.eta.ToString();
+        inputs[9].value = defaults.M2.ToString();
+        inputs[10].value = defaults.M1.ToString();
+        inputs[13].value = defaults.N.ToString();
+        inputs[14].value = defaults.b.ToString();
+        inputs[15].value = defaults.h.ToString();
+        inputs[16].value = defaults.a_s.ToString();
+        inputs[17].value = defaults.a_sPrime.ToString();
 
         inputs[20].selectedIndex = 3;
         inputs[20].value = StringDecryptor.DecryptStringWithKey24("tjMw");
-        inputs[21].value = d9.fc.ToString();
-        inputs[22].value = d9.ft.ToString();
+        inputs[21].value = defaults.fc.ToString();
+        inputs[22].value = defaults.ft.ToString();
         inputs[23].selectedIndex = 2;
         inputs[23].value = StringDecryptor.DecryptStringWithKey24("vVJCNDAw");
-        inputs[24].value = d9.fy1.ToString();
-        inputs[25].value = d9.Es1.ToString();
+        inputs[24].value = defaults.fy1.ToString();
+        inputs[25].value = defaults.Es1.ToString();
         inputs[26].selectedIndex = 2;
         inputs[26].value = StringDecryptor.DecryptStringWithKey24("vVJCNDAw");
-        inputs[27].value = d9.fy2.ToString();
+        inputs[27].value = defaults.fy2.ToString();
     }
 
     /// <summary>

@@ -53,7 +53,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         this.LoadFile(AppSettings.StatusText);
         items[3].AddIndexChangedListener(delegate (int arg1)
 		{
-			XZcaryingLoad(arg1);
+			OnColumnTypeChanged(arg1);
 		});
 		items[18].AddIndexChangedListener(delegate (int arg1)
 		{
@@ -67,7 +67,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         popContainerItems[0].setElement(AppSettings.isShowUnit);
         popContainerItems[0].addListener(delegate (bool arg0)
         {
-            isShowUnit(arg0);
+            OnShowUnitChanged(arg0);
         });
 
         popContainerItems[1].setElement(AppSettings.Decimal + "");
@@ -85,7 +85,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         });
 
         popContainerItems[3].addListener(delegate () {
-            returnToMainAction();
+            ShowNavigationDialog();
         });
 
         popContainerItems[4].addListener(delegate (){
@@ -98,7 +98,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		string output = "";
 		bool allNumDone;
-        currentCclass = judgeAllNumIsAvailable(out allNumDone);
+        currentCclass = ReadInputs(out allNumDone);
         if (!allNumDone)
         {
             new ToastMessage("数据不完整", true);
@@ -165,7 +165,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		}
 	}
 
-    private void returnToMainAction()
+    private void ShowNavigationDialog()
     {
         Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey201("jaGu5a6a6Lez6L2s6Iez5Yir55qE6aG16Z2i5ZCX77yfCuW7uuiuruaCqOaPkOWJjeWBmuWlveaVsOaNruS/neWtmH4="), true);
         dialog.AddSecondaryListener(delegate ()
@@ -212,7 +212,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void isShowUnit(bool a)
+    private void OnShowUnitChanged(bool a)
     {
         AppSettings.isShowUnit = a;
         foreach (UiItem item in items)
@@ -270,7 +270,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void XZcaryingLoad(int a)
+    private void OnColumnTypeChanged(int a)
     {
         switch (a)
         {
@@ -341,37 +341,37 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void putValue()
+    private void SetDefaultValues()
     {
-        CalcInput2 esms1S = new CalcInput2();
-        items[2].value = esms1S.l0.ToString();
+        CalcInput2 defaults = new CalcInput2();
+        items[2].value = defaults.l0.ToString();
         items[3].value = "Xzcaryingload";
-        items[4].value = esms1S.e0.ToString();
-        items[5].value = esms1S.eta.ToString();
-        items[6].value = esms1S.M2.ToString();
-        items[7].value = esms1S.M1.ToString();
-        items[10].value = esms1S.N.ToString();
-        items[11].value = esms1S.b.ToString();
-        items[12].value = esms1S.h.ToString();
-        items[13].value = esms1S.Cover.ToString();
-        items[14].value = esms1S.SubsidiaryBeamAllocation.ToString();
-        items[15].value = esms1S.OrdinaryBeamStar.ToString();
+        items[4].value = defaults.e0.ToString();
+        items[5].value = defaults.eta.ToString();
+        items[6].value = defaults.M2.ToString();
+        items[7].value = defaults.M1.ToString();
+        items[10].value = defaults.N.ToString();
+        items[11].value = defaults.b.ToString();
+        items[12].value = defaults.h.ToString();
+        items[13].value = defaults.Cover.ToString();
+        items[14].value = defaults.SubsidiaryBeamAllocation.ToString();
+        items[15].value = defaults.OrdinaryBeamStar.ToString();
         items[18].selectedIndex = 3;
         items[18].value = StringDecryptor.DecryptStringWithKey229Second("XDMw");
-        items[19].value = esms1S.fc.ToString();
-        items[20].value = esms1S.ft.ToString();
+        items[19].value = defaults.fc.ToString();
+        items[20].value = defaults.ft.ToString();
         items[21].selectedIndex = 2;
         items[21].value = StringDecryptor.DecryptStringWithKey229Second("V1JCNDAw");
 
-        items[22].value = esms1S.fy.ToString();
-        items[23].value = esms1S.Es.ToString();
+        items[22].value = defaults.fy.ToString();
+        items[23].value = defaults.Es.ToString();
     }
 
     public void LoadFile(string a)
     {
         if (a == "")
         {
-            putValue();
+            SetDefaultValues();
             return;
         }
         else
@@ -386,7 +386,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 items[i].ApplyXmlValue(nodes[i]);
             }
-            XZcaryingLoad(items[3].selectedIndex);
+            OnColumnTypeChanged(items[3].selectedIndex);
             OnConcreteGradeChanged(items[18].selectedIndex);
             OnSteelGradeChanged(items[21].selectedIndex);
             new ToastMessage("加载成功", false);
@@ -420,120 +420,120 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         new ToastMessage("保存成功", false);
     }
 
-    private BasicClass judgeAllNumIsAvailable(out bool allDone)
+    private BasicClass ReadInputs(out bool allDone)
     {
         allDone = true;
-        CalcInput2 esms1S = new CalcInput2();
-        esms1S.ConsiderSecondOrder = true;
-        if (!double.TryParse(items[2].value, out esms1S.l0))
+        CalcInput2 input = new CalcInput2();
+        input.ConsiderSecondOrder = true;
+        if (!double.TryParse(items[2].value, out input.l0))
         {
             allDone = false;
         }
         switch (items[3].selectedIndex)
         {
             case 0:
-                esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.IH;
-                if (!double.TryParse(items[6].value, out esms1S.M2))
+                input.ColumnType = CalcInput2.FormulaKind.IH;
+                if (!double.TryParse(items[6].value, out input.M2))
                 {
                     allDone = false;
                 }
                 break;
             case 1:
-                esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.IL;
-                if (!double.TryParse(items[4].value, out esms1S.e0))
+                input.ColumnType = CalcInput2.FormulaKind.IL;
+                if (!double.TryParse(items[4].value, out input.e0))
                 {
                     allDone = false;
                 }
-                if (!double.TryParse(items[5].value, out esms1S.eta))
+                if (!double.TryParse(items[5].value, out input.eta))
                 {
                     allDone = false;
                 }
                 break;
             case 2:
-                esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.HL;
-                if (!double.TryParse(items[5].value, out esms1S.eta))
+                input.ColumnType = CalcInput2.FormulaKind.HL;
+                if (!double.TryParse(items[5].value, out input.eta))
                 {
                     allDone = false;
                 }
-                if (!double.TryParse(items[6].value, out esms1S.M2))
+                if (!double.TryParse(items[6].value, out input.M2))
                 {
                     allDone = false;
                 }
 
                 break;
             case 3:
-                esms1S.I_FormSelfDefinition = CalcInput2.FormulaKind.IHL;
-                if (!double.TryParse(items[6].value, out esms1S.M2))
+                input.ColumnType = CalcInput2.FormulaKind.IHL;
+                if (!double.TryParse(items[6].value, out input.M2))
                 {
                     allDone = false;
                 }
-                if (!double.TryParse(items[7].value, out esms1S.M1))
+                if (!double.TryParse(items[7].value, out input.M1))
                 {
                     allDone = false;
                 }
                 break;
             case 4:
-                esms1S.ConsiderSecondOrder = false;
-                if (!double.TryParse(items[4].value, out esms1S.e0))
+                input.ConsiderSecondOrder = false;
+                if (!double.TryParse(items[4].value, out input.e0))
                 {
                     allDone = false;
                 }
                 break;
         }
 
-        if (!double.TryParse(items[10].value, out esms1S.N))
+        if (!double.TryParse(items[10].value, out input.N))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[11].value, out esms1S.b))
+        if (!double.TryParse(items[11].value, out input.b))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[12].value, out esms1S.h))
+        if (!double.TryParse(items[12].value, out input.h))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[13].value, out esms1S.Cover))
+        if (!double.TryParse(items[13].value, out input.Cover))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[14].value, out esms1S.SubsidiaryBeamAllocation))
+        if (!double.TryParse(items[14].value, out input.SubsidiaryBeamAllocation))
         {
             allDone = false;
         }
-        if (!double.TryParse(items[15].value, out esms1S.OrdinaryBeamStar))
+        if (!double.TryParse(items[15].value, out input.OrdinaryBeamStar))
         {
             allDone = false;
         }
 
-        esms1S.ConcreteOptions = new SecondaryOptions(items[18].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[18].selectedIndex);
         if (items[18].value == "自定义")
         {
-            if (!double.TryParse(items[19].value, out esms1S.ConcreteOptions.CustomFc54))
+            if (!double.TryParse(items[19].value, out input.ConcreteOptions.CustomFc54))
             {
                 allDone = false;
             }
-            if (!double.TryParse(items[20].value, out esms1S.ConcreteOptions.CustomFt54))
+            if (!double.TryParse(items[20].value, out input.ConcreteOptions.CustomFt54))
             {
                 allDone = false;
             }
-            esms1S.ConcreteOptions.ApplyCustomStrengths54();
+            input.ConcreteOptions.ApplyCustomStrengths54();
         }
 
-        esms1S.SteelOptions = new ExtraOptions(items[21].selectedIndex);
+        input.SteelOptions = new ExtraOptions(items[21].selectedIndex);
         if (items[21].value == "自定义")
         {
-            if (!double.TryParse(items[22].value, out esms1S.SteelOptions.CustomFy54))
+            if (!double.TryParse(items[22].value, out input.SteelOptions.CustomFy54))
             {
                 allDone = false;
             }
-            if (!double.TryParse(items[23].value, out esms1S.SteelOptions.CustomEs54))
+            if (!double.TryParse(items[23].value, out input.SteelOptions.CustomEs54))
             {
                 allDone = false;
             }
         }
 
-        return esms1S;
+        return input;
     }
 
     private void OnConcreteGradeChanged(int a)

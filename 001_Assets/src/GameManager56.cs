@@ -81,7 +81,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     private List<GameObject> selectedButton;
 
     //Item显示控制
-    private void controlItemIsShow(int type)
+    private void OnColumnTypeChanged(int type)
     {
         switch (type)
         {
@@ -137,7 +137,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 break;
         }
     }
-    private void controlItem25IsShow(int type)
+    private void OnConcreteGradeChanged(int type)
     {
         if (type == 14)
         {
@@ -150,7 +150,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[27].SetActive(false);
         }
     }
-    private void controlItem28IsShow(int type)
+    private void OnSteelGradeChanged(int type)
     {
         if (type == 4)
         {
@@ -207,9 +207,9 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         LoadFromPath(AppSettings.StatusText);
 
         //记录Item3事件
-        items[3].AddIndexChangedListener(controlItemIsShow);
-        items[25].AddIndexChangedListener(controlItem25IsShow);
-        items[28].AddIndexChangedListener(controlItem28IsShow);
+        items[3].AddIndexChangedListener(OnColumnTypeChanged);
+        items[25].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[28].AddIndexChangedListener(OnSteelGradeChanged);
 
         //获取Pop容器实例
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey488("cW1scy8=") + nodeID);
@@ -328,7 +328,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         switch (items[3].selectedIndex)
         {
             case 0:
-                data.pcb = CalculationData.PCB.Single;
+                data.ColumnType = CalculationData.PCB.Single;
                 if (!double.TryParse(items[13].value, out data.M2x))
                 {
                     okay = false;
@@ -339,7 +339,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 }
                 break;
             case 1:
-                data.pcb = CalculationData.PCB.Double;
+                data.ColumnType = CalculationData.PCB.Double;
                 if (!double.TryParse(items[11].value, out data.e0x))
                 {
                     okay = false;
@@ -358,7 +358,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 }
                 break;
             case 2:
-                data.pcb = CalculationData.PCB.U_Single;
+                data.ColumnType = CalculationData.PCB.U_Single;
                 if (!double.TryParse(items[12].value, out data.etaX))
                 {
                     okay = false;
@@ -377,7 +377,7 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
                 }
                 break;
             case 3:
-                data.pcb = CalculationData.PCB.U_Double;
+                data.ColumnType = CalculationData.PCB.U_Double;
                 if (!double.TryParse(items[13].value, out data.M2x))
                 {
                     okay = false;
@@ -427,19 +427,19 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             okay = false;
         }
-        data.userFunction = new SecondaryOptions(items[25].selectedIndex);
+        data.ConcreteOptions = new SecondaryOptions(items[25].selectedIndex);
         //如果选为其他设备
         if (items[25].value == "自定义")
         {
-            if (!double.TryParse(items[26].value, out data.userFunction.valueA))
+            if (!double.TryParse(items[26].value, out data.ConcreteOptions.CustomFc56))
             {
                 okay = false;
             }
-            if (!double.TryParse(items[27].value, out data.userFunction.valueB))
+            if (!double.TryParse(items[27].value, out data.ConcreteOptions.CustomFt56))
             {
                 okay = false;
             }
-            data.userFunction.autoChange();
+            data.ConcreteOptions.ApplyCustomStrengths56();
         }
         data.SteelOptions = new ExtraOptions(items[28].selectedIndex);
         if (items[28].value == "自定义")
@@ -502,9 +502,9 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             items[i].ApplyXmlValue(list[i]);
         }
-        controlItemIsShow(items[3].selectedIndex);
-        controlItem25IsShow(items[25].selectedIndex);
-        controlItem28IsShow(items[28].selectedIndex);
+        OnColumnTypeChanged(items[3].selectedIndex);
+        OnConcreteGradeChanged(items[25].selectedIndex);
+        OnSteelGradeChanged(items[28].selectedIndex);
         new ToastMessage("已读取配置文件！", false);
     }
     public void OnReset()
@@ -632,8 +632,8 @@ public class GameManager56 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[22].value = basicClass.CoverY.ToString();
         items[25].selectedIndex = 3;
         items[25].value = StringDecryptor.DecryptStringWithKey329("pzMw");
-        items[26].value = basicClass.userFunctionA.ToString();
-        items[27].value = basicClass.userFunctionB.ToString();
+        items[26].value = basicClass.DefaultFc.ToString();
+        items[27].value = basicClass.DefaultFt.ToString();
         items[28].selectedIndex = 2;
         items[28].value = StringDecryptor.DecryptStringWithKey329("rFJCNDAw");
         items[29].value = basicClass.DefaultFy.ToString();

@@ -78,9 +78,9 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 		this.LoadSavedInputs(AppSettings.StatusText);
 
-		items[12].AddIndexChangedListener(OnConditionChanged);
-		items[14].AddIndexChangedListener(OnFrontOptionChanged);
-		items[16].AddIndexChangedListener(OnRearOptionChanged);
+		items[12].AddIndexChangedListener(OnConcreteGradeChanged);
+		items[14].AddIndexChangedListener(OnRebarGradeChanged);
+		items[16].AddIndexChangedListener(OnStirrupGradeChanged);
 
 		popWinItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey268("lW1scy8=") + nodeName);
 
@@ -96,7 +96,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			popWinItems[2].setElement(AppSettings.SafetyFactor + "");
 		popWinItems[2].addListener(OnSafetyFactorChanged);
 
-		popWinItems[3].addListener(OnResetClicked);
+		popWinItems[3].addListener(ShowNavigationDialog);
 		popWinItems[4].addListener(OnCopyResultClicked);
 	}
 
@@ -146,7 +146,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		}
 	}
 
-	private void OnResetClicked()
+	private void ShowNavigationDialog()
 	{
 		Dialog dialog = new Dialog(StringDecryptor.DecryptStringWithKey7(""), true);
 		dialog.AddSecondaryListener(() => {
@@ -184,17 +184,17 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		GameObject.Find(StringDecryptor.DecryptStringWithKey128("")).GetComponent<MusicManager>().RefreshPurchaseContainerAlt();
 	}
 
-	private void OnConditionChanged(int index)
+	private void OnConcreteGradeChanged(int index)
 	{
 		items[13].SetActive(index == 14);
 	}
 
-	private void OnFrontOptionChanged(int index)
+	private void OnRebarGradeChanged(int index)
 	{
 		items[15].SetActive(index == 4);
 	}
 
-	private void OnRearOptionChanged(int index)
+	private void OnStirrupGradeChanged(int index)
 	{
 		items[17].SetActive(index == 4);
 	}
@@ -210,13 +210,13 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		items[9].value = defaults.Ass1.ToString();
 		items[12].selectedIndex = 3;
 		items[12].value = StringDecryptor.DecryptStringWithKey367("ujMw");
-		items[13].value = defaults.CustomValue.ToString();
+		items[13].value = defaults.DefaultFc.ToString();
 		items[14].selectedIndex = 2;
 		items[14].value = StringDecryptor.DecryptStringWithKey367("sVJCNDAw");
-		items[15].value = defaults.FrontCustomValue.ToString();
+		items[15].value = defaults.DefaultFy.ToString();
 		items[16].selectedIndex = 2;
 		items[16].value = StringDecryptor.DecryptStringWithKey367("sVJCNDAw");
-		items[17].value = defaults.RearCustomValue.ToString();
+		items[17].value = defaults.DefaultFyv.ToString();
 	}
 
 	private BasicClass BuildCalculator(out bool isValid)
@@ -238,20 +238,20 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
 		string customOption = StringDecryptor.DecryptStringWithKey468("");
 
-		input.Condition = new SecondaryOptions(items[12].selectedIndex);
+		input.ConcreteOptions = new SecondaryOptions(items[12].selectedIndex);
 		if (items[12].value == customOption)
 		{
-			if (!double.TryParse(items[13].value, out input.Condition.CustomValue))
+			if (!double.TryParse(items[13].value, out input.ConcreteOptions.CustomFc58))
 				isValid = false;
-			input.Condition.ApplyCustomValue();
+			input.ConcreteOptions.ApplyCustomFc58();
 		}
 
-		input.FrontOption = new ExtraOptions(items[14].selectedIndex);
-		if (items[14].value == customOption && !double.TryParse(items[15].value, out input.FrontOption.CustomValue))
+		input.RebarOptions = new ExtraOptions(items[14].selectedIndex);
+		if (items[14].value == customOption && !double.TryParse(items[15].value, out input.RebarOptions.CustomFy58))
 			isValid = false;
 
-		input.RearOption = new ExtraOptions(items[16].selectedIndex);
-		if (items[16].value == customOption && !double.TryParse(items[17].value, out input.RearOption.CustomValue))
+		input.StirrupOptions = new ExtraOptions(items[16].selectedIndex);
+		if (items[16].value == customOption && !double.TryParse(items[17].value, out input.StirrupOptions.CustomFy58))
 			isValid = false;
 
 		return input;
@@ -414,9 +414,9 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 		{
 			items[i].ApplyXmlValue(nodes[i]);
 		}
-		OnConditionChanged(items[12].selectedIndex);
-		OnFrontOptionChanged(items[14].selectedIndex);
-		OnRearOptionChanged(items[16].selectedIndex);
+		OnConcreteGradeChanged(items[12].selectedIndex);
+		OnRebarGradeChanged(items[14].selectedIndex);
+		OnStirrupGradeChanged(items[16].selectedIndex);
 		new ToastMessage(StringDecryptor.DecryptStringWithKey368(""), false);
 	}
 

@@ -53,9 +53,9 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         {
             items[i].ApplyXmlValue(list[i]);
         }
-        toDoThingAccordingToSelectValue(items[12].selectedIndex);
-        toDoThingAreaTy2(items[15].selectedIndex);
-        toDoThingAreaTy3(items[18].selectedIndex);
+        OnConcreteGradeChanged(items[12].selectedIndex);
+        OnTensionSteelGradeChanged(items[15].selectedIndex);
+        OnCompressionSteelGradeChanged(items[18].selectedIndex);
         new ToastMessage("データを読み込みました。", false);
     }
     public void ClearData()
@@ -167,12 +167,12 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     public void setDefaultValueItems()
     {
         Algorithm.CalculationInput14 cs = new Algorithm.CalculationInput14();
-        items[2].value = (cs.dl).ToString();
-        items[3].value = (cs.dli).ToString();
-        items[6].value = (cs.db).ToString();
-        items[7].value = (cs.dbi).ToString();
-        items[8].value = (cs.dbm).ToString();
-        items[9].value = (cs.dbw).ToString();
+        items[2].value = (cs.b).ToString();
+        items[3].value = (cs.h).ToString();
+        items[6].value = (cs.a_s).ToString();
+        items[7].value = (cs.a_sPrime).ToString();
+        items[8].value = (cs.As).ToString();
+        items[9].value = (cs.AsPrime).ToString();
 
         items[12].selectedIndex = 3;
         items[12].value = StringDecryptor.DecryptStringWithKey270Second("LzMw");
@@ -199,9 +199,9 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[13].SetActive(false); items[14].SetActive(false); items[16].SetActive(false);
         items[17].SetActive(false); items[19].SetActive(false);
         this.getdata(AppSettings.StatusText);
-        items[12].AddIndexChangedListener(toDoThingAccordingToSelectValue);
-        items[15].AddIndexChangedListener(toDoThingAreaTy2);
-        items[18].AddIndexChangedListener(toDoThingAreaTy3);
+        items[12].AddIndexChangedListener(OnConcreteGradeChanged);
+        items[15].AddIndexChangedListener(OnTensionSteelGradeChanged);
+        items[18].AddIndexChangedListener(OnCompressionSteelGradeChanged);
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey183("721scy8=") + scriptName);
         popItems[0].setElement(AppSettings.isShowUnit);
         popItems[0].addListener(setisShowUnit);
@@ -278,7 +278,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }
         }
     }
-    void toDoThingAccordingToSelectValue(int i)
+    void OnConcreteGradeChanged(int i)
     {
         if (i == 14)
         {
@@ -291,7 +291,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[14].SetActive(false);
         }
     }
-    void toDoThingAreaTy2(int i)
+    void OnTensionSteelGradeChanged(int i)
     {
         if (i == 4)
         {
@@ -304,7 +304,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[17].SetActive(false);
         }
     }
-    void toDoThingAreaTy3(int i)
+    void OnCompressionSteelGradeChanged(int i)
     {
         if (i == 4)
         {
@@ -361,62 +361,62 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         //check all data is valid or not valid
         isValidData = true;
         Algorithm.CalculationInput14 data = new Algorithm.CalculationInput14();
-        if (!double.TryParse(items[2].value, out data.dl))
+        if (!double.TryParse(items[2].value, out data.b))
         {
             isValidData = false;
         }
-        if (!double.TryParse(items[3].value, out data.dli))
+        if (!double.TryParse(items[3].value, out data.h))
         {
             isValidData = false;
         }
-        if (!double.TryParse(items[6].value, out data.db))
+        if (!double.TryParse(items[6].value, out data.a_s))
         {
             isValidData = false;
         }
-        if (!double.TryParse(items[7].value, out data.dbi))
+        if (!double.TryParse(items[7].value, out data.a_sPrime))
         {
             isValidData = false;
         }
-        if (!double.TryParse(items[8].value, out data.dbm))
+        if (!double.TryParse(items[8].value, out data.As))
         {
             isValidData = false;
         }
-        if (!double.TryParse(items[9].value, out data.dbw))
+        if (!double.TryParse(items[9].value, out data.AsPrime))
         {
             isValidData = false;
         }
 
-        data.cx = new SecondaryOptions(items[12].selectedIndex);
+        data.ConcreteOptions = new SecondaryOptions(items[12].selectedIndex);
         if (items[12].value == "自定义")
         {
-            if (!double.TryParse(items[13].value, out data.cx.fc))
+            if (!double.TryParse(items[13].value, out data.ConcreteOptions.fc))
             {
                 isValidData = false;
             }
-            if (!double.TryParse(items[14].value, out data.cx.ft))
+            if (!double.TryParse(items[14].value, out data.ConcreteOptions.ft))
             {
                 isValidData = false;
             }
-            data.cx.Recalculate();
+            data.ConcreteOptions.Recalculate();
         }
 
-        data.cy = new ExtraOptions(items[15].selectedIndex);
+        data.TensionSteelOptions = new ExtraOptions(items[15].selectedIndex);
         if (items[15].value == "自定义")
         {
-            if (!double.TryParse(items[16].value, out data.cy.fy))
+            if (!double.TryParse(items[16].value, out data.TensionSteelOptions.fy))
             {
                 isValidData = false;
             }
-            if (!double.TryParse(items[17].value, out data.cy.Es))
+            if (!double.TryParse(items[17].value, out data.TensionSteelOptions.Es))
             {
                 isValidData = false;
             }
         }
 
-        data.cz = new ExtraOptions(items[18].selectedIndex);
+        data.CompressionSteelOptions = new ExtraOptions(items[18].selectedIndex);
         if (items[18].value == "自定义")
         {
-            if (!double.TryParse(items[19].value, out data.cz.fy))
+            if (!double.TryParse(items[19].value, out data.CompressionSteelOptions.fy))
             {
                 isValidData = false;
             }

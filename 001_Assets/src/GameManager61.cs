@@ -136,7 +136,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         string showStr = "";
 
         bool isSuccess = true;
-        basicClass = CalculationToBasicClass(out isSuccess);//校验数据是否符合条件
+        basicClass = ReadInputs(out isSuccess);//校验数据是否符合条件
 
         if (!isSuccess)
         {
@@ -273,7 +273,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// </summary>
     /// <param name="qx"></param>
     /// <returns></returns>
-    BasicClass CalculationToBasicClass(out bool qx)
+    BasicClass ReadInputs(out bool qx)
     {
         qx = true;//校验是否成功
 
@@ -295,15 +295,15 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             qx = false;
         }
 
-        comBasic.serialNum = new SecondaryOptions(items[7].selectedIndex);
+        comBasic.ConcreteOptions = new SecondaryOptions(items[7].selectedIndex);
 
         if (items[7].value == "自定义")
         {
-            if (!Double.TryParse(items[8].value, out comBasic.serialNum.CustomFc61))
+            if (!Double.TryParse(items[8].value, out comBasic.ConcreteOptions.CustomFc61))
             {
                 qx = false;
             }
-            comBasic.serialNum.ApplyCustomFc61();
+            comBasic.ConcreteOptions.ApplyCustomFc61();
         }
 
         return comBasic;

@@ -102,7 +102,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (fileName == "")
         {
-            Clean();
+            SetDefaultValues();
             return;
         }
 
@@ -117,14 +117,14 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[i].ApplyXmlValue(nodes[i]);
         }
 
-        Stage2Dropdown(items[5].selectedIndex);
-        Stage4Dropdown(items[14].selectedIndex);
-        Stage6Dropdown(items[18].selectedIndex);
-        Stage8Dropdown(items[20].selectedIndex);
+        OnMemberKindChanged(items[5].selectedIndex);
+        OnConcreteGradeChanged(items[14].selectedIndex);
+        OnStirrupGradeChanged(items[18].selectedIndex);
+        OnRebarGradeChanged(items[20].selectedIndex);
         new ToastMessage(StringDecryptor.DecryptStringWithKey271(""), false);
     }
 
-    private BasicClass CheakPanel(out bool flag)
+    private BasicClass ReadInputs(out bool flag)
     {
         flag = true;
         CalculationInput8 input = new CalculationInput8();
@@ -149,22 +149,22 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         flag &= double.TryParse(items[10].value, out input.Asv);
         flag &= double.TryParse(items[11].value, out input.s);
 
-        input.KrOptions = new SecondaryOptions(items[14].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[14].selectedIndex);
         if (items[14].value == StringDecryptor.DecryptStringWithKey176(""))
         {
-            flag &= double.TryParse(items[15].value, out input.KrOptions.CustomFc62);
-            flag &= double.TryParse(items[16].value, out input.KrOptions.CustomFt62);
-            flag &= double.TryParse(items[17].value, out input.KrOptions.CustomEc62);
+            flag &= double.TryParse(items[15].value, out input.ConcreteOptions.CustomFc62);
+            flag &= double.TryParse(items[16].value, out input.ConcreteOptions.CustomFt62);
+            flag &= double.TryParse(items[17].value, out input.ConcreteOptions.CustomEc62);
         }
 
-        input.FirstKsOptions = new ExtraOptions(items[18].selectedIndex);
-        if (items[18].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[19].value, out input.FirstKsOptions.CustomFy62))
+        input.StirrupOptions = new ExtraOptions(items[18].selectedIndex);
+        if (items[18].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[19].value, out input.StirrupOptions.CustomFy62))
         {
             flag = false;
         }
 
-        input.SecondKsOptions = new ExtraOptions(items[20].selectedIndex);
-        if (items[20].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[21].value, out input.SecondKsOptions.CustomFy62))
+        input.RebarOptions = new ExtraOptions(items[20].selectedIndex);
+        if (items[20].value == StringDecryptor.DecryptStringWithKey176("") && !double.TryParse(items[21].value, out input.RebarOptions.CustomFy62))
         {
             flag = false;
         }
@@ -176,7 +176,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         string str1 = "";
         bool flag = true;
-        alg = CheakPanel(out flag);
+        alg = ReadInputs(out flag);
 
         if (!flag)
         { new ToastMessage("请填写完整信息！", true); }
@@ -234,7 +234,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     }
 
     // 恢复初始界面
-    private void Clean()
+    private void SetDefaultValues()
     {
         CalculationInput8 item = new CalculationInput8();
 
@@ -251,15 +251,15 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[11].value = item.s.ToString();
         items[14].selectedIndex = 3;
         items[14].value = StringDecryptor.DecryptStringWithKey45("1jMw");
-        items[15].value = item.KR_HORIZONTAL_ON.ToString();
-        items[16].value = item.KR_INNER.ToString();
-        items[17].value = item.KR_VERTICAL_DOWN.ToString();
+        items[15].value = item.fc.ToString();
+        items[16].value = item.ft.ToString();
+        items[17].value = item.ConcreteModulus.ToString();
         items[18].selectedIndex = 0;
         items[18].value = StringDecryptor.DecryptStringWithKey45("3VBCMzAw");
-        items[19].value = item.KS_TCTern75J_COLD.ToString();
+        items[19].value = item.fyv.ToString();
         items[20].selectedIndex = 2;
         items[20].value = StringDecryptor.DecryptStringWithKey45("3VJCNDAw");
-        items[21].value = item.KS_TCTern65F_COLDX.ToString();
+        items[21].value = item.fy.ToString();
     }
 
     private void CopyResult()
@@ -400,10 +400,10 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         LoadConfig(AppSettings.StatusText);
 
-        items[5].AddIndexChangedListener(new UnityAction<int>(Stage2Dropdown));
-        items[14].AddIndexChangedListener(new UnityAction<int>(Stage4Dropdown));
-        items[18].AddIndexChangedListener(new UnityAction<int>(Stage6Dropdown));
-        items[20].AddIndexChangedListener(new UnityAction<int>(Stage8Dropdown));
+        items[5].AddIndexChangedListener(new UnityAction<int>(OnMemberKindChanged));
+        items[14].AddIndexChangedListener(new UnityAction<int>(OnConcreteGradeChanged));
+        items[18].AddIndexChangedListener(new UnityAction<int>(OnStirrupGradeChanged));
+        items[20].AddIndexChangedListener(new UnityAction<int>(OnRebarGradeChanged));
 
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey394("C21scy8=") + codeName);
 
@@ -420,13 +420,13 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         popItems[4].addListener(new UnityAction(CopyResult));
     }
 
-    void Stage2Dropdown(int bel)
+    void OnMemberKindChanged(int bel)
     {
         if (bel == 0) { items[6].SetActive(false); }
         else { items[6].SetActive(true); }
     }
 
-    void Stage4Dropdown(int bel)
+    void OnConcreteGradeChanged(int bel)
     {
         if (bel == 14) 
         {
@@ -442,13 +442,13 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    void Stage6Dropdown(int bel)
+    void OnStirrupGradeChanged(int bel)
     {
         if (bel == 4) { items[19].SetActive(true); }
         else { items[19].SetActive(false); }
     }
 
-    void Stage8Dropdown(int bel)
+    void OnRebarGradeChanged(int bel)
     {
         if (bel == 4) { items[21].SetActive(true); }
         else { items[21].SetActive(false); }

@@ -69,7 +69,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     void RefreshComponent.OnCalculateClicked() { CalculateAndShow(); }
     void SpriteButton.OnToggleViewClicked() { ToggleResultView(); }
 
-    void isShowUnit(bool isShowUnit)
+    void OnShowUnitChanged(bool isShowUnit)
     {
         AppSettings.isShowUnit = isShowUnit;
         foreach (UiItem p in items)
@@ -132,7 +132,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey321("lm1scy8=") + nodeID);
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListener(isShowUnit);
+        popItems[0].addListener(OnShowUnitChanged);
         popItems[1].setElement(AppSettings.Decimal.ToString());
         popItems[1].addListener(modifyDecimal);
         if (AppSettings.SafetyFactor == 1)//系统默认1.0
@@ -227,7 +227,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         string resultStr = "";
         bool isCorrect = true;
-        _BC = getAlgorithms(out isCorrect);
+        _BC = ReadInputs(out isCorrect);
         if (!isCorrect)
         {
             new ToastMessage(StringDecryptor.DecryptStringWithKey249Second("6L6T5YWl5pyJ6K+v77yM6K+36YeN5paw6L6T5YWl77yB"), true);
@@ -466,7 +466,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         return 't';
     }
 
-    private BasicClass getAlgorithms(out bool isCorrect)
+    private BasicClass ReadInputs(out bool isCorrect)
     {
         isCorrect = true;
         CalcInput algo = new CalcInput();
@@ -488,20 +488,20 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!double.TryParse(items[11].value, out algo.Cover)) { isCorrect = false; }
         if (!double.TryParse(items[12].value, out algo.Asb)) { isCorrect = false; }
 
-        algo.safeType = new SecondaryOptions(items[15].selectedIndex);
+        algo.ConcreteOptions = new SecondaryOptions(items[15].selectedIndex);
         if (items[15].value == StringDecryptor.DecryptStringWithKey479("tPH7"))
         {
-            if (!double.TryParse(items[16].value, out algo.safeType.CustomFc63)) { isCorrect = false; }
-            if (!double.TryParse(items[17].value, out algo.safeType.CustomFt63)) { isCorrect = false; }
-            if (!double.TryParse(items[18].value, out algo.safeType.CustomEc63)) { isCorrect = false; }
+            if (!double.TryParse(items[16].value, out algo.ConcreteOptions.CustomFc63)) { isCorrect = false; }
+            if (!double.TryParse(items[17].value, out algo.ConcreteOptions.CustomFt63)) { isCorrect = false; }
+            if (!double.TryParse(items[18].value, out algo.ConcreteOptions.CustomEc63)) { isCorrect = false; }
         }
         algo.StirrupOptions = new ExtraOptions(items[19].selectedIndex);
-        if (items[19].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[20].value, out algo.StirrupOptions.customValue))
+        if (items[19].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[20].value, out algo.StirrupOptions.CustomFy63))
         { isCorrect = false; }
 
         algo.RebarOptions = new ExtraOptions(items[21].selectedIndex);
 
-        if (items[21].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[22].value, out algo.RebarOptions.customValue))
+        if (items[21].value == StringDecryptor.DecryptStringWithKey479("tPH7") && !double.TryParse(items[22].value, out algo.RebarOptions.CustomFy63))
         { isCorrect = false; }
 
         return algo;

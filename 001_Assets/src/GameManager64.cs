@@ -614,70 +614,70 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
 
         isValid = true;
-        CalculationInput5 myinput_one = new CalculationInput5();
+        CalculationInput5 input = new CalculationInput5();
 
-        if (!double.TryParse(items[2].value, out myinput_one.P))
+        if (!double.TryParse(items[2].value, out input.N))
             isValid = false;
 
-        if (!double.TryParse(items[5].value, out myinput_one.b))
+        if (!double.TryParse(items[5].value, out input.b))
             isValid = false;
 
-        if (!double.TryParse(items[6].value, out myinput_one.h))
+        if (!double.TryParse(items[6].value, out input.h))
             isValid = false;
 
-        myinput_one.ShearSpanCase = (CalculationInput5.SelectionType)items[7].selectedIndex;
+        input.ShearSpanCase = (CalculationInput5.SelectionType)items[7].selectedIndex;
 
         switch (items[7].selectedIndex)
         {
             case 0:
-                if (!double.TryParse(items[8].value, out myinput_one.M))
+                if (!double.TryParse(items[8].value, out input.M))
                     isValid = false;
-                if (!double.TryParse(items[9].value, out myinput_one.V))
+                if (!double.TryParse(items[9].value, out input.V))
                     isValid = false;
                 break;
             case 1:
-                if (!double.TryParse(items[10].value, out myinput_one.Hn))
+                if (!double.TryParse(items[10].value, out input.Hn))
                     isValid = false;
                 break;
             case 3:
-                if (!double.TryParse(items[11].value, out myinput_one.a))
+                if (!double.TryParse(items[11].value, out input.a))
                     isValid = false;
                 break;
             case 4:
-                if (!double.TryParse(items[12].value, out myinput_one.lambda))
+                if (!double.TryParse(items[12].value, out input.lambda))
                     isValid = false;
                 break;
         }
 
-        if (!double.TryParse(items[13].value, out myinput_one.Cover))
+        if (!double.TryParse(items[13].value, out input.Cover))
             isValid = false;
 
-        if (!double.TryParse(items[14].value, out myinput_one.Asv))
+        if (!double.TryParse(items[14].value, out input.Asv))
             isValid = false;
 
-        if (!double.TryParse(items[15].value, out myinput_one.s))
+        if (!double.TryParse(items[15].value, out input.s))
             isValid = false;
 
-        myinput_one.ConcreteOptions = new SecondaryOptions(items[18].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[18].selectedIndex);
         if (items[18].value == "自定义")
         {
-            if (!double.TryParse(items[19].value, out myinput_one.ConcreteOptions.fc))
+            if (!double.TryParse(items[19].value, out input.ConcreteOptions.fc))
                 isValid = false;
 
-            if (!double.TryParse(items[20].value, out myinput_one.ConcreteOptions.ft))
+            if (!double.TryParse(items[20].value, out input.ConcreteOptions.ft))
                 isValid = false;
 
-            myinput_one.ConcreteOptions.ApplyCustomStrengths64();
+            input.ConcreteOptions.ApplyCustomStrengths64();
         }
 
-        myinput_one.StirrupOptions = new ExtraOptions(items[21].selectedIndex);
+        input.StirrupOptions = new ExtraOptions(items[21].selectedIndex);
         if (items[21].value == "自定义")
         {
-            if (!double.TryParse(items[22].value, out myinput_one.StirrupOptions.fy))
+            if (!double.TryParse(items[22].value, out input.StirrupOptions.fy))
                 isValid = false;
         }
 
-        return myinput_one;
+        return input;
     }
 
     /// <summary>
@@ -802,7 +802,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         CalculationInput5 Data = new CalculationInput5();
 
-        items[2].value = Data.P.ToString();
+        items[2].value = Data.N.ToString();
 
         items[5].value = Data.b.ToString();
 

@@ -114,7 +114,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         if (url == "")
         {
-            Initialize();
+            SetDefaultValues();
             return;
         }
 
@@ -227,7 +227,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
     }
 
-    private void UnitOutputNode(bool state)
+    private void OnShowUnitChanged(bool state)
     {
         AppSettings.isShowUnit = state;
 
@@ -318,68 +318,68 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     }
 
-    private BasicClass CalculateTypeNode(out bool state)
+    private BasicClass ReadInputs(out bool state)
     {
         state = true;
 
-        CalculationInput6 t = new CalculationInput6();
+        CalculationInput6 input = new CalculationInput6();
 
-        if (!double.TryParse(items[2].value, out t.N))
+        if (!double.TryParse(items[2].value, out input.N))
             state = false;
-        if (!double.TryParse(items[3].value, out t.V))
+        if (!double.TryParse(items[3].value, out input.V))
             state = false;
-        if (!double.TryParse(items[6].value, out t.b))
+        if (!double.TryParse(items[6].value, out input.b))
             state = false;
-        if (!double.TryParse(items[7].value, out t.h))
+        if (!double.TryParse(items[7].value, out input.h))
             state = false;
 
-        t.Method = (CalculationInput6.MethodKind)items[8].selectedIndex;
+        input.Method = (CalculationInput6.MethodKind)items[8].selectedIndex;
         switch (items[8].selectedIndex)
         {
             case 0:
-                if (!double.TryParse(items[9].value, out t.M))
+                if (!double.TryParse(items[9].value, out input.M))
                     state = false;
                 break;
             case 1:
-                if (!double.TryParse(items[10].value, out t.Hn))
+                if (!double.TryParse(items[10].value, out input.Hn))
                     state = false;
                 break;
             case 3:
-                if (!double.TryParse(items[11].value, out t.a))
+                if (!double.TryParse(items[11].value, out input.a))
                     state = false;
                 break;
             case 4:
-                if (!double.TryParse(items[12].value, out t.lambda))
+                if (!double.TryParse(items[12].value, out input.lambda))
                     state = false;
                 break;
         }
 
-        if (!double.TryParse(items[13].value, out t.Cover))
+        if (!double.TryParse(items[13].value, out input.Cover))
             state = false;
 
-        t.Secondary = new SecondaryOptions(items[16].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[16].selectedIndex);
         if (items[16].value == StringDecryptor.DecryptStringWithKey260("5Lqk6L6T5YWl"))
         {
-            if (!double.TryParse(items[17].value, out t.Secondary.Bv))
+            if (!double.TryParse(items[17].value, out input.ConcreteOptions.CustomFc65))
                 state = false;
-            if (!double.TryParse(items[18].value, out t.Secondary.Bh))
+            if (!double.TryParse(items[18].value, out input.ConcreteOptions.CustomFt65))
                 state = false;
 
-            t.Secondary.Apply();
+            input.ConcreteOptions.ApplyCustomStrengths65();
         }
 
-        t.Extra = new ExtraOptions(items[19].selectedIndex);
+        input.StirrupOptions = new ExtraOptions(items[19].selectedIndex);
         if (items[19].value == StringDecryptor.DecryptStringWithKey260("5Lqk6L6T5YWl"))
         {
-            if (!double.TryParse(items[20].value, out t.Extra.CustomFyv65))
+            if (!double.TryParse(items[20].value, out input.StirrupOptions.CustomFyv65))
                 state = false;
         }
 
 
-        return t;
+        return input;
     }
 
-    private void NodeAddDecimal(string a)
+    private void OnDecimalChanged(string a)
     {
         int value = 0;
         if (int.TryParse(a, out value))
@@ -469,7 +469,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         string pStr = "";
         bool state = true;
-        basicClass = CalculateTypeNode(out state);
+        basicClass = ReadInputs(out state);
         if (!state)
         {
             new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
@@ -484,7 +484,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     {
         string pStr = "";
         bool state = true;
-        basicClass = CalculateTypeNode(out state);
+        basicClass = ReadInputs(out state);
         if (!state)
         {
             new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
@@ -527,36 +527,36 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
 
     }
 
-    private void Initialize()
+    private void SetDefaultValues()
     {
 
-        CalculationInput6 t = new CalculationInput6();
+        CalculationInput6 defaults = new CalculationInput6();
 
-        items[2].value = t.N.ToString();
-        items[3].value = t.V.ToString();
-        items[6].value = t.b.ToString();
-        items[7].value = t.h.ToString();
+        items[2].value = defaults.N.ToString();
+        items[3].value = defaults.V.ToString();
+        items[6].value = defaults.b.ToString();
+        items[7].value = defaults.h.ToString();
 
         items[8].selectedIndex = 0;
         items[8].value = StringDecryptor.ResolveText46("eaGG5p625p+x");
 
-        items[9].value = t.M.ToString();
+        items[9].value = defaults.M.ToString();
 
-        items[10].value = t.Hn.ToString();
-        items[11].value = t.a.ToString();
-        items[12].value = t.lambda.ToString();
-        items[13].value = t.Cover.ToString();
+        items[10].value = defaults.Hn.ToString();
+        items[11].value = defaults.a.ToString();
+        items[12].value = defaults.lambda.ToString();
+        items[13].value = defaults.Cover.ToString();
 
         items[16].selectedIndex = 3;
         items[16].value = StringDecryptor.ResolveText46("3DMw");
 
-        items[17].value = t.Bv.ToString();
-        items[18].value = t.Bh.ToString();
+        items[17].value = defaults.fc.ToString();
+        items[18].value = defaults.ft.ToString();
 
         items[19].selectedIndex = 0;
         items[19].value = StringDecryptor.ResolveText46("11BCMzAw");
 
-        items[20].value = t.fyv.ToString();
+        items[20].value = defaults.fyv.ToString();
     }
 
     private bool IsRegistered()
@@ -624,11 +624,11 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         popItems = PopContainerBuilder.LoadItems(StringDecryptor.DecryptStringWithKey79Second("H21scy8=") + nodeId);
 
         popItems[0].setElement(AppSettings.isShowUnit);
-        popItems[0].addListener(UnitOutputNode);
+        popItems[0].addListener(OnShowUnitChanged);
 
 
         popItems[1].setElement(AppSettings.Decimal + "");
-        popItems[1].addListener(NodeAddDecimal);
+        popItems[1].addListener(OnDecimalChanged);
 
         if (AppSettings.SafetyFactor == 1)
         {

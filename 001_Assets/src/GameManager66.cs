@@ -355,7 +355,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 	{
 		string a3 = "";
 		bool isRight = true;
-		myCalculateSetting = setData (out isRight);
+		myCalculateSetting = ReadInputs (out isRight);
 		if (!isRight) {
 			new ToastMessage(StringDecryptor.ResolveText213("#~@g0FLheXFjwI=#~"),true);
 		}
@@ -528,7 +528,7 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			GameObject.Find (StringDecryptor.ResolveText469 ("")).GetComponent<MusicManager> ().RefreshPurchaseContainerAlt ();
 		}
 	}
-	BasicClass setData(out bool isRight0)
+	BasicClass ReadInputs(out bool isRight0)
 	{
 		isRight0 = true;
 
@@ -598,24 +598,24 @@ public class GameManager66 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			}
 			break;
 	}
-		myCalculateSetting.nowSecondMethod=new SecondaryOptions (items [25].selectedIndex);
+		myCalculateSetting.ConcreteOptions=new SecondaryOptions (items [25].selectedIndex);
 		if (items [25].value ==StringDecryptor.ResolveText246 ("#~@g0FwcMyg5g==#~")) {
-			if (!double.TryParse (items [26].value, out myCalculateSetting.nowSecondMethod.CustomFc66))
+			if (!double.TryParse (items [26].value, out myCalculateSetting.ConcreteOptions.CustomFc66))
 			{
 				isRight0 = false;
 			}
-			if (!double.TryParse (items [27].value, out myCalculateSetting.nowSecondMethod.CustomFt66))
+			if (!double.TryParse (items [27].value, out myCalculateSetting.ConcreteOptions.CustomFt66))
 			{
 				isRight0 = false;
 			}
-			if (!double.TryParse (items [28].value, out myCalculateSetting.nowSecondMethod.CustomEc66))
+			if (!double.TryParse (items [28].value, out myCalculateSetting.ConcreteOptions.CustomEc66))
 			{
 				isRight0 = false;
 			}
 		}
-		myCalculateSetting.nowThirdMethod=new ExtraOptions (items [29].selectedIndex);
+		myCalculateSetting.StirrupOptions=new ExtraOptions (items [29].selectedIndex);
 		if (items [29].value == StringDecryptor.ResolveText246 ("#~@g0FwcMyg5g==#~")) {
-			if (!double.TryParse (items [30].value, out myCalculateSetting.nowThirdMethod.CustomFyv66))
+			if (!double.TryParse (items [30].value, out myCalculateSetting.StirrupOptions.CustomFyv66))
 			{
 				isRight0 = false;
 			}

@@ -45,9 +45,9 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         calcItems[19].SetActive(false);
 
         LoadRecord(AppSettings.StatusText);
-        calcItems[12].AddIndexChangedListener(new UnityAction<int>(OnHaveSelection));
-        calcItems[16].AddIndexChangedListener(new UnityAction<int>(OnHaveSelection2));
-        calcItems[18].AddIndexChangedListener(new UnityAction<int>(OnHaveSelection3));
+        calcItems[12].AddIndexChangedListener(new UnityAction<int>(OnConcreteGradeChanged));
+        calcItems[16].AddIndexChangedListener(new UnityAction<int>(OnStirrupGradeChanged));
+        calcItems[18].AddIndexChangedListener(new UnityAction<int>(OnRebarGradeChanged));
 
         popContainerItems = PopContainerBuilder.LoadItems(StringDecryptor.ResolveText67Copy2("mW1scy8=") + nodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
@@ -106,7 +106,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         if (filePath == "")
         {
-            refreshCalcItems();
+            SetDefaultValues();
         }
         else
         {
@@ -121,9 +121,9 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 calcItems[i].ApplyXmlValue(nodeList[i]);
             }
-            OnHaveSelection(calcItems[12].selectedIndex);
-            OnHaveSelection2(calcItems[16].selectedIndex);
-            OnHaveSelection3(calcItems[18].selectedIndex);
+            OnConcreteGradeChanged(calcItems[12].selectedIndex);
+            OnStirrupGradeChanged(calcItems[16].selectedIndex);
+            OnRebarGradeChanged(calcItems[18].selectedIndex);
             new ToastMessage("读取成功", false);
         }       
     }//装载某个xml数据
@@ -132,65 +132,65 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
     }
 
-    private void refreshCalcItems()
+    private void SetDefaultValues()
     {
-        Algorithm.CalcInput4 b = new Algorithm.CalcInput4();
-        calcItems[2].value = b.Tu.ToString();
-        calcItems[5].value = b.b.ToString();
-        calcItems[6].value = b.jf.ToString();
-        calcItems[7].value = b.pp.ToString();
-        calcItems[8].value = b.pq.ToString();
-        calcItems[9].value = b.ke.ToString();
+        Algorithm.CalcInput4 defaults = new Algorithm.CalcInput4();
+        calcItems[2].value = defaults.T.ToString();
+        calcItems[5].value = defaults.b.ToString();
+        calcItems[6].value = defaults.h.ToString();
+        calcItems[7].value = defaults.bfPrime.ToString();
+        calcItems[8].value = defaults.hfPrime.ToString();
+        calcItems[9].value = defaults.a_s.ToString();
  
         calcItems[12].selectedIndex = 3;
         calcItems[12].value = StringDecryptor.ResolveText38("hjMw");
-        calcItems[13].value = b.fc.ToString();
-        calcItems[14].value = b.ft.ToString();
-        calcItems[15].value = b.fcuk.ToString();
+        calcItems[13].value = defaults.fc.ToString();
+        calcItems[14].value = defaults.ft.ToString();
+        calcItems[15].value = defaults.fcuk.ToString();
         calcItems[16].selectedIndex = 0;
         calcItems[16].value = StringDecryptor.ResolveText38("jVBCMzAw");
-        calcItems[17].value = b.fyv.ToString();
+        calcItems[17].value = defaults.fyv.ToString();
         calcItems[18].selectedIndex = 2;
         calcItems[18].value = StringDecryptor.ResolveText38("jVJCNDAw");
-        calcItems[19].value = b.fy.ToString();
+        calcItems[19].value = defaults.fy.ToString();
 
     }
     #region 物件字段填充
-    private Algorithm.BasicClass buildProblem(out bool trigeer)
+    private Algorithm.BasicClass ReadInputs(out bool trigeer)
     {
         trigeer = true;
-        Algorithm.CalcInput4 rlist = new Algorithm.CalcInput4();
-        if (!double.TryParse(calcItems[2].value, out rlist.Tu))
+        Algorithm.CalcInput4 input = new Algorithm.CalcInput4();
+        if (!double.TryParse(calcItems[2].value, out input.T))
             trigeer = false;
-        if (!double.TryParse(calcItems[5].value, out rlist.b))
+        if (!double.TryParse(calcItems[5].value, out input.b))
             trigeer = false;
-        if (!double.TryParse(calcItems[6].value, out rlist.jf))
+        if (!double.TryParse(calcItems[6].value, out input.h))
             trigeer = false;
-        if (!double.TryParse(calcItems[7].value, out rlist.pp))
+        if (!double.TryParse(calcItems[7].value, out input.bfPrime))
             trigeer = false;
-        if (!double.TryParse(calcItems[8].value, out rlist.pq))
+        if (!double.TryParse(calcItems[8].value, out input.hfPrime))
             trigeer = false;
-        if (!double.TryParse(calcItems[9].value, out rlist.ke))
+        if (!double.TryParse(calcItems[9].value, out input.a_s))
             trigeer = false;
 
-        rlist.hh = new Algorithm.SecondaryOptions(calcItems[12].selectedIndex);//DropDown直接调用selectedIndex
+        input.ConcreteOptions = new Algorithm.SecondaryOptions(calcItems[12].selectedIndex);//DropDown直接调用selectedIndex
         if (calcItems[12].value == StringDecryptor.ResolveText254Copy2(""))//判断是否为自定义
         {
-            if (!double.TryParse(calcItems[13].value, out rlist.hh.fc))
+            if (!double.TryParse(calcItems[13].value, out input.ConcreteOptions.fc))
                 trigeer = false;
-            if (!double.TryParse(calcItems[14].value, out rlist.hh.ft))
+            if (!double.TryParse(calcItems[14].value, out input.ConcreteOptions.ft))
                 trigeer = false;
-            if (!double.TryParse(calcItems[15].value, out rlist.hh.@in))
+            if (!double.TryParse(calcItems[15].value, out input.ConcreteOptions.CustomFcuk72))
                 trigeer = false;
         }
 
-        rlist.iz = new Algorithm.ExtraOptions(calcItems[16].selectedIndex);//DropDown直接调用selectedIndex
-        if (calcItems[16].value == StringDecryptor.ResolveText254Copy2("") && !double.TryParse(calcItems[17].value, out rlist.iz.fy))//判断是否为自定义
+        input.StirrupOptions = new Algorithm.ExtraOptions(calcItems[16].selectedIndex);//DropDown直接调用selectedIndex
+        if (calcItems[16].value == StringDecryptor.ResolveText254Copy2("") && !double.TryParse(calcItems[17].value, out input.StirrupOptions.fy))//判断是否为自定义
             trigeer = false;
-        rlist.hi = new Algorithm.ExtraOptions(calcItems[18].selectedIndex);//DropDown直接调用selectedIndex
-        if (calcItems[18].value == StringDecryptor.ResolveText254Copy2("") && !double.TryParse(calcItems[19].value, out rlist.hi.fy))//判断是否为自定义
+        input.RebarOptions = new Algorithm.ExtraOptions(calcItems[18].selectedIndex);//DropDown直接调用selectedIndex
+        if (calcItems[18].value == StringDecryptor.ResolveText254Copy2("") && !double.TryParse(calcItems[19].value, out input.RebarOptions.fy))//判断是否为自定义
             trigeer = false;//不同成功
-        return rlist;
+        return input;
     }
     #endregion
 
@@ -250,7 +250,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         #region 计算模块
         bool trigger = true;
-        problem = buildProblem(out trigger);
+        problem = ReadInputs(out trigger);
         if (!trigger)
             new ToastMessage(StringDecryptor.ResolveText154("Lmfo7oho5yz"), true);
         problem.calculation();
@@ -264,7 +264,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     #endregion
 
     #region  筛选框接口
-    private void OnHaveSelection(int selectedIndex)
+    private void OnConcreteGradeChanged(int selectedIndex)
     {
         if (selectedIndex == 14)
         {
@@ -280,7 +280,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void OnHaveSelection2(int selectedIndex)
+    private void OnStirrupGradeChanged(int selectedIndex)
     {
         if (selectedIndex == 4)
         {
@@ -292,7 +292,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    private void OnHaveSelection3(int selectedIndex)
+    private void OnRebarGradeChanged(int selectedIndex)
     {
         if (selectedIndex == 4)
         {

@@ -193,7 +193,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     public void RefreshResult()
     {
         bool IsRight = true;
-        result = InputUnitData(out IsRight);
+        result = ReadInputs(out IsRight);
         if (!IsRight)
             new InterfaceClass.ToastMessage("待计算数据不合法！", true);
         result.calculation();
@@ -396,117 +396,117 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
     /// 读取输入数据
     /// </summary>
     /// <returns></returns>
-    private Algorithm.BasicClass InputUnitData (out bool isRight) {
+    private Algorithm.BasicClass ReadInputs (out bool isRight) {
 		isRight = true;
-		Algorithm.CalculationInput21 y = new Algorithm.CalculationInput21 ();
-		if (double.TryParse (items [2].value, out y.N)) {
+		Algorithm.CalculationInput21 input = new Algorithm.CalculationInput21 ();
+		if (double.TryParse (items [2].value, out input.N)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [3].value, out y.Closing)) {
+		if (double.TryParse (items [3].value, out input.Closing)) {
 		} else {
 			isRight = false;
 		}
-		y.SeismicGrade = (Algorithm.CalcMode)items [4].selectedIndex;
-		if (double.TryParse (items [7].value, out y.b)) {
+		input.SeismicGrade = (Algorithm.CalcMode)items [4].selectedIndex;
+		if (double.TryParse (items [7].value, out input.b)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [8].value, out y.h)) {
+		if (double.TryParse (items [8].value, out input.h)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [9].value, out y.MinStirrupRatio)) {
+		if (double.TryParse (items [9].value, out input.MinStirrupRatio)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [10].value, out y.Asset)) {
+		if (double.TryParse (items [10].value, out input.Asset)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [11].value, out y.Liability)) {
+		if (double.TryParse (items [11].value, out input.Liability)) {
 		} else {
 			isRight = false;
 		}
-		y.ShearSpanCase = (Algorithm.ea.OptionGroup)items [12].selectedIndex;
-		if (double.TryParse (items [13].value, out y.Hn)) {
+		input.ShearSpanCase = (Algorithm.ea.OptionGroup)items [12].selectedIndex;
+		if (double.TryParse (items [13].value, out input.Hn)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [14].value, out y.a)) {
+		if (double.TryParse (items [14].value, out input.a)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [17].value, out y.Vx)) {
+		if (double.TryParse (items [17].value, out input.Vx)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [18].value, out y.MxTop)) {
+		if (double.TryParse (items [18].value, out input.MxTop)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [19].value, out y.MxBottom)) {
+		if (double.TryParse (items [19].value, out input.MxBottom)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [20].value, out y.lambdaX)) {
+		if (double.TryParse (items [20].value, out input.lambdaX)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [21].value, out y.CoverDistanceX)) {
+		if (double.TryParse (items [21].value, out input.CoverDistanceX)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [24].value, out y.Vy)) {
+		if (double.TryParse (items [24].value, out input.Vy)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [25].value, out y.MyTop)) {
+		if (double.TryParse (items [25].value, out input.MyTop)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [26].value, out y.MyBottom)) {
+		if (double.TryParse (items [26].value, out input.MyBottom)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [27].value, out y.lambdaY)) {
+		if (double.TryParse (items [27].value, out input.lambdaY)) {
 		} else {
 			isRight = false;
 		}
-		if (double.TryParse (items [28].value, out y.CoverDistanceY)) {
+		if (double.TryParse (items [28].value, out input.CoverDistanceY)) {
 		} else {
 			isRight = false;
 		}
-		y.CoOne = new Algorithm.SecondaryOptions (items [31].selectedIndex);
+		input.ConcreteOptions = new Algorithm.SecondaryOptions (items [31].selectedIndex);
 		if (items [31].value == "自定义") {
-			if (double.TryParse (items [32].value, out y.CoOne.ValueA)) {
+			if (double.TryParse (items [32].value, out input.ConcreteOptions.CustomFc74)) {
 			} else {
 				isRight = false;
 			}
-			if (double.TryParse (items [33].value, out y.CoOne.ValueB)) {
+			if (double.TryParse (items [33].value, out input.ConcreteOptions.CustomFt74)) {
 			} else {
 				isRight = false;
 			}
-			if (double.TryParse (items [34].value, out y.CoOne.ValueC)) {
+			if (double.TryParse (items [34].value, out input.ConcreteOptions.CustomEc74)) {
 			} else {
 				isRight = false;
 			}
 		}
-		y.StirrupOptions = new Algorithm.ExtraOptions (items [35].selectedIndex);
+		input.StirrupOptions = new Algorithm.ExtraOptions (items [35].selectedIndex);
 		if (items [35].value == "自定义") {
-			if (double.TryParse (items [36].value, out y.StirrupOptions.Value)) {
+			if (double.TryParse (items [36].value, out input.StirrupOptions.CustomFy)) {
 			} else {
 				isRight = false;
 			}
 		}
-		y.RebarOptions = new Algorithm.ExtraOptions (items [37].selectedIndex);
+		input.RebarOptions = new Algorithm.ExtraOptions (items [37].selectedIndex);
 		if (items [37].value == "自定义") {
-			if (double.TryParse (items [38].value, out y.RebarOptions.Value)) {
+			if (double.TryParse (items [38].value, out input.RebarOptions.CustomFy)) {
 			} else {
 				isRight = false;
 			}
 		}
-		return y;
+		return input;
 	}
 
 
@@ -541,15 +541,15 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         items[28].value = defaults.CoverDistanceY.ToString();
         items[31].selectedIndex = 3;
         items[31].value = StringDecryptor.ResolveText26("SjMw");
-        items[32].value = defaults.CustomValueA.ToString();
-        items[33].value = defaults.CustomValueB.ToString();
-        items[34].value = defaults.CustomValueC.ToString();
+        items[32].value = defaults.fc.ToString();
+        items[33].value = defaults.ft.ToString();
+        items[34].value = defaults.Ec.ToString();
         items[35].selectedIndex = 0;
         items[35].value = StringDecryptor.ResolveText26("QVBCMzAw");
-        items[36].value = defaults.CustomValueD.ToString();
+        items[36].value = defaults.fyv.ToString();
         items[37].selectedIndex = 2;
         items[37].value = StringDecryptor.ResolveText26("");
-        items[38].value = defaults.CustomValueE.ToString();
+        items[38].value = defaults.fy.ToString();
     }
 
 

@@ -337,13 +337,13 @@ public void LoadStateFromFile(string fileName)
     private void ResetInputs()
     {
         CalculationInput10 model = new CalculationInput10();
-        items[2].value = model.jf.ToString();
-        items[3].value = model.lj.ToString();
-        items[4].value = model.lk.ToString();
-        items[5].value = model.ll.ToString();
+        items[2].value = model.h.ToString();
+        items[3].value = model.a.ToString();
+        items[4].value = model.b.ToString();
+        items[5].value = model.Fl.ToString();
         items[6].selectedIndex = 0;
         items[6].value = StringDecryptor.ResolveText261Copy2("Abit5p+x");
-        items[7].value = model.ke.ToString();
+        items[7].value = model.Cover.ToString();
         items[10].selectedIndex = 3;
         items[10].value = StringDecryptor.ResolveText261Copy2("pjMw");
         items[11].value = model.ft.ToString();
@@ -408,35 +408,35 @@ public void LoadStateFromFile(string fileName)
     {
         isValid = true;
         CalculationInput10 model = new CalculationInput10();
-        if (!double.TryParse(items[2].value, out model.jf))
+        if (!double.TryParse(items[2].value, out model.h))
         {
             isValid = false;
         }
-        if (!double.TryParse(items[3].value, out model.lj))
+        if (!double.TryParse(items[3].value, out model.a))
         {
             isValid = false;
         }
-        if (!double.TryParse(items[4].value, out model.lk))
+        if (!double.TryParse(items[4].value, out model.b))
         {
             isValid = false;
         }
-        if (!double.TryParse(items[5].value, out model.ll))
+        if (!double.TryParse(items[5].value, out model.Fl))
         {
             isValid = false;
         }
-        model.li = (CalculationInput10.CalcMethod)(items[6].selectedIndex);
-        if (!double.TryParse(items[7].value, out model.ke))
+        model.ColumnPosition = (CalculationInput10.CalcMethod)(items[6].selectedIndex);
+        if (!double.TryParse(items[7].value, out model.Cover))
         {
             isValid = false;
         }
-        model.hh = new SecondaryOptions(items[10].selectedIndex);
+        model.Concrete = new SecondaryOptions(items[10].selectedIndex);
         if (items[10].value == StringDecryptor.ResolveText19(""))
         {
-            if (!double.TryParse(items[11].value, out model.hh.ft))
+            if (!double.TryParse(items[11].value, out model.Concrete.ft))
             {
                 isValid = false;
             }
-            model.hh.bpe();
+            model.Concrete.bpe();
         }
         return model;
     }

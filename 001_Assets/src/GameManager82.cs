@@ -35,18 +35,18 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[6].selectedIndex = 0;
         items[6].value = StringDecryptor.ResolveText329("ALit5p+x");
         items[7].value = element.a6.ToString();
-        items[8].value = element.a7.ToString ();
-        items[9].value = element.a9.ToString();
-        items[10].value = element.a10.ToString();
+        items[8].value = element.Asvu.ToString ();
+        items[9].value = element.Asbu.ToString();
+        items[10].value = element.alpha.ToString();
         items[13].selectedIndex = 3;
         items[13].value = StringDecryptor.ResolveText329("pzMw");
-        items[14].value = element.am.ToString();
+        items[14].value = element.ConcreteFt.ToString();
         items[15].selectedIndex = 0;
         items[15].value = StringDecryptor.ResolveText329("rFBCMzAw");
-        items[16].value = element.aoc.ToString();
+        items[16].value = element.StirrupFy.ToString();
         items[17].selectedIndex = 2;
         items[17].value = StringDecryptor.ResolveText329("rFJCNDAw");
-        items[18].value = element.aob.ToString();
+        items[18].value = element.RebarFy.ToString();
     }
     #region 公有方法
     void Start() {
@@ -66,15 +66,15 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[16].SetActive(false);
         items[18].SetActive(false);
         LoadSavedState(AppSettings.StatusText);
-        items[13].AddIndexChangedListener(new UnityAction<int>(ChangeValueByType));
-        items[15].AddIndexChangedListener(new UnityAction<int>(ChangeValueByType2));
-        items[17].AddIndexChangedListener(new UnityAction<int>(ChangeValueByType3));
+        items[13].AddIndexChangedListener(new UnityAction<int>(OnConcreteGradeChanged));
+        items[15].AddIndexChangedListener(new UnityAction<int>(OnStirrupGradeChanged));
+        items[17].AddIndexChangedListener(new UnityAction<int>(OnRebarGradeChanged));
         popContainerItem = PopContainerBuilder.LoadItems(StringDecryptor.ResolveText153("rG1scy8=") + nodeID);
         popContainerItem[0].setElement(AppSettings.isShowUnit);
-        popContainerItem[0].addListener(new UnityAction<bool>(ChangeValueByIsShowUnit));
+        popContainerItem[0].addListener(new UnityAction<bool>(OnShowUnitChanged));
 
         popContainerItem[1].setElement(AppSettings.Decimal+"");
-        popContainerItem[1].addListener(new UnityAction<string>(ChangeValueByDecimal));
+        popContainerItem[1].addListener(new UnityAction<string>(OnDecimalChanged));
 
         if (AppSettings.SafetyFactor==1) {
             popContainerItem[2].setElement(StringDecryptor.ResolveText153("xS4w"));
@@ -82,9 +82,9 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             popContainerItem[2].setElement(AppSettings.SafetyFactor+"");
         }
 
-        popContainerItem[2].addListener(new UnityAction<string>(ChangeValueBySafetyFactor));
+        popContainerItem[2].addListener(new UnityAction<string>(OnSafetyFactorChanged));
         popContainerItem[3].addListener(new UnityAction(SwitchToRegister));
-        popContainerItem[4].addListener(new UnityAction(OutputResult));
+        popContainerItem[4].addListener(new UnityAction(CopyResult));
 
     }
     public void OnHomePressed()
@@ -116,9 +116,9 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             {
                 items[i].ApplyXmlValue(xmlNodeList[i]);
             }
-            ChangeValueByType(items[13].selectedIndex);
-            ChangeValueByType2(items[15].selectedIndex);
-            ChangeValueByType3(items[17].selectedIndex);
+            OnConcreteGradeChanged(items[13].selectedIndex);
+            OnStirrupGradeChanged(items[15].selectedIndex);
+            OnRebarGradeChanged(items[17].selectedIndex);
             new ToastMessage(UH.ZHC, false);
         }
     }
@@ -211,7 +211,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     #endregion
 
     #region 回调函数
-    void ChangeValueByType(int value)
+    void OnConcreteGradeChanged(int value)
     {
         if (value == 14)
         {
@@ -222,7 +222,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[14].SetActive(false);
         }
     }
-    void ChangeValueByType2(int value)
+    void OnStirrupGradeChanged(int value)
     {
         if (value == 4)
         {
@@ -233,7 +233,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             items[16].SetActive(false);
         }
     }
-    void ChangeValueByType3(int value)
+    void OnRebarGradeChanged(int value)
     {
         if (value == 4)
         {
@@ -259,28 +259,28 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         element_.a5 = (CalculationInput11.PriceType)(items[6].selectedIndex);
         if (!double.TryParse(items[7].value, out element_.a6))
             forcecat = false;
-        if (!double.TryParse(items[8].value, out element_.a7))
+        if (!double.TryParse(items[8].value, out element_.Asvu))
             forcecat = false;
-        if (!double.TryParse(items[9].value, out element_.a9))
+        if (!double.TryParse(items[9].value, out element_.Asbu))
             forcecat = false;
-        if (!double.TryParse(items[10].value, out element_.a10))
+        if (!double.TryParse(items[10].value, out element_.alpha))
             forcecat = false;
         element_.ConcreteOptions = new SecondaryOptions(items[13].selectedIndex);
         if (items[13].value == StringResources.LoadingPage)
         {
-            if (!double.TryParse(items[14].value, out element_.ConcreteOptions.m20))
+            if (!double.TryParse(items[14].value, out element_.ConcreteOptions.CustomFt82))
                 forcecat = false;
-            element_.ConcreteOptions.AutoCalculate();
+            element_.ConcreteOptions.ApplyCustomFt82();
         }
-        element_.hv = new ExtraOptions(items[15].selectedIndex);
-        if (items[15].value == StringResources.LoadingPage && !double.TryParse(items[16].value, out element_.hv.ah7))
+        element_.StirrupOptions = new ExtraOptions(items[15].selectedIndex);
+        if (items[15].value == StringResources.LoadingPage && !double.TryParse(items[16].value, out element_.StirrupOptions.CustomFy82))
             forcecat = false;
-        element_.jud = new ExtraOptions(items[17].selectedIndex);
-        if (items[17].value == StringResources.LoadingPage && !double.TryParse(items[18].value, out element_.jud.ah7))
+        element_.RebarOptions = new ExtraOptions(items[17].selectedIndex);
+        if (items[17].value == StringResources.LoadingPage && !double.TryParse(items[18].value, out element_.RebarOptions.CustomFy82))
             forcecat = false;
         return element_;
     }
-    void ChangeValueByIsShowUnit(bool isShowUnit)
+    void OnShowUnitChanged(bool isShowUnit)
     {
         AppSettings.isShowUnit = isShowUnit;
         foreach (var i in items)
@@ -289,7 +289,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         new ToastMessage(UH.ZHG, false);
     }
-    void ChangeValueByDecimal(string input)
+    void OnDecimalChanged(string input)
     {
         int value = 0;
         if (int.TryParse(input, out value))
@@ -306,7 +306,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             }                
         }
     }
-    void ChangeValueBySafetyFactor(string input)
+    void OnSafetyFactorChanged(string input)
     {
         float value = 0;
         if (float.TryParse(input, out value))
@@ -334,7 +334,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             SceneManager.LoadScene("GameScene");
         });
     }
-    void OutputResult()
+    void CopyResult()
     {
         if (CheckPasswordIfRight())
         {

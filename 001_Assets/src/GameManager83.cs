@@ -138,16 +138,16 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     {
         flag = true;
         CalculationInput12 data = new CalculationInput12();
-        if (!double.TryParse(items[2].value, out data.jf)) { flag = false; }
-        if (!double.TryParse(items[3].value, out data.lu)) { flag = false; }
-        if (!double.TryParse(items[4].value, out data.ke)) { flag = false; }
+        if (!double.TryParse(items[2].value, out data.h)) { flag = false; }
+        if (!double.TryParse(items[3].value, out data.V)) { flag = false; }
+        if (!double.TryParse(items[4].value, out data.Cover)) { flag = false; }
 
         //pump属性设置
-        data.hh = new SecondaryOptions(items[7].selectedIndex);
+        data.ConcreteOptions = new SecondaryOptions(items[7].selectedIndex);
         if (items[7].value == StringDecryptor.ResolveText410(""))
         {
-            if (!double.TryParse(items[8].value, out data.hh.ft)) { flag = false; }
-            data.hh.bpe();
+            if (!double.TryParse(items[8].value, out data.ConcreteOptions.ft)) { flag = false; }
+            data.ConcreteOptions.bpe();
         }
         return data;
     }
@@ -336,13 +336,13 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     /// </summary>
     private void LoadDefaultData()
     {
-        CalculationInput12 hh = new CalculationInput12();                       //储存默认数据
-        items[2].value = hh.jf.ToString();//定性流量默认
-        items[3].value = hh.lu.ToString();//管路长度默认
-        items[4].value = hh.ke.ToString();//总扬程默认
+        CalculationInput12 defaults = new CalculationInput12();                       //储存默认数据
+        items[2].value = defaults.h.ToString();//定性流量默认
+        items[3].value = defaults.V.ToString();//管路长度默认
+        items[4].value = defaults.Cover.ToString();//总扬程默认
         items[7].selectedIndex = 3;         //水泵类型
         items[7].value = StringDecryptor.ResolveText263("ojMw");//水泵类型
-        items[8].value = hh.ft.ToString();//水泵效率
+        items[8].value = defaults.ft.ToString();//水泵效率
 
     }
 

@@ -213,7 +213,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         items[8].AddIndexChangedListener(OnConcreteGradeChanged);
         popContainerItems = PopContainerBuilder.LoadItems(crel.ResolveText156("LW1scy8=") + nodeID);
         popContainerItems[0].setElement(AppSettings.isShowUnit);
-        popContainerItems[0].addListener(OnIsAddUnitChange);
+        popContainerItems[0].addListener(OnShowUnitChanged);
         popContainerItems[1].setElement(AppSettings.Decimal + "");
         popContainerItems[1].addListener(OnDecimalChange);
         if (AppSettings.SafetyFactor == 1.0f)
@@ -296,7 +296,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
     }
 
-    void OnIsAddUnitChange(bool isTrue)
+    void OnShowUnitChanged(bool isTrue)
     {
         AppSettings.isShowUnit = isTrue;
         foreach (UiItem i in items)
@@ -346,16 +346,16 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 
     void InitalParam()
     {
-        InputValues2 AU = new InputValues2();
-        items[2].value = AU.value1.ToString();
-        items[3].value = AU.value2.ToString();
-        items[4].value = AU.value3.ToString();
+        InputValues2 defaults = new InputValues2();
+        items[2].value = defaults.V.ToString();
+        items[3].value = defaults.b.ToString();
+        items[4].value = defaults.h0.ToString();
         items[5].selectedIndex = 0;
         items[5].value = crel.ResolveText337("uZiv");
         items[8].selectedIndex = 3;
         items[8].value = crel.ResolveText337("HDMw");
-        items[9].value = AU.basicFz.ToString();
-        items[10].value = AU.basicFm.ToString();
+        items[9].value = defaults.fc.ToString();
+        items[10].value = defaults.ft.ToString();
     }
 
     bool CheckRegistraton()
@@ -379,26 +379,26 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
     BasicClass ReadInputs(out bool boolInput)
     {
         boolInput = true;
-        InputValues2 AU = new InputValues2();
-        if (double.TryParse(items[2].value, out AU.value1) == false) { boolInput = false; }
-        if (double.TryParse(items[3].value, out AU.value2) == false) { boolInput = false; }
-        if (double.TryParse(items[4].value, out AU.value3) == false) { boolInput = false; }
+        InputValues2 input = new InputValues2();
+        if (double.TryParse(items[2].value, out input.V) == false) { boolInput = false; }
+        if (double.TryParse(items[3].value, out input.b) == false) { boolInput = false; }
+        if (double.TryParse(items[4].value, out input.h0) == false) { boolInput = false; }
         
         if (items[5].selectedIndex == 0)
         {
-            AU.isTrue = true;
+            input.WebRatioAtMost4 = true;
         }
         else
         {
-            AU.isTrue = false;
+            input.WebRatioAtMost4 = false;
         }
-        AU.methodNum = new SecondaryOptions(items[8].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[8].selectedIndex);
         if (items[8].value == crel.ResolveText490(""))
         {
-            if (double.TryParse(items[9].value, out AU.methodNum.basicFz) == false) { boolInput = false; }
-            if (double.TryParse(items[10].value, out AU.methodNum.basicFm) == false) { boolInput = false; }
+            if (double.TryParse(items[9].value, out input.ConcreteOptions.CustomFc84) == false) { boolInput = false; }
+            if (double.TryParse(items[10].value, out input.ConcreteOptions.CustomFt84) == false) { boolInput = false; }
         }
-        return AU;
+        return input;
     }
     public ViewMode GetMode()
     {

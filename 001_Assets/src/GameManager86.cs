@@ -515,61 +515,61 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
     BasicClass ReadInputs(out bool act)
     {
         act = true;
-        InputValues3 sysConfig = new InputValues3();
-        if (!double.TryParse(items[2].value, out sysConfig.V))
+        InputValues3 input = new InputValues3();
+        if (!double.TryParse(items[2].value, out input.V))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[3].value, out sysConfig.b))
+        if (!double.TryParse(items[3].value, out input.b))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[4].value, out sysConfig.h))
+        if (!double.TryParse(items[4].value, out input.h))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[5].value, out sysConfig.Cover))
+        if (!double.TryParse(items[5].value, out input.Cover))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[6].value, out sysConfig.Asv))
+        if (!double.TryParse(items[6].value, out input.Asv))
         {
             act = false;
 
         }
-        if (!double.TryParse(items[7].value, out sysConfig.Gravity_Acceleration))
+        if (!double.TryParse(items[7].value, out input.Gravity_Acceleration))
         {
             act = false;
 
         }
-        sysConfig.YuaXi_Way = new SecondaryOptions(items[10].selectedIndex);
+        input.ConcreteOptions = new SecondaryOptions(items[10].selectedIndex);
         if (items[10].value == "自定义")
         {
-            if (!double.TryParse(items[11].value, out sysConfig.YuaXi_Way.CustomFc86))
+            if (!double.TryParse(items[11].value, out input.ConcreteOptions.CustomFc86))
             {
                 act = false;
 
             }
-            if (!double.TryParse(items[12].value, out sysConfig.YuaXi_Way.CustomFt86))
+            if (!double.TryParse(items[12].value, out input.ConcreteOptions.CustomFt86))
             {
                 act = false;
 
             }
         }
-        sysConfig.HHLX = new ExtraOptions(items[13].selectedIndex);
+        input.StirrupOptions = new ExtraOptions(items[13].selectedIndex);
         if (items[13].value == "自定义")
         {
-            if (!double.TryParse(items[14].value, out sysConfig.HHLX.CustomFyv86))
+            if (!double.TryParse(items[14].value, out input.StirrupOptions.CustomFyv86))
             {
                 act = false;
 
             }
         }
-        return sysConfig;
+        return input;
     }
 
     //系统打开当前Xml档

@@ -26,7 +26,7 @@ namespace Algorithm
         public double a;    ////剪跨a
         public double Cover;    ////as
         public double Asb;    ////弯起钢筋面积Asb
-        public SecondaryOptions safeType = new SecondaryOptions(3);    ////混凝土
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
         public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
         public ExtraOptions RebarOptions = new ExtraOptions(2);    ////纵筋(弯起钢筋)
 
@@ -63,18 +63,18 @@ namespace Algorithm
             q = a;
             ke = Cover;
             ko = Asb;
-            if (safeType.type == ConcreteGrade.UserDefine)
+            if (ConcreteOptions.type == ConcreteGrade.UserDefine)
             {
-                safeType.fc = safeType.CustomFc63;
-                safeType.ft = safeType.CustomFt63;
-                safeType.Ec = safeType.CustomEc63;
-                safeType.bpe();
+                ConcreteOptions.fc = ConcreteOptions.CustomFc63;
+                ConcreteOptions.ft = ConcreteOptions.CustomFt63;
+                ConcreteOptions.Ec = ConcreteOptions.CustomEc63;
+                ConcreteOptions.bpe();
             }
-            if (StirrupOptions.customValue > 0)
-                StirrupOptions.fy = StirrupOptions.customValue;
-            if (RebarOptions.customValue > 0)
-                RebarOptions.fy = RebarOptions.customValue;
-            hh = safeType;
+            if (StirrupOptions.CustomFy63 > 0)
+                StirrupOptions.fy = StirrupOptions.CustomFy63;
+            if (RebarOptions.CustomFy63 > 0)
+                RebarOptions.fy = RebarOptions.CustomFy63;
+            hh = ConcreteOptions;
             iz = StirrupOptions;
             hi = RebarOptions;
             base.calculation();
@@ -96,6 +96,6 @@ namespace Algorithm
     /// </summary>
     public partial class ExtraOptions
     {
-        public double customValue;
+        public double CustomFy63;
     }
 }

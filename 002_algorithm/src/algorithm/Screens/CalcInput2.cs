@@ -18,7 +18,7 @@ namespace Algorithm
 
         public double l0;    ////l0(m)
         public bool ConsiderSecondOrder;    ////考虑二阶效应
-        public FormulaKind I_FormSelfDefinition = FormulaKind.IHL;
+        public FormulaKind ColumnType = FormulaKind.IHL;
         public double e0;    ////e0
         public double eta;    ////η
         public double M2;    ////M2
@@ -82,7 +82,7 @@ namespace Algorithm
         {
             EffectiveLength = l0;
             ConsiderSlenderness = ConsiderSecondOrder;
-            Kind = (ColumnKind)I_FormSelfDefinition;
+            Kind = (ColumnKind)ColumnType;
             MomentEccentricity = e0;
             MagnificationFactor = eta;
             LargerEndMoment = M2;

@@ -5,15 +5,15 @@ namespace Algorithm
     /// </summary>
     public class CalcInput4 : TorsionDesign
     {
-        public double Tu = 20.0;    ////T(kN·m)
+        public double T = 20.0;    ////T(kN·m)
         public double b = 300.0;
-        public double jf = 500.0;    ////h
-        public double pp = 0.0;    ////b'f
-        public double pq = 0.0;    ////h'f
-        public double ke = 30.0;    ////as
-        public SecondaryOptions hh = new SecondaryOptions(3);    ////混凝土
-        public ExtraOptions iz = new ExtraOptions(0);    ////箍筋
-        public ExtraOptions hi = new ExtraOptions(2);    ////纵筋
+        public double h = 500.0;    ////h
+        public double bfPrime = 0.0;    ////b'f
+        public double hfPrime = 0.0;    ////h'f
+        public double a_s = 30.0;    ////as
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
+        public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
+        public ExtraOptions RebarOptions = new ExtraOptions(2);    ////纵筋
 
         public double fc
         {
@@ -49,29 +49,29 @@ namespace Algorithm
 
         public override void calculation()
         {
-            if (hh.type == ConcreteGrade.UserDefine)
+            if (ConcreteOptions.type == ConcreteGrade.UserDefine)
             {
-                hh.CubeStrength = hh.@in;
-                hh.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(hh.@in);
-                hh.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(hh.@in);
+                ConcreteOptions.CubeStrength = ConcreteOptions.CustomFcuk72;
+                ConcreteOptions.Alpha1Factor = ConcreteDesignFormulas.GetAlpha1FactorAlt(ConcreteOptions.CustomFcuk72);
+                ConcreteOptions.Beta1Factor = ConcreteDesignFormulas.GetBeta1Factor(ConcreteOptions.CustomFcuk72);
             }
-            ConcreteData = hh;
-            Stirrup = iz;
-            Steel = hi;
-            AppliedTorsion = Tu;
+            ConcreteData = ConcreteOptions;
+            Stirrup = StirrupOptions;
+            Steel = RebarOptions;
+            AppliedTorsion = T;
             ShortSide = b;
-            OverallDepth = jf;
-            FlangeWidth = pp;
-            FlangeDepth = pq;
-            Cover = ke;
-            CoreWidth = b - 2.0 * ke;
-            CoreHeight = jf - 2.0 * ke;
+            OverallDepth = h;
+            FlangeWidth = bfPrime;
+            FlangeDepth = hfPrime;
+            Cover = a_s;
+            CoreWidth = b - 2.0 * a_s;
+            CoreHeight = h - 2.0 * a_s;
             base.calculation();
         }
     }
 
     public partial class SecondaryOptions
     {
-        public double @in;    ////自定义fcu,k
+        public double CustomFcuk72;    ////自定义fcu,k
     }
 }

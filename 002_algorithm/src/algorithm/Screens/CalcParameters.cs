@@ -13,8 +13,8 @@ namespace Algorithm
         public double A;    ////A
         public double l0;    ////l0(m)
         public double AsPrime;    ////As'
-        public SecondaryOptions hh = new SecondaryOptions(3);
-        public ExtraOptions hi = new ExtraOptions(2);
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);
+        public ExtraOptions SteelOptions = new ExtraOptions(2);
 
         public CalcParameters()
         {
@@ -53,8 +53,8 @@ namespace Algorithm
             Area = A;
             EffectiveLength = l0;
             SteelArea = AsPrime;
-            Concrete = hh;
-            Steel = hi;
+            Concrete = ConcreteOptions;
+            Steel = SteelOptions;
             base.calculation();
         }
     }

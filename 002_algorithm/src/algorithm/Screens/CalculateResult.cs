@@ -32,8 +32,8 @@ namespace Algorithm
         public double My;    ////My(kN·m)
         public double lambdaY;    ////λy
         public double CoverDistanceY;    ////asy
-        public SecondaryOptions nowSecondMethod = new SecondaryOptions(3);    ////混凝土
-        public ExtraOptions nowThirdMethod = new ExtraOptions(0);    ////箍筋
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
+        public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
 
         public CalculateResult()
         {
@@ -78,17 +78,17 @@ namespace Algorithm
             MomentY = My;
             ShapeFactorY = lambdaY;
             CoverY = CoverDistanceY;
-            if (nowSecondMethod.type == ConcreteGrade.UserDefine)
+            if (ConcreteOptions.type == ConcreteGrade.UserDefine)
             {
-                nowSecondMethod.fc = nowSecondMethod.CustomFc66;
-                nowSecondMethod.ft = nowSecondMethod.CustomFt66;
-                nowSecondMethod.Ec = nowSecondMethod.CustomEc66;
-                nowSecondMethod.bpe();
+                ConcreteOptions.fc = ConcreteOptions.CustomFc66;
+                ConcreteOptions.ft = ConcreteOptions.CustomFt66;
+                ConcreteOptions.Ec = ConcreteOptions.CustomEc66;
+                ConcreteOptions.bpe();
             }
-            if (nowThirdMethod.CustomFyv66 > 0)
-                nowThirdMethod.fy = nowThirdMethod.CustomFyv66;
-            Material = nowSecondMethod;
-            Steel = nowThirdMethod;
+            if (StirrupOptions.CustomFyv66 > 0)
+                StirrupOptions.fy = StirrupOptions.CustomFyv66;
+            Material = ConcreteOptions;
+            Steel = StirrupOptions;
             base.calculation();
         }
     }

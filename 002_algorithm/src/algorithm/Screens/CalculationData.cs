@@ -18,7 +18,7 @@ namespace Algorithm
 
         public bool ConsiderSecondOrder;    ////考虑二阶效应
         public double l0;    ////l0(m)
-        public PCB pcb = PCB.U_Double;
+        public PCB ColumnType = PCB.U_Double;
         public double e0x;    ////e0x
         public double etaX;    ////ηx
         public double M2x;    ////M2x
@@ -32,7 +32,7 @@ namespace Algorithm
         public double h;    ////h
         public double CoverX;    ////X向as
         public double CoverY;    ////Y向as
-        public SecondaryOptions userFunction = new SecondaryOptions(3);
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);
         public ExtraOptions SteelOptions = new ExtraOptions(2);
 
         public CalculationData()
@@ -54,7 +54,7 @@ namespace Algorithm
             CoverY = CoverWidth;
         }
 
-        public double userFunctionA
+        public double DefaultFc
         {
             get
             {
@@ -62,7 +62,7 @@ namespace Algorithm
             }
         }
 
-        public double userFunctionB
+        public double DefaultFt
         {
             get
             {
@@ -90,7 +90,7 @@ namespace Algorithm
         {
             UseSlenderness = ConsiderSecondOrder;
             EffectiveLength = l0;
-            SectionKind = (ColumnKind)pcb;
+            SectionKind = (ColumnKind)ColumnType;
             MomentEccentricityX = e0x;
             MagnifierX = etaX;
             LargerEndMomentX = M2x;
@@ -108,24 +108,24 @@ namespace Algorithm
                 SteelOptions.fy = SteelOptions.CustomFy56;
             if (!double.IsNaN(SteelOptions.CustomEs56))
                 SteelOptions.Es = SteelOptions.CustomEs56;
-            Concrete = userFunction;
+            Concrete = ConcreteOptions;
             Steel = SteelOptions;
             base.calculation();
         }
     }
 
     /// <summary>
-    /// 自定义的 fc、ft（界面56），autoChange() 交给 fc、ft 并重算 α1、β1、εcu
+    /// 自定义的 fc、ft（界面56），ApplyCustomStrengths56() 交给 fc、ft 并重算 α1、β1、εcu
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double valueA;
-        public double valueB;
+        public double CustomFc56;
+        public double CustomFt56;
 
-        public void autoChange()
+        public void ApplyCustomStrengths56()
         {
-            this.fc = this.valueA;
-            this.ft = this.valueB;
+            this.fc = this.CustomFc56;
+            this.ft = this.CustomFt56;
             this.UpdateFromConcreteStrength();
         }
     }

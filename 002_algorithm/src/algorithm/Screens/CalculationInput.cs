@@ -13,8 +13,8 @@ namespace Algorithm
         public double A;    ////A
         public double l0;    ////l0(m)
         public double AsPrime;    ////As'
-        public SecondaryOptions Secondary = new SecondaryOptions(3);
-        public ExtraOptions Extra = new ExtraOptions(2);
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);
+        public ExtraOptions SteelOptions = new ExtraOptions(2);
 
         public CalculationInput()
         {
@@ -53,12 +53,12 @@ namespace Algorithm
             Area = A;
             EffectiveLength = l0;
             SteelArea = AsPrime;
-            if (!double.IsNaN(Secondary.Value))
-                Secondary.fc = Secondary.Value;
-            if (!double.IsNaN(Extra.Value))
-                Extra.fy = Extra.Value;
-            Concrete = Secondary;
-            Steel = Extra;
+            if (!double.IsNaN(ConcreteOptions.CustomFc33))
+                ConcreteOptions.fc = ConcreteOptions.CustomFc33;
+            if (!double.IsNaN(SteelOptions.CustomFy))
+                SteelOptions.fy = SteelOptions.CustomFy;
+            Concrete = ConcreteOptions;
+            Steel = SteelOptions;
             base.calculation();
         }
     }
@@ -68,7 +68,7 @@ namespace Algorithm
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double Value = double.NaN;
+        public double CustomFc33 = double.NaN;
     }
 
     /// <summary>
@@ -76,6 +76,6 @@ namespace Algorithm
     /// </summary>
     public partial class ExtraOptions
     {
-        public double Value = double.NaN;
+        public double CustomFy = double.NaN;
     }
 }

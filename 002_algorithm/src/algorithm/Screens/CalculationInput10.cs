@@ -24,13 +24,13 @@ namespace Algorithm
             CornerColumn
         }
 
-        public double jf = 200.0;    ////板厚h
-        public double lj = 500.0;    ////柱截面边长a(垂直于板边)
-        public double lk = 500.0;    ////柱截面边长b(平行于板边)
-        public double ll = 400.0;    ////集中反力设计值Fl(kN)
-        public CalcMethod li = CalcMethod.InteriorColumn;
-        public double ke = 20.0;    ////as
-        public SecondaryOptions hh = new SecondaryOptions(3);    ////混凝土
+        public double h = 200.0;    ////板厚h
+        public double a = 500.0;    ////柱截面边长a(垂直于板边)
+        public double b = 500.0;    ////柱截面边长b(平行于板边)
+        public double Fl = 400.0;    ////集中反力设计值Fl(kN)
+        public CalcMethod ColumnPosition = CalcMethod.InteriorColumn;
+        public double Cover = 20.0;    ////as
+        public SecondaryOptions Concrete = new SecondaryOptions(3);    ////混凝土
         public double EffectiveDepth;    ////h0
         public double Perimeter;    ////um
         public double ShapeFactor;    ////βs
@@ -45,7 +45,7 @@ namespace Algorithm
         {
             get
             {
-                return MathHelpers.RoundTo(hh.ft, 2);
+                return MathHelpers.RoundTo(Concrete.ft, 2);
             }
         }
 
@@ -54,21 +54,21 @@ namespace Algorithm
         /// </summary>
         protected void PunchingGeometry()
         {
-            double h0 = EffectiveDepth = jf - ke;
-            ShapeFactor = Math.Max(Math.Max(lj, lk) / Math.Min(lj, lk), 2.0);
-            if (li == CalcMethod.InteriorColumn)
+            double h0 = EffectiveDepth = h - Cover;
+            ShapeFactor = Math.Max(Math.Max(a, b) / Math.Min(a, b), 2.0);
+            if (ColumnPosition == CalcMethod.InteriorColumn)
             {
-                Perimeter = 2.0 * (lj + lk) + 4.0 * h0;
+                Perimeter = 2.0 * (a + b) + 4.0 * h0;
                 PositionFactor = 40.0;
             }
-            else if (li == CalcMethod.EdgeColumn)
+            else if (ColumnPosition == CalcMethod.EdgeColumn)
             {
-                Perimeter = 2.0 * lj + lk + 2.0 * h0;
+                Perimeter = 2.0 * a + b + 2.0 * h0;
                 PositionFactor = 30.0;
             }
             else
             {
-                Perimeter = lj + lk + h0;
+                Perimeter = a + b + h0;
                 PositionFactor = 20.0;
             }
             Eta1 = 0.4 + 1.2 / ShapeFactor;
@@ -82,13 +82,13 @@ namespace Algorithm
             InterpolationTable table = new InterpolationTable(2);
             table.SetXValues(new double[] { 800, 2000 });
             table.SetYValuesParams(new double[] { 1.0, 0.9 });
-            DepthFactor = table.Interpolate(jf);
-            Capacity = 0.7 * DepthFactor * hh.ft * Eta * Perimeter * EffectiveDepth / 1000.0 / BasicClass.SafetyFactor;
+            DepthFactor = table.Interpolate(h);
+            Capacity = 0.7 * DepthFactor * Concrete.ft * Eta * Perimeter * EffectiveDepth / 1000.0 / BasicClass.SafetyFactor;
         }
 
         public override List<string> simpleResultOutput()
         {
-            return new List<string> { "Flu=" + MathHelpers.FormatDecimalPlaces(Capacity, false) + "kN", ll <= Capacity ? "Fl≤Flu，满足要求" : "Fl＞Flu，不满足要求" };
+            return new List<string> { "Flu=" + MathHelpers.FormatDecimalPlaces(Capacity, false) + "kN", Fl <= Capacity ? "Fl≤Flu，满足要求" : "Fl＞Flu，不满足要求" };
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace Algorithm
             string[] perimeter = { "um=2(a+b)+4h0=", "um=2a+b+2h0=", "um=a+b+h0=" };
             List<string> list = new List<string>();
             list.Add("h0=h-as=" + MathHelpers.RoundTo(EffectiveDepth, 1) + "mm");
-            list.Add(perimeter[(int)li] + MathHelpers.FormatDecimalPlaces(Perimeter, false) + "mm");
+            list.Add(perimeter[(int)ColumnPosition] + MathHelpers.FormatDecimalPlaces(Perimeter, false) + "mm");
             list.Add("βs=" + MathHelpers.RoundTo(ShapeFactor, 2) + "，η1=0.4+1.2/βs=" + MathHelpers.RoundTo(Eta1, 3));
             list.Add("αs=" + PositionFactor + "，η2=0.5+αsh0/(4um)=" + MathHelpers.RoundTo(Eta2, 3));
             list.Add("η=min(η1，η2)=" + MathHelpers.RoundTo(Eta, 3));
@@ -111,7 +111,7 @@ namespace Algorithm
             List<string> list = PunchingOutput();
             list.Add("βh=" + MathHelpers.RoundTo(DepthFactor, 3));
             list.Add("Flu=0.7βhftηumh0" + (BasicClass.isSafetyFactorEqual1 ? "" : "/γ0") + "=" + MathHelpers.FormatDecimalPlaces(Capacity, false) + "kN");
-            list.Add(ll <= Capacity ? "∵Fl≤Flu，受冲切承载力满足要求" : "∵Fl＞Flu，受冲切承载力不满足要求");
+            list.Add(Fl <= Capacity ? "∵Fl≤Flu，受冲切承载力满足要求" : "∵Fl＞Flu，受冲切承载力不满足要求");
             return list;
         }
     }

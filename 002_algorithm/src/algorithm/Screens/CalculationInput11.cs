@@ -31,17 +31,17 @@ namespace Algorithm
         public double a4 = 550.0;    ////集中反力设计值Fl(kN)
         public PriceType a5 = PriceType.InteriorColumn;
         public double a6 = 20.0;    ////as
-        public double a7 = 1000.0;    ////与冲切破坏锥体斜截面相交的全部箍筋截面面积Asvu
-        public double a9 = 0.0;    ////与冲切破坏锥体斜截面相交的全部弯起钢筋截面面积Asbu
-        public double a10 = 45.0;    ////弯起钢筋与板底面的夹角α(°)
+        public double Asvu = 1000.0;    ////与冲切破坏锥体斜截面相交的全部箍筋截面面积Asvu
+        public double Asbu = 0.0;    ////与冲切破坏锥体斜截面相交的全部弯起钢筋截面面积Asbu
+        public double alpha = 45.0;    ////弯起钢筋与板底面的夹角α(°)
         public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
-        public ExtraOptions hv = new ExtraOptions(0);    ////箍筋
-        public ExtraOptions jud = new ExtraOptions(2);    ////弯起钢筋
+        public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
+        public ExtraOptions RebarOptions = new ExtraOptions(2);    ////弯起钢筋
         public double SectionLimit;    ////1.2ftηumh0(kN)
         public double ReinforcedCapacity;    ////配置抗冲切钢筋的受冲切承载力(kN)
         public bool YieldCapped;
 
-        public double am
+        public double ConcreteFt
         {
             get
             {
@@ -49,41 +49,41 @@ namespace Algorithm
             }
         }
 
-        public double aoc
+        public double StirrupFy
         {
             get
             {
-                return hv.fy;
+                return StirrupOptions.fy;
             }
         }
 
-        public double aob
+        public double RebarFy
         {
             get
             {
-                return jud.fy;
+                return RebarOptions.fy;
             }
         }
 
         public override void calculation()
         {
-            if (hv.ah7 != 0.0)
-                hv.fy = hv.ah7;
-            if (jud.ah7 != 0.0)
-                jud.fy = jud.ah7;
-            jf = a1;
-            lj = a2;
-            lk = a3;
-            ll = a4;
-            li = (CalcMethod)a5;
-            ke = a6;
-            hh = ConcreteOptions;
+            if (StirrupOptions.CustomFy82 != 0.0)
+                StirrupOptions.fy = StirrupOptions.CustomFy82;
+            if (RebarOptions.CustomFy82 != 0.0)
+                RebarOptions.fy = RebarOptions.CustomFy82;
+            h = a1;
+            a = a2;
+            b = a3;
+            Fl = a4;
+            ColumnPosition = (CalcMethod)a5;
+            Cover = a6;
+            Concrete = ConcreteOptions;
             PunchingGeometry();
-            YieldCapped = hv.fy > 360.0;
-            double fyv = YieldCapped ? 360.0 : hv.fy;
-            double concrete = Eta * Perimeter * EffectiveDepth * hh.ft;
+            YieldCapped = StirrupOptions.fy > 360.0;
+            double fyv = YieldCapped ? 360.0 : StirrupOptions.fy;
+            double concrete = Eta * Perimeter * EffectiveDepth * Concrete.ft;
             SectionLimit = 1.2 * concrete / 1000.0 / BasicClass.SafetyFactor;
-            ReinforcedCapacity = (0.5 * concrete + 0.8 * fyv * a7 + 0.8 * jud.fy * a9 * Math.Sin(a10 / 180.0 * Math.PI)) / 1000.0 / BasicClass.SafetyFactor;
+            ReinforcedCapacity = (0.5 * concrete + 0.8 * fyv * Asvu + 0.8 * RebarOptions.fy * Asbu * Math.Sin(alpha / 180.0 * Math.PI)) / 1000.0 / BasicClass.SafetyFactor;
             Capacity = Math.Min(SectionLimit, ReinforcedCapacity);
         }
 
@@ -97,24 +97,24 @@ namespace Algorithm
             list.Add("截面限值1.2ftηumh0" + divisor + "=" + MathHelpers.FormatDecimalPlaces(SectionLimit, false) + "kN");
             list.Add("0.5ftηumh0+0.8fyvAsvu+0.8fyAsbusinα" + divisor + "=" + MathHelpers.FormatDecimalPlaces(ReinforcedCapacity, false) + "kN");
             list.Add("Flu=" + MathHelpers.FormatDecimalPlaces(Capacity, false) + "kN");
-            list.Add(ll <= Capacity ? "∵Fl≤Flu，受冲切承载力满足要求" : (ll > SectionLimit ? "∵Fl＞1.2ftηumh0，截面尺寸不满足要求，请加大板厚" : "∵Fl＞Flu，受冲切承载力不满足要求，请增加抗冲切钢筋"));
+            list.Add(Fl <= Capacity ? "∵Fl≤Flu，受冲切承载力满足要求" : (Fl > SectionLimit ? "∵Fl＞1.2ftηumh0，截面尺寸不满足要求，请加大板厚" : "∵Fl＞Flu，受冲切承载力不满足要求，请增加抗冲切钢筋"));
             return list;
         }
     }
 
     public partial class SecondaryOptions
     {
-        public double m20;    ////自定义ft
+        public double CustomFt82;    ////自定义ft
 
-        public void AutoCalculate()
+        public void ApplyCustomFt82()
         {
-            this.ft = m20;
+            this.ft = CustomFt82;
             this.bpe();
         }
     }
 
     public partial class ExtraOptions
     {
-        public double ah7;    ////自定义fy(fyv)
+        public double CustomFy82;    ////自定义fy(fyv)
     }
 }

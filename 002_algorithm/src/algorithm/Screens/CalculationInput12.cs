@@ -8,10 +8,10 @@ namespace Algorithm
     /// </summary>
     public class CalculationInput12 : BasicClass
     {
-        public double jf = 120.0;    ////板厚h
-        public double lu = 50.0;    ////每米板宽的剪力设计值V(kN)
-        public double ke = 20.0;    ////as
-        public SecondaryOptions hh = new SecondaryOptions(3);    ////混凝土
+        public double h = 120.0;    ////板厚h
+        public double V = 50.0;    ////每米板宽的剪力设计值V(kN)
+        public double Cover = 20.0;    ////as
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
         public double EffectiveDepth;    ////h0
         public double DepthFactor;    ////βh
         public double Capacity;    ////0.7βhftbh0(kN)
@@ -20,20 +20,20 @@ namespace Algorithm
         {
             get
             {
-                return MathHelpers.RoundTo(hh.ft, 2);
+                return MathHelpers.RoundTo(ConcreteOptions.ft, 2);
             }
         }
 
         public override void calculation()
         {
-            EffectiveDepth = jf - ke;
+            EffectiveDepth = h - Cover;
             DepthFactor = Math.Pow(800.0 / MathHelpers.Clamp(EffectiveDepth, 800.0, 2000.0), 0.25);
-            Capacity = 0.7 * DepthFactor * hh.ft * 1000.0 * EffectiveDepth / 1000.0 / BasicClass.SafetyFactor;
+            Capacity = 0.7 * DepthFactor * ConcreteOptions.ft * 1000.0 * EffectiveDepth / 1000.0 / BasicClass.SafetyFactor;
         }
 
         public override List<string> simpleResultOutput()
         {
-            return new List<string> { "Vu=" + MathHelpers.FormatDecimalPlaces(Capacity, false) + "kN", lu <= Capacity ? "V≤Vu，满足要求" : "V＞Vu，不满足要求" };
+            return new List<string> { "Vu=" + MathHelpers.FormatDecimalPlaces(Capacity, false) + "kN", V <= Capacity ? "V≤Vu，满足要求" : "V＞Vu，不满足要求" };
         }
 
         public override List<string> resultOutput()
@@ -42,7 +42,7 @@ namespace Algorithm
             list.Add("h0=h-as=" + MathHelpers.RoundTo(EffectiveDepth, 1) + "mm，b=1000mm");
             list.Add("βh=(800/h0)^(1/4)=" + MathHelpers.RoundTo(DepthFactor, 3) + (EffectiveDepth < 800.0 ? "(h0＜800mm，取800mm)" : EffectiveDepth > 2000.0 ? "(h0＞2000mm，取2000mm)" : ""));
             list.Add("Vu=0.7βhftbh0" + (BasicClass.isSafetyFactorEqual1 ? "" : "/γ0") + "=" + MathHelpers.FormatDecimalPlaces(Capacity, false) + "kN");
-            list.Add(lu <= Capacity ? "∵V≤Vu，受剪承载力满足要求" : "∵V＞Vu，受剪承载力不满足要求，请加大板厚");
+            list.Add(V <= Capacity ? "∵V≤Vu，受剪承载力满足要求" : "∵V＞Vu，受剪承载力不满足要求，请加大板厚");
             return list;
         }
     }

@@ -5,24 +5,24 @@ namespace Algorithm
     /// </summary>
     public class CalculationInput14 : ReinforcedBeamSection
     {
-        public double dl;    ////b
-        public double dli;    ////h
-        public double db;    ////as
-        public double dbi;    ////as'
-        public double dbm;    ////As
-        public double dbw;    ////As'
-        public SecondaryOptions cx;    ////混凝土
-        public ExtraOptions cy;    ////受拉钢筋
-        public ExtraOptions cz;    ////受压钢筋
+        public double b;    ////b
+        public double h;    ////h
+        public double a_s;    ////as
+        public double a_sPrime;    ////as'
+        public double As;    ////As
+        public double AsPrime;    ////As'
+        public SecondaryOptions ConcreteOptions;    ////混凝土
+        public ExtraOptions TensionSteelOptions;    ////受拉钢筋
+        public ExtraOptions CompressionSteelOptions;    ////受压钢筋
 
         public CalculationInput14()
         {
-            dl = SectionWidth;
-            dli = SectionDepth;
-            db = CoverDistance;
-            dbi = CompressionCover;
-            dbm = TotalSteelArea;
-            dbw = CompressionSteelArea;
+            b = SectionWidth;
+            h = SectionDepth;
+            a_s = CoverDistance;
+            a_sPrime = CompressionCover;
+            As = TotalSteelArea;
+            AsPrime = CompressionSteelArea;
         }
 
         public double fc { get { return Concrete.fc; } }
@@ -33,15 +33,15 @@ namespace Algorithm
 
         public override void calculation()
         {
-            SectionWidth = dl;
-            SectionDepth = dli;
-            CoverDistance = db;
-            CompressionCover = dbi;
-            TotalSteelArea = dbm;
-            CompressionSteelArea = dbw;
-            Concrete = cx ?? Concrete;
-            MainSteel = cy ?? MainSteel;
-            SecondarySteel = cz ?? SecondarySteel;
+            SectionWidth = b;
+            SectionDepth = h;
+            CoverDistance = a_s;
+            CompressionCover = a_sPrime;
+            TotalSteelArea = As;
+            CompressionSteelArea = AsPrime;
+            Concrete = ConcreteOptions ?? Concrete;
+            MainSteel = TensionSteelOptions ?? MainSteel;
+            SecondarySteel = CompressionSteelOptions ?? SecondarySteel;
             base.calculation();
         }
     }

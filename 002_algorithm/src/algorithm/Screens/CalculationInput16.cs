@@ -39,9 +39,9 @@ namespace Algorithm
         public double h;    ////h
         public double a_s;    ////as
         public double a_sPrime;    ////as'
-        public SecondaryOptions hh = new SecondaryOptions(3);
-        public ExtraOptions ns = new ExtraOptions(2);
-        public ExtraOptions nt = new ExtraOptions(2);
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);
+        public ExtraOptions TensionSteelOptions = new ExtraOptions(2);
+        public ExtraOptions CompressionSteelOptions = new ExtraOptions(2);
 
         public CalculationInput16()
         {
@@ -83,9 +83,9 @@ namespace Algorithm
             SectionDepth = h;
             CoverDistance = a_s;
             SteelCover = a_sPrime;
-            ConcreteMaterial = hh;
-            PrimarySteel = ns;
-            SecondarySteel = nt;
+            ConcreteMaterial = ConcreteOptions;
+            PrimarySteel = TensionSteelOptions;
+            SecondarySteel = CompressionSteelOptions;
             base.calculation();
         }
     }

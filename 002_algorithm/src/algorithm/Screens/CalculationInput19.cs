@@ -11,9 +11,9 @@ namespace Algorithm
         public double a_sPrime;    ////as'
         public double As;    ////As
         public double AsPrime;    ////As'
-        public SecondaryOptions hh;    ////混凝土
-        public ExtraOptions ns;    ////受拉钢筋
-        public ExtraOptions nt;    ////受压钢筋
+        public SecondaryOptions ConcreteOptions;    ////混凝土
+        public ExtraOptions TensionSteelOptions;    ////受拉钢筋
+        public ExtraOptions CompressionSteelOptions;    ////受压钢筋
 
         public CalculationInput19()
         {
@@ -40,9 +40,9 @@ namespace Algorithm
             CompressionCover = a_sPrime;
             TotalSteelArea = As;
             CompressionSteelArea = AsPrime;
-            Concrete = hh ?? Concrete;
-            MainSteel = ns ?? MainSteel;
-            SecondarySteel = nt ?? SecondarySteel;
+            Concrete = ConcreteOptions ?? Concrete;
+            MainSteel = TensionSteelOptions ?? MainSteel;
+            SecondarySteel = CompressionSteelOptions ?? SecondarySteel;
         }
 
         public override void calculation()

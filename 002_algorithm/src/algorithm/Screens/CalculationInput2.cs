@@ -9,8 +9,8 @@ namespace Algorithm
     {
         public double FlangeOverhangArea = 0.0;    ////受压翼缘面积(b'f-b)h'f(mm²)，矩形截面取0
         public double A = 150000.0;    ////构件全截面面积(mm²)
-        public SecondaryOptions hh = new SecondaryOptions(3);    ////混凝土
-        public ExtraOptions hi = new ExtraOptions(2);    ////纵筋
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
+        public ExtraOptions SteelOptions = new ExtraOptions(2);    ////纵筋
         public double MinimumRatio;    ////ρmin(%)
         public double MinimumArea;    ////As,min(mm²)
 
@@ -18,7 +18,7 @@ namespace Algorithm
         {
             get
             {
-                return MathHelpers.RoundTo(hh.ft, 2);
+                return MathHelpers.RoundTo(ConcreteOptions.ft, 2);
             }
         }
 
@@ -26,13 +26,13 @@ namespace Algorithm
         {
             get
             {
-                return hi.fy;
+                return SteelOptions.fy;
             }
         }
 
         public override void calculation()
         {
-            MinimumRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatio(ActionType.Bending, hi.fy, hh.ft);
+            MinimumRatio = ConcreteDesignFormulas.GetMinimumReinforcementRatio(ActionType.Bending, SteelOptions.fy, ConcreteOptions.ft);
             MinimumArea = MinimumRatio / 100.0 * (A - FlangeOverhangArea);
         }
 
@@ -44,7 +44,7 @@ namespace Algorithm
         public override List<string> resultOutput()
         {
             List<string> list = new List<string>();
-            list.Add("45ft/fy=45×" + MathHelpers.RoundTo(hh.ft, 2) + "/" + MathHelpers.RoundTo(hi.fy, 1) + "=" + MathHelpers.RoundTo(45.0 * hh.ft / hi.fy, 3) + "%");
+            list.Add("45ft/fy=45×" + MathHelpers.RoundTo(ConcreteOptions.ft, 2) + "/" + MathHelpers.RoundTo(SteelOptions.fy, 1) + "=" + MathHelpers.RoundTo(45.0 * ConcreteOptions.ft / SteelOptions.fy, 3) + "%");
             list.Add("ρmin=max(0.20%，45ft/fy)=" + MathHelpers.RoundTo(MinimumRatio, 3) + "%");
             list.Add("A-(b'f-b)h'f=" + MathHelpers.FormatDecimalPlaces(A - FlangeOverhangArea, false) + "mm²");
             list.Add("As,min=ρmin[A-(b'f-b)h'f]=" + MathHelpers.FormatDecimalPlaces(MinimumArea, false) + "mm²");

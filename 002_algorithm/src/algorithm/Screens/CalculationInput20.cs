@@ -8,8 +8,8 @@ namespace Algorithm
         public double h;    ////h
         public double As;    ////As
         public double a_s;    ////as
-        public SecondaryOptions hh;    ////混凝土
-        public ExtraOptions hi;    ////纵筋
+        public SecondaryOptions ConcreteOptions;    ////混凝土
+        public ExtraOptions SteelOptions;    ////纵筋
 
         public CalculationInput20()
         {
@@ -29,8 +29,8 @@ namespace Algorithm
             OverallDepth = h;
             SteelArea = As;
             Cover = a_s;
-            Concrete = hh ?? Concrete;
-            Steel = hi ?? Steel;
+            Concrete = ConcreteOptions ?? Concrete;
+            Steel = SteelOptions ?? Steel;
         }
 
         public override void calculation()

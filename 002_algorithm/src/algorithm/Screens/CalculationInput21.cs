@@ -31,7 +31,7 @@ namespace Algorithm
         public double MyBottom;    ////柱下端My(kN·m)
         public double lambdaY;    ////λy
         public double CoverDistanceY;    ////asy
-        public SecondaryOptions CoOne = new SecondaryOptions(3);    ////混凝土
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
         public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
         public ExtraOptions RebarOptions = new ExtraOptions(2);    ////纵筋(不参与受剪计算)
 
@@ -55,15 +55,15 @@ namespace Algorithm
             CoverDistanceY = CoverY;
         }
 
-        public double CustomValueA => Material.fc;
+        public double fc => Material.fc;
 
-        public double CustomValueB => Material.ft;
+        public double ft => Material.ft;
 
-        public double CustomValueC => Material.Ec;
+        public double Ec => Material.Ec;
 
-        public double CustomValueD => Steel.fy;
+        public double fyv => Steel.fy;
 
-        public double CustomValueE => RebarOptions.fy;
+        public double fy => RebarOptions.fy;
 
         public bool IsSeismic => SeismicGrade != CalcMode.Null;
 
@@ -84,18 +84,18 @@ namespace Algorithm
             MomentY = Math.Max(Math.Abs(MyTop), Math.Abs(MyBottom));
             ShapeFactorY = lambdaY;
             CoverY = CoverDistanceY;
-            if (CoOne.type == ConcreteGrade.UserDefine)
+            if (ConcreteOptions.type == ConcreteGrade.UserDefine)
             {
-                CoOne.fc = CoOne.ValueA;
-                CoOne.ft = CoOne.ValueB;
-                CoOne.Ec = CoOne.ValueC;
-                CoOne.bpe();
+                ConcreteOptions.fc = ConcreteOptions.CustomFc74;
+                ConcreteOptions.ft = ConcreteOptions.CustomFt74;
+                ConcreteOptions.Ec = ConcreteOptions.CustomEc74;
+                ConcreteOptions.bpe();
             }
-            if (StirrupOptions.Value > 0)
-                StirrupOptions.fy = StirrupOptions.Value;
-            if (RebarOptions.Value > 0)
-                RebarOptions.fy = RebarOptions.Value;
-            Material = CoOne;
+            if (StirrupOptions.CustomFy > 0)
+                StirrupOptions.fy = StirrupOptions.CustomFy;
+            if (RebarOptions.CustomFy > 0)
+                RebarOptions.fy = RebarOptions.CustomFy;
+            Material = ConcreteOptions;
             Steel = StirrupOptions;
             if (!IsSeismic)
             {
@@ -201,8 +201,8 @@ namespace Algorithm
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double ValueA;
-        public double ValueB;
-        public double ValueC;
+        public double CustomFc74;
+        public double CustomFt74;
+        public double CustomEc74;
     }
 }

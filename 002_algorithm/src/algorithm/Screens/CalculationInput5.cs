@@ -11,7 +11,7 @@ namespace Algorithm
         }
 
         public SelectionType ShearSpanCase = SelectionType.FrameColumn;
-        public double P = 100;    ////N(kN)
+        public double N = 100;    ////N(kN)
         public double b = 300;    ////b
         public double h = 500;    ////h
         public double M = 50;    ////M(kN·m)，框架柱
@@ -34,7 +34,7 @@ namespace Algorithm
         public override void calculation()
         {
             LoadKind = (CrackLoadKind)ShearSpanCase;
-            AxialForce = P;
+            AxialForce = N;
             SectionWidth = b;
             TotalHeight = h;
             BendingMoment = M;

@@ -20,12 +20,12 @@ namespace Algorithm
         public double a = 1000;    ////a(mm)
         public double lambda = 1.5;    ////λ(自定义)
         public double Cover = 30;    ////as
-        public SecondaryOptions Secondary;
-        public ExtraOptions Extra;
+        public SecondaryOptions ConcreteOptions;
+        public ExtraOptions StirrupOptions;
 
-        public double Bv => Material.fc;
+        public double fc => Material.fc;
 
-        public double Bh => Material.ft;
+        public double ft => Material.ft;
 
         public double fyv => Steel.fy;
 
@@ -41,13 +41,13 @@ namespace Algorithm
             ShearSpan = a;
             ShearSpanRatio = lambda;
             CoverDistance = Cover;
-            if (Secondary != null)
-                Material = Secondary;
-            if (Extra != null)
+            if (ConcreteOptions != null)
+                Material = ConcreteOptions;
+            if (StirrupOptions != null)
             {
-                if (Extra.CustomFyv65 != 0)
-                    Extra.fy = Extra.CustomFyv65;
-                Steel = Extra;
+                if (StirrupOptions.CustomFyv65 != 0)
+                    StirrupOptions.fy = StirrupOptions.CustomFyv65;
+                Steel = StirrupOptions;
             }
             base.calculation();
         }
@@ -55,13 +55,13 @@ namespace Algorithm
 
     public partial class SecondaryOptions
     {
-        public double Bv;    ////自定义 fc
-        public double Bh;    ////自定义 ft
+        public double CustomFc65;    ////自定义 fc
+        public double CustomFt65;    ////自定义 ft
 
-        public void Apply()
+        public void ApplyCustomStrengths65()
         {
-            this.fc = this.Bv;
-            this.ft = this.Bh;
+            this.fc = this.CustomFc65;
+            this.ft = this.CustomFt65;
             this.UpdateFromConcreteStrength();
         }
     }

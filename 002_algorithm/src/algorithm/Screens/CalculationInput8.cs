@@ -15,9 +15,9 @@ namespace Algorithm
         public double alphaS;    ////αs(度)
         public double Asv;    ////Asv
         public double s;    ////s
-        public SecondaryOptions KrOptions = new SecondaryOptions(3);    ////混凝土
-        public ExtraOptions FirstKsOptions = new ExtraOptions(0);    ////箍筋
-        public ExtraOptions SecondKsOptions = new ExtraOptions(2);    ////弯起钢筋
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
+        public ExtraOptions StirrupOptions = new ExtraOptions(0);    ////箍筋
+        public ExtraOptions RebarOptions = new ExtraOptions(2);    ////弯起钢筋
 
         public CalculationInput8()
         {
@@ -32,15 +32,15 @@ namespace Algorithm
             s = StirrupSpacing;
         }
 
-        public double KR_HORIZONTAL_ON => Material.fc;
+        public double fc => Material.fc;
 
-        public double KR_INNER => Material.ft;
+        public double ft => Material.ft;
 
-        public double KR_VERTICAL_DOWN => Material.Ec;
+        public double ConcreteModulus => Material.Ec;
 
-        public double KS_TCTern75J_COLD => Stirrup.fy;
+        public double fyv => Stirrup.fy;
 
-        public double KS_TCTern65F_COLDX => Rebar.fy;
+        public double fy => Rebar.fy;
 
         public override void calculation()
         {
@@ -54,20 +54,20 @@ namespace Algorithm
             BentBarAngle = alphaS;
             StirrupArea = Asv;
             StirrupSpacing = s;
-            if (KrOptions.type == ConcreteGrade.UserDefine)
+            if (ConcreteOptions.type == ConcreteGrade.UserDefine)
             {
-                KrOptions.fc = KrOptions.CustomFc62;
-                KrOptions.ft = KrOptions.CustomFt62;
-                KrOptions.Ec = KrOptions.CustomEc62;
-                KrOptions.bpe();
+                ConcreteOptions.fc = ConcreteOptions.CustomFc62;
+                ConcreteOptions.ft = ConcreteOptions.CustomFt62;
+                ConcreteOptions.Ec = ConcreteOptions.CustomEc62;
+                ConcreteOptions.bpe();
             }
-            if (FirstKsOptions.CustomFy62 > 0)
-                FirstKsOptions.fy = FirstKsOptions.CustomFy62;
-            if (SecondKsOptions.CustomFy62 > 0)
-                SecondKsOptions.fy = SecondKsOptions.CustomFy62;
-            Material = KrOptions;
-            Stirrup = FirstKsOptions;
-            Rebar = SecondKsOptions;
+            if (StirrupOptions.CustomFy62 > 0)
+                StirrupOptions.fy = StirrupOptions.CustomFy62;
+            if (RebarOptions.CustomFy62 > 0)
+                RebarOptions.fy = RebarOptions.CustomFy62;
+            Material = ConcreteOptions;
+            Stirrup = StirrupOptions;
+            Rebar = RebarOptions;
             base.calculation();
         }
     }

@@ -11,7 +11,7 @@ namespace Algorithm
         public double Fl = 1000.0;    ////局部压力设计值Fl(kN)
         public double Al = 40000.0;    ////局部受压面积Al(=Aln，mm²)
         public double Ab = 360000.0;    ////局部受压的计算底面积Ab(mm²)
-        public SecondaryOptions serialNum = new SecondaryOptions(3);    ////混凝土
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);    ////混凝土
         public double StrengthFactor;    ////βc
         public double AreaFactor;    ////βl
         public double Capacity;    ////1.35βcβlfcAln(kN)
@@ -20,15 +20,15 @@ namespace Algorithm
         {
             get
             {
-                return MathHelpers.RoundTo(serialNum.fc, 2);
+                return MathHelpers.RoundTo(ConcreteOptions.fc, 2);
             }
         }
 
         public override void calculation()
         {
-            StrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(serialNum.CubeStrength);
+            StrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(ConcreteOptions.CubeStrength);
             AreaFactor = Math.Sqrt(Ab / Al);
-            Capacity = 1.35 * StrengthFactor * AreaFactor * serialNum.fc * Al / 1000.0 / BasicClass.SafetyFactor;
+            Capacity = 1.35 * StrengthFactor * AreaFactor * ConcreteOptions.fc * Al / 1000.0 / BasicClass.SafetyFactor;
         }
 
         public override List<string> simpleResultOutput()

@@ -11,9 +11,9 @@ namespace Algorithm
         public double dcor;    ////dcor
         public double s;    ////s
         public double Ass1;    ////Ass1
-        public SecondaryOptions Condition = new SecondaryOptions(3);
-        public ExtraOptions FrontOption = new ExtraOptions(2);
-        public ExtraOptions RearOption = new ExtraOptions(2);
+        public SecondaryOptions ConcreteOptions = new SecondaryOptions(3);
+        public ExtraOptions RebarOptions = new ExtraOptions(2);
+        public ExtraOptions StirrupOptions = new ExtraOptions(2);
 
         public CalculatorInput()
         {
@@ -25,7 +25,7 @@ namespace Algorithm
             Ass1 = StirrupLegArea;
         }
 
-        public double CustomValue
+        public double DefaultFc
         {
             get
             {
@@ -33,7 +33,7 @@ namespace Algorithm
             }
         }
 
-        public double FrontCustomValue
+        public double DefaultFy
         {
             get
             {
@@ -41,7 +41,7 @@ namespace Algorithm
             }
         }
 
-        public double RearCustomValue
+        public double DefaultFyv
         {
             get
             {
@@ -57,27 +57,27 @@ namespace Algorithm
             CoreDiameter = dcor;
             StirrupSpacing = s;
             StirrupLegArea = Ass1;
-            if (!double.IsNaN(FrontOption.CustomValue))
-                FrontOption.fy = FrontOption.CustomValue;
-            if (!double.IsNaN(RearOption.CustomValue))
-                RearOption.fy = RearOption.CustomValue;
-            Concrete = Condition;
-            Rebar = FrontOption;
-            Stirrup = RearOption;
+            if (!double.IsNaN(RebarOptions.CustomFy58))
+                RebarOptions.fy = RebarOptions.CustomFy58;
+            if (!double.IsNaN(StirrupOptions.CustomFy58))
+                StirrupOptions.fy = StirrupOptions.CustomFy58;
+            Concrete = ConcreteOptions;
+            Rebar = RebarOptions;
+            Stirrup = StirrupOptions;
             base.calculation();
         }
     }
 
     /// <summary>
-    /// 自定义的 fc（界面58），ApplyCustomValue() 交给 fc 并重算 α1、β1、εcu
+    /// 自定义的 fc（界面58），ApplyCustomFc58() 交给 fc 并重算 α1、β1、εcu
     /// </summary>
     public partial class SecondaryOptions
     {
-        public double CustomValue;
+        public double CustomFc58;
 
-        public void ApplyCustomValue()
+        public void ApplyCustomFc58()
         {
-            this.fc = this.CustomValue;
+            this.fc = this.CustomFc58;
             this.UpdateFromConcreteStrength();
         }
     }
@@ -87,6 +87,6 @@ namespace Algorithm
     /// </summary>
     public partial class ExtraOptions
     {
-        public double CustomValue = double.NaN;
+        public double CustomFy58 = double.NaN;
     }
 }

@@ -23,41 +23,41 @@ namespace Algorithm
             OverLimit
         }
 
-        public double value1 = 200;    ////V(kN)
-        public double value2 = 250;    ////b
-        public double value3 = 465;    ////h0
-        public bool isTrue = true;    ////hw/b≤4
-        public SecondaryOptions methodNum;
+        public double V = 200;    ////V(kN)
+        public double b = 250;    ////b
+        public double h0 = 465;    ////h0
+        public bool WebRatioAtMost4 = true;    ////hw/b≤4
+        public SecondaryOptions ConcreteOptions;
         public ConcreteMaterial Material = new ConcreteMaterial();
         public SectionState State;
         public double StrengthFactor;    ////βc
         public double SectionLimit;    ////0.25(0.2)βcfcbh0(kN)
         public double ConcreteShear;    ////0.7ftbh0(kN)
 
-        public double basicFz => Material.fc;
+        public double fc => Material.fc;
 
-        public double basicFm => Material.ft;
+        public double ft => Material.ft;
 
-        public double LimitFactor => isTrue ? 0.25 : 0.2;
+        public double LimitFactor => WebRatioAtMost4 ? 0.25 : 0.2;
 
         public override void calculation()
         {
-            if (methodNum != null)
+            if (ConcreteOptions != null)
             {
-                if (methodNum.basicFz != 0)
+                if (ConcreteOptions.CustomFc84 != 0)
                 {
-                    methodNum.fc = methodNum.basicFz;
-                    methodNum.ft = methodNum.basicFm;
-                    methodNum.UpdateFromConcreteStrength();
+                    ConcreteOptions.fc = ConcreteOptions.CustomFc84;
+                    ConcreteOptions.ft = ConcreteOptions.CustomFt84;
+                    ConcreteOptions.UpdateFromConcreteStrength();
                 }
-                Material = methodNum;
+                Material = ConcreteOptions;
             }
             StrengthFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(Material.CubeStrength);
-            SectionLimit = LimitFactor * StrengthFactor * Material.fc * value2 * value3 / 1000.0 / SafetyFactor;
-            ConcreteShear = 0.7 * Material.ft * value2 * value3 / 1000.0 / SafetyFactor;
-            if (value1 > SectionLimit)
+            SectionLimit = LimitFactor * StrengthFactor * Material.fc * b * h0 / 1000.0 / SafetyFactor;
+            ConcreteShear = 0.7 * Material.ft * b * h0 / 1000.0 / SafetyFactor;
+            if (V > SectionLimit)
                 State = SectionState.OverLimit;
-            else if (value1 <= ConcreteShear)
+            else if (V <= ConcreteShear)
                 State = SectionState.Detailing;
             else
                 State = SectionState.Calculated;
@@ -85,7 +85,7 @@ namespace Algorithm
             string g = isSafetyFactorEqual1 ? "" : "/γ0";
             List<string> list = new List<string>();
             list.Add("βc=" + MathHelpers.RoundTo(StrengthFactor, 3));
-            list.Add((isTrue ? "hw/b≤4，" : "hw/b＞4，") + "Vmax=" + LimitFactor + "βcfcbh0" + g + "=" + MathHelpers.FormatDecimalPlaces(SectionLimit, false) + "kN");
+            list.Add((WebRatioAtMost4 ? "hw/b≤4，" : "hw/b＞4，") + "Vmax=" + LimitFactor + "βcfcbh0" + g + "=" + MathHelpers.FormatDecimalPlaces(SectionLimit, false) + "kN");
             list.Add("0.7ftbh0" + g + "=" + MathHelpers.FormatDecimalPlaces(ConcreteShear, false) + "kN");
             list.Add(Conclusion);
             return list;
@@ -94,7 +94,7 @@ namespace Algorithm
 
     public partial class SecondaryOptions
     {
-        public double basicFz;    ////自定义 fc
-        public double basicFm;    ////自定义 ft
+        public double CustomFc84;    ////自定义 fc
+        public double CustomFt84;    ////自定义 ft
     }
 }

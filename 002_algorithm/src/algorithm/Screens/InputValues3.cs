@@ -13,8 +13,8 @@ namespace Algorithm
         public double Cover = 30;    ////as
         public double Asv = 314;    ////Asv
         public double Gravity_Acceleration = 200;    ////s
-        public SecondaryOptions YuaXi_Way;
-        public ExtraOptions HHLX;
+        public SecondaryOptions ConcreteOptions;
+        public ExtraOptions StirrupOptions;
         public double ConcreteShear;    ////0.7ftbh0(kN)
         public double StirrupRatio;    ////ρsv(%)
         public double MinStirrupRatio;    ////ρsv,min(%)
@@ -40,21 +40,21 @@ namespace Algorithm
             StirrupSpacing = Gravity_Acceleration;
             BentBarArea = 0;
             MemberKind = MemberKind2.GeneralFlexuralMember;
-            if (YuaXi_Way != null)
+            if (ConcreteOptions != null)
             {
-                if (YuaXi_Way.CustomFc86 != 0)
+                if (ConcreteOptions.CustomFc86 != 0)
                 {
-                    YuaXi_Way.fc = YuaXi_Way.CustomFc86;
-                    YuaXi_Way.ft = YuaXi_Way.CustomFt86;
-                    YuaXi_Way.UpdateFromConcreteStrength();
+                    ConcreteOptions.fc = ConcreteOptions.CustomFc86;
+                    ConcreteOptions.ft = ConcreteOptions.CustomFt86;
+                    ConcreteOptions.UpdateFromConcreteStrength();
                 }
-                Material = YuaXi_Way;
+                Material = ConcreteOptions;
             }
-            if (HHLX != null)
+            if (StirrupOptions != null)
             {
-                if (HHLX.CustomFyv86 != 0)
-                    HHLX.fy = HHLX.CustomFyv86;
-                Stirrup = HHLX;
+                if (StirrupOptions.CustomFyv86 != 0)
+                    StirrupOptions.fy = StirrupOptions.CustomFyv86;
+                Stirrup = StirrupOptions;
             }
             base.calculation();
             ConcreteShear = 0.7 * TensileStrength * SectionWidth * EffectiveDepth / 1000.0 / SafetyFactor;

@@ -30,13 +30,13 @@ namespace Algorithm
         public double Es1 { get { return Steel1.Es; } }
         public double fy2 { get { return Steel2.fy; } }
 
-        //自定义钢筋：界面填入的 dPara1、dPara2 即 fy、Es
+        //自定义钢筋：界面填入的 CustomFy44、CustomEs44 即 fy、Es
         static SteelMaterial ApplyCustomSteel(ExtraOptions steel)
         {
-            if (steel.dPara1 > 0)
-                steel.fy = steel.dPara1;
-            if (steel.dPara2 > 0)
-                steel.Es = steel.dPara2;
+            if (steel.CustomFy44 > 0)
+                steel.fy = steel.CustomFy44;
+            if (steel.CustomEs44 > 0)
+                steel.Es = steel.CustomEs44;
             return steel;
         }
 
@@ -56,25 +56,25 @@ namespace Algorithm
 
     public partial class SecondaryOptions
     {
-        public double dPara1;    ////界面44自定义 fc
-        public double dPara2;    ////ft
-        public double dPara3;    ////Ec
+        public double CustomFc44;    ////界面44自定义 fc
+        public double CustomFt44;    ////ft
+        public double CustomEc44;    ////Ec
 
         /// <summary>
         /// 界面44：自定义的 fc、ft、Ec 交给混凝土，并重算 α1、β1、εcu
         /// </summary>
-        public void UpdatePara()
+        public void ApplyCustomStrengths44()
         {
-            this.fc = dPara1;
-            this.ft = dPara2;
-            this.Ec = dPara3;
+            this.fc = CustomFc44;
+            this.ft = CustomFt44;
+            this.Ec = CustomEc44;
             this.bpe();
         }
     }
 
     public partial class ExtraOptions
     {
-        public double dPara1;    ////界面44自定义 fy
-        public double dPara2;    ////Es
+        public double CustomFy44;    ////界面44自定义 fy
+        public double CustomEs44;    ////Es
     }
 }
