@@ -184,7 +184,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         alg.calculation();
         str1 = Helpers.JoinWithSeparator(alg.simpleResultOutput());
         resultLabel.text = "";
-        resultLabel.DOText(((object)str1).ToString(), 1, true, ScrambleMode.None, null);
+        resultLabel.DOText(str1, 1, true, ScrambleMode.None, null);
     }
 
     public void OnMainAction()

@@ -197,7 +197,7 @@ namespace InterfaceClass {
         public virtual void Refresh() {
         }
         public virtual void ReadValueFromXml(System.Xml.XmlNode node) {
-            this.value = ((System.Xml.XmlNode) node.Attributes[global::StringDecryptor.DecryptWithKey249("ZWFsdWU=")]).Value;
+            this.value = node.Attributes[global::StringDecryptor.DecryptWithKey249("ZWFsdWU=")].Value;
         }
         public virtual System.Xml.XmlElement WriteValueToXmlAlt(System.Xml.XmlElement element) {
             element.SetAttribute(global::StringDecryptor.DecryptWithKey476("EmFsdWU="), this.value);

@@ -39,11 +39,11 @@ namespace InterfaceClass
 		{
 			get
 			{
-				return ((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr;
+				return objTransform.GetComponentInChildren<DropdownCtrl>().optionsHelpsStr;
 			}
 			set
 			{
-				((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr = value;
+				objTransform.GetComponentInChildren<DropdownCtrl>().optionsHelpsStr = value;
 			}
 		}
 		#endregion
@@ -85,12 +85,12 @@ namespace InterfaceClass
 
 		string[] GetHelpStrs()
 		{
-			return ((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr;
+			return objTransform.GetComponentInChildren<DropdownCtrl>().optionsHelpsStr;
 		}
 
 		void SetHelpStrs(string[] a)
 		{
-			((Component)objTransform).GetComponentInChildren<DropdownCtrl>().optionsHelpsStr = a;
+			objTransform.GetComponentInChildren<DropdownCtrl>().optionsHelpsStr = a;
 		}
 
 		#region public UnityEngine.UI.Text GetTitleText()

@@ -30,11 +30,11 @@ namespace InterfaceClass
 
 		public virtual void LoadFromXml4(System.Xml.XmlNode pageNode)
 		{
-			label1.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("hWFiZWwx")]).Value;
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey360("mWljcy9VSVBpY3Mv") + ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("mnByaXRlTmFtZQ==")]).Value);
+			label1.text = pageNode.Attributes[StringDecryptor.DecryptWithKey360("hWFiZWwx")].Value;
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey360("mWljcy9VSVBpY3Mv") + pageNode.Attributes[StringDecryptor.DecryptWithKey360("mnByaXRlTmFtZQ==")].Value);
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey360("gG5wdXRUeXBl")] != null)
 			{
-				string value = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("gG5wdXRUeXBl")]).Value;
+				string value = pageNode.Attributes[StringDecryptor.DecryptWithKey360("gG5wdXRUeXBl")].Value;
 				Helpers.ConfigureInputFieldType(input1, value);
 				Helpers.ConfigureInputFieldType(input2, value);
 				Helpers.ConfigureInputFieldType(input3, value);
@@ -43,33 +43,33 @@ namespace InterfaceClass
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput1.Text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")]).Value;
+					keyboardInput1.Text = pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")].Value;
 				}
 				else
 				{
-					input1.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")]).Value;
+					input1.text = pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")].Value;
 				}
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput2.Text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")]).Value;
+					keyboardInput2.Text = pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")].Value;
 				}
 				else
 				{
-					input2.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")]).Value;
+					input2.text = pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")].Value;
 				}
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput3.Text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")]).Value;
+					keyboardInput3.Text = pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")].Value;
 				}
 				else
 				{
-					input3.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")]).Value;
+					input3.text = pageNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")].Value;
 				}
 			}
 		}
@@ -139,11 +139,11 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(System.Xml.XmlNode _xmlNode)
 		{
-			label1.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("hWFiZWwx")]).Value;
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey360("mWljcy9VSVBpY3Mv") + ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("mnByaXRlTmFtZQ==")]).Value);
+			label1.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("hWFiZWwx")].Value;
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey360("mWljcy9VSVBpY3Mv") + _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("mnByaXRlTmFtZQ==")].Value);
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("gG5wdXRUeXBl")] != null)
 			{
-				string value = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("gG5wdXRUeXBl")]).Value;
+				string value = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("gG5wdXRUeXBl")].Value;
 				Helpers.ConfigureInputFieldType(input1, value);
 				Helpers.ConfigureInputFieldType(input2, value);
 				Helpers.ConfigureInputFieldType(input3, value);
@@ -152,33 +152,33 @@ namespace InterfaceClass
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput1.Text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")]).Value;
+					keyboardInput1.Text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")].Value;
 				}
 				else
 				{
-					input1.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")]).Value;
+					input1.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDE=")].Value;
 				}
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput2.Text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")]).Value;
+					keyboardInput2.Text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")].Value;
 				}
 				else
 				{
-					input2.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")]).Value;
+					input2.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDI=")].Value;
 				}
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput3.Text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")]).Value;
+					keyboardInput3.Text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")].Value;
 				}
 				else
 				{
-					input3.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")]).Value;
+					input3.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey360("nWV4dDM=")].Value;
 				}
 			}
 		}

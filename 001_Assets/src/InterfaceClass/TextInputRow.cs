@@ -127,34 +127,34 @@ namespace InterfaceClass
 
 		public virtual void LoadFromXml2(System.Xml.XmlNode pageNode)
 		{
-			label1.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwx")]).Value;
+			label1.text = pageNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwx")].Value;
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")] != null)
 			{
-				label2.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")]).Value;
+				label2.text = pageNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")].Value;
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey375("")] != null)
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value;
+				titleLb.text = pageNode.Attributes[StringDecryptor.DecryptWithKey375("")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("") + ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("") + pageNode.Attributes[StringDecryptor.DecryptWithKey375("")].Value);
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")] != null)
 			{
-				Helpers.ConfigureInputFieldType(input, ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")]).Value);
+				Helpers.ConfigureInputFieldType(input, pageNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")].Value);
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")] != null)
 			{
 				if(KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard)
 				{
-					keyboardInput.Text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")]).Value;
+					keyboardInput.Text = pageNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")].Value;
 				}
 				else
 				{
-					input.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")]).Value;
+					input.text = pageNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")].Value;
 				}
 			}
 			if(!AppSettings.isShowUnit)
@@ -165,34 +165,34 @@ namespace InterfaceClass
 
 		public override void LoadFromXml(System.Xml.XmlNode _xmlNode)
 		{
-			label1.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwx")]).Value;
+			label1.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwx")].Value;
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")] != null)
 			{
-				label2.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")]).Value;
+				label2.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey375("umFiZWwy")].Value;
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")] != null)
 			{
 				image.gameObject.SetActive(false);
 				titleLb.gameObject.SetActive(true);
-				titleLb.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value;
+				titleLb.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")].Value;
 			}
 			else
 			{
-				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("") + ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")]).Value);
+				image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey375("") + _xmlNode.Attributes[StringDecryptor.DecryptWithKey375("")].Value);
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")] != null)
 			{
-				Helpers.ConfigureInputFieldType(input, ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")]).Value);
+				Helpers.ConfigureInputFieldType(input, _xmlNode.Attributes[StringDecryptor.DecryptWithKey375("v25wdXRUeXBl")].Value);
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")] != null)
 			{
 				if(KeyboardInputField.isEnabled && keyboardInput.contentType != KeyboardInputField.ContentType.Standard)
 				{
-					keyboardInput.Text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")]).Value;
+					keyboardInput.Text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")].Value;
 				}
 				else
 				{
-					input.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")]).Value;
+					input.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey375("omV4dA==")].Value;
 				}
 			}
 			if(!AppSettings.isShowUnit)

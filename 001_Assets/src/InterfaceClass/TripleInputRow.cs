@@ -9,11 +9,11 @@ namespace InterfaceClass
     {
 	    public virtual void LoadFromXml3(System.Xml.XmlNode pageNode)
 		{
-			label1.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("CGFiZWwx")]).Value;
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("") + ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("")]).Value);
+			label1.text = pageNode.Attributes[StringDecryptor.DecryptWithKey275("CGFiZWwx")].Value;
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("") + pageNode.Attributes[StringDecryptor.DecryptWithKey275("")].Value);
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")] != null)
 			{
-				string value = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")]).Value;
+				string value = pageNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")].Value;
 				Helpers.ConfigureInputFieldType(input1, value);
 				Helpers.ConfigureInputFieldType(input2, value);
 				Helpers.ConfigureInputFieldType(input3, value);
@@ -22,44 +22,44 @@ namespace InterfaceClass
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput1.Text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")]).Value;
+					keyboardInput1.Text = pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")].Value;
 				}
 				else
 				{
-					input1.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")]).Value;
+					input1.text = pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")].Value;
 				}
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput2.Text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")]).Value;
+					keyboardInput2.Text = pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")].Value;
 				}
 				else
 				{
-					input2.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")]).Value;
+					input2.text = pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")].Value;
 				}
 			}
 			if(pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput3.Text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")]).Value;
+					keyboardInput3.Text = pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")].Value;
 				}
 				else
 				{
-					input3.text = ((System.Xml.XmlNode)pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")]).Value;
+					input3.text = pageNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")].Value;
 				}
 			}
 		}
 
 		public override void LoadFromXml(System.Xml.XmlNode _xmlNode)
 		{
-			label1.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("CGFiZWwx")]).Value;
-			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("") + ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("")]).Value);
+			label1.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("CGFiZWwx")].Value;
+			image.sprite = Helpers.LoadSpriteFromResources(StringDecryptor.DecryptWithKey275("") + _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("")].Value);
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")] != null)
 			{
-				string value = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")]).Value;
+				string value = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("DW5wdXRUeXBl")].Value;
 				Helpers.ConfigureInputFieldType(input1, value);
 				Helpers.ConfigureInputFieldType(input2, value);
 				Helpers.ConfigureInputFieldType(input3, value);
@@ -68,33 +68,33 @@ namespace InterfaceClass
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput1.Text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")]).Value;
+					keyboardInput1.Text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")].Value;
 				}
 				else
 				{
-					input1.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")]).Value;
+					input1.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDE=")].Value;
 				}
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput2.Text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")]).Value;
+					keyboardInput2.Text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")].Value;
 				}
 				else
 				{
-					input2.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")]).Value;
+					input2.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDI=")].Value;
 				}
 			}
 			if(_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")] != null)
 			{
 				if(KeyboardInputField.isEnabled)
 				{
-					keyboardInput3.Text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")]).Value;
+					keyboardInput3.Text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")].Value;
 				}
 				else
 				{
-					input3.text = ((System.Xml.XmlNode)_xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")]).Value;
+					input3.text = _xmlNode.Attributes[StringDecryptor.DecryptWithKey275("EGV4dDM=")].Value;
 				}
 			}
 		}
