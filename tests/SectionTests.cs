@@ -48,7 +48,7 @@ public class SectionTests
         // §6.3.4: Asv/s = (200e3 − 0.7·1.43·300·470)/(270·470) = 0.46 ≥ 0.24ft/fyv·b = 0.38
         var job = Beam(200, 4);
         string text = Run(job);
-        Assert.Equal(SectionDesign.ReinforcementMode.CalculatedReinforcement, job.ShearDesign.jl);
+        Assert.Equal(SectionDesign.ReinforcementMode.CalculatedReinforcement, job.ShearDesign.ResultMode);
         Assert.Equal(0.4638, job.ShearStirrupArea, 1e-4);
         Assert.Contains("0.46", text);
     }
@@ -118,9 +118,9 @@ public class SectionTests
     [InlineData(RebarLayer.Null, SectionDesign.ShearLoadType.ConcentratedLoadAction, 200, 0.8809)]  // λ=1500/470→3: (200e3−1.75/4·1.43·300·470)/(270·470)
     public void SectionDesign_Stirrups(RebarLayer grade, SectionDesign.ShearLoadType load, double shear, double asv)
     {
-        var s = new SectionDesign { hh = new ConcreteMaterial(3), iz = new SteelMaterial(0), je = load, q = 1500, r = 300, jf = 500, kn = 470, ke = 30, kj = shear, kr = grade };
+        var s = new SectionDesign { Concrete = new ConcreteMaterial(3), StirrupSteel = new SteelMaterial(0), LoadType = load, ShearSpan = 1500, Width = 300, OverallDepth = 500, InputEffectiveDepth = 470, CoverDistance = 30, DesignShear = shear, SeismicLevel = grade };
         string text = Run(s);
-        Assert.Equal(asv, s.kk, 1e-4);
+        Assert.Equal(asv, s.ProvidedStirrupArea, 1e-4);
         Assert.Contains("Asv/s=" + MathHelpers.FormatDecimalPlaces(asv) + "mm", text);
     }
 
@@ -131,9 +131,9 @@ public class SectionTests
     [InlineData(13, 1015, SectionDesign.ReinforcementMode.SectionOverLimit)]
     public void SectionDesign_SectionLimit(int concrete, double shear, SectionDesign.ReinforcementMode mode)
     {
-        var s = new SectionDesign { hh = new ConcreteMaterial(concrete), r = 300, jf = 500, kn = 470, kj = shear };
+        var s = new SectionDesign { Concrete = new ConcreteMaterial(concrete), Width = 300, OverallDepth = 500, InputEffectiveDepth = 470, DesignShear = shear };
         string text = Run(s);
-        Assert.Equal(mode, s.jl);
+        Assert.Equal(mode, s.ResultMode);
         Assert.Equal(mode == SectionDesign.ReinforcementMode.SectionOverLimit, text.Contains("截面尺寸不满足要求"));
     }
 

@@ -240,16 +240,16 @@ namespace Algorithm
                     results.Add("");
                     results.Add("");
 
-                    if (ShearDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
+                    if (ShearDesign.ResultMode == SectionDesign.ReinforcementMode.MinimumReinforcement)
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.kk, false) + "qG0=");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredStirrupArea, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.MinStirrupRatio, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedStirrupArea, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredStirrupArea, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.MinStirrupRatio, 3) + "4A==");
                     }
                     return results;
                 }
@@ -425,20 +425,20 @@ namespace Algorithm
                     if (DesignTorsion <= NegligibleTorsionLimit)
                     {
                         ShearDesign = new SectionDesign();
-                        ShearDesign.hh = new ConcreteMaterial(Concrete);
-                        ShearDesign.hi = new SteelMaterial(LongitudinalSteel);
-                        ShearDesign.iz = new SteelMaterial(StirrupSteel);
-                        ShearDesign.je = LoadType;
-                        ShearDesign.q = ShearSpan;
-                        ShearDesign.r = Width;
-                        ShearDesign.jf = OverallDepth;
-                        ShearDesign.kn = EffectiveDepth;
-                        ShearDesign.ke = Cover;
-                        ShearDesign.ko = 0;
-                        ShearDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
-                        ShearDesign.kr = SeismicGrade;
+                        ShearDesign.Concrete = new ConcreteMaterial(Concrete);
+                        ShearDesign.LongitudinalSteel = new SteelMaterial(LongitudinalSteel);
+                        ShearDesign.StirrupSteel = new SteelMaterial(StirrupSteel);
+                        ShearDesign.LoadType = LoadType;
+                        ShearDesign.ShearSpan = ShearSpan;
+                        ShearDesign.Width = Width;
+                        ShearDesign.OverallDepth = OverallDepth;
+                        ShearDesign.InputEffectiveDepth = EffectiveDepth;
+                        ShearDesign.CoverDistance = Cover;
+                        ShearDesign.BentBarArea = 0;
+                        ShearDesign.DesignShear = DesignShear / 1000.0 / BasicClass.SafetyFactor;
+                        ShearDesign.SeismicLevel = SeismicGrade;
                         ShearDesign.calculation();
-                        ShearStirrupArea = ShearDesign.kk;
+                        ShearStirrupArea = ShearDesign.ProvidedStirrupArea;
                         FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
                         TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
 
@@ -561,20 +561,20 @@ namespace Algorithm
                 else if (DesignTorsion <= NegligibleTorsionLimit)
                 {
                     ShearDesign = new SectionDesign();
-                    ShearDesign.hh = new ConcreteMaterial(Concrete);
-                    ShearDesign.hi = new SteelMaterial(LongitudinalSteel);
-                    ShearDesign.iz = new SteelMaterial(StirrupSteel);
-                    ShearDesign.je = LoadType;
-                    ShearDesign.q = ShearSpan;
-                    ShearDesign.r = Width;
-                    ShearDesign.jf = OverallDepth;
-                    ShearDesign.kn = EffectiveDepth;
-                    ShearDesign.ke = Cover;
-                    ShearDesign.ko = 0;
-                    ShearDesign.kj = DesignShear / 1000.0 / BasicClass.SafetyFactor;
-                    ShearDesign.kr = SeismicGrade;
+                    ShearDesign.Concrete = new ConcreteMaterial(Concrete);
+                    ShearDesign.LongitudinalSteel = new SteelMaterial(LongitudinalSteel);
+                    ShearDesign.StirrupSteel = new SteelMaterial(StirrupSteel);
+                    ShearDesign.LoadType = LoadType;
+                    ShearDesign.ShearSpan = ShearSpan;
+                    ShearDesign.Width = Width;
+                    ShearDesign.OverallDepth = OverallDepth;
+                    ShearDesign.InputEffectiveDepth = EffectiveDepth;
+                    ShearDesign.CoverDistance = Cover;
+                    ShearDesign.BentBarArea = 0;
+                    ShearDesign.DesignShear = DesignShear / 1000.0 / BasicClass.SafetyFactor;
+                    ShearDesign.SeismicLevel = SeismicGrade;
                     ShearDesign.calculation();
-                    ShearStirrupArea = ShearDesign.kk;
+                    ShearStirrupArea = ShearDesign.ProvidedStirrupArea;
                     FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
                     TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
                 }
@@ -784,16 +784,16 @@ namespace Algorithm
                     results.Add("");
                     results.Add("");
 
-                    if (ShearDesign.jl == SectionDesign.ReinforcementMode.MinimumReinforcement)
+                    if (ShearDesign.ResultMode == SectionDesign.ReinforcementMode.MinimumReinforcement)
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
-                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.kk, false) + "qG0=");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredStirrupArea, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.MinStirrupRatio, 3) + "4A==");
+                        results.Add("" + MathHelpers.FormatDecimalPlaces(ShearDesign.ProvidedStirrupArea, false) + "qG0=");
                     }
                     else
                     {
-                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.ks, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
-                        results.Add("" + MathHelpers.RoundTo(ShearDesign.jd, 3) + "4A==");
+                        results.Add("IL6XQXN2L3M9" + MathHelpers.FormatDecimalPlaces(ShearDesign.RequiredStirrupArea, false) + "");////[message_AppendtoMinimumRebarInOrder_BoundaryMinimumReinforcement]
+                        results.Add("" + MathHelpers.RoundTo(ShearDesign.MinStirrupRatio, 3) + "4A==");
                     }
                     return results;
                 }

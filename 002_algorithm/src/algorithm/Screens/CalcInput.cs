@@ -32,37 +32,37 @@ namespace Algorithm
 
         public CalcInput()
         {
-            V = kj;
-            SeismicGrade = (CalcMode)kr;
-            b = r;
-            h = jf;
-            h0 = kn;
-            a = q;
-            Cover = ke;
-            Asb = ko;
+            V = DesignShear;
+            SeismicGrade = (CalcMode)SeismicLevel;
+            b = Width;
+            h = OverallDepth;
+            h0 = InputEffectiveDepth;
+            a = ShearSpan;
+            Cover = CoverDistance;
+            Asb = BentBarArea;
         }
 
-        public double fc => hh.fc;
+        public double fc => Concrete.fc;
 
-        public double ft => hh.ft;
+        public double ft => Concrete.ft;
 
-        public double Ec => hh.Ec;
+        public double Ec => Concrete.Ec;
 
-        public double StirrupFy => iz.fy;
+        public double StirrupFy => StirrupSteel.fy;
 
-        public double RebarFy => hi.fy;
+        public double RebarFy => LongitudinalSteel.fy;
 
         public override void calculation()
         {
-            kj = V;
-            kr = (RebarLayer)SeismicGrade;
-            r = b;
-            jf = h;
-            kn = h0;
-            je = (ShearLoadType)MemberKind;
-            q = a;
-            ke = Cover;
-            ko = Asb;
+            DesignShear = V;
+            SeismicLevel = (RebarLayer)SeismicGrade;
+            Width = b;
+            OverallDepth = h;
+            InputEffectiveDepth = h0;
+            LoadType = (ShearLoadType)MemberKind;
+            ShearSpan = a;
+            CoverDistance = Cover;
+            BentBarArea = Asb;
             if (ConcreteOptions.type == ConcreteGrade.UserDefine)
             {
                 ConcreteOptions.fc = ConcreteOptions.CustomFc63;
@@ -74,9 +74,9 @@ namespace Algorithm
                 StirrupOptions.fy = StirrupOptions.CustomFy63;
             if (RebarOptions.CustomFy63 > 0)
                 RebarOptions.fy = RebarOptions.CustomFy63;
-            hh = ConcreteOptions;
-            iz = StirrupOptions;
-            hi = RebarOptions;
+            Concrete = ConcreteOptions;
+            StirrupSteel = StirrupOptions;
+            LongitudinalSteel = RebarOptions;
             base.calculation();
         }
     }
