@@ -35,6 +35,12 @@ public class AlgorithmTests
         string text = Run(job);
         Assert.Equal(181.66, job.DesignMoment, 0.01);
         Assert.Contains("181.66", text);
+        // over-reinforced C80 (§6.2.8, β1=0.74, α1=0.94, εcu=0.003, ξb=0.4625), As=6000: x = 0.74·465/(1+0.94·35.9·250·465·(0.74−0.4625)/(360·6000))
+        // = 228.79 mm, σs = 360·(228.79/465−0.74)/(0.4625−0.74) = 321.70, Mu = σs·As·(h0−x/2) = 676.74 kN·m
+        var over = new SinglyReinforcedBeam { Concrete = new ConcreteMaterial(13), Steel = HRB400, b = 250, OverallDepth = 500, SteelArea = 6000 };
+        Run(over);
+        Assert.Equal(SinglyReinforcedBeam.ReinforcementState.OverReinforcedBeam, over.ReinforcementKind);
+        Assert.Equal(676.74, over.DesignMoment, 0.01);
     }
 
     [Fact]
@@ -58,6 +64,12 @@ public class AlgorithmTests
         string text = Run(job);
         Assert.Equal(510.01, job.MomentCapacity, 0.01);
         Assert.Contains("510.01", text);
+        // over-reinforced C80, As=8000, As'=0 (§6.2.8 with β1=0.74, ξb=0.4625): x = 0.74·565/(1+0.94·35.9·300·565·0.2775/(360·8000))
+        // = 269.54 mm, σs = 360·(269.54/565−0.74)/(0.4625−0.74) = 341.10, Mu = σs·8000·(565−x/2) = 1174.01 kN·m
+        var over = new ReinforcedBeamSection { Concrete = new ConcreteMaterial(13), MainSteel = HRB400, SecondarySteel = HRB400, TotalSteelArea = 8000, CompressionSteelArea = 0 };
+        Run(over);
+        Assert.Equal(ReinforcedBeamSection.FailureMode2.OverReinforcedBeam, over.FailureMode);
+        Assert.Equal(1174.01, over.MomentCapacity, 0.01);
     }
 
     [Fact]
@@ -91,6 +103,8 @@ public class AlgorithmTests
         string text = Run(job);
         Assert.Equal(403.10, job.ShearCapacity, 0.01);
         Assert.Contains("403.10", text);
+        job.calculation();   // recomputed on the same object: αs stays 45°
+        Assert.Equal(403.10, job.ShearCapacity, 0.01);
     }
 
     [Fact]

@@ -6,7 +6,7 @@ using ImageAdapt;
 using UnityEngine;
 using Xunit;
 
-// The start as the player runs it, and the licence check the gated jobs rest on.
+// The start as the player runs it, the update check's version rule, and the licence check the gated jobs rest on.
 public class FrameworkTests
 {
     [Fact]
@@ -17,6 +17,14 @@ public class FrameworkTests
         Assert.NotNull(GameObject.Find("Manager").GetComponent<MainManager>());
         ConsolePlayer.Command("quit");
         Assert.True(ConsolePlayer.HasQuit);
+    }
+
+    [Fact]
+    public void UpdateCheck_ComparesTheServersVersionWithTheApps()
+    {
+        // the app is 1.0.0; a two-part server version with the same major and minor is not newer
+        Assert.False(InterfaceClass.Helpers.IsVersionNewer("1.0"));
+        Assert.True(InterfaceClass.Helpers.IsVersionNewer("1.1"));
     }
 
     [Fact]

@@ -68,8 +68,12 @@ public class ScreensG3aCalcTests
     public void ColumnSection_ReportShowsTheMinimumStirrups()
     {
         // Vx=150, Vy=210: Asvx/s = 0.59 < ρsv,min·b = 0.4%·300 = 1.20, Asvy/s = 1.13 < 0.4%·500 = 2.00 → the report gives the minimum
-        string text = Run(new ColumnSection { DesignLoadX = 150, DesignLoadY = 210 });
+        var job = new ColumnSection { DesignLoadX = 150, DesignLoadY = 210 };
+        string text = Run(job);
         Assert.Contains("1.20", text.Split("#")[1]);
         Assert.Contains("2.00", text.Split("#")[1]);
+        string detailed = string.Join("\n", job.BuildDetailedReport());
+        Assert.Contains("1.20", detailed);
+        Assert.Contains("2.00", detailed);
     }
 }

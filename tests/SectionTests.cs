@@ -73,6 +73,9 @@ public class SectionTests
         var job = Beam(150, 6);
         Run(job);
         Assert.Equal(0.2224, job.TorsionStirrupArea, 1e-4);
+        var design = Beam(150, 6);
+        design.ExecuteDesign();
+        Assert.Equal(0.2224, design.TorsionStirrupArea, 1e-4);
     }
 
     [Theory]   // §6.2.15 φ by l0/b, l0/d, l0/i; Nu = 0.9φ(fc·A + fy'·As')

@@ -295,6 +295,7 @@ public class GameManager32 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage(StringDecryptor.bvt(""), true);
         }
         calculator.calculation();
+        if (!isValid) return;
         result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         text.text = "";
         text.DOText(result, 1f, true, ScrambleMode.None, null);

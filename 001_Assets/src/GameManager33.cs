@@ -464,6 +464,7 @@ public class GameManager33 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         }
 
         this.basicClass.calculation();
+        if (!flag) return;
         string str = InterfaceClass.Helpers.JoinWithSeparator(this.basicClass.simpleResultOutput());
         this.resultText.text = "";
         this.resultText.DOText(str.ToString(), 1f, true, ScrambleMode.None, null);

@@ -161,6 +161,7 @@ public class GameManager34 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             new InterfaceClass.ToastMessage(StringDecryptor.bwx(""), true);
         }
         myBasicClass.calculation();
+        if (!isValid) return;
         str = InterfaceClass.Helpers.JoinWithSeparator(myBasicClass.simpleResultOutput());
 
         simpleResultText.text = "";

@@ -332,6 +332,7 @@ public class GameManager35 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage("真抱歉！用于计算时,从UI中获取的参数有误，将无法运行，请检查后重新运行", true);
         }
         basicClass.calculation();
+        if (!isValid) return;
         result = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
         ResultTex.text = "";
         ResultTex.DOText(result, 1f, true, ScrambleMode.None, null);

@@ -397,6 +397,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (isValid == false)
             new InterfaceClass.ToastMessage(StringDecryptor.bya(""), true);
         calculator.calculation();
+        if (isValid == false) return;
         txt = InterfaceClass.Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         ResultInfo.text = "";
 
@@ -412,6 +413,7 @@ public class GameManager41 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (isValid == false)
             new InterfaceClass.ToastMessage(StringDecryptor.bya(""), true);
         calculator.calculation();
+        if (isValid == false) return;
         txt = InterfaceClass.Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         ResultInfo.text = "";
 

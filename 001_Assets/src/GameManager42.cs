@@ -104,6 +104,7 @@ public class GameManager42 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             new InterfaceClass.ToastMessage(fs.byp(""), true);
         }
         basicClass.calculation();
+        if (!flag) return;
         s = InterfaceClass.Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
         resultText.text = "";
         resultText.DOText(("" + s), 1, true);

@@ -22,6 +22,7 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			new ToastMessage(StringDecryptor.bze(134227350), true);
 		}
 		this.calculation.calculation();
+		if (!flag) return;
 		s = Helpers.JoinWithSeparator(this.calculation.simpleResultOutput());
 		this.resultText.text = "";
 		this.resultText.DOText(s.ToString(), 1f, true, ScrambleMode.None, null);
@@ -354,6 +355,7 @@ public class GameManager43 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			new ToastMessage(StringDecryptor.bze(134227350), true);
 		}
 		this.calculation.calculation();
+		if (!flag) return;
 		s = Helpers.JoinWithSeparator(this.calculation.simpleResultOutput());
 		this.resultText.text = "";
 		this.resultText.DOText(s.ToString(), 1f, true, ScrambleMode.None, null);

@@ -351,6 +351,7 @@ public class GameManager44 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!isValid)
             new ToastMessage(StringDecryptor.DecryptCalcText("YCKNh7kn0fxeFCszTBio"), true);
         calculator.calculation();
+        if (!isValid) return;
         result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         resultText.text = "";
         resultText.DOText(result.ToString(), 1, true, ScrambleMode.None);

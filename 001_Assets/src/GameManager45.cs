@@ -107,6 +107,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 			new InterfaceClass.ToastMessage(StringDecryptor.cai(""), true);
 		}
 		this.calculator.calculation();
+		if (!flag) return;
 		result = InterfaceClass.Helpers.JoinWithSeparator(this.calculator.simpleResultOutput());
 		this.outputText.text = "";
 		this.outputText.DOText(result.ToString(), 1f, true, ScrambleMode.None, null);
@@ -444,6 +445,7 @@ public class GameManager45 : UnityEngine.MonoBehaviour, InterfaceClass.ISaveable
 			new InterfaceClass.ToastMessage(StringDecryptor.cai(""), true);
 		}
 		this.calculator.calculation();
+		if (!flag) return;
 		result = InterfaceClass.Helpers.JoinWithSeparator(this.calculator.simpleResultOutput());
 		this.outputText.text = "";
 		this.outputText.DOText(result.ToString(), 1f, true, ScrambleMode.None, null);

@@ -418,6 +418,7 @@ public class GameManager52 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage("输入框不能为空", true);
         }
         calculator.calculation();
+        if (!isValid) return;
         s = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         resultText.text = "";
         resultText.DOText(s.ToString(), 1);

@@ -104,6 +104,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage("数据不完整", true);
         }
         currentCclass.calculation();
+        if (!allNumDone) return;
         output = Helpers.JoinWithSeparator(currentCclass.simpleResultOutput());
         calculate_result.text = "";
         calculate_result.DOText(output.ToString(), 1f, true, ScrambleMode.None, null);

@@ -322,6 +322,7 @@ public class GameManager58 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			new ToastMessage(StringDecryptor.DecryptStringWithKey125(""), true);
 		}
 		calculator.calculation();
+		if (!isValid) return;
 		result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
 		outCell.text = "";
 		outCell.DOText(result, 1f, true, ScrambleMode.None, null);

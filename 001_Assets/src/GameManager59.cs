@@ -231,6 +231,7 @@ public class GameManager59 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage("入力データが正しくありません。", true);
         }
         bc.calculation();
+        if (!isValidData) return;
         temp = Helpers.JoinWithSeparator(bc.simpleResultOutput());
         result.text = "";
         result.DOText((temp).ToString(), 1f);

@@ -144,6 +144,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         basicClass.calculation();
+        if (!isSuccess) return;
         showStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
 
         viewText.text = "";

@@ -182,6 +182,7 @@ public class GameManager62 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         { new ToastMessage("请填写完整信息！", true); }
 
         alg.calculation();
+        if (!flag) return;
         str1 = Helpers.JoinWithSeparator(alg.simpleResultOutput());
         resultLabel.text = "";
         resultLabel.DOText(str1, 1, true, ScrambleMode.None, null);

@@ -234,6 +234,7 @@ public class GameManager63 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
         BasicClass bcs = _BC;
         bcs.calculation();
+        if (!isCorrect) return;
         resultStr = Helpers.JoinWithSeparator(bcs.simpleResultOutput());
 
         outputText.text = "";

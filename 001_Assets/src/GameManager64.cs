@@ -461,7 +461,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
 			xmlRoot.SetAttribute("Type", typeString);
 		}
 
-		xmlRoot.SetAttribute("Type", nodeName);
+		xmlRoot.SetAttribute("nodeID", nodeName);
 		xmlRoot.SetAttribute("Name", typeString);
 
 		xmlRoot.SetAttribute(StringDecryptor.DecryptStringWithKey226("UXByaXRlU3Ry"), spriteString);
@@ -577,6 +577,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         basicClass.calculation();
+        if (!bol) return;
 
         str = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
 
@@ -599,6 +600,7 @@ public class GameManager64 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         }
 
         basicClass.calculation();
+        if (!bol) return;
 
         str = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
 

@@ -475,6 +475,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
         }
         basicClass.calculation();
+        if (!state) return;
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
         resultText.text = "";
         resultText.DOText(pStr.ToString(), 1f, true, ScrambleMode.None);
@@ -490,6 +491,7 @@ public class GameManager65 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
             new ToastMessage(StringDecryptor.DecryptStringWithKey11("6L6T5YWl546H6bG8"), true);
         }
         basicClass.calculation();
+        if (!state) return;
         pStr = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
         resultText.text = "";
         resultText.DOText(pStr.ToString(), 1f, true, ScrambleMode.None);

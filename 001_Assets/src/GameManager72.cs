@@ -254,6 +254,7 @@ public class GameManager72 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         if (!trigger)
             new ToastMessage(StringDecryptor.ResolveText154("Lmfo7oho5yz"), true);
         problem.calculation();
+        if (!trigger) return;
         string str = "";
         str = Helpers.JoinWithSeparator(problem.simpleResultOutput());
         answer.text = "";

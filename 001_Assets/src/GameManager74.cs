@@ -197,6 +197,7 @@ public class GameManager74 : MonoBehaviour, InterfaceClass.ISaveable2, Interface
         if (!IsRight)
             new InterfaceClass.ToastMessage("待计算数据不合法！", true);
         result.calculation();
+        if (!IsRight) return;
 
         string temp = "";
         temp = InterfaceClass.Helpers.JoinWithSeparator(result.simpleResultOutput());

@@ -315,6 +315,7 @@ public void LoadStateFromFile(string fileName)
             ToastMessage info = new ToastMessage(StringDecryptor.ResolveText334(""), true);
         }
         calculator.calculation();
+        if (!isValid) return;
         result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         resultText.text = "";
         resultText.DOText(result.ToString(), 1);
@@ -539,6 +540,7 @@ public void SetSpriteString(string value)
             ToastMessage info = new ToastMessage(StringDecryptor.ResolveText334(""), true);
         }
         calculator.calculation();
+        if (!isValid) return;
         result = Helpers.JoinWithSeparator(calculator.simpleResultOutput());
         resultText.text = "";
         resultText.DOText(result.ToString(), 1);

@@ -162,6 +162,7 @@ public class GameManager82 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage(UH.ZHF, true);
         }
         basicClass.calculation();
+        if (!judge) return;
         result = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
         resultLabel.text = "";
         resultLabel.DOText(result.ToString(), 1);

@@ -123,6 +123,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         basic = getData(out isFlag);                    //传入值 进行计算，然后得出结果
         if (!isFlag) { new ToastMessage(StringDecryptor.ResolveText443(""), true); }
         basic.calculation();                                                                          //计算结果
+        if (!isFlag) return;
         resultStr = Helpers.JoinWithSeparator(basic.simpleResultOutput());                                      //得出你计算的结果
         resultText.text = "";
         resultText.DOText(resultStr + "", 1);                                                          //返回结果
@@ -185,6 +186,7 @@ public class GameManager83 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         basic = getData(out isFlag);                    //传入值 进行计算，然后得出结果
         if (!isFlag) { new ToastMessage(StringDecryptor.ResolveText443(""), true); }
         basic.calculation();                                                                          //计算结果
+        if (!isFlag) return;
         resultStr = Helpers.JoinWithSeparator(basic.simpleResultOutput());                                      //得出你计算的结果
         resultText.text = "";
         resultText.DOText(resultStr + "", 1);                                                          //返回结果

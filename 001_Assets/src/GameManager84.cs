@@ -148,6 +148,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage(crel.ResolveText153Copy2(""), true);
         }
         basicClass.calculation();
+        if (!RightInput) return;
         text = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
         newText.text = "";
         newText.DOText(text.ToString(), 1.0f);
@@ -416,6 +417,7 @@ public class GameManager84 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
             new ToastMessage(crel.ResolveText153Copy2(""), true);
         }
         basicClass.calculation();
+        if (!RightInput) return;
         text = Helpers.JoinWithSeparator(basicClass.simpleResultOutput());
         newText.text = "";
         newText.DOText(text.ToString(), 1.0f);

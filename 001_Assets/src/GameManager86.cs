@@ -108,6 +108,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
            
         }
         Basic.calculation();
+        if (bo == false) return;
         resultStr = Helpers.JoinWithSeparator(Basic.simpleResultOutput());
 
         resultOutputLabel.text = "";

@@ -100,7 +100,7 @@ public class InputHistory {
     }
 
     public void CommitEntry() {
-        string tempstr = CurrentEntry;
+        string tempstr = savedIndex != -1 ? entries[savedIndex] : CurrentEntry;
         if (savedIndex != -1) { // 正在访问历史中的某项，且没有修改
             if (savedEntry != entries[savedIndex]) {
                 tempstr = entries[savedIndex];
@@ -172,7 +172,7 @@ public class InputHistory {
     }
 
     public void CommitCurrent() {
-        string tempstr = CurrentEntry;
+        string tempstr = savedIndex != -1 ? entries[savedIndex] : CurrentEntry;
         if (savedIndex != -1) { // 正在访问历史中的某项，且没有修改
             if (savedEntry != entries[savedIndex]) {
                 tempstr = entries[savedIndex];

@@ -662,6 +662,7 @@ public class KeyboardInputField : MonoBehaviour
 	{
 		ColorBlock colors = new ColorBlock
 		{
+			colorMultiplier = 1f,
 			normalColor = this.m_normalColor,
 			highlightedColor = this.m_highlightedColor,
 			pressedColor = this.m_pressedColor,

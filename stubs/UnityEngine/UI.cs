@@ -35,6 +35,7 @@ namespace UnityEngine.UI
         public Color pressedColor { get; set; }
         public Color disabledColor { get; set; }
         public float fadeDuration { get; set; }
+        public float colorMultiplier { get; set; }
     }
 
     public class Selectable : UIBehaviour

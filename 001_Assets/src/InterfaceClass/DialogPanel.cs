@@ -105,6 +105,7 @@ namespace InterfaceClass {
             UnityEngine.Transform parent = UnityEngine.GameObject.Find(global::StringDecryptor.DecryptWithKey160("fGFudmFz")).transform;
             this.Root = InterfaceClass.DialogPanel.SpawnDialogPrefab(parent);
             UnityEngine.Transform dialog = this.Root.transform;
+            this.Message = dialog.Find(global::StringDecryptor.DecryptWithKey137("72FiZWw=")).GetComponent<UnityEngine.UI.Text>();
             this.ConfirmButton = dialog.Find(global::StringDecryptor.DecryptWithKey160("fXRuMQ==")).GetComponent<UnityEngine.UI.Button>();
             this.CancelButton = dialog.Find(global::StringDecryptor.DecryptWithKey160("")).GetComponent<UnityEngine.UI.Button>();
             this.Overlay = parent.Find(global::StringDecryptor.DecryptWithKey160("fG92ZXI=")).gameObject;

@@ -259,7 +259,7 @@ namespace InterfaceClass
                         }
                         else if (tmp2 == tmp1)
                         {
-                            if (int.TryParse(myVer[2], out tmp1) && int.TryParse(newVer[2], out tmp2))
+                            if (myVer.Length > 2 && newVer.Length > 2 && int.TryParse(myVer[2], out tmp1) && int.TryParse(newVer[2], out tmp2))
                             {
                                 if (tmp2 > tmp1)
                                 {

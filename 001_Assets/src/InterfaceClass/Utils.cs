@@ -276,7 +276,7 @@ namespace InterfaceClass
         /// <returns>颜色富文本</returns>
         public static string WrapInColorTag(this string itemContent, Color color)
         {
-            return "<color=#" + ColorToRgbaHex(color) + StringDecryptor.DecryptWithColorKey("9A==") + itemContent + "</color>";
+            return "<color=" + ColorToRgbaHex(color) + StringDecryptor.DecryptWithColorKey("9A==") + itemContent + "</color>";
         }
 
         /// <summary>

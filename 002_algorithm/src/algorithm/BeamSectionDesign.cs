@@ -431,8 +431,8 @@ namespace Algorithm
             else
             {
                 ReinforcementKind = ReinforcementState.OverReinforcedBeam;
-                x = 0.8 * EffectiveDepth / (1 + alpha1 * this.ConcreteStrength * b * EffectiveDepth * (0.8 - NeutralAxisRatio) / (YieldStrength * SteelArea));
-                SteelStress = YieldStrength * (x / EffectiveDepth - 0.8) / (NeutralAxisRatio - 0.8);
+                x = beta1 * EffectiveDepth / (1 + alpha1 * this.ConcreteStrength * b * EffectiveDepth * (beta1 - NeutralAxisRatio) / (YieldStrength * SteelArea));
+                SteelStress = YieldStrength * (x / EffectiveDepth - beta1) / (NeutralAxisRatio - beta1);
                 DesignMoment = SteelStress * SteelArea * (EffectiveDepth - 0.5 * x) / 1000000.0 / SafetyFactor;
             }
         }
@@ -459,8 +459,8 @@ namespace Algorithm
             else
             {
                 ReinforcementKind = ReinforcementState.OverReinforcedBeam;
-                x = 0.8 * EffectiveDepth / (1 + alpha1 * this.ConcreteStrength * b * EffectiveDepth * (0.8 - NeutralAxisRatio) / (YieldStrength * SteelArea));
-                SteelStress = YieldStrength * (x / EffectiveDepth - 0.8) / (NeutralAxisRatio - 0.8);
+                x = beta1 * EffectiveDepth / (1 + alpha1 * this.ConcreteStrength * b * EffectiveDepth * (beta1 - NeutralAxisRatio) / (YieldStrength * SteelArea));
+                SteelStress = YieldStrength * (x / EffectiveDepth - beta1) / (NeutralAxisRatio - beta1);
                 DesignMoment = SteelStress * SteelArea * (EffectiveDepth - 0.5 * x) / 1000000.0 / SafetyFactor;
             }
         }

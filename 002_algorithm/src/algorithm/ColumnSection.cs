@@ -193,7 +193,7 @@ namespace Algorithm
 			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ConfinementFactorX, 3));
 			list.Add(ResultText.dos(""));
 			list.Add(ResultText.dos("uZSx") + text + ResultText.dos(""));
-			if (this.RequiredAreaX < this.LimitRatio)
+			if (this.RequiredAreaX < this.LimitRatio / 100.0 * this.SectionWidth)
 			{
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.RequiredAreaX, false) + ResultText.dos(""));
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ProvidedAreaX, false) + ResultText.dos("M20="));
@@ -209,7 +209,7 @@ namespace Algorithm
 			list.Add(ResultText.dos("") + MathHelpers.RoundTo(this.ConfinementFactorY, 3));
 			list.Add(ResultText.dos(""));
 			list.Add(ResultText.dos("uZSx") + text2 + ResultText.dos(""));
-			if (this.RequiredAreaY < this.LimitRatio)
+			if (this.RequiredAreaY < this.LimitRatio / 100.0 * this.SectionHeight)
 			{
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.RequiredAreaY, false) + ResultText.dos(""));
 				list.Add(ResultText.dos("") + MathHelpers.FormatDecimalPlaces(this.ProvidedAreaY, false) + ResultText.dos("M20="));

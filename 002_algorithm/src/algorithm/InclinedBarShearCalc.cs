@@ -64,6 +64,8 @@ namespace Algorithm
         /// </summary>
         public double BentBarAngle = 45;
 
+        private double BentBarRadians;
+
         /// <summary>
         /// 配置在同一截面内箍筋各肢的全部截面面积
         /// </summary>
@@ -122,7 +124,7 @@ namespace Algorithm
 
             this.InclinedBarCapacity = ShearCoefficient * TensileStrength * this.SectionWidth * this.EffectiveDepth 
                 + this.StirrupYield * this.StirrupArea * this.EffectiveDepth / this.StirrupSpacing 
-                + 0.8 * this.RebarYield * this.BentBarArea * System.Math.Sin(this.BentBarAngle);
+                + 0.8 * this.RebarYield * this.BentBarArea * System.Math.Sin(this.BentBarRadians);
             this.InclinedBarCapacity /= 1000;
 
             this.ConcreteFactor = ConcreteDesignFormulas.GetConcreteStrengthFactor(this.CubeCompressiveStrength);
@@ -142,7 +144,7 @@ namespace Algorithm
         {
             //有效高度
             EffectiveDepth = SectionHeight - CoverThickness;
-            this.BentBarAngle = this.BentBarAngle / 180 * System.Math.PI;
+            this.BentBarRadians = this.BentBarAngle / 180 * System.Math.PI;
             if (StirrupYield > 360)
             {
                 YieldCapped = true;

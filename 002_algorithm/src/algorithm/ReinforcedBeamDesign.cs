@@ -282,7 +282,7 @@ namespace Algorithm
                         results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredStirrupArea, false) + "");
                     }
 
-                    if (TorsionStirrupRatio < MinimumReinforcementRatio / 100)
+                    if (TorsionStirrupRatio < MinimumReinforcementRatio)
                     {
                         results.Add("" + MathHelpers.FormatDecimalPlaces(RequiredTorsionStirrupArea, false) + "" + MathHelpers.RoundTo(MinimumReinforcementRatio, 2) + "4MOX" + Width + "6jI=");
                         results.Add("" + MathHelpers.FormatDecimalPlaces(TorsionStirrupArea, false) + "qG0=");
@@ -610,9 +610,9 @@ namespace Algorithm
                     }
                     RequiredTorsionStirrupArea = (DesignTorsion - TorsionReductionFactor * 0.35 * ConcreteTensileStrength * SectionModulus) / (1.2 * StirrupYieldStrength * CoreArea);
                     TorsionStirrupRatio = 2.0 * RequiredTorsionStirrupArea / Width * 100.0;
-                    if (TorsionStirrupRatio < MinimumReinforcementRatio / 100.0)
+                    if (TorsionStirrupRatio < MinimumReinforcementRatio)
                     {
-                        TorsionStirrupArea = MinimumReinforcementRatio / 100.0 * Width;
+                        TorsionStirrupArea = MinimumReinforcementRatio / 100.0 * Width / 2.0;
                     }
                     else
                     {

@@ -213,8 +213,8 @@ namespace Algorithm
 			{
 				this.FailureMode = FailureMode2.OverReinforcedBeam;
 
-				this.NeutralAxisDepth = 0.8 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (0.8 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.SteelAreaForConcrete));
-				this.SteelStress = this.SteelYieldStrength * (this.NeutralAxisDepth / this.effectiveDepth - 0.8) / (this.balancedHeightRatio - 0.8);
+				this.NeutralAxisDepth = this.beta1 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (this.beta1 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.SteelAreaForConcrete));
+				this.SteelStress = this.SteelYieldStrength * (this.NeutralAxisDepth / this.effectiveDepth - this.beta1) / (this.balancedHeightRatio - this.beta1);
 				this.ConcreteMoment = this.SteelStress * this.SteelAreaForConcrete * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
 				this.MomentCapacity = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
 			}
@@ -262,8 +262,8 @@ namespace Algorithm
 			{
 				this.FailureMode = FailureMode2.OverReinforcedBeam;
 
-				this.NeutralAxisDepth = 0.8 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (0.8 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.SteelAreaForConcrete));
-				this.SteelStress = this.SteelYieldStrength * (this.NeutralAxisDepth / this.effectiveDepth - 0.8) / (this.balancedHeightRatio - 0.8);
+				this.NeutralAxisDepth = this.beta1 * this.effectiveDepth / (1.0 + this.alpha1 * this.ConcreteCompressiveStrength * this.SectionWidth * this.effectiveDepth * (this.beta1 - this.balancedHeightRatio) / (this.SteelYieldStrength * this.SteelAreaForConcrete));
+				this.SteelStress = this.SteelYieldStrength * (this.NeutralAxisDepth / this.effectiveDepth - this.beta1) / (this.balancedHeightRatio - this.beta1);
 				this.ConcreteMoment = this.SteelStress * this.SteelAreaForConcrete * (this.effectiveDepth - this.NeutralAxisDepth / 2.0) / 1e+06;
 				this.MomentCapacity = (this.ConcreteMoment + this.SteelMoment) / BasicClass.SafetyFactor;
 			}
