@@ -184,6 +184,9 @@ public class AlgorithmTests
         var job = new EccentricColumnDesign3 { Concrete = C30, Steel = HRB400, AxialLoad = 150, ConsiderSlenderness = false, MomentEccentricity = 800 };
         Run(job);
         Assert.Equal(605.16, job.SteelArea, 0.01);
+        var design = new EccentricColumnDesign3 { Concrete = C30, Steel = HRB400, AxialLoad = 150, ConsiderSlenderness = false, MomentEccentricity = 800 };
+        design.ComputeSectionDesign();
+        Assert.Equal(605.16, design.SteelArea, 0.01);
     }
 
     [Fact]

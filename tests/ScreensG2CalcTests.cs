@@ -49,5 +49,8 @@ public class ScreensG2CalcTests
         Run(job);
         Assert.Equal(650.13, job.TensionSteelArea, 0.01);
         Assert.Equal(250, job.CompressionSteelArea, 0.01);
+        var section = new DoublyReinforcedBeam { Concrete = new ConcreteMaterial(3), Steel1 = new SteelMaterial(2), Steel2 = new SteelMaterial(2), b = 250, OverallDepth = 500, TensionCover = 40, DesignMoment = 100 };
+        section.ComputeSection();
+        Assert.Equal(650.13, section.TensionSteelArea, 0.01);
     }
 }

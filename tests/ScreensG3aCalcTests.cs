@@ -49,6 +49,10 @@ public class ScreensG3aCalcTests
         Assert.Equal(ColumnSection.DesignResult.OverMax, job.ResultState);
         Assert.Equal(502.33, job.CapacityX, 0.01);
         Assert.Equal(4.76, job.Angle, 0.01);
+        var check = new ColumnSection { DesignLoadX = 600 };
+        check.PerformDesignCheck();
+        Assert.Equal(502.33, check.CapacityX, 0.01);
+        Assert.Equal(4.76, check.Angle, 0.01);
     }
 
     [Fact]
@@ -62,6 +66,23 @@ public class ScreensG3aCalcTests
         Assert.Equal(0.4228, job.ProvidedAreaX, 1e-4);
         Assert.Equal(0.7265, job.ProvidedAreaY, 1e-4);
         Assert.Equal(ColumnSection.DesignResult.HaveSolution, job.ResultState);
+    }
+
+    [Fact]
+    public void ColumnSection_ShearSpanRatioIndependentOfGamma0()
+    {
+        // frame column, γ0=1.1: λx = M/(Vh0) = 100e6/(100e3·470) = 2.128 (was M/(γ0Vh0) = 1.934)
+        MathHelpers.SafetyFactor = 1.1;
+        try
+        {
+            var job = new ColumnSection { LoadType = ColumnSection.LoadType2.FrameColumn, MomentX = 100, DesignLoadX = 100 };
+            Run(job);
+            Assert.Equal(2.128, job.ShapeFactorX, 0.001);
+        }
+        finally
+        {
+            MathHelpers.SafetyFactor = 1.0;
+        }
     }
 
     [Fact]

@@ -51,6 +51,7 @@ public class SectionTests
         Assert.Equal(SectionDesign.ReinforcementMode.CalculatedReinforcement, job.ShearDesign.ResultMode);
         Assert.Equal(0.4638, job.ShearStirrupArea, 1e-4);
         Assert.Contains("0.46", text);
+        Assert.Equal(0.2224, job.TorsionStirrupArea, 1e-4);   // T ≤ 0.175ft·Wt: the §9.2.10 minimum 0.148%·300/2
     }
 
     [Fact]
@@ -76,6 +77,12 @@ public class SectionTests
         var design = Beam(150, 6);
         design.ExecuteDesign();
         Assert.Equal(0.2224, design.TorsionStirrupArea, 1e-4);
+        // V=10, T=10: V/(bh0) + T/Wt = 0.63 ≤ 0.7ft → detailing (§6.4.2); T/(Vb) = 3.33 > 2 → 2 (§9.2.5):
+        // ρtl,min = 0.6·√2·1.43/360 = 0.33705%, Astl = 0.33705%·300·500 = 505.58
+        var detailing = Beam(10, 10);
+        Run(detailing);
+        Assert.Equal(0.2224, detailing.TorsionStirrupArea, 1e-4);
+        Assert.Equal(505.58, detailing.FinalSteelArea, 0.01);
     }
 
     [Theory]   // §6.2.15 φ by l0/b, l0/d, l0/i; Nu = 0.9φ(fc·A + fy'·As')

@@ -398,7 +398,7 @@ public class GameManager54 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         XmlDocument writer = new XmlDocument();
         string fileNameSuffix = DateTime.Now.ToFileTime().ToString();
         string filepath = Application.persistentDataPath + "/conf/" + NodeID + StringDecryptor.DecryptStringWithKey410("Cw==") + fileNameSuffix + ".xml";
-        XmlElement xe = writer.CreateElement("saveFile");
+        XmlElement xe = writer.CreateElement(StringDecryptor.DecryptStringWithKey161("w2F2ZUZpbGU="));
         if (saveName != "")
         {
             xe.SetAttribute(StringDecryptor.DecryptStringWithKey410("Y2lsZU5hbWU="), saveName);

@@ -96,7 +96,7 @@ public class GameManager61 : MonoBehaviour, ISaveable2, ISaveable, IResettable, 
         xmlDoc.XmlResolver = null;
         string path = Application.persistentDataPath + "/" + values;
         xmlDoc.Load(path);
-        XmlNodeList list = xmlDoc.SelectSingleNode("FileSave").ChildNodes;//所有自节点
+        XmlNodeList list = xmlDoc.SelectSingleNode(StringDecryptor.DecryptStringWithKey281("8mF2ZUZpbGU=")).ChildNodes;//所有自节点
         int count = list.Count;
         for (int i = 0; i < count; i++)
         {

@@ -338,7 +338,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         {
             root.SetAttribute(StringDecryptor.ResolveText218("F2lsZU5hbWU="), typeString);
         }
-        root.SetAttribute("Type", nodeId);
+        root.SetAttribute("NodeId", nodeId);
         root.SetAttribute("Type", typeString);
         root.SetAttribute(StringDecryptor.ResolveText218("AnByaXRlU3Ry"), spriteString);
         root.SetAttribute(StringDecryptor.ResolveText218("FWF0ZQ=="), fileTimeValue);

@@ -251,6 +251,9 @@ namespace Algorithm
             if (CompressionSteelMoment < 0)
             {
                 CompressionSteelMoment = 0;
+                x = EffectiveDepth - System.Math.Sqrt(EffectiveDepth * EffectiveDepth - 2 * DesignMoment / (alpha1 * ConcreteStrength * b));    //无需受压钢筋：按单筋截面求x
+                SteelAreaForConcrete = alpha1 * ConcreteStrength * b * x / YieldStrength1;
+                ConcreteMoment = DesignMoment;
             }
             SteelAreaForCompressionSteel = CompressionSteelMoment / (EffectiveDepth - CompressionCover) / YieldStrength1;
             RequiredCompressionSteelArea = SteelAreaForCompressionSteel * YieldStrength1 / YieldStrength2;

@@ -330,7 +330,7 @@ namespace Algorithm
 				}
 				else
 				{
-					this.ShapeFactorX = this.MomentX / this.DesignLoadX / this.EffectiveDepthX;
+					this.ShapeFactorX = this.MomentX * BasicClass.SafetyFactor / this.DesignLoadX / this.EffectiveDepthX;
 					if (this.ShapeFactorX < 1.0)
 					{
 						this.ShapeFactorX = 1.0;
@@ -339,7 +339,7 @@ namespace Algorithm
 					{
 						this.ShapeFactorX = 3.0;
 					}
-					this.ShapeFactorY = this.MomentY / this.DesignLoadY / this.EffectiveDepthY;
+					this.ShapeFactorY = this.MomentY * BasicClass.SafetyFactor / this.DesignLoadY / this.EffectiveDepthY;
 					if (this.ShapeFactorY < 1.0)
 					{
 						this.ShapeFactorY = 1.0;
@@ -458,6 +458,11 @@ namespace Algorithm
 			if (this.DesignLoadX > this.CapacityX || this.DesignLoadY > this.CapacityY)
 			{
 				this.ResultState = ColumnSection.DesignResult.OverMax;
+				this.CapacityX /= 1000.0;
+				this.CapacityY /= 1000.0;
+				this.DesignLoadX /= 1000.0;
+				this.DesignLoadY /= 1000.0;
+				this.Angle = MathHelpers.RadiansToDegrees(this.Angle);
 			}
 			else
 			{
@@ -517,7 +522,7 @@ namespace Algorithm
 					}
 					else
 					{
-						this.ShapeFactorX = this.MomentX / this.DesignLoadX / this.EffectiveDepthX;
+						this.ShapeFactorX = this.MomentX * BasicClass.SafetyFactor / this.DesignLoadX / this.EffectiveDepthX;
 						if (this.ShapeFactorX < 1.0)
 						{
 							this.ShapeFactorX = 1.0;
@@ -526,7 +531,7 @@ namespace Algorithm
 						{
 							this.ShapeFactorX = 3.0;
 						}
-						this.ShapeFactorY = this.MomentY / this.DesignLoadY / this.EffectiveDepthY;
+						this.ShapeFactorY = this.MomentY * BasicClass.SafetyFactor / this.DesignLoadY / this.EffectiveDepthY;
 						if (this.ShapeFactorY < 1.0)
 						{
 							this.ShapeFactorY = 1.0;

@@ -139,7 +139,7 @@ namespace Algorithm
 				{
 					this.x = 2.0 * this.CoverDepth;
 				}
-				this.RequiredSteelArea = (this.AxialLoad * this.ResultantDistance - this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.NeutralAxisDepth * (this.EffectiveDepth - 0.5 * this.NeutralAxisDepth)) / this.SteelYield / (this.EffectiveDepth - this.CoverDepth);
+				this.RequiredSteelArea = (this.AxialLoad * this.ResultantDistance - (this.x > this.NeutralAxisDepth ? this.AxialLoad * (this.EffectiveDepth - this.CoverDepth) : this.alpha1 * this.ConcreteStrength * this.SectionWidth * this.NeutralAxisDepth * (this.EffectiveDepth - 0.5 * this.NeutralAxisDepth))) / this.SteelYield / (this.EffectiveDepth - this.CoverDepth);
 				this.SteelRatioPercent = this.RequiredSteelArea / this.GrossArea * 100.0;
 				if (this.SteelRatioPercent >= this.MinSteelRatio)
 				{

@@ -327,7 +327,7 @@ namespace Algorithm
                 StirrupSteel.fy = 360.0;
             }
             MinimumReinforcementRatio = 28.0 * ConcreteTensileStrength / StirrupYieldStrength;
-            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(DesignTorsion / (DesignShear * Width / 1000.0));
+            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(Math.Min(DesignTorsion / (DesignShear * Width / 1000.0), 2.0));
             MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetMinStirrupRatioAlt(SeismicGrade, StirrupYieldStrength, ConcreteTensileStrength);
         }
 
@@ -352,7 +352,7 @@ namespace Algorithm
                 StirrupSteel.fy = 360.0;
             }
             MinimumReinforcementRatio = 28.0 * ConcreteTensileStrength / StirrupYieldStrength;
-            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(DesignTorsion / (DesignShear * Width / 1000.0));
+            BasicReinforcementPercent = 60.0 * ConcreteTensileStrength / fy * Math.Sqrt(Math.Min(DesignTorsion / (DesignShear * Width / 1000.0), 2.0));
             MinimumShearReinforcementPercent = ConcreteDesignFormulas.GetMinStirrupRatioAlt(SeismicGrade, StirrupYieldStrength, ConcreteTensileStrength);
         }
 
@@ -393,7 +393,7 @@ namespace Algorithm
             if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
             {
                 FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
+                TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0 / 2.0;
                 ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
             }
             else
@@ -440,7 +440,7 @@ namespace Algorithm
                         ShearDesign.calculation();
                         ShearStirrupArea = ShearDesign.ProvidedStirrupArea;
                         FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                        TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
+                        TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0 / 2.0;
 
                     }
                     else
@@ -532,7 +532,7 @@ namespace Algorithm
             if (CombinedStressDemand <= 0.7 * ConcreteTensileStrength)
             {
                 FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
+                TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0 / 2.0;
                 ShearStirrupArea = MinimumShearReinforcementPercent * Width / 100.0;
             }
             else
@@ -576,7 +576,7 @@ namespace Algorithm
                     ShearDesign.calculation();
                     ShearStirrupArea = ShearDesign.ProvidedStirrupArea;
                     FinalSteelArea = BasicReinforcementPercent * Width * OverallDepth / 100.0;
-                    TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0;
+                    TorsionStirrupArea = MinimumReinforcementRatio * Width / 100.0 / 2.0;
                 }
                 else
                 {
