@@ -165,6 +165,41 @@ public class AlgorithmTests
     }
 
     [Fact]
+    public void EccentricColumnDesign2_SmallCompressionZone()
+    {
+        // N=100, e0=800, no slenderness: As' = 0.2%A = 300 → 2145x² − 1973400x + 57.64e6 = 0 → x = 30.2 < 2as' = 80 →
+        // §6.2.17/6.2.14: e' = ei − h/2 + as' = 820 − 250 + 40 = 610, As = 100e3·610/(360·420) = 403.44 mm²
+        var job = new EccentricColumnDesign2 { ConcreteMaterial = C30, PrimarySteel = HRB400, SecondarySteel = HRB400, ConsiderSlenderness = false, MomentEccentricity = 800, AxialForce = 100 };
+        Run(job);
+        Assert.Equal(403.44, job.Area1, 0.01);
+        Assert.Equal(610, job.ReducedArm, 1e-9);
+    }
+
+    [Fact]
+    public void EccentricColumnDesign2_GivenCompressionSteelTooSmall()
+    {
+        // Mode2, As' = 300 given, N=1300, e0=130: ei = 150 > 0.3h0, but 2145x² − 1973400x + 422.64e6 = 0 gives
+        // x = 339.3 > ξb·h0 = 238.1 → small eccentricity: x = 268.68, As' = (1300e3·360 − 14.3·300·x(460 − x/2))/(360·420) = 612.64
+        var job = new EccentricColumnDesign2 { ConcreteMaterial = C30, PrimarySteel = HRB400, SecondarySteel = HRB400, DesignMode = EccentricColumnDesign2.CalculationMode.Mode2,
+            RequiredCompressionSteelArea = 300, ConsiderSlenderness = false, MomentEccentricity = 130, AxialForce = 1300 };
+        Run(job);
+        Assert.Equal(EccentricColumnDesign2.EccentricityCase.SmallEccentricity, job.EccentricityState);
+        Assert.Equal(612.64, job.Area2, 0.01);
+    }
+
+    [Fact]
+    public void EccentricColumns_NoEndMoment()
+    {
+        // M1 = M2 = 0 (§6.2.4): Cm·ηns·M2 = 0, so only ea = 20 is left: minimum steel, and no NaN in the reports
+        var asymmetric = new EccentricColumnDesign2 { ConcreteMaterial = C30, PrimarySteel = HRB400, SecondarySteel = HRB400, LargerEndMoment = 0, SmallerEndMoment = 0 };
+        Assert.DoesNotContain("NaN", Run(asymmetric));
+        Assert.Equal(300, asymmetric.Area1, 0.01);
+        var symmetric = new EccentricColumnDesign3 { Concrete = C30, Steel = HRB400, LargerEndMoment = 0, SmallerEndMoment = 0 };
+        Assert.DoesNotContain("NaN", Run(symmetric));
+        Assert.Equal(300, symmetric.SteelArea, 0.01);
+    }
+
+    [Fact]
     public void EccentricColumnDesign3_SymmetricSteel()
     {
         // N=400, M2=400, M1=100, l0=1 m: M=M2, e = 1000+20+250−40 = 1230, x = 400e3/(14.3·300) = 93.24 ≥ 2as'
@@ -218,6 +253,10 @@ public class AlgorithmTests
         string text = Run(job);
         Assert.Equal(14.0, job.Total, 1e-9);
         Assert.Contains("14.00", text);
+        // the same calculator struck horizontally next: no correction is left over from the upward run
+        job.Direction = SectionCalculator.DirectionKind.HorizontalDirecrtion;
+        Run(job);
+        Assert.Equal(20.0, job.Total, 1e-9);
     }
 
     [Theory]   // Tables 4.1.4 and 4.1.5, §6.2.6 (α1, β1 from fcu,k), by dropdown index

@@ -186,7 +186,7 @@ public class GameManager86 :MonoBehaviour, ISaveable2, ISaveable, IResettable, I
         else
         {
             Transform systemUI = GameObject.Find("Canvas").transform;
-            Text resultOutputLabel = systemUI.Find("ResultOutputLabel").GetComponent<Text>();
+            Text resultOutputLabel = systemUI.Find("ResultOutputText_Text").GetComponent<Text>();
             GameObject inputData = systemUI.Find("DataContainer").gameObject;
             GameObject resultOutPut = systemUI.Find("BigResultOutputPage").gameObject;
             GameObject moveButtons = systemUI.Find("Buttons").gameObject;

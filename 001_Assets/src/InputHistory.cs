@@ -38,8 +38,10 @@ public class InputHistory {
         if (cursor == count) {  // 目前显示最后一个历史数据
             CurrentEntry = value;
         } else { // 目前显示历史中的一个
-            savedEntry = (string)entries[cursor].Clone();
-            savedIndex = cursor;
+            if (savedIndex != cursor) { // 只保存第一次修改前的原值
+                savedEntry = (string)entries[cursor].Clone();
+                savedIndex = cursor;
+            }
             entries[cursor] = value;
         }
     }
@@ -151,8 +153,10 @@ public class InputHistory {
         if (cursor == count) {  // 目前显示最后一个历史数据
             CurrentEntry = str;
         } else { // 目前显示历史中的一个
-            savedEntry = (string)entries[cursor].Clone();
-            savedIndex = cursor;
+            if (savedIndex != cursor) { // 只保存第一次修改前的原值
+                savedEntry = (string)entries[cursor].Clone();
+                savedIndex = cursor;
+            }
             entries[cursor] = str;
         }
     }

@@ -824,6 +824,7 @@ public class KeyboardInputField : MonoBehaviour
 	{
 		if (this.isCaretEnabled)
 		{
+			this.HideCaret();
 			this.caretTweener = this.caret.DOFade(1f, this.caretBlinkTime / 2f).SetEase(Ease.InOutExpo).SetLoops(-1, LoopType.Yoyo);
 		}
 	}
@@ -842,6 +843,7 @@ public class KeyboardInputField : MonoBehaviour
 	{
 		if (this.isCaretEnabled)
 		{
+			this.HideCaret();
 			this.caretTweener = this.caret.DOFade(1f, this.caretBlinkTime / 2f).SetEase(Ease.InOutExpo).SetLoops(-1, LoopType.Yoyo);
 		}
 	}

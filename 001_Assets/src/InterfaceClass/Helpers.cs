@@ -291,7 +291,7 @@ namespace InterfaceClass
                     {
                         return true;
                     }
-                    if (latest == current && int.TryParse(appParts[2], out current) && int.TryParse(serverParts[2], out latest) && latest > current)
+                    if (latest == current && appParts.Length > 2 && serverParts.Length > 2 && int.TryParse(appParts[2], out current) && int.TryParse(serverParts[2], out latest) && latest > current)
                     {
                         return true;
                     }

@@ -701,12 +701,14 @@ namespace Algorithm
                         if (CompressionDepth > 2 * SteelCover)
                         {
                             x = CompressionDepth;
+                            RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
                         }
                         else
                         {
                             x = 2 * SteelCover;
+                            ReducedArm = DesignDistance - SectionDepth * 0.5 + SteelCover;
+                            RequiredTensionSteelArea = AxialForce * ReducedArm / fy1 / (EffectiveDepth - SteelCover);
                         }
-                        RequiredTensionSteelArea = (alpha1 * this.fc * SectionWidth * x + fy2 * Area2 - AxialForce) / fy1;
                         Ratio1 = RequiredTensionSteelArea / A * 100;
                         if (Ratio1 < PrimaryLimit) Area1 = PrimaryLimit / 100 * A;
                         else Area1 = RequiredTensionSteelArea;
@@ -834,7 +836,7 @@ namespace Algorithm
                     bool found = false;
                     for (int i = 0; i < roots.Length; i++)
                     {
-                        if (roots[i] > 0 && roots[i] <= NeutralAxisRatio * EffectiveDepth)
+                        if (roots[i] > 0 && roots[i] <= EffectiveDepth)
                         {
                             CompressionDepth = roots[i];
                             found = true;
@@ -975,7 +977,7 @@ namespace Algorithm
                             M = LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.Others:
-                            MomentFactor = 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
+                            MomentFactor = LargerEndMoment == 0 ? 0.7 : 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
                             if (MomentFactor < 0.7) MomentFactor = 0.7;
                             CurvatureCorrectionFactor = 0.5 * this.fc * A / AxialForce;
                             if (CurvatureCorrectionFactor > 1) CurvatureCorrectionFactor = 1;
@@ -1062,7 +1064,7 @@ namespace Algorithm
                     bool found = false;
                     for (int i = 0; i < roots.Length; i++)
                     {
-                        if (roots[i] > 0 && roots[i] <= NeutralAxisRatio * EffectiveDepth)
+                        if (roots[i] > 0 && roots[i] <= EffectiveDepth)
                         {
                             CompressionDepth = roots[i];
                             found = true;
@@ -1358,7 +1360,7 @@ BuildReport()
                             M = LoadAmplifier * LargerEndMoment;
                             break;
                         case ColumnKind.Others:
-                            MomentFactor = 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
+                            MomentFactor = LargerEndMoment == 0 ? 0.7 : 0.7 + 0.3 * SmallerEndMoment / LargerEndMoment;
                             if (MomentFactor < 0.7) MomentFactor = 0.7;
                             CurvatureCorrectionFactor = 0.5 * this.fc * A / AxialForce;
                             if (CurvatureCorrectionFactor > 1) CurvatureCorrectionFactor = 1;

@@ -426,7 +426,7 @@ namespace Algorithm
 						this.DesignMoment = this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.Others:
-						this.EndMomentRatio = 0.7 + 0.3 * this.SmallerEndMoment / this.LargerEndMoment;
+						this.EndMomentRatio = ((this.LargerEndMoment == 0.0) ? 0.7 : (0.7 + 0.3 * this.SmallerEndMoment / this.LargerEndMoment));
 						if (this.EndMomentRatio < 0.7)
 						{
 							this.EndMomentRatio = 0.7;
@@ -673,7 +673,7 @@ namespace Algorithm
 						this.DesignMoment = this.MagnificationFactor * this.LargerEndMoment;
 						break;
 					case EccentricColumnDesign3.ColumnKind.Others:
-						this.EndMomentRatio = 0.7 + 0.3 * this.SmallerEndMoment / this.LargerEndMoment;
+						this.EndMomentRatio = ((this.LargerEndMoment == 0.0) ? 0.7 : (0.7 + 0.3 * this.SmallerEndMoment / this.LargerEndMoment));
 						if (this.EndMomentRatio < 0.7)
 						{
 							this.EndMomentRatio = 0.7;

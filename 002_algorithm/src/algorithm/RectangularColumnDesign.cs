@@ -163,7 +163,7 @@ namespace Algorithm
 					}
 					case ColumnKind.Others:
 					{
-						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentX / LargerEndMomentX;
+						EndMomentRatio = ((LargerEndMomentX == 0.0) ? 0.7 : (0.7 + 0.3 * SmallerEndMomentX / LargerEndMomentX));
 						if (EndMomentRatio < 0.7)
 						{
 							EndMomentRatio = 0.7;
@@ -175,7 +175,7 @@ namespace Algorithm
 						}
 						MagnifierX = 1.0 + 1.0 / (1300.0 * (LargerEndMomentX / AxialLoad + MinEccentricityX) / EffectiveDepthX) * (EffectiveLength / Depth) * (EffectiveLength / Depth) * CurvatureCorrectionFactor;
 						MomentX = EndMomentRatio * MagnifierX * LargerEndMomentX;
-						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentY / LargerEndMomentY;
+						EndMomentRatio = ((LargerEndMomentY == 0.0) ? 0.7 : (0.7 + 0.3 * SmallerEndMomentY / LargerEndMomentY));
 						if (EndMomentRatio < 0.7)
 						{
 							EndMomentRatio = 0.7;
@@ -457,7 +457,7 @@ namespace Algorithm
 					}
 					case ColumnKind.Others:
 					{
-						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentX / LargerEndMomentX;
+						EndMomentRatio = ((LargerEndMomentX == 0.0) ? 0.7 : (0.7 + 0.3 * SmallerEndMomentX / LargerEndMomentX));
 						if (EndMomentRatio < 0.7)
 						{
 							EndMomentRatio = 0.7;
@@ -469,7 +469,7 @@ namespace Algorithm
 						}
 						MagnifierX = 1.0 + 1.0 / (1300.0 * (LargerEndMomentX / AxialLoad + MinEccentricityX) / EffectiveDepthX) * (EffectiveLength / Depth) * (EffectiveLength / Depth) * CurvatureCorrectionFactor;
 						MomentX = EndMomentRatio * MagnifierX * LargerEndMomentX;
-						EndMomentRatio = 0.7 + 0.3 * SmallerEndMomentY / LargerEndMomentY;
+						EndMomentRatio = ((LargerEndMomentY == 0.0) ? 0.7 : (0.7 + 0.3 * SmallerEndMomentY / LargerEndMomentY));
 						if (EndMomentRatio < 0.7)
 						{
 							EndMomentRatio = 0.7;
@@ -599,7 +599,7 @@ namespace Algorithm
 			{
 				StateX = EccentricityState.LargeEccentricity;
 				compressionDepth = relativeDepth * EffectiveDepthX;
-				double steelArea = ((AxialLoad * LeverArmX - alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth)) / fy / (EffectiveDepthX - CoverDepth));
+				double steelArea = ((AxialLoad * LeverArmX - (compressionDepth < 2.0 * CoverDepth ? AxialLoad * (EffectiveDepthX - CoverDepth) : alpha1 * fc * Width * compressionDepth * (EffectiveDepthX - 0.5 * compressionDepth))) / fy / (EffectiveDepthX - CoverDepth));
 				double steelRatio = steelArea / GrossArea * 100.0;
 				if (steelRatio >= MinSteelRatio)
 				{
@@ -646,7 +646,7 @@ namespace Algorithm
 			{
 				StateY = EccentricityState.LargeEccentricity;
 				compressionDepth = relativeDepth * EffectiveDepthY;
-				double steelArea = ((AxialLoad * LeverArmY - alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth)) / fy / (EffectiveDepthY - CoverWidth));
+				double steelArea = ((AxialLoad * LeverArmY - (compressionDepth < 2.0 * CoverWidth ? AxialLoad * (EffectiveDepthY - CoverWidth) : alpha1 * fc * Depth * compressionDepth * (EffectiveDepthY - 0.5 * compressionDepth))) / fy / (EffectiveDepthY - CoverWidth));
 				double steelRatio = steelArea / GrossArea * 100.0;
 				if (steelRatio >= MinSteelRatio)
 				{

@@ -134,6 +134,8 @@ namespace Algorithm
         public override void parameterCalculate()
         {
             this.Inclination = Math.Abs(this.Inclination);
+            this.DirectionFactor = 0.0;
+            this.PositionFactor = 0.0;
         }
 
         public virtual void NormalizeInclination()
